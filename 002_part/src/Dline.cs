@@ -1,0 +1,300 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// A line segment drawn as a rotated GUI button; position holds the start point in x,y and the end
+/// point in width,height.
+/// </summary>
+[Serializable]
+public class Dline {
+    public Rect position;
+    public int thickness;
+    public int pointsThickness;
+    public Color color;
+    public Color selectionColor;
+    public Color disabledColor;
+    public String text;
+    public bool selected;
+    public bool selectable;
+    public bool movable;
+    public bool visible;
+    public bool enabled;
+    public bool hasMovingPoints;
+    public ICallable onClickFunction;
+    public bool repeatedButton;
+    public LineClipWorld parent;
+    private bool bn;
+    /// <summary>
+    /// The bn flag only guards the defaults, which every constructor sets before applying its own
+    /// arguments.
+    /// </summary>
+    public Dline(Rect line_position)
+    {
+        if (this.bn)
+        {
+        }
+        else
+        {
+            this.thickness = 5;
+            this.pointsThickness = 15;
+            this.color = Color.black;
+            this.selectionColor = Color.yellow;
+            this.disabledColor = Color.grey;
+            this.text = String.Empty;
+            this.selectable = true;
+            this.movable = true;
+            this.visible = true;
+            this.enabled = true;
+            this.bn = true;
+        }
+        this.position = line_position;
+        this.addSelfToClipList();
+    }
+    /// <summary>
+    /// Unlike the other constructors, this one does not call addSelfToClipList.
+    /// </summary>
+    public Dline(int x1, int y1, int x2, int y2)
+    {
+        if (this.bn)
+        {
+        }
+        else
+        {
+            this.thickness = 5;
+            this.pointsThickness = 15;
+            this.color = Color.black;
+            this.selectionColor = Color.yellow;
+            this.disabledColor = Color.grey;
+            this.text = String.Empty;
+            this.selectable = true;
+            this.movable = true;
+            this.visible = true;
+            this.enabled = true;
+            this.bn = true;
+        }
+        this.position = new Rect((float)x1, (float)y1, (float)x2, (float)y2);
+    }
+    public Dline(int x1, int y1, int x2, int y2, String line_text, int line_thickness, Color line_color)
+    {
+        if (this.bn)
+        {
+        }
+        else
+        {
+            this.thickness = 5;
+            this.pointsThickness = 15;
+            this.color = Color.black;
+            this.selectionColor = Color.yellow;
+            this.disabledColor = Color.grey;
+            this.text = String.Empty;
+            this.selectable = true;
+            this.movable = true;
+            this.visible = true;
+            this.enabled = true;
+            this.bn = true;
+        }
+        this.position = new Rect((float)x1, (float)y1, (float)x2, (float)y2);
+        this.text = line_text;
+        this.thickness = line_thickness;
+        this.color = line_color;
+        this.addSelfToClipList();
+    }
+    public Dline(Rect line_position, String line_text, int line_thickness, Color line_color)
+    {
+        if (this.bn)
+        {
+        }
+        else
+        {
+            this.thickness = 5;
+            this.pointsThickness = 15;
+            this.color = Color.black;
+            this.selectionColor = Color.yellow;
+            this.disabledColor = Color.grey;
+            this.text = String.Empty;
+            this.selectable = true;
+            this.movable = true;
+            this.visible = true;
+            this.enabled = true;
+            this.bn = true;
+        }
+        this.position = line_position;
+        this.text = line_text;
+        this.thickness = line_thickness;
+        this.color = line_color;
+        this.addSelfToClipList();
+    }
+    public virtual void addSelfToClipList()
+    {
+    }
+    /// <summary>
+    /// Must run inside OnGUI; parent must be set first, because the moving-point branch reads its
+    /// position and scale.
+    /// </summary>
+    public virtual void onUpdate()
+    {
+        if (visible)
+        {
+            // This offset rectangle is computed but not passed to drawing.
+            Rect rect = new Rect(position.x + parent.position.x, position.y + parent.position.y, position.width + parent.position.x, position.height + parent.position.y);
+            if (movable)
+            {
+                if (enabled)
+                {
+                    // thickness / scale is integer division, so a scale above thickness gives a
+                    // zero offset.
+                    if (hasMovingPoints && GUI.RepeatButton(new Rect((position.x - (float)(thickness / parent.xscale) + position.x) * (float)parent.xscale, (position.y + (float)(thickness / parent.yscale) + position.y) * (float)parent.yscale, (float)pointsThickness, (float)pointsThickness), String.Empty))
+                    {
+                        // While the handle is held, the line start shifts by the first touch's
+                        // movement this frame; the end point stays put.
+                        Vector2 vector2 = commonVars.touchDeltaPos(0);
+                        position.x = position.x + vector2.x;
+                        position.y = position.y + vector2.y;
+                    }
+                    if (selected)
+                    {
+                        // Clicking a selected line fires the callback but leaves the selection
+                        // unchanged.
+                        if (DrawLineButton(position, thickness, selectionColor, repeatedButton, text) && !(onClickFunction == null))
+                        {
+                            onClickFunction.Call(new object[0]);
+                        }
+                    }
+                    else
+                    {
+                        // Selection happens only when the click has a callback; without
+                        // onClickFunction a click never selects the line.
+                        if (DrawLineButton(position, thickness, color, repeatedButton, text) && !(onClickFunction == null))
+                        {
+                            onClickFunction.Call(new object[0]);
+                            if (selectable)
+                            {
+                                parent.lines_deselectAll();
+                                selected = true;
+                            }
+                        }
+                    }
+                }
+                else
+                {
+                    if (selected)
+                    {
+                        DrawLineButton(position, thickness, disabledColor, repeatedButton, text);
+                    }
+                    else
+                    {
+                        DrawLineButton(position, thickness, disabledColor, repeatedButton, text);
+                    }
+                }
+            }
+            else
+            {
+                if (enabled)
+                {
+                    if (selected)
+                    {
+                        if (DrawLineButton(position, thickness, selectionColor, repeatedButton, text) && !(onClickFunction == null))
+                        {
+                            onClickFunction.Call(new object[0]);
+                        }
+                    }
+                    else
+                    {
+                        if (DrawLineButton(position, thickness, color, repeatedButton, text) && !(onClickFunction == null))
+                        {
+                            onClickFunction.Call(new object[0]);
+                            if (selectable)
+                            {
+                                parent.lines_deselectAll();
+                                selected = true;
+                            }
+                        }
+                    }
+                }
+                else
+                {
+                    if (selected)
+                    {
+                        DrawLineButton(position, thickness, disabledColor, false, text);
+                    }
+                    else
+                    {
+                        DrawLineButton(position, thickness, disabledColor, false, text);
+                    }
+                }
+            }
+        }
+    }
+    /// <summary>
+    /// Returns true when clicked; a zero-length line is neither drawn nor clickable, and returns
+    /// false.
+    /// </summary>
+    private bool DrawLineButton(Rect pos, int width, Color l_color, bool repeatedButton, String buttonText)
+    {
+        int num;
+        bool flag;
+        flag = false;
+        if ((!(pos.x == pos.width)) || (!(pos.y == pos.height)))
+        {
+            Color color = GUI.color;
+            GUI.color = l_color;
+            Vector2 vector2 = new Vector2(pos.width - pos.x, pos.height - pos.y);
+            // 57.29578 converts radians to degrees; atan covers only -90..90, so 180 is added for
+            // lines pointing left. Example: start (0,0), end (-10,0) gives 0 + 180 = 180 degrees.
+            float single = 57.29578f * Mathf.Atan(vector2.y / vector2.x);
+            if (vector2.x < 0)
+            {
+                single += 180;
+            }
+            // width / 2 is integer division, so an odd width of 5 gives an offset of 2, not 3.
+            num = (int)Mathf.Ceil((float)(width / 2));
+            // The GUI matrix is rotated about the start point and rotated back after drawing, so
+            // later controls are unaffected.
+            GUIUtility.RotateAroundPivot(single, new Vector2(pos.x, pos.y));
+            if (repeatedButton)
+            {
+                flag = GUI.RepeatButton(new Rect(pos.x, pos.y - (float)num, vector2.magnitude, (float)width), buttonText);
+                GUI.Label(new Rect(pos.x, pos.y - (float)num, vector2.magnitude, (float)width), buttonText);
+            }
+            else
+            {
+                flag = GUI.Button(new Rect(pos.x, pos.y - (float)num, vector2.magnitude, (float)width), buttonText);
+                GUI.Label(new Rect(pos.x, pos.y - (float)num, vector2.magnitude, (float)width), buttonText);
+            }
+            GUIUtility.RotateAroundPivot(-single, new Vector2(pos.x, pos.y));
+            GUI.color = color;
+        }
+        return flag;
+    }
+    /// <summary>
+    /// Draws the segment with the world's one-pixel texture tinted by GUI.color; it always returns
+    /// false.
+    /// </summary>
+    private bool DrawLine(Rect pos, int width, Color l_color, String buttonText)
+    {
+        int num;
+        bool flag;
+        flag = false;
+        if ((!(pos.x == pos.width)) || (!(pos.y == pos.height)))
+        {
+            Color color = GUI.color;
+            GUI.color = l_color;
+            Vector2 vector2 = new Vector2(pos.width - pos.x, pos.height - pos.y);
+            float single = 57.29578f * Mathf.Atan(vector2.y / vector2.x);
+            if (vector2.x < 0)
+            {
+                single += 180;
+            }
+            num = (int)Mathf.Ceil((float)(width / 2));
+            GUIUtility.RotateAroundPivot(single, new Vector2(pos.x, pos.y));
+            GUI.DrawTexture(new Rect(pos.x, pos.y - (float)num, vector2.magnitude, (float)width), parent.modgui_private_lineTex);
+            GUIUtility.RotateAroundPivot(-single, new Vector2(pos.x, pos.y));
+            GUI.color = color;
+        }
+        return flag;
+    }
+}

@@ -1,0 +1,992 @@
+using System.Collections;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+using System;
+
+public partial class Main_Interface : MonoBehaviour
+{
+    public virtual void fastAction(int id, string item)
+    {
+        // item - выбранный пункт в листбоксе действий
+        // id - его номер
+
+        record_click("fastAction", item);
+
+        // The undo snapshot is taken before any change, so undo brings back the scene as it was
+        // before this action.
+        updateUndoHistory();
+
+        GameObject selected_go;
+
+        // With nothing selected, the action falls back to the object stored by
+        // updateFastActionMenu2 when the menu was last built.
+        selected_go = last_go;
+
+        if(commonVars.selectedObjects.Count > 0)
+        {
+            // temp_changing_object is set here because the rise dialog callback,
+            // moveDownObjectToTheFloor and image loading act on it, not on selected_go.
+            commonVars.temp_changing_object = commonVars.selectedObjects[0] as GameObject;
+            selected_go = commonVars.temp_changing_object;
+        }
+
+        if(item == Localization.usr_rotate180)
+        {
+            if(selected_go.tag == "createdObjects")
+            {
+                float tempfloat;
+                Quaternion tempquat;
+                Vector3 tempv3;
+
+                // Adding 180 can push y past 360, for example 300 + 180 = 480. Unity stores this
+                // as 120, so repeated use stays within one turn.
+                tempfloat = selected_go.transform.rotation.eulerAngles.y+180;
+                tempquat = selected_go.transform.rotation;
+                tempv3 = tempquat.eulerAngles;
+                tempv3.y = tempfloat;
+                tempquat.eulerAngles = tempv3;
+                selected_go.transform.rotation = tempquat;
+            }
+        }
+        else if(item == Localization.usr_rotate90)
+        {
+            if(selected_go.tag == "createdObjects")
+            {
+                float tempfloat;
+                Quaternion tempquat;
+                Vector3 tempv3;
+
+                // Four uses of this action bring the object back to its starting heading.
+                tempfloat = selected_go.transform.rotation.eulerAngles.y+90;
+                tempquat = selected_go.transform.rotation;
+                tempv3 = tempquat.eulerAngles;
+                tempv3.y = tempfloat;
+                tempquat.eulerAngles = tempv3;
+                selected_go.transform.rotation = tempquat;
+            }
+        }
+        else if(item == Localization.usr_placetocenter)
+        {
+
+        }
+        else if(item == Localization.usr_placetocorner)
+        {
+            placeObjectToNearestCorner(selected_go);
+        }
+        else if(item == Localization.usr_placeonsurface)
+        {
+            float yy;
+
+            // The starting height is kept so the catch block can put the object back if anything
+            // below throws.
+            yy = commonVars.temp_changing_object.transform.position.y;
+
+            try
+            {
+                float minlen;
+                GameObject objectForBounds;
+
+                float templen;
+                GameObject[] allOFO;
+
+                float yyy1;
+                float yyy2;
+                float newy;
+
+                Vector3 temp_v3;
+
+                // With no other "createdObjects" in the scene, objectForBounds stays null and the
+                // bounds read below throws. The catch then restores the old height.
+                minlen = float.PositiveInfinity;
+
+                objectForBounds = null;
+
+                allOFO = (GameObject[])GameObject.FindObjectsOfType(typeof(GameObject));
+
+                foreach(GameObject ggg in allOFO)
+                {
+                    if(ggg.tag == "createdObjects" && ggg != commonVars.temp_changing_object)
+                    {
+                        // This distance uses only x and z, so height plays no part in picking the
+                        // supporting object. For example, dx 1 and dz 2 give 3.
+                        templen = Mathf.Abs(commonVars.temp_changing_object.transform.position.x-ggg.transform.position.x)+Mathf.Abs(commonVars.temp_changing_object.transform.position.z-ggg.transform.position.z);
+                        if(templen < minlen)
+                        {
+                            minlen = templen;
+                            objectForBounds = ggg;
+                        }
+                    }
+                }
+
+                // This assumes the supporting object stands on the floor at y = 0, so its full
+                // height is where its top is.
+                yyy1 = objectForBounds.GetComponent<Collider>().bounds.size.y;
+                yyy2 = commonVars.temp_changing_object.GetComponent<Collider>().bounds.size.y;
+
+                // The moved object's pivot is taken to be its centre, so half its height is added.
+                // For example, a 0.8 table and a 0.3 vase give y = 0.95.
+                newy = yyy1+(yyy2/2);
+
+                temp_v3 = commonVars.temp_changing_object.transform.position;
+                temp_v3.y = newy;
+                commonVars.temp_changing_object.transform.position = temp_v3;
+            }
+            catch(System.Exception)
+            {
+                // The object is only moved back if it is still there. Other failures, such as a
+                // missing collider, land here too.
+                if(commonVars.temp_changing_object != null)
+                {
+                    float yyyy;
+                    Vector3 temp_v3;
+
+                    yyyy = yy;
+                    temp_v3 = commonVars.temp_changing_object.transform.position;
+                    temp_v3.y = yyyy;
+                    commonVars.temp_changing_object.transform.position = temp_v3;
+                }
+            }
+        }
+        else if(item == Localization.usr_rise)
+        {
+            // Distance is asked for in centimetres. moveUpObjectOnDistance scales it by
+            // commonVars.scelation.
+            enterNumDialog("Введите высоту (в сантиметрах)",string.Empty,new CompilerGenerated.MoveUpCallback(moveUpObjectOnDistance));
+        }
+        else if(item == Localization.usr_sink)
+        {
+            moveDownObjectToTheFloor();
+        }
+        else if(item == Localization.usr_placebypushing)
+        {
+
+        }
+        else if(item == Localization.usr_cantseeselected)
+        {
+
+        }
+        else if(item == Localization.usr_selectprevious)
+        {
+            // Each selectLastObject call removes two history entries. It is called up to three
+            // times, so the result differs from the current selection unless the history holds
+            // repeats.
+            if(commonVars.selectedObjects.Count > 0)
+            {
+                object tempgo;
+
+                tempgo = commonVars.selectedObjects[0];
+
+                selectLastObject();
+
+                if(RuntimeServices.EqualityOperator(tempgo,commonVars.selectedObjects[0]))
+                {
+                    selectLastObject();
+                }
+
+                if(RuntimeServices.EqualityOperator(tempgo,commonVars.selectedObjects[0]))
+                {
+                    selectLastObject();
+                }
+            }
+            else
+            {
+                selectLastObject();
+            }
+        }
+        else if(item == Localization.usr_surroundwithchairs)
+        {
+            GameObject pr;
+            // Three chairs are placed around the table's position: one on +x, one on +z and one
+            // diagonal on -x/-z. Each gets a small random offset and turn.
+            pr = addFurniture(-1,"stul/s0");
+            {
+                float tempfloat = selected_go.transform.position.x;
+                Vector3 temp_v3 = pr.transform.position;
+                temp_v3.x = tempfloat;
+                pr.transform.position = temp_v3;
+            }
+            {
+                float tempfloat = selected_go.transform.position.z;
+                Vector3 temp_v3 = pr.transform.position;
+                temp_v3.z = tempfloat;
+                pr.transform.position = temp_v3;
+            }
+            {
+                // The float Random.Range includes its upper end, so the offset is 1.6 to 2.0.
+                float tempfloat = pr.transform.position.x+(1.6f+UnityEngine.Random.Range(0,0.4f));
+                Vector3 temp_v3 = pr.transform.position;
+                temp_v3.x = tempfloat;
+                pr.transform.position = temp_v3;
+            }
+            {
+                float tempfloat = pr.transform.position.z+UnityEngine.Random.Range(0,0.4f);
+                Vector3 temp_v3 = pr.transform.position;
+                temp_v3.z = tempfloat;
+                pr.transform.position = temp_v3;
+            }
+            {
+                // The integer Random.Range leaves out its upper end, so the turn is -90 down to
+                // -99 degrees, facing the chair toward the table.
+                float tempfloat = pr.transform.rotation.eulerAngles.y-(90+UnityEngine.Random.Range(0,10));
+                Quaternion temp_q = pr.transform.rotation;
+                Vector3 temp_v3 = temp_q.eulerAngles;
+                temp_v3.y = tempfloat;
+                temp_q.eulerAngles = temp_v3;
+                pr.transform.rotation = temp_q;
+            }
+
+
+            pr = addFurniture(-1,"stul/s1");
+            {
+                float tempfloat = selected_go.transform.position.x;
+                Vector3 temp_v3 = pr.transform.position;
+                temp_v3.x = tempfloat;
+                pr.transform.position = temp_v3;
+            }
+            {
+                float tempfloat = selected_go.transform.position.z;
+                Vector3 temp_v3 = pr.transform.position;
+                temp_v3.z = tempfloat;
+                pr.transform.position = temp_v3;
+            }
+            {
+                // The offset is 1.8 to 2.2 along +z, and the chair is turned 180 to 189 degrees.
+                float tempfloat = pr.transform.position.z+(1.8f+UnityEngine.Random.Range(0,0.4f));
+                Vector3 temp_v3 = pr.transform.position;
+                temp_v3.z = tempfloat;
+                pr.transform.position = temp_v3;
+            }
+            {
+                float tempfloat = pr.transform.rotation.eulerAngles.y+(180+UnityEngine.Random.Range(0,10));
+                Quaternion temp_q = pr.transform.rotation;
+                Vector3 temp_v3 = temp_q.eulerAngles;
+                temp_v3.y = tempfloat;
+                temp_q.eulerAngles = temp_v3;
+                pr.transform.rotation = temp_q;
+            }
+
+            pr = addFurniture(-1,"stul/s0");
+            {
+                float tempfloat = selected_go.transform.position.x;
+                Vector3 temp_v3 = pr.transform.position;
+                temp_v3.x = tempfloat;
+                pr.transform.position = temp_v3;
+            }
+            {
+                float tempfloat = selected_go.transform.position.z;
+                Vector3 temp_v3 = pr.transform.position;
+                temp_v3.z = tempfloat;
+                pr.transform.position = temp_v3;
+            }
+            {
+                // Subtracting (1.3 - r) with r in 0..0.4 moves the chair 0.9 to 1.3 toward -z. The
+                // same holds on x below.
+                float tempfloat = pr.transform.position.z-(1.3f-UnityEngine.Random.Range(0,0.4f));
+                Vector3 temp_v3 = pr.transform.position;
+                temp_v3.z = tempfloat;
+                pr.transform.position = temp_v3;
+            }
+            {
+                float tempfloat = pr.transform.position.x-(1.3f-UnityEngine.Random.Range(0,0.4f));
+                Vector3 temp_v3 = pr.transform.position;
+                temp_v3.x = tempfloat;
+                pr.transform.position = temp_v3;
+            }
+            {
+                float tempfloat = pr.transform.rotation.eulerAngles.y+(45+UnityEngine.Random.Range(0,10));
+                Quaternion temp_q = pr.transform.rotation;
+                Vector3 temp_v3 = temp_q.eulerAngles;
+                temp_v3.y = tempfloat;
+                temp_q.eulerAngles = temp_v3;
+                pr.transform.rotation = temp_q;
+            }
+            // One sound plays for all three chairs.
+            playSound(2);
+        }
+        else if(item == Localization.usr_randtexture)
+        {
+            if(selected_go.tag == "wallsQuad")
+            {
+                // The integer range gives texture indices 56 to 94, never 95.
+                setStandardTextureToObject(UnityEngine.Random.Range(56,95));
+                object_properties wq_op = (object_properties)selected_go.GetComponent("object_properties");
+                // The slider values are 100 times the tiling passed below: 200 goes with 2 here,
+                // and 30 goes with 0.3 for floors.
+                wq_op.tiling_slider_w = 200;
+                wq_op.tiling_slider_h = 200;
+                createPrimitivesClass.changeTextureTilingOfObject(selected_go,2,2);
+            }
+            else if(selected_go.tag == "floor" || selected_go.tag == "autofloor")
+            {
+                int[] arr;
+                object_properties op = (object_properties)selected_go.GetComponent("object_properties");
+                op.tiling_slider_w = 30;
+                op.tiling_slider_h = 30;
+                arr = new int[] {5,10,15,9};
+                // Floors pick only from these four texture indices, with equal chance.
+                setStandardTextureToObject(arr[UnityEngine.Random.Range(0,arr.Length)]);
+                createPrimitivesClass.changeTextureTilingOfObject(selected_go,0.3f,0.3f);
+            }
+        }
+        else if(item == Localization.usr_objectinfo) 
+        {
+            Mesh mesh;
+            Collider collider;
+            // The mesh is read from the first child, so this throws for an object with no
+            // children.
+            mesh = ((MeshFilter)selected_go.transform.GetChild(0).GetComponent(typeof(MeshFilter))).mesh;
+            collider = selected_go.GetComponent<Collider>();
+            log(" Name:"+selected_go.name+"\n verts:"+mesh.vertices.Length+"\n tris:"+mesh.triangles.Length+"\n normals:"+mesh.normals.Length+"\n uvs:"+mesh.uv.Length+"\n collider.bounds.size:"+collider.bounds.size+"\n transform.scale:"+selected_go.transform.localScale);
+            // The info text goes to the log window, which is opened here.
+            elswitcher_log_wnd = true;
+        }
+        else if(item == Localization.usr_generatefloor)
+        {
+            elswitcher_generate_floor_wnd = true;
+        }
+        else if(item == "makeAndroidPurchase(chairs)")
+        {
+            // These purchase items are not added by updateFastActionMenu2, so they only come from
+            // other callers that pass these exact strings.
+            makeAndroidPurchase("chairs");
+        }
+        else if(item == "makeAndroidPurchase("+commonVars.second_saving_str+")")
+        {
+            makeAndroidPurchase(commonVars.second_saving_str);
+        }
+        else if(item == "SPLIT SESSION 1.SSZ")
+        {
+            // This item only appears when elswitcher_element214 is set. It splits the packed
+            // session 1.ssz back into its files in the same folder.
+            CommonUtils.splitJoinedFile(getHouseplanPath("Sessions")+"/1.ssz",getHouseplanPath("Sessions"));
+        }
+
+    }
+
+    /// <summary>
+    /// This builds the fast action list from the first selected object. The item strings must match
+    /// the branches in fastAction exactly.
+    /// </summary>
+    public virtual void updateFastActionMenu2()
+    {
+        ArrayList temparr;
+        temparr = new ArrayList();
+
+        if(commonVars.selectedObjects.Count > 0)
+        {
+
+            GameObject go;
+            go = commonVars.selectedObjects[0] as GameObject;
+
+            object_properties op;
+            op = (object_properties)go.GetComponent<object_properties>();
+
+            // Floors built as "floorppp" objects are tagged like furniture but get no furniture
+            // actions.
+            if(go.tag == "createdObjects" && !go.name.StartsWith("floorppp") )
+            {
+                if(op != null) 
+                {
+                    temparr.Add(Localization.usr_rotate180);
+                    temparr.Add(Localization.usr_rotate90);    
+
+                    // "Surround with chairs" is only offered for assets from the "stoli/" path.
+                    if(op.object_asset_path.Contains("stoli/")) temparr.Add(Localization.usr_surroundwithchairs);
+
+                    temparr.Add(Localization.usr_rise);
+                    temparr.Add(Localization.usr_sink);
+                    temparr.Add(Localization.usr_placeonsurface);
+                }
+            }
+            else if(go.tag == "wallsQuad")
+            {
+                temparr.Add(Localization.usr_randtexture);
+            }
+            else if(go.tag == "floor" || go.tag == "autofloor")
+            {
+                temparr.Add(Localization.usr_randtexture);
+            }           
+            // The object is stored so fastAction still has a target after the selection is
+            // cleared.
+            last_go = go;
+        }
+        else
+        {
+            if(commonVars.enable_test_funcs_floorGeneration_and_square_calculating && settings.squaresLabelsTextArr.Count > 0) temparr.Add(Localization.usr_generatefloor);
+            if(elswitcher_element214) temparr.Add("SPLIT SESSION 1.SSZ"); // выводим только если был установлен флаг
+        }
+
+        // "Select previous" comes last and shows whether or not something is selected.
+        if(commonVars.lastSelectedObjects.Count > 0) temparr.Add(Localization.usr_selectprevious);
+
+        creagui_list_fast_actions_list_array = CommonUtils.ArrayListToStringArray(temparr);
+    }
+
+    //статический вариант
+    public static void updateFastActionMenu()
+    {
+        // BroadcastMessage reaches every component under the camera group that has this method, so
+        // no instance reference is needed.
+        commonVars.full_cam_group.BroadcastMessage("updateFastActionMenu2");
+    }
+
+    //статический вариант
+    public static void updateUndoHistory1()
+    {
+        commonVars.full_cam_group.BroadcastMessage("updateUndoHistory");
+    }
+
+    public virtual void moveUpObjectOnDistance(float distance)
+    {
+        try
+        {
+            Vector3 temp_v3;
+            float tempfloat;
+
+            // This adds on top of the current height, so repeated rises add up.
+            tempfloat = commonVars.temp_changing_object.transform.position.y+(distance*commonVars.scelation);
+            temp_v3 = commonVars.temp_changing_object.transform.position;
+            temp_v3.y = tempfloat;
+            commonVars.temp_changing_object.transform.position = temp_v3;
+        }
+        catch(System.Exception)
+        {
+            UnityEngine.Debug.Log("moveUpObjectOnDistance() EXCEPTION! distance:"+distance+"  commonVars.temp_changing_object.name:"+commonVars.temp_changing_object.name);
+        }
+    }
+
+    public virtual void moveDownObjectToTheFloor()
+    {
+        try
+        {
+            Vector3 temp_v3;
+            float tempfloat;
+
+            // The floor is taken to be at y = 0. Placing the centre at half the height sets the
+            // base on it.
+            tempfloat = commonVars.temp_changing_object.GetComponent<Collider>().bounds.size.y/2;
+            temp_v3 = commonVars.temp_changing_object.transform.position;
+            temp_v3.y = tempfloat;
+            commonVars.temp_changing_object.transform.position = temp_v3;
+        }
+        catch(System.Exception)
+        {
+            UnityEngine.Debug.Log("moveDownObjectToTheFloor() EXCEPTION! commonVars.temp_changing_object.name:"+commonVars.temp_changing_object.name);
+        }
+    }
+
+    public virtual void selectLastObject()
+    {
+        if(commonVars.lastSelectedObjects.Count > 0)
+        {
+            createPrimitivesClass.deselect_all();
+
+            translateManipulatorClass.toggleTranslManip("off");
+            rotateManipulatorClass.toggleRotateManip("off");
+
+            // The newest history entry is re-selected without adding to history, as the false
+            // argument suggests.
+            createPrimitivesClass.selectObject(commonVars.lastSelectedObjects[commonVars.lastSelectedObjects.Count-1] as GameObject,false);
+            if(commonVars.cam_to_object_when_selecting) createPrimitivesClass.cameraGroupToCenterOfSelected(null);
+
+            // Two entries are removed, not one. With fewer than two left, the second RemoveAt
+            // throws.
+            commonVars.lastSelectedObjects.RemoveAt(commonVars.lastSelectedObjects.Count-1);
+            commonVars.lastSelectedObjects.RemoveAt(commonVars.lastSelectedObjects.Count-1);
+        }
+    }
+
+
+    // For undo actions!
+
+    public virtual void undo()
+    {
+        if(commonVars.useUndoHistory)
+        {
+            // currentUndoPos is 0 or negative, an offset back from the end. With 5 snapshots,
+            // calls load indices 4, 3, 2, 1 and then stop. Index 0 is never opened.
+            if((currentUndoPos*-1) < commonVars.undoHistoryArray.Count-1)
+            {
+                openProject("",(string)commonVars.undoHistoryArray[commonVars.undoHistoryArray.Count-1+currentUndoPos]);
+                currentUndoPos--;
+            }
+        }
+    }
+
+    public virtual void updateUndoHistory()
+    {
+        print("updateUndoHistory()");
+
+        if(commonVars.useUndoHistory)
+        {
+            // After an undo, the next change overwrites a slot inside the array instead of growing
+            // it, and moves the offset one step toward 0.
+            if(currentUndoPos < 0)
+            {
+                OpenSaveProject.save_string(new CompilerGenerated.StringCallback(updateUndoHistory_f1));
+                currentUndoPos++;
+            }
+            else
+            {
+                OpenSaveProject.save_string(new CompilerGenerated.StringCallback(updateUndoHistory_f2));
+            }
+        }
+
+    }
+
+    public virtual void updateUndoHistory_f1(string str)
+    {
+        // The index uses currentUndoPos as it is when the save callback runs. If the callback
+        // comes after the increment, the slot is one further on.
+        commonVars.undoHistoryArray[commonVars.undoHistoryArray.Count+currentUndoPos] = str;
+    }
+
+    public virtual void updateUndoHistory_f2(string str)
+    {
+        commonVars.undoHistoryArray.Add(str);
+    }
+
+
+    // For image loading
+
+    public virtual void recieveImageLoadingResult(string str)
+    {
+        UnityEngine.Debug.Log("recieveImageLoadingResult:"+str);
+
+        if(str != string.Empty && str != "<!error!>")
+        {
+            StartCoroutine_Auto(setFileTextureToObject(str,commonVars.temp_changing_object) );
+        }
+
+        if(str == "<!error!>") 
+        {
+            alert(Localization.usr_cantloadpicalert);
+        }
+    }
+
+    public virtual void sendRecord()
+    {
+        sendRecord(false);
+    }
+
+    /// <summary>
+    /// The return value reflects only the last file. Each file is deleted only after its own upload
+    /// succeeds, so failed ones are sent again next time.
+    /// </summary>
+    public virtual bool sendRecord(bool isMail)
+    {
+        if(commonVars.sendRecords_useLogSystem)
+        {
+            if(WebUtility.checkInternetConnection())
+            {
+                bool isSendingFinished;
+                string path;
+                string[] files;
+
+                path = getHouseplanPath("Sessions");
+
+                files = CommonUtils.getFilesInDirAsArray(path,".ssz","path");
+                isSendingFinished = false;
+
+                if(files.Length > 0)
+                {
+                    if(ftpClient == null) ftpClient = new ftp("ftp://sessions.example/","uploader@mail.example","FTP_PASSWORD_PLACEHOLDER");
+
+                    for(int i = 0; i < files.Length; i++)
+                    {
+                        string filepath;
+                        string filenameWithExt;
+                        string folderfrom;
+
+                        filepath = (string)files[i];
+
+                        filenameWithExt = CommonUtils.getFileNameWithExtFromPath(filepath);
+                        folderfrom = null;
+
+                        if(isMail) folderfrom = "Mail/";
+                        else folderfrom = "Sessions/";
+
+                        isSendingFinished = ftpClient.upload(folderfrom+filenameWithExt,filepath);
+
+                        if(isSendingFinished) System.IO.File.Delete(filepath);
+                    }
+                }
+
+                // The client is dropped after every run, so a new connection is made on each call.
+                ftpClient = null;
+
+                return isSendingFinished;
+            }
+            else
+            {
+                return false;
+            }
+        }
+        else
+        {
+            return false;
+        }
+    }
+
+    public virtual void record_click(string func_name, object extra_parameter)
+    {
+        string[] tempstrarr;
+        // extra_parameter must not be null, because ToString is called on it.
+        tempstrarr = new string[]{func_name,extra_parameter.ToString(),incremental_time_from_start.ToString(),Time.realtimeSinceStartup.ToString()};
+
+        clicks_array.Add(tempstrarr);
+    }
+
+    public virtual void record_gui_click(int gui_id)
+    {
+        string[] tempstrarr;
+        tempstrarr = new string[]{gui_id.ToString(),incremental_time_from_start.ToString(),Time.realtimeSinceStartup.ToString()};
+
+        gui_clicks_array.Add(tempstrarr);
+    }
+
+    public virtual void finishRecord(bool isMail, string email, string message)
+    {
+        // Empty values keep the previous email and message, so a later call can send the earlier
+        // text again.
+        if(email != string.Empty) lastFeedbackEmail = email;
+        if(message != string.Empty) lastFeedbackMessage = message;
+
+
+        // With gmail sending, the site post is skipped and the packed file goes through the email
+        // intent below.
+        if(isMail && !send_with_gmail) // если сформированное письмо будем отправлять по gmail - то не отправляем сообщение с сайта
+        {
+            string[] postParameters;
+            String message_temp;
+            string[] postValues;
+
+            postParameters = new string[]{"message","email","device_id","device_info"};
+
+            message_temp = lastFeedbackMessage;
+            // Quotes, apostrophes, ampersands and question marks become text markers instead of
+            // being URL-escaped like the other values.
+            message_temp = message_temp.Replace("\"","|quote|").Replace("'","|lquote|").Replace("&","|amp|").Replace("?","|question|");
+
+            postValues = new string[]{message_temp,WWW.EscapeURL(lastFeedbackEmail),WWW.EscapeURL(SystemInfo.deviceUniqueIdentifier),WWW.EscapeURL(getAllSystemInfoAsSingleString())};
+
+            WebUtility.send_POST_Request_WithoutReturn("http://feedback.example/houseplan/add_message.php",postParameters,postValues);
+        }
+
+        string dtstr;
+        string path;
+        string jsonFile;
+        string projectFile;
+        string htmlFile;
+        string screenshotPath;
+        string projectFileTempZ;
+        string[] records;
+
+        dtstr = CommonUtils.currentDateTimeString();
+
+        path = getHouseplanPath("Sessions");
+        jsonFile = path+"/"+dtstr+".ssn";
+        projectFile = path+"/"+dtstr+".prj";
+        htmlFile = path+"/"+dtstr+".html";
+
+        System.IO.File.WriteAllText(htmlFile,getAllSessionInfoAsHTMLString(dtstr,clicks_array.Count));
+        // Sections are split by "[!clk_arr_splitter!]". Inside each section, packClicksArray uses
+        // "~" and "`", so recorded values that contain these characters make the fields ambiguous.
+        System.IO.File.WriteAllText(jsonFile,packClicksArray(clicks_array)+"[!clk_arr_splitter!]"+packClicksArray(clicks_array)+"[!clk_arr_splitter!]"+packClicksArray(touches_record_array));
+        System.IO.File.WriteAllText(projectFile,OpenSaveProject.save_string_non_recursively());
+
+        screenshotPath = null;
+
+        // Mail feedback gets a larger thumbnail, 900 against 300.
+        if(isMail) screenshotPath = makeThumbnailScreenshotSession(dtstr,900);
+        else screenshotPath = makeThumbnailScreenshotSession(dtstr,300);
+
+        // The device id is put before the date, with "!!!" between them. sendRecord uploads every
+        // .ssz file in this folder.
+        projectFileTempZ = path+"/"+SystemInfo.deviceUniqueIdentifier+"!!!"+dtstr+".ssz";
+        records = new string[]{jsonFile,screenshotPath,projectFile,htmlFile};
+
+        // Every file in the Sessions folder is packed. The four loose files are deleted only after
+        // packing, so they end up inside the .ssz.
+        CommonUtils.multipleFilesToSingleFile(path,"*.*",projectFileTempZ);
+
+        System.IO.File.Delete(jsonFile);
+        System.IO.File.Delete(screenshotPath);
+        System.IO.File.Delete(projectFile);
+        System.IO.File.Delete(htmlFile);
+
+        if(send_with_gmail)
+        {
+            WebUtility.sendEmailIntentAndroidNative("feedback@houseplan.example",string.Empty,"Houseplan",new string[]{projectFileTempZ});
+            // The flag is cleared, so gmail sending applies to one feedback only.
+            send_with_gmail = false;
+        }      
+    }
+
+    /// <summary>
+    /// Records are joined with "~" and fields with "`". For example, {a,b},{c} gives "a`b~c". An
+    /// empty list gives an empty string.
+    /// </summary>
+    public virtual string packClicksArray(ArrayList arr)
+    {
+        string result;
+        result = string.Empty;
+
+        for(int i = 0; i < arr.Count; i++)
+        {
+            string tempstr;
+            string[] arr_elem;
+
+            if(i != 0)
+            {
+                result += "~";
+            }
+
+            arr_elem = arr[i] as string[];
+            tempstr = string.Empty;
+
+            for(int lkj = 0; lkj < (arr_elem).Length; lkj++)
+            {
+                if(lkj != 0)
+                {
+                    tempstr += "`";
+                }
+                tempstr += arr_elem[lkj];
+            }
+
+            result += tempstr;
+        }
+
+        return result;
+    }
+    public virtual void change_mode_btn_CLICK()
+    {
+        record_click("change_mode_btn_CLICK",string.Empty);
+        if(addLineMode) cancelAddingLines();
+
+        // Frame 1 is left as is, so switching mode there skips the walk and dialog reset.
+        if(gui_current_frame != 1)
+        {
+            walkModeOff();
+            elswitcher_templates_wnd = false;
+            close_gui_dialogs();
+        }
+
+        toggle_2D_3D_mode();
+
+        // Backups are skipped at low frame rates, 18 or below.
+        if(commonVars.make_project_backups && commonVars.framerate > 18)
+        {
+            makeCurrentProjectBackup();
+        }
+    }
+    public virtual void toggle_freeze_wnd_close_btn_CLICK()
+    {
+        if(elswitcher_toggle_freeze_wnd == true)
+        {
+            elswitcher_toggle_freeze_wnd = false;
+            record_click("toggle_freeze_wnd_close_btn_CLICK","false");
+        }
+        else
+        {
+            elswitcher_toggle_freeze_wnd = true;
+            record_click("toggle_freeze_wnd_close_btn_CLICK","true");
+        }
+    }
+    public virtual void menu_btn_CLICK(string button_type)
+    {
+        record_click("menu_btn_CLICK",button_type);
+        if(elswitcher_toppanel_wnd == true)
+        {
+            elswitcher_toppanel_wnd = false;
+        }
+        else
+        {
+            elswitcher_toppanel_wnd = true;
+        }
+    }
+    public virtual void back_btn_CLICK(string button_type)
+    {
+        record_click("back_btn_CLICK",button_type);
+        log("back_btn_CLICK gui_current_frame:"+gui_current_frame);
+        // The order matters: an open top panel always closes first, and the exit prompt is shown
+        // only when nothing else handles the press.
+        if(elswitcher_toppanel_wnd == true)
+        {
+            elswitcher_toppanel_wnd = false;
+        }
+        else if(gui_current_frame == 6 || gui_current_frame == 13)
+        {
+            if(WebCamHelper.camIsPlaying) WebCamHelper.stopCamera();
+            gotoAndStop(0);
+            commonVars.camera_auto_rotation_mode = false;
+        }
+        else if(gui_current_frame == 1)
+        {
+            if(addLineMode)
+            {
+                // In line-adding mode, back adds the line instead of cancelling it.
+                addLine();
+            }
+            else if(square_drawing_mode)
+            {
+                cancel_square_drawing();
+            }
+            else
+            {
+                toggle_2D_3D_mode();
+            }
+        }
+        else if(gui_current_frame == 5 || gui_current_frame == 2)
+        {
+            gotoAndStop(0);
+            if(!commonVars.lastWallsTransparency) toggleWallsTransparency();
+
+            if(commonVars.make_project_backups) makeCurrentProjectBackup();
+        }
+        else if(gui_current_frame == 3 || gui_current_frame == 9)
+        {
+            backFromSettingsBtn();
+            gotoAndStop(0);
+        }
+        else if(gui_current_frame == 7)
+        {
+            commonVars.camera_auto_rotation_mode = false;
+            gotoAndStop(0);
+        }
+        else if(gui_current_frame == 10 || elswitcher_back_button_in_projmenu == true)
+        {
+            gotoAndStop(0);
+        }
+        else if(gui_current_frame == 11)
+        {
+            // Leaving frame 11 deletes the floor being worked on.
+            delete_floor();
+            gotoAndStop(0);
+        }
+        else if(gui_current_frame == 12)
+        {
+            if(commonVars.mode2d)
+            {
+                gotoAndStop(1);
+            }
+            else
+            {
+                gotoAndStop(0);
+            }
+        }
+        else if(show_gui_colorBox)
+        {
+            show_gui_colorBox = false;
+        }
+        else if(elswitcher_walls_properties_wnd || elswitcher_some_properties_wnd || elswitcher_object_properties_wnd)
+        {
+            elswitcher_walls_properties_wnd = false;
+            elswitcher_some_properties_wnd = false;
+            elswitcher_object_properties_wnd = false;
+        }
+        else if(commonVars.walkmode)
+        {
+            walkModeOff();
+        }
+        else
+        {
+            yesNoDialog(Localization.usr_reallyexit,new CompilerGenerated.CancelCallback(exit),null);
+        }
+    }
+    public virtual void exitToMaimMenu_CLICK()
+    {
+        record_click("exitToMaimMenu_CLICK",string.Empty);
+        yesNoDialog(Localization.usr_reallyexit_mainmenu,new CompilerGenerated.CancelCallback(exit),null);
+    }
+    public virtual void save_project_btn_CLICK()
+    {
+        record_click("save_project_btn_CLICK",string.Empty);
+        close_gui_dialogs();
+        elswitcher_toppanel_wnd = false;
+        saveSameProject();
+    }
+    public virtual void save_as_project_btn_CLICK()
+    {
+        record_click("save_as_project_btn_CLICK",string.Empty);
+        close_gui_dialogs();
+        save_as();
+    }
+    public virtual void new_project_btn_CLICK()
+    {
+        record_click("new_project_btn_CLICK",string.Empty);
+        close_gui_dialogs();
+        elswitcher_toppanel_wnd = false;
+        createNewProject();
+    }
+    public virtual void open_project_btn_CLICK()
+    {
+        record_click("open_project_btn_CLICK",string.Empty);
+        close_gui_dialogs();
+        open_click();
+    }
+    public virtual void settings_btn_CLICK()
+    {
+        record_click("settings_btn_CLICK",string.Empty);
+        // In frame 1, the 2D/3D toggle runs first, before the settings frame opens.
+        if(gui_current_frame == 1)
+        {
+            toggle_2D_3D_mode();
+        }
+        close_gui_dialogs();
+        gotoAndStop(300);
+        packSettingsArray();
+        settingBox(saving_settings_arr,saving_names_arr,true,new CompilerGenerated.ArrayListAction(unpackSettingsArray),new CompilerGenerated.CancelCallback(backFromSettingsBtn),null,null,null);
+        creadyn_enable_window_drag = false;
+    }
+    public virtual void walkmode_btn_CLICK()
+    {
+        record_click("walkmode_btn_CLICK",string.Empty);
+        walkMode();
+        elswitcher_toppanel_wnd = false;
+        close_gui_dialogs();
+        showTip("walk");
+
+    }
+    public virtual void auto_rotation_mode_btn_CLICK()
+    {
+        record_click("auto_rotation_mode_btn_CLICK",string.Empty);
+        if(commonVars.walkmode) walkModeOff();
+        if(gui_current_frame == 1) toggle_2D_3D_mode();
+        close_gui_dialogs();
+        // This toggles the mode, and only turning it on switches to frame 7. The selection and
+        // manipulators are cleared either way.
+        if(commonVars.camera_auto_rotation_mode) commonVars.camera_auto_rotation_mode = false;
+        else
+        {
+            commonVars.camera_auto_rotation_mode = true;
+            gotoAndStop(7);
+        }
+        elswitcher_toppanel_wnd = false;
+
+        createPrimitivesClass.deselect_all();
+        translateManipulatorClass.toggleTranslManip("off");
+        rotateManipulatorClass.toggleRotateManip("off");
+    }
+    public virtual void screenshot_btn_CLICK()
+    {
+        record_click("screenshot_btn_CLICK",string.Empty);
+        close_gui_dialogs();
+        takeScreenshot_fnc();
+        elswitcher_toppanel_wnd = false;
+    }
+    public virtual void fast_actions_turn_on_btn_CLICK()
+    {
+        record_click("fast_actions_turn_on_btn_CLICK",string.Empty);
+        elswitcher_fast_actions_wnd = true;
+        elswitcher_fast_actions_turn_on_btn = false;
+    }
+    public virtual void fast_actions_turn_off_btn_CLICK()
+    {
+        record_click("fast_actions_turn_off_btn_CLICK",string.Empty);
+        elswitcher_fast_actions_wnd = false;
+        elswitcher_fast_actions_turn_on_btn = true;
+    }
+}

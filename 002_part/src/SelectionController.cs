@@ -1,0 +1,288 @@
+using System;
+using System.Collections;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class SelectionController : UnityEngine.MonoBehaviour
+{
+    private bool nowTouching;
+    public UnityEngine.GUITexture selection_rect;
+    public bool usingRectSelection;
+    public bool rectsel;
+    public bool hittheobject;
+    private UnityEngine.Bounds bounds;
+    private UnityEngine.MeshFilter mf;
+    public UnityEngine.Vector3 originalPos;
+    public UnityEngine.Vector3 topFrontLeft;
+    public UnityEngine.Vector3 topFrontRight;
+    public UnityEngine.Vector3 topBackLeft;
+    public UnityEngine.Vector3 topBackRight;
+    public UnityEngine.Vector3 bottomFrontLeft;
+    public UnityEngine.Vector3 bottomFrontRight;
+    public UnityEngine.Vector3 bottomBackLeft;
+    public UnityEngine.Vector3 bottomBackRight;
+    private bool borderSelectionMode;
+    public Main_Interface MainInterface;
+    public int lastTouchDifference;
+    public int longTapCount;
+    public int doubleTapCount;
+    public int longTapLength;
+    public bool beganDragFromSelectedObject;
+    public UnityEngine.GameObject CameraGroup;
+
+    public SelectionController()
+    {
+        this.doubleTapCount = -1;
+    }
+
+    public virtual void Start()
+    {
+        this.MainInterface = (Main_Interface) UnityEngine.GameObject.Find("full_camera_group").GetComponent("Main_Interface");
+        this.CameraGroup = UnityEngine.GameObject.Find("full_camera_group");
+    }
+
+    public virtual void Update()
+    {
+        if (!commonVars.clicking_on_gui && !commonVars.mode2d && !commonVars.blockSelection && !UnityEngine.Input.GetKey(UnityEngine.KeyCode.LeftControl) && !UnityEngine.Input.GetKey(UnityEngine.KeyCode.LeftShift) && (UnityEngine.Input.touchCount < 2) && commonVars.selection_mode)
+        {
+            // Long-tap length is counted in frames, so it is scaled by frame rate to keep roughly
+            // constant wall time. At 30 long-tap frames and 150 fps the threshold stays 30; at 75
+            // fps it becomes 15.
+            this.longTapLength = (int) (commonVars.longTapLength * (commonVars.framerate / 150f));
+            int num = commonVars.touchCount();
+            // With two touches the second one is used for the hit test; one or no touches fall
+            // back to index 0.
+            int touchIndex = (num == 2) ? 1 : 0;
+            UnityEngine.Vector2 touchPos = commonVars.GetTouchPos(touchIndex);
+            UnityEngine.Ray ray = UnityEngine.Camera.main.ScreenPointToRay(touchPos);
+            // The ray keeps the screen-point direction but starts at the camera position,
+            // overriding the near-plane origin.
+            ray.origin = UnityEngine.Camera.main.transform.position;
+            UnityEngine.RaycastHit hit2 = new UnityEngine.RaycastHit();
+            UnityEngine.GameObject hitted = null;
+            bool touch1TapPhaseEnd = commonVars.GetTouchPhaseEnd(touchIndex);
+            bool touch1MovePhase = commonVars.GetTouchPhaseMove(touchIndex);
+            if (UnityEngine.Physics.Raycast(ray, out hit2, 1000f))
+            {
+                this.nowTouching = true;
+                hitted = hit2.collider.gameObject;
+                bool flag3 = true;
+                // A selection action fires either when the touch ends or, while still held, on the
+                // exact frame longTapCount equals longTapLength, which is the long tap.
+                bool b2 = touch1TapPhaseEnd;
+                if (!touch1TapPhaseEnd)
+                {
+                    b2 = num > 0;
+                    if (num > 0)
+                    {
+                        b2 = this.longTapCount == this.longTapLength;
+                    }
+                }
+                if (flag3 == b2)
+                {
+                    if (this.doubleTapCount < 0)
+                    {
+                        this.doubleTapCount++;
+                    }
+                    // lastTouchDifference totals drag distance since touch began; 6 pixels or more
+                    // counts as a drag, not a tap, so nothing is selected.
+                    if ((this.lastTouchDifference < 6) && (this.longTapCount <= this.longTapLength))
+                    {
+                        if (((hitted.tag == "createdObjects") && commonVars.selectedObjects.Contains(hitted)) && (hitted.transform.GetChild(0).tag == "wallsQuad"))
+                        {
+                            createPrimitivesClass.changeCollidersMode(hitted);
+                            this.MainInterface.first_time_height_editing_trigger = false;
+                        }
+                        if (hitted.tag != "not_editable")
+                        {
+                            if ((((hitted.tag == "createdObjects") || (hitted.tag == "autofloor")) || (hitted.tag == "floor")) || (hitted.tag == "wallsQuad"))
+                            {
+                                bool flag4 = false;
+                                // A tap that also lies over any GUITexture is treated as a button
+                                // press and does not select the object underneath.
+                                UnityEngine.GUITexture[] textureArray = (UnityEngine.GUITexture[]) UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GUITexture));
+                                for (int index = 0; index < textureArray.Length; index++)
+                                {
+                                    if (((UnityEngine.GUIElement) textureArray[index]).HitTest(touchPos))
+                                    {
+                                        flag4 = true;
+                                    }
+                                }
+                                if (!flag4)
+                                {
+                                    createPrimitivesClass.selectObject(hitted, false);
+                                    if (commonVars.cam_to_object_when_selecting)
+                                    {
+                                        createPrimitivesClass.cameraGroupToCenterOfSelected(null);
+                                    }
+                                    this.rectsel = false;
+                                    this.hittheobject = true;
+                                }
+                            }
+                            else
+                            {
+                                // Tapping any other hit surface clears the selection and hides
+                                // both manipulators.
+                                createPrimitivesClass.deselect_all();
+                                translateManipulatorClass.toggleTranslManip("off");
+                                rotateManipulatorClass.toggleRotateManip("off");
+                            }
+                        }
+                        if (hitted.name == "3d_selection_cube")
+                        {
+                            if (touch1TapPhaseEnd && ((((hitted.transform.parent.gameObject.tag == "createdObjects") && (hitted.transform.parent.GetChild(0).tag == "wallsQuad")) || ((hitted.transform.parent.gameObject.tag == "wallsQuad") && (hitted.transform.parent.parent.gameObject.tag == "createdObjects"))) || ((hitted.tag == "createdObjects") && (hitted.transform.GetChild(0).tag == "wallsQuad"))))
+                            {
+                                createPrimitivesClass.changeCollidersMode(hitted.transform.parent.gameObject);
+                            }
+                        }
+                        if (this.longTapCount == this.longTapLength)
+                        {
+                            UnityEngine.GameObject.Find("full_camera_group").SendMessage("open_object_props_menu_if_closed");
+                        }
+                    }
+                    // Together with the increment further below, longTapCount goes up twice on
+                    // frames that hit something, so hold time over objects counts double.
+                    this.longTapCount++;
+                    if (touch1TapPhaseEnd)
+                    {
+                        this.longTapCount = 0;
+                    }
+                    commonVars.blockViewMode = false;
+                }
+                else if (flag3 == commonVars.GetTouchPhaseBegin(touchIndex))
+                {
+                    this.lastTouchDifference = 0;
+                    this.beganDragFromSelectedObject = false;
+                    for (int j = 0; j < commonVars.selectedObjects.Count; j++)
+                    {
+                        object drag = commonVars.selectedObjects[j];
+                        if (!(drag is UnityEngine.GameObject))
+                        {
+                            drag = RuntimeServices.Coerce(drag, typeof(UnityEngine.GameObject));
+                        }
+                        UnityEngine.GameObject obj3 = (UnityEngine.GameObject) drag;
+                        if (hitted == obj3)
+                        {
+                            this.beganDragFromSelectedObject = true;
+                        }
+                        else if ((hitted.transform.parent != null) && (hitted.transform.parent.gameObject == obj3))
+                        {
+                            this.beganDragFromSelectedObject = true;
+                        }
+                    }
+                }
+                else if (flag3 == touch1MovePhase)
+                {
+                    UnityEngine.Vector2 vector2 = new UnityEngine.Vector2();
+                    for (int i = 0; i < commonVars.touchCount(); i++)
+                    {
+                        vector2 = commonVars.touchDeltaPos(i);
+                        // Sums |dx + dy|, not the length of the move, so a diagonal move with
+                        // opposite-signed components such as (5, -5) adds nothing.
+                        this.lastTouchDifference = (int) (this.lastTouchDifference + UnityEngine.Mathf.Abs(vector2.x + vector2.y));
+                    }
+                    if (this.beganDragFromSelectedObject)
+                    {
+                        commonVars.quickdrag2 = true;
+                        quickdrag_manipulator.initRaycast();
+                        quickdrag_manipulator.onTouchBeginFunction();
+                    }
+                }
+            }
+            if (num > 0)
+            {
+                this.longTapCount++;
+            }
+            // doubleTapCount is -1 when idle; once started it counts frames and resets to -1 after
+            // doubleTapLength.
+            if (this.doubleTapCount > -1)
+            {
+                this.doubleTapCount++;
+            }
+            if (this.doubleTapCount > commonVars.doubleTapLength)
+            {
+                this.doubleTapCount = -1;
+            }
+            // More than four touches turns the camera group around 180 degrees about its vertical
+            // axis with a smooth transition.
+            if (num > 4)
+            {
+                UnityEngine.Vector3 position = this.CameraGroup.transform.position;
+                UnityEngine.Quaternion quaternion = UnityEngine.Quaternion.Euler(this.CameraGroup.transform.rotation.eulerAngles.x, this.CameraGroup.transform.rotation.eulerAngles.y + 180f, this.CameraGroup.transform.rotation.eulerAngles.z);
+                dmotion.startSmoothTransition(this.CameraGroup, position, quaternion);
+            }
+            if (commonVars.GetTouchPhaseEnd(touchIndex))
+            {
+                this.rectsel = true;
+                // Builds the rectangle from originalPos to the release point with Min and Abs, so
+                // it is valid whichever direction the user dragged.
+                UnityEngine.Rect rect1 = new UnityEngine.Rect(UnityEngine.Mathf.Min(originalPos.x, touchPos.x), UnityEngine.Mathf.Min(originalPos.y, touchPos.y), UnityEngine.Mathf.Abs(originalPos.x - touchPos.x), UnityEngine.Mathf.Abs(originalPos.y - touchPos.y));
+                int num4 = 0;
+                UnityEngine.GameObject[] objArray = (UnityEngine.GameObject[]) UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GameObject));
+                for (int num5 = 0; num5 < objArray.Length; num5++)
+                {
+                    // Objects are tested by the screen position of their transform origin only; an
+                    // object whose origin lies outside the rectangle is not selected even if its
+                    // mesh overlaps it.
+                    if ((((objArray[num5].tag == "createdObjects") || (objArray[num5].tag == "autofloor") || (objArray[num5].tag == "floor")) && (objArray[num5].GetComponent(typeof(UnityEngine.MeshFilter)) != null)) || (objArray[num5].tag == "wallsQuad"))
+                    {
+                        UnityEngine.Vector3 vector5 = UnityEngine.Camera.main.WorldToScreenPoint(objArray[num5].transform.position);
+                        if (rect1.Contains(vector5) && this.usingRectSelection)
+                        {
+                            createPrimitivesClass.selectObject(objArray[num5], false);
+                            num4++;
+                            this.rectsel = false;
+                        }
+                    }
+                }
+                if ((num4 > 0) && commonVars.cam_to_object_when_selecting)
+                {
+                    createPrimitivesClass.cameraGroupToCenterOfSelected(null);
+                }
+                // When the first selected item is a wall quad, both manipulators are hidden.
+                if ((commonVars.selectedObjects.Count > 0) && !RuntimeServices.EqualityOperator(commonVars.selectedObjects[0], null) && ((commonVars.selectedObjects[0] as UnityEngine.GameObject).tag == "wallsQuad"))
+                {
+                    translateManipulatorClass.toggleTranslManip("off");
+                    rotateManipulatorClass.toggleRotateManip("off");
+                }
+                // Releasing over nothing clears the whole selection.
+                if (hit2.transform == null)
+                {
+                    createPrimitivesClass.deselect_all();
+                    translateManipulatorClass.toggleTranslManip("off");
+                    rotateManipulatorClass.toggleRotateManip("off");
+                }
+                else if (commonVars.selectedObjects.Contains(hitted) && (hitted.tag == "wallsQuad") && (hitted.transform.parent.tag == "createdObjects"))
+                {
+                    createPrimitivesClass.changeCollidersMode(hitted);
+                }
+                this.usingRectSelection = false;
+                this.hittheobject = false;
+            }
+        }
+    }
+
+    public virtual string gameObjectArrayListToString(ArrayList arraylist)
+    {
+        string str = string.Empty;
+        try
+        {
+            for (int i = 0; i < arraylist.Count; i++)
+            {
+                object end = arraylist[i];
+                if (!(end is UnityEngine.GameObject))
+                {
+                    end = RuntimeServices.Coerce(end, typeof(UnityEngine.GameObject));
+                }
+                UnityEngine.GameObject obj3 = (UnityEngine.GameObject) end;
+                str = str + (obj3.name + "\n");
+            }
+        }
+        catch (Exception)
+        {
+        }
+        return str;
+    }
+}

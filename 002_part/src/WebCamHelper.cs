@@ -1,0 +1,183 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+public static class WebCamHelper
+{
+    [NonSerialized()]
+    public static int cam_width;
+    
+    [NonSerialized()]
+    public static int cam_height;
+    
+    [NonSerialized()]
+    public static int cam_fps;
+    
+    [NonSerialized()]
+    public static WebCamTexture webcam;
+    
+    [NonSerialized()]
+    public static bool camIsPlaying = false;
+    
+    [NonSerialized()]
+    public static bool stopCamWhenTakingPicture = true;
+    
+    //starts the next available web cam on the machine  
+    public static Texture startCamera()
+    {
+        startCamera(0, null);
+        return webcam;
+    }
+    
+    //starts the next available web cam on the machine, returns true or false if it worked
+    public static bool startCamera(Texture tex)
+    {
+        return startCamera(0, tex);
+    }
+    
+    /// <summary>
+    /// Only the "any device present" check uses the device list; cameraNumber is never read and the
+    /// default device is opened.
+    /// </summary>
+    public static bool startCamera(int cameraNumber, object tex)
+    {
+        if(WebCamTexture.devices.Length > 0)
+        {
+            webcam = new WebCamTexture();
+            if(cam_width > 0)
+            {
+                webcam.requestedWidth = cam_width;
+            }
+            if(cam_height > 0)
+            {
+                webcam.requestedHeight = cam_height;
+            }
+            if(cam_fps > 0)
+            {
+                webcam.requestedFPS = ((float)(cam_fps));
+            }
+            webcam.wrapMode = TextureWrapMode.Repeat;
+            // The assignment below only rebinds the local parameter, so the caller's texture is
+            // not changed.
+            if(!RuntimeServices.EqualityOperator(tex, null))
+            {
+                tex = webcam;
+            }
+            if(webcam == null)
+            {
+                return false;
+            }
+            
+            else
+            {
+                webcam.Play();
+                // The flag takes whatever isPlaying reports right after Play, so it can be false
+                // if the device has not started yet.
+                camIsPlaying = webcam.isPlaying;
+                return true;
+            }
+        }
+        else
+        {
+            return false;
+        }
+    }
+    
+    /// <summary>
+    /// Throws if no camera has been started, since webcam is still null.
+    /// </summary>
+    public static void stopCamera()
+    {
+        webcam.Stop();
+        camIsPlaying = webcam.isPlaying;
+    }
+    
+    public static string getInfo()
+    {
+        string str = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Number of devices: ", WebCamTexture.devices.Length), "\n");
+        for (int i = 0; i < WebCamTexture.devices.Length; i++)
+        {
+            str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(WebCamTexture.devices[i].name, "  isFrontFacing: "), WebCamTexture.devices[i].isFrontFacing), "\n"));
+        }
+        return str;
+    }
+    
+    //takes a picture from the current webcam and converts it into a Texture2D object 
+    public static Texture2D takePictureFromCamera()
+    {
+        return takePictureFromCamera(webcam.width, webcam.height);
+    }
+    
+    //takes a picture from the current webcam and converts it into a Texture2D object 
+    public static Texture2D takePictureFromCamera(int w, int h)
+    {
+        Texture2D tex = new Texture2D(w, h);
+        if(WebCamTexture.devices.Length > 0)
+        {
+            tex.SetPixels(webcam.GetPixels());
+            tex.Apply();
+            // With the default flag set, every snapshot stops the camera, so it must be started
+            // again before the next picture.
+            if(stopCamWhenTakingPicture)
+            {
+                stopCamera();
+            }
+        }
+        return tex;
+    }
+    
+    //Saves current picture from the web cam to /sdcard/ on Android, otherwise to C:/
+    public static void savePictureFromCamera()
+    {
+        if((Application.platform == RuntimePlatform.Android))
+        {
+            savePictureFromCamera(RuntimeServices.op_Addition(RuntimeServices.op_Addition("/sdcard/", DateTime.Now.ToString("dd.MMM.yyyy_HH_mm_ss")), ".jpg"));
+        }
+        else
+        {
+            savePictureFromCamera(RuntimeServices.op_Addition(RuntimeServices.op_Addition("C:/", DateTime.Now.ToString("dd.MMM.yyyy_HH_mm_ss")), ".jpg"));
+        }
+    }
+    
+    //saves a picture from the web cam to the specified path
+    public static bool savePictureFromCamera(string path)
+    {
+        try
+        {
+            SaveTextureToFile_PNG_or_JPG(takePictureFromCamera(), path);
+            return true;
+        }
+        catch(Exception)
+        {
+            return false;
+        }
+    }
+    
+    public static void SaveTextureToFile_PNG_or_JPG(Texture2D texture, string path)
+    {
+        byte[] bytes = null;
+        // The match ignores case; any path that does not end in .png or .jpg gets ".jpg" appended
+        // and is saved as JPG at quality 100.
+        if((path.ToLower().EndsWith(".png") == true))
+        {
+            bytes = texture.EncodeToPNG();
+        }
+        else
+        {
+            if((path.ToLower().EndsWith(".jpg") == true))
+            {
+                bytes = texture.EncodeToJPG(100);
+            }
+            else
+            {
+                path = RuntimeServices.op_Addition(path, ".jpg");
+                bytes = texture.EncodeToJPG(100);
+            }
+        }
+        System.IO.FileStream fileHandler = System.IO.File.Open(path, System.IO.FileMode.Create);
+        System.IO.BinaryWriter binary = new System.IO.BinaryWriter(fileHandler);
+        binary.Write(bytes);
+        // Only the stream is closed; an exception before this line leaves the file handle open.
+        fileHandler.Close();
+    }
+}

@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+/// <summary>
+/// Takes a screenshot into a texture and writes it to disk.
+/// </summary>
+public static class dimScreenshot {
+    [System.NonSerialized]
+    public static bool screenshotWithGUI;
+    [System.NonSerialized]
+    public static Texture2D last_screenshot;
+    [System.NonSerialized]
+    public static int JPEG_quality = 100;
+    /// <summary>
+    /// Writes a time-stamped PNG to a fixed root folder that differs on Android.
+    /// </summary>
+    public static void takeScreenshotToFile()
+    {
+        if (!(Application.platform == RuntimePlatform.Android))
+        {
+            dimScreenshot.takeScreenshotToFile(RuntimeServices.op_Addition(RuntimeServices.op_Addition("C:/", DateTime.Now.ToString("dd.MMM.yyyy HH_mm_ss")), ".png"));
+        }
+        else
+        {
+            dimScreenshot.takeScreenshotToFile(RuntimeServices.op_Addition(RuntimeServices.op_Addition("/sdcard/", DateTime.Now.ToString("dd.MMM.yyyy HH_mm_ss")), ".png"));
+        }
+    }
+    /// <summary>
+    /// Sets the shared JPEG quality, so later saves keep this value.
+    /// </summary>
+    public static void takeScreenshotToFile(String path, bool screenshotWithGUI1, int JPEG_quality1)
+    {
+        dimScreenshot.JPEG_quality = JPEG_quality1;
+        dimScreenshot.SaveTextureToFile_PNG_or_JPG(dimScreenshot.takeScreenshot(screenshotWithGUI1), path);
+    }
+    public static void takeScreenshotToFile(String path)
+    {
+        dimScreenshot.takeScreenshotToFile(path, false, 100);
+    }
+    /// <summary>
+    /// Without the GUI, the first camera is rendered again before reading, so reading captures the
+    /// camera image only.
+    /// </summary>
+    public static Texture2D takeScreenshot(bool screenshotWithGUI1)
+    {
+        dimScreenshot.screenshotWithGUI = screenshotWithGUI1;
+        int width = Screen.width;
+        int height = Screen.height;
+        dimScreenshot.last_screenshot = new Texture2D(width, height, TextureFormat.RGB24, false);
+        if (!dimScreenshot.screenshotWithGUI)
+        {
+            Camera.allCameras[0].Render();
+        }
+        // ReadPixels copies from the active render target, and Apply is needed before the pixels
+        // can be encoded.
+        dimScreenshot.last_screenshot.ReadPixels(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), 0, 0);
+        dimScreenshot.last_screenshot.Apply();
+        return dimScreenshot.last_screenshot;
+    }
+    /// <summary>
+    /// The extension check ignores case; any path not ending in .png or .jpg gets .jpg appended and
+    /// is saved as JPEG.
+    /// </summary>
+    public static void SaveTextureToFile_PNG_or_JPG(Texture2D texture, String path)
+    {
+        byte[] numArray = null;
+        if (path.ToLower().EndsWith(".png"))
+        {
+            numArray = texture.EncodeToPNG();
+        }
+        else
+        {
+            if (path.ToLower().EndsWith(".jpg"))
+            {
+                numArray = texture.EncodeToJPG(dimScreenshot.JPEG_quality);
+            }
+            else
+            {
+                path = RuntimeServices.op_Addition(path, ".jpg");
+                numArray = texture.EncodeToJPG(dimScreenshot.JPEG_quality);
+            }
+        }
+        // FileMode.Create overwrites an existing file.
+        FileStream fileStream = File.Open(path, FileMode.Create);
+        new BinaryWriter(fileStream).Write(numArray);
+        fileStream.Close();
+    }
+}
