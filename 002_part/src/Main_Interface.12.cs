@@ -480,7 +480,7 @@ public partial class Main_Interface : MonoBehaviour
 		OpenSaveProject.save(path, null);
 		// The saved path is remembered, so saveSameProject can save again without asking.
 		this.path_for_open_project_trigger = path;
-		this.makeThumbnailScreenshot(CommonUtils.getFilenameFromPath(path));
+		this.makeThumbnailScreenshot(CommonUtils.getFileNameFromPath(path));
 	}
 
 	/// <summary>
@@ -491,7 +491,7 @@ public partial class Main_Interface : MonoBehaviour
 		if (this.path_for_open_project_trigger != string.Empty)
 		{
 			OpenSaveProject.save(this.path_for_open_project_trigger, null);
-			this.makeThumbnailScreenshot(CommonUtils.getFilenameFromPath(this.path_for_open_project_trigger));
+			this.makeThumbnailScreenshot(CommonUtils.getFileNameFromPath(this.path_for_open_project_trigger));
 		}
 		else
 		{
@@ -561,7 +561,7 @@ public partial class Main_Interface : MonoBehaviour
 		}
 		catch (Exception)
 		{
-			this.alert(Localization.usr_cantdelproj);
+			alert(Localization.usr_cantdelproj);
 		}
 		try
 		{
@@ -636,7 +636,7 @@ public partial class Main_Interface : MonoBehaviour
 		}
 		else
 		{
-			this.alert(Localization.usr_nointernet);
+			alert(Localization.usr_nointernet);
 		}
 	}
 
@@ -792,7 +792,7 @@ public partial class Main_Interface : MonoBehaviour
 		toggleWallsTransparency();
 		settings.wallsPropertiesArray.Clear();
 		deleteWalls();
-		this.updateFastActionMenu();
+		updateFastActionMenu();
 		if (this.gui_current_frame != 17)
 		{
 			this.showTip("3d");
@@ -824,7 +824,7 @@ public partial class Main_Interface : MonoBehaviour
 
 	public virtual void about()
 	{
-		this.alert(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("HousePlan 3D v", commonVars.housePlan_Version), "\n"), Localization.usr_raldeto));
+		alert(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("HousePlan 3D v", commonVars.housePlan_Version), "\n"), Localization.usr_raldeto));
 	}
 
 	/// <summary>

@@ -368,7 +368,7 @@ public partial class Main_Interface : MonoBehaviour
     //файл готов?
     public virtual void fileready()
     {
-        StartCoroutine_Auto(setFileTextureToObject(creafb_chosenFileTextfield, this.commonVars.temp_changing_object));
+        StartCoroutine_Auto(setFileTextureToObject(creafb_chosenFileTextfield, commonVars.temp_changing_object));
     }
 
     public virtual void setfiletexture(string path, GameObject go)
@@ -647,7 +647,7 @@ public partial class Main_Interface : MonoBehaviour
         if (commonVars.mode2d) toggle_2D_3D_mode();
         if (commonVars.walkmode == false)
         {
-            Vector3 posic = this.commonVars.full_cam_group.transform.position;
+            Vector3 posic = commonVars.full_cam_group.transform.position;
             maincamera.active = false;
             if (commonVars.mobile)
             {

@@ -5,43 +5,18 @@ using UnityEngine;
 
 public partial class Main_Interface : MonoBehaviour
 {
-	public string what_to_freeze_title = "Ничего";
-
-
-
-	public ArrayList gui_clicks_array = new ArrayList();
 
 
 
 
 
-	public int icongrid_templates_grid_icons_width = 70;
-	int icongrid_furniture_grid_icons_width = 70;
-	int icongrid_textures_grid_icons_width = 70;
-	int icongrid_templates_grid_c97004_icons_width = 70;
-	int icongrid_textures_grid_custom_icons_width = 70;
-	int icongrid_startup_instrictions_icons_width = 70;
+
+
+
 
 	/////////////////////////////////////file browser dialog///////////////////////////////////////////////////////
-	string creafb_filter_text = "";
-	string creafb_defaultPath = "C:\\";
-	string creafb_lastPath = "";
-	Color creafb_lightYellowColor = new Color(0.972f, 0.905f, 0.588f);
-	Color creafb_lightBlueColor = new Color(0.615f, 0.741f, 1f);
-	int creafb_width = 300;
-	int creafb_height = 200;
-	string creafb_chosenFileTextfield = "";
-	string creafb_infoLabel = "";
-	private char creafb_splitSymbol = '\\';
-	public string creafb_saveOrOpen = "Open";
-	string creafb_cancelText = "Cancel";
 
 	//////////////////////////
-	public static bool colorBox_show_alpha_slider = true;
-	int creacp_x = 100;
-	int creacp_y = 100;
-	int creacp_width = 200;
-	int creacp_height = 200;
 
 	int creacb_mode = 1;
 	float creacb_slider_element0 = 255;
@@ -56,54 +31,37 @@ public partial class Main_Interface : MonoBehaviour
 	string crea_listbox_array_current_text = "";
 
 	/////---cre icongrid
-	int icongrid_texture_chooser_cre_icons_width = 70;
 	////
 
-	int crea_texture_chooser_last_selected_item = -1;
 	//////
 
 	/////---cre dynamic window
-	string creadyn_window_title = Localization.dialog_settings;
 	Hashtable creadyn_globalscripts_hash;
 	ArrayList creadyn_current_globalscripts_array;
 	int creadyn_window_x = 0;
 	int creadyn_window_y = 0;
 	int creadyn_window_w = 0;
 	int creadyn_window_h = 0;
-	bool creadyn_realtime_changes = true;
-	bool creadyn_run_onchange_func_for_each_element_on_reset = true;
 	////
 
 
-	public static int current_furniture_icons_category = 1;
-	public static string current_furniture_icons_category_text = "";
-	public static string path_for_open_project_trigger = "";
-	public static string data_for_open_project_trigger = "";
 
 	///////////////////////////////////////////Settigs/////////////////////////////////////////
 
 	int miss1width_str;
 
-	int[] tris = new int[0];
-	ArrayList touches_record_array = new ArrayList();
 
 	bool miss1move = true;
 
 
-	public int lines_sizeX = 1;
-	public int lines_sizeY = 1;
 
-	public int lines_sizeX_old = 1;
-	public int lines_sizeY_old = 1;
 
-	public Rect plan_bounds = new Rect(0, 0, 1000, 1000);
 
 
 	int currentSelectedLineIndex = -1;
 	int currentDrawnLineIndex = -1;
 	int selectionDragMode = -1;
 
-	public static int fps_speed = 1;
 	//////////
 
 	string screenshot_share_service_name = "vkontakte";
@@ -256,6 +214,31 @@ public partial class Main_Interface : MonoBehaviour
 			}
 			listIndex++;
 		}
+	}
+
+	/// <summary>
+	/// Opens a folder in the file browser: its folders and files are listed, and with thumbnails on,
+	/// each image file gets a slot that the loader at the end of creafb_fileBrowser fills.
+	/// </summary>
+	public void creafb_changePath(string path)
+	{
+		DirectoryInfo dir = new DirectoryInfo(path);
+		creafb_defaultPath = path;
+		creafb_lastPath = path;
+		creafb_currentDirFolders = dir.Exists ? dir.GetDirectories() : new DirectoryInfo[0];
+		creafb_currentDirFiles = dir.Exists ? dir.GetFiles() : new FileInfo[0];
+		creafb_file_icons = new Texture2D[creafb_currentDirFiles.Length];
+		creafb_file_icons_paths = new string[creafb_currentDirFiles.Length];
+		for (int i = 0; i < creafb_currentDirFiles.Length; i++)
+		{
+			if (creafb_show_thumbnails && creafb_filterContainsFormat(new string[] { ".jpg", ".png" }, creafb_currentDirFiles[i].Extension))
+			{
+				creafb_file_icons_paths[i] = creafb_currentDirFiles[i].FullName;
+			}
+		}
+		creafb_current_icon_index = 0;
+		creafb_imageLoaderIsBusy = false;
+		creafb_scrollPosition = Vector2.zero;
 	}
 
 	public void creafb_fileBrowser()

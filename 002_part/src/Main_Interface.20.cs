@@ -114,7 +114,7 @@ public partial class Main_Interface : MonoBehaviour
             gotoAndStop(15);
         }
         else
-            this.alert(Localization.usr_nointernet);
+            alert(Localization.usr_nointernet);
     }
 
 
@@ -126,12 +126,12 @@ public partial class Main_Interface : MonoBehaviour
             if (sendRecord(true))
             {
                 gotoAndStop(0);
-                this.alert(Localization.usr_mailsended);
+                alert(Localization.usr_mailsended);
             }
         }
         else
         {
-            this.alert(Localization.usr_nointernet);
+            alert(Localization.usr_nointernet);
         }
     }
 
@@ -139,7 +139,7 @@ public partial class Main_Interface : MonoBehaviour
     public virtual void lastDownloadedSession_openInfo()
     {
         this.elswitcher_what_to_open_session_wnd = false;
-        this.alert("file://" + lastDownloadedSessionName + ".html");
+        alert("file://" + lastDownloadedSessionName + ".html");
         this.log("file://" + lastDownloadedSessionName + ".html");
         WebUtility.openURLAndroidNative("file:/" + lastDownloadedSessionName + ".html");
         this.openUrlTrigger_path = "file:/" + lastDownloadedSessionName + ".html";

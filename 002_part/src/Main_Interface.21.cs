@@ -119,4 +119,29 @@ public partial class Main_Interface : MonoBehaviour {
 			}
 		}
 	}
+	internal sealed partial class AsyncStepGenerator
+	{
+		internal Main_Interface owner;
+
+		public AsyncStepGenerator(Main_Interface owner)
+		{
+			this.owner = owner;
+		}
+
+		public override System.Collections.Generic.IEnumerator<AsyncOperation> GetEnumerator()
+		{
+			return new AsyncStepEnumerator(owner);
+		}
+
+		internal sealed partial class AsyncStepEnumerator
+		{
+			internal Main_Interface owner;
+			internal string label;
+
+			public AsyncStepEnumerator(Main_Interface owner)
+			{
+				this.owner = owner;
+			}
+		}
+	}
 }

@@ -557,8 +557,8 @@ public partial class Main_Interface : MonoBehaviour
     /// <summary>
     /// Adapts the callback type the window functions use to the delegate type GUI.Window requires.
     /// </summary>
-    private static GUI.WindowFunction WindowFunc(CompilerGenerated.CancelCallback callback)
+    private static GUI.WindowFunction WindowFunc(System.Action callback)
     {
-        return CompilerGenerated.WindowFuncAdapter.Adapt(callback);
+        return CompilerGenerated.WindowFuncAdapter.Adapt(new CompilerGenerated.CancelCallback(callback));
     }
 }

@@ -53,7 +53,7 @@ public partial class Main_Interface : MonoBehaviour {
 		// The icon count per row comes from integer division of the grid width by the icon width,
 		// so Floor has nothing left to round: 350/100 gives 3 icons per row.
 		icongrid_templates_grid_icons_in_row  = (int)Mathf.Floor( (int)(350/icongrid_templates_grid_icons_width) );
-		icongrid_templates_grid_ok_function  = (() => openTemplate());
+		icongrid_templates_grid_ok_function  = new IntAction(openTemplate);
 		texture_chooser_crea_iconGrid_press_trigger  = 0;
 		rect_element214  = new Rect(screen_width-185, screen_height-255, 185, 255 );
 		elswitcher_element214  = false;
@@ -101,7 +101,7 @@ public partial class Main_Interface : MonoBehaviour {
 		icongrid_furniture_grid_icons_width  = 125;
 		// 160/125 gives 1, so the furniture grid always shows a single column.
 		icongrid_furniture_grid_icons_in_row  = (int)Mathf.Floor( (int)(160/icongrid_furniture_grid_icons_width) );
-		icongrid_furniture_grid_ok_function  = (() => addFurniture());
+		icongrid_furniture_grid_ok_function  = new IntAction(addFurniture);
 		rect_element90  = new Rect(screen_width/2-167, screen_height/2-177, 335, 355 );
 		commonVars .manipulationSpeed = (int)4;
 		commonVars .line_move_speed = (int)3;
@@ -126,7 +126,7 @@ public partial class Main_Interface : MonoBehaviour {
 		icongrid_textures_grid_icons_width  = 83;
 		// 360/83 gives 4 icons per row, which leaves 28 pixels unused.
 		icongrid_textures_grid_icons_in_row  = (int)Mathf.Floor( (int)(360/icongrid_textures_grid_icons_width) );
-		icongrid_textures_grid_ok_function  = (() => setStandardTextureToObject());
+		icongrid_textures_grid_ok_function  = new IntAction(setStandardTextureToObject);
 		creagui_sv_min_texture_tiling_slider_w  = 1;
 		creagui_sv_max_texture_tiling_slider_w  = 1500;
 		creagui_sv_cur_texture_tiling_slider_w  = 100;
@@ -147,7 +147,7 @@ public partial class Main_Interface : MonoBehaviour {
 		creagui_iconGrid_track_mouse_templates_grid_c97004  = false;
 		icongrid_templates_grid_c97004_icons_width  = 100;
 		icongrid_templates_grid_c97004_icons_in_row  = (int)Mathf.Floor( (int)(135/icongrid_templates_grid_c97004_icons_width) );
-		icongrid_templates_grid_c97004_ok_function  = (() => openTemplate());
+		icongrid_templates_grid_c97004_ok_function  = new IntAction(openTemplate);
 		elswitcher_back_button_in_projmenu  = false;
 		rect_floor_drawing_helper_wnd  = new Rect(screen_width/2-150, 0, 300, 80 );
 		elswitcher_floor_drawing_helper_wnd  = true;
@@ -167,7 +167,7 @@ public partial class Main_Interface : MonoBehaviour {
 		creagui_iconGrid_track_mouse_textures_grid_custom  = false;
 		icongrid_textures_grid_custom_icons_width  = 83;
 		icongrid_textures_grid_custom_icons_in_row  = (int)Mathf.Floor( (int)(360/icongrid_textures_grid_custom_icons_width) );
-		icongrid_textures_grid_custom_ok_function  = (() => setStandardTextureToObject());
+		icongrid_textures_grid_custom_ok_function  = new IntAction(setStandardTextureToObject);
 		creagui_list_online_session_list_array  = Localization.online_session_list_arr;
 		rect_what_to_open_session_wnd  = new Rect(screen_width/2-77, screen_height/2-85, 155, 170 );
 		elswitcher_what_to_open_session_wnd  = false;
@@ -178,7 +178,7 @@ public partial class Main_Interface : MonoBehaviour {
 		// per row. For example, 960/925 = 1.
 		icongrid_startup_instrictions_icons_width  = screen_width-35;
 		icongrid_startup_instrictions_icons_in_row  = (int)Mathf.Floor( (int)(screen_width/icongrid_startup_instrictions_icons_width) );
-		icongrid_startup_instrictions_ok_function  = (() => hideSturtupInstructions());
+		icongrid_startup_instrictions_ok_function  = new IntAction(hideSturtupInstructions);
 		rect_element443  = new Rect(screen_width/2-145, screen_height/2-152, 290, 305 );
 		creagui_list_my_projects_delete_list_array  = Localization.my_projects_delete_list_arr;
 		rect_element446  = new Rect(screen_width/2-120, screen_height/2-110, 240, 220 );
@@ -197,7 +197,7 @@ public partial class Main_Interface : MonoBehaviour {
 			creafb_android  = true;
 		}else{
 			creafb_checkDisks ();
-			creafb_defaultPath  = creafb_disks [0];
+			creafb_defaultPath  = (string)creafb_disks [0];
 		}
 		// This runs after both branches, so the browser opens on whichever default path was chosen
 		// above.
@@ -261,13 +261,13 @@ public partial class Main_Interface : MonoBehaviour {
 			// The arrow buttons step only while the value is strictly inside the range.
 			if ((commonVars .slider_length_value>creagui_sv_min_element280)){
 				commonVars .slider_length_value -= crea_sv_step_element280;
-				if (slidingValue_onChange_function_element280 != null) { slidingValue_onChange_function_element280(commonVars.slider_length_value); }
+				if (slidingValue_onChange_function_element280 != null) { slidingValue_onChange_function_element280.Call(new object[] { commonVars.slider_length_value }); }
 			}
 		}
 		if (GUI.Button( new Rect( 177, 48 , 30, 39 ), "›" )){
 			if ((commonVars .slider_length_value<creagui_sv_max_element280)){
 				commonVars .slider_length_value += crea_sv_step_element280;
-				if (slidingValue_onChange_function_element280 != null) { slidingValue_onChange_function_element280(commonVars.slider_length_value); }
+				if (slidingValue_onChange_function_element280 != null) { slidingValue_onChange_function_element280.Call(new object[] { commonVars.slider_length_value }); }
 			}
 		}
 		// While the middle button is held, dragging across it changes the value. The start x is
@@ -300,7 +300,7 @@ public partial class Main_Interface : MonoBehaviour {
 				if (!(commonVars .slider_length_value<creagui_sv_max_element280)){
 					commonVars .slider_length_value  = creagui_sv_max_element280;
 				}
-				if (slidingValue_onChange_function_element280 != null) { slidingValue_onChange_function_element280(commonVars.slider_length_value); }
+				if (slidingValue_onChange_function_element280 != null) { slidingValue_onChange_function_element280.Call(new object[] { commonVars.slider_length_value }); }
 			}
 			// The left mouse button is polled through Input and not through the GUI event, so
 			// releasing it anywhere on screen ends the drag.
@@ -312,13 +312,13 @@ public partial class Main_Interface : MonoBehaviour {
 		if (GUI.Button( new Rect( 83, 93 , 30, 39 ), "‹" )){
 			if ((commonVars .slider_width_value>creagui_sv_min_element281)){
 				commonVars .slider_width_value -= crea_sv_step_element281;
-				if (slidingValue_onChange_function_element281 != null) { slidingValue_onChange_function_element281(commonVars.slider_width_value); }
+				if (slidingValue_onChange_function_element281 != null) { slidingValue_onChange_function_element281.Call(new object[] { commonVars.slider_width_value }); }
 			}
 		}
 		if (GUI.Button( new Rect( 177, 93 , 30, 39 ), "›" )){
 			if ((commonVars .slider_width_value<creagui_sv_max_element281)){
 				commonVars .slider_width_value += crea_sv_step_element281;
-				if (slidingValue_onChange_function_element281 != null) { slidingValue_onChange_function_element281(commonVars.slider_width_value); }
+				if (slidingValue_onChange_function_element281 != null) { slidingValue_onChange_function_element281.Call(new object[] { commonVars.slider_width_value }); }
 			}
 		}
 		// Width uses the same drag and clamp scheme as length, with a range of -80..10000.
@@ -340,7 +340,7 @@ public partial class Main_Interface : MonoBehaviour {
 				if (!(commonVars .slider_width_value<creagui_sv_max_element281)){
 					commonVars .slider_width_value  = creagui_sv_max_element281;
 				}
-				if (slidingValue_onChange_function_element281 != null) { slidingValue_onChange_function_element281(commonVars.slider_width_value); }
+				if (slidingValue_onChange_function_element281 != null) { slidingValue_onChange_function_element281.Call(new object[] { commonVars.slider_width_value }); }
 			}
 			if (!Input.GetMouseButton(0)) {
 				creagui_slidingValue_track_mouse_element281  = false;
@@ -350,13 +350,13 @@ public partial class Main_Interface : MonoBehaviour {
 		if (GUI.Button( new Rect( 83, 138 , 30, 39 ), "‹" )){
 			if ((commonVars .slider_height_value>creagui_sv_min_element282)){
 				commonVars .slider_height_value -= crea_sv_step_element282;
-				if (slidingValue_onChange_function_element282 != null) { slidingValue_onChange_function_element282(commonVars.slider_height_value); }
+				if (slidingValue_onChange_function_element282 != null) { slidingValue_onChange_function_element282.Call(new object[] { commonVars.slider_height_value }); }
 			}
 		}
 		if (GUI.Button( new Rect( 177, 138 , 30, 39 ), "›" )){
 			if ((commonVars .slider_height_value<creagui_sv_max_element282)){
 				commonVars .slider_height_value += crea_sv_step_element282;
-				if (slidingValue_onChange_function_element282 != null) { slidingValue_onChange_function_element282(commonVars.slider_height_value); }
+				if (slidingValue_onChange_function_element282 != null) { slidingValue_onChange_function_element282.Call(new object[] { commonVars.slider_height_value }); }
 			}
 		}
 		// Height uses the same drag and clamp scheme, with a range of -80..10000.
@@ -378,7 +378,7 @@ public partial class Main_Interface : MonoBehaviour {
 				if (!(commonVars .slider_height_value<creagui_sv_max_element282)){
 					commonVars .slider_height_value  = creagui_sv_max_element282;
 				}
-				if (slidingValue_onChange_function_element282 != null) { slidingValue_onChange_function_element282(commonVars.slider_height_value); }
+				if (slidingValue_onChange_function_element282 != null) { slidingValue_onChange_function_element282.Call(new object[] { commonVars.slider_height_value }); }
 			}
 			if (!Input.GetMouseButton(0)) {
 				creagui_slidingValue_track_mouse_element282  = false;

@@ -65,6 +65,19 @@ public partial class Main_Interface : MonoBehaviour
 		GUI.DragWindow(new Rect(0, 0, 10000, 10000));
 	}
 
+	/// <summary>
+	/// The hidden test-functions window: while it is open the fast actions menu also lists the test
+	/// items. The button closes it.
+	/// </summary>
+	public virtual void func_element214()
+	{
+		if (GUI.Button(new Rect(10, 25, 165, 40), "X"))
+		{
+			elswitcher_element214 = false;
+		}
+		GUI.DragWindow(new Rect(0, 0, 10000, 10000));
+	}
+
 	public virtual void func_templates_wnd()
 	{
 		GUI.Box(icongrid_templates_grid_Rect, string.Empty);

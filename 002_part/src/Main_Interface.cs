@@ -295,6 +295,8 @@ public partial class Main_Interface : MonoBehaviour
     /// </summary>
     public int crea_sv_speed_element280 = 2;
 
+    public float crea_sv_step_element280 = 1f;
+
     public ICallable slidingValue_onChange_function_element280;
 
     public float creagui_sv_min_element281 = 0.7f;
@@ -305,6 +307,8 @@ public partial class Main_Interface : MonoBehaviour
 
     public int crea_sv_speed_element281 = 2;
 
+    public float crea_sv_step_element281 = 1f;
+
     public ICallable slidingValue_onChange_function_element281;
 
     public float creagui_sv_min_element282 = 0.7f;
@@ -314,6 +318,8 @@ public partial class Main_Interface : MonoBehaviour
     public bool creagui_slidingValue_track_mouse_element282 = false;
 
     public int crea_sv_speed_element282 = 2;
+
+    public float crea_sv_step_element282 = 1f;
 
     public ICallable slidingValue_onChange_function_element282;
 
@@ -821,31 +827,14 @@ public partial class Main_Interface : MonoBehaviour
 
     public int creacp_lastMouseColorPosY;
 
-    public int creacb_mode;
 
-    /// <summary>
-    /// The colour box starts with element0 at 180 and the next three at 0, 100 and 100.
-    /// </summary>
-    public float creacb_slider_element0 = 180f;
 
-    public float creacb_slider_element1 = 0f;
 
-    public float creacb_slider_element2 = 100f;
 
-    public float creacb_slider_element3 = 100f;
 
-    /// <summary>
-    /// These four start at -1 so the first comparison against the matching creacb_slider_element
-    /// value always reads as a change. If they started at a value a slider can hold, the first
-    /// update could be missed.
-    /// </summary>
-    public float creacb_slider_element0_old = -1f;
 
-    public float creacb_slider_element1_old = -1f;
 
-    public float creacb_slider_element2_old = -1f;
 
-    public float creacb_slider_element3_old = -1f;
 
     public int creacp_mouseOffset1X;
 
@@ -971,7 +960,6 @@ public partial class Main_Interface : MonoBehaviour
 
     public ICallable crea_listbox_return_function;
 
-    public string crea_listbox_array_current_text = "choose value";
 
     public Rect rect_texture_chooser_wnd = new Rect(500f, 80f, 480f, 620f);
 
@@ -1124,9 +1112,9 @@ public partial class Main_Interface : MonoBehaviour
 
     public int openProjectTrigger;
 
-    public string path_for_open_project_trigger;
+    public string path_for_open_project_trigger = "";
 
-    public string data_for_open_project_trigger;
+    public string data_for_open_project_trigger = "";
 
     public bool open_project_from_data;
 
@@ -1193,7 +1181,6 @@ public partial class Main_Interface : MonoBehaviour
 
     public GameObject anim_go;
 
-    public bool miss1move;
 
     public float old_mgo_localScale_y;
 
@@ -1220,21 +1207,18 @@ public partial class Main_Interface : MonoBehaviour
 
     public float lines_offsetY;
 
-    public float lines_sizeX;
+    public float lines_sizeX = 1f;
 
-    public float lines_sizeY;
+    public float lines_sizeY = 1f;
 
-    public float lines_sizeX_old;
+    public float lines_sizeX_old = 1f;
 
-    public float lines_sizeY_old;
+    public float lines_sizeY_old = 1f;
 
     public Rect plan_bounds;
 
-    public int currentSelectedLineIndex;
 
-    public int currentDrawnLineIndex;
 
-    public int selectionDragMode;
 
     public int selectionDragModeLineArrayIndex;
 
@@ -1335,7 +1319,6 @@ public partial class Main_Interface : MonoBehaviour
 
     public Texture2D floor_tip_img;
 
-    public string screenshot_share_service_name;
 
     public Texture2D vatirmaark;
 

@@ -1315,6 +1315,14 @@ public static partial class createPrimitivesClass
     whatobject.GetComponent<Rigidbody>().freezeRotation = true;
     whatobject.AddComponent(typeof(DragRigidbody));
   }
+  /// <summary>
+  /// Takes away what addPhysicsDragToObject added.
+  /// </summary>
+  public static void deletePhysicsDragToObject(GameObject whatobject)
+  {
+    UnityEngine.Object.Destroy(whatobject.GetComponent(typeof(DragRigidbody)));
+    UnityEngine.Object.Destroy(whatobject.GetComponent<Rigidbody>());
+  }
   public static void changeShaderToMobileSelected()
   {
     for (int i = 0; i < commonVars.selectedObjects.Count; i++)

@@ -19,7 +19,7 @@ public class object_properties : MonoBehaviour
 	
 	public string object_asset_path;
 	
-	public Array previous_standard_textures;
+	public UnityScript.Lang.Array previous_standard_textures;
 	
 	public bool nonstandard_texture_used_now;
 	

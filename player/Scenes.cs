@@ -1,0 +1,1 @@
+public static class Scenes { public static void Load(string name) { UnityEngine.Engine.Reset(); } }
