@@ -21,7 +21,15 @@ public static class Program
             else if (!a.StartsWith("--")) scene = a;
             else { Console.Error.WriteLine("unknown option " + a); return 2; }
         }
-        Scenes.Load(scene);
+        try
+        {
+            Scenes.Load(scene);
+        }
+        catch (ArgumentException e)
+        {
+            Console.Error.WriteLine(e.Message);
+            return 2;
+        }
         string line;
         while (!Engine.QuitRequested && (line = Console.In.ReadLine()) != null)
         {

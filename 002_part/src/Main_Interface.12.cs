@@ -24,7 +24,7 @@ public partial class Main_Interface : MonoBehaviour
 					text = this.myExtIPWWW.data;
 					text = text.Substring(text.IndexOf(":") + 1);
 					text = text.Substring(0, text.IndexOf("<"));
-					this.myip = text;
+					this.myip = text.Trim();
 					this.myExtIPWWW = null;
 				}
 			}

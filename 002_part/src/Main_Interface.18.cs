@@ -694,7 +694,7 @@ public partial class Main_Interface : MonoBehaviour
         System.IO.File.WriteAllText(htmlFile,getAllSessionInfoAsHTMLString(dtstr,clicks_array.Count));
         // Sections are split by "[!clk_arr_splitter!]". Inside each section, packClicksArray uses
         // "~" and "`", so recorded values that contain these characters make the fields ambiguous.
-        System.IO.File.WriteAllText(jsonFile,packClicksArray(clicks_array)+"[!clk_arr_splitter!]"+packClicksArray(clicks_array)+"[!clk_arr_splitter!]"+packClicksArray(touches_record_array));
+        System.IO.File.WriteAllText(jsonFile,packClicksArray(clicks_array)+"[!clk_arr_splitter!]"+packClicksArray(gui_clicks_array)+"[!clk_arr_splitter!]"+packClicksArray(touches_record_array));
         System.IO.File.WriteAllText(projectFile,OpenSaveProject.save_string_non_recursively());
 
         screenshotPath = null;

@@ -358,7 +358,7 @@ public partial class Main_Interface : MonoBehaviour
             sound_comp.Play();
             semaniptmp = GameObject.Find("se_manipulator");
             semaniptmp.active = false;
-            maincamtmp = (Camera.mainCamera.gameObject);
+            maincamtmp = (audlistener_main.gameObject);
             maincamtmp.SetActive(false);
         }
         else

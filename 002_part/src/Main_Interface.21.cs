@@ -69,7 +69,7 @@ public partial class Main_Interface : MonoBehaviour {
 									owner.hideSturtupInstructions(1000);
 								}
 								commonVars.show_startup_screen = false;
-								PlayerPrefs.SetInt("show_startup_screen", owner.boolToInt(commonVars.show_startup_screen));
+								owner.saveSettings();
 								Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("commonVars.mode:", commonVars.mode));
 								// Viewing and selection stay blocked while the startup guidance is
 								// on screen.

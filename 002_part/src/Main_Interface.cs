@@ -1349,7 +1349,7 @@ public partial class Main_Interface : MonoBehaviour
     [UnityEngine.HideInInspector]
     public int currentUndoPos;
 
-    public System.Collections.ArrayList clicks_array;
+    public System.Collections.ArrayList clicks_array = new System.Collections.ArrayList();
 
     public bool send_with_gmail = false;
 

@@ -563,6 +563,8 @@ public static class OpenSaveProject
         
         
         for (int cc = 0; cc < gameObjectLoadedArray.Length; cc++) {
+            // An empty group leaves an empty record, with nothing to load.
+            if (gameObjectLoadedArray [cc] == string.Empty) continue;
             // Each record has its own try, so a bad record is logged and skipped while the rest
             // still load.
             try {

@@ -68,8 +68,8 @@ public static class imgEdit{
 		if(img.width > watermark.width && img.height > watermark.height) {
 			Color color_of_image_pixel = Color.clear;
 			Color color_of_watermark_pixel = Color.clear;
-			for(var i = img.width; i >= 1; i--) {
-				for(var j = 1; j <= img.height; j++) {
+			for(var i = img.width - 1; i >= img.width - watermark.width; i--) {
+				for(var j = img.height - 1; j >= img.height - watermark.height; j--) {
 					color_of_image_pixel = img.GetPixel(i, j);
 					// Aligns the watermark's last column and row with the image's; e.g. an
 					// 800-wide image and 200-wide watermark: i = 700 reads watermark x 100.
@@ -83,11 +83,11 @@ public static class imgEdit{
 					}
 					img.SetPixel(i, j, color_of_image_pixel);
 				
-					// Once both offsets reach the watermark size, i = 0 and j past the height end
+					// Once both offsets reach the watermark size, i = 0 and j = -1 end
 					// both loops.
 					if(img.width - i >= watermark.width && img.height - j >= watermark.height) {
 						i = 0;
-						j = img.height + 1;
+						j = -1;
 					}
 				}
 			}

@@ -1,7 +1,8 @@
 // Stand-in for Unity's Application (platform, language and persistentDataPath settable by the player and the
 // tests; OpenURL prints "OpenURL: <url>"; Quit sets Engine.QuitRequested; user authorization is granted),
 // PlayerPrefs (kept in <persistentDataPath>/PlayerPrefs.txt, so a setting survives a restart), SystemInfo (plain
-// constants of a phone), Debug (one line per call: Log to stdout, warnings, errors and exceptions to stderr) and
+// constants of a phone), Debug (one line per call: Log to stdout, warnings, errors and exceptions to stderr; with
+// the environment variable STANDIN_TRACE set, an exception line carries its whole stack trace) and
 // the enums RuntimePlatform, SystemLanguage, UserAuthorization, DeviceType, NPOTSupport.
 using System;
 using System.Collections.Generic;
@@ -538,6 +539,10 @@ namespace UnityEngine
             if (m != null)
             {
                 where = " (at " + (m.DeclaringType == null ? "" : m.DeclaringType.FullName + ".") + m.Name + ")";
+            }
+            if (Environment.GetEnvironmentVariable("STANDIN_TRACE") != null)
+            {
+                where = " " + exception.StackTrace;
             }
             Console.Error.WriteLine(Line(exception.GetType().Name + ": " + exception.Message + where));
         }

@@ -505,7 +505,18 @@ namespace UnityEngine
         public Quaternion localRotation
         {
             get { return localRot; }
-            set { localRot = value; }
+            set { localRot = Safe(value); }
+        }
+
+        // Unity normalises a rotation it is given; one of (about) zero length becomes the identity.
+        static Quaternion Safe(Quaternion q)
+        {
+            float len = Mathf.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
+            if (len < 1e-5f || float.IsNaN(len))
+            {
+                return Quaternion.identity;
+            }
+            return Mathf.Abs(len - 1f) < 1e-6f ? q : new Quaternion(q.x / len, q.y / len, q.z / len, q.w / len);
         }
 
         public Vector3 localScale
@@ -529,7 +540,7 @@ namespace UnityEngine
         public Quaternion rotation
         {
             get { return parentRef == null ? localRot : parentRef.rotation * localRot; }
-            set { localRot = parentRef == null ? value : Quaternion.Inverse(parentRef.rotation) * value; }
+            set { localRot = Safe(parentRef == null ? value : Quaternion.Inverse(parentRef.rotation) * Safe(value)); }
         }
 
         public Vector3 eulerAngles
@@ -667,7 +678,7 @@ namespace UnityEngine
         internal void SetLocal(Vector3 pos, Quaternion rot, Vector3 scale)
         {
             localPos = pos;
-            localRot = rot;
+            localRot = Safe(rot);
             localScl = scale;
         }
 
@@ -796,7 +807,7 @@ namespace UnityEngine
             Quaternion q = Quaternion.Euler(eulerAngles);
             if (relativeTo == Space.Self)
             {
-                localRot = localRot * q;
+                localRot = Safe(localRot * q);
             }
             else
             {
@@ -824,7 +835,7 @@ namespace UnityEngine
             Quaternion q = Quaternion.AngleAxis(angle, axis);
             if (relativeTo == Space.Self)
             {
-                localRot = localRot * q;
+                localRot = Safe(localRot * q);
             }
             else
             {

@@ -41,9 +41,20 @@ namespace UnityEngine
 
         // A fresh start: destroys every object (OnDisable/OnDestroy run), clears the scene, pending destroys, Invokes,
         // Time, the PlayerPrefs cache (read again from the file on first use), the Resources cache, the default
-        // material and primitive meshes, the quit flag, Input and GUI. The settings (see ResetSettings) are kept.
+        // material and primitive meshes, the quit flag, Input and GUI. The settings (see ResetSettings) are kept. On
+        // Android the phone's shared storage has its Pictures folder, /sdcard/Pictures, as on a phone.
         public static void Reset()
         {
+            if (Application.platform == RuntimePlatform.Android)
+            {
+                try
+                {
+                    System.IO.Directory.CreateDirectory("/sdcard/Pictures");
+                }
+                catch (Exception)
+                {
+                }
+            }
             loading = 0;
             foreach (GameObject go in allObjects.ToArray())
             {

@@ -1,6 +1,8 @@
 // Stand-in for Unity's UnityEngine.Object: the base of every engine object (name, hideFlags, a destroyed object
 // compares equal to null), Destroy/DestroyImmediate, Instantiate (a deep copy of a GameObject hierarchy with the
-// references inside it remapped to the copies) and FindObject(s)OfType.
+// references inside it remapped to the copies) and FindObject(s)OfType; also HideFlags, SendMessageOptions, the
+// script attributes (SerializeField, HideInInspector, RequireComponent, AddComponentMenu, ExecuteInEditMode) and
+// UnityException.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -301,7 +303,7 @@ namespace UnityEngine
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsInitOnly || f.IsLiteral || f.IsNotSerialized)
+                    if (f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false))
                     {
                         continue;
                     }
@@ -334,9 +336,9 @@ namespace UnityEngine
             }
             if (t.IsValueType)
             {
-                return t.Namespace == "UnityEngine" || t.IsSerializable;
+                return t.Namespace == "UnityEngine" || t.IsDefined(typeof(SerializableAttribute), false);
             }
-            return t.IsClass && t.IsSerializable && !typeof(Delegate).IsAssignableFrom(t) && t.Namespace != "System" && t.Namespace != "System.Collections";
+            return t.IsClass && t.IsDefined(typeof(SerializableAttribute), false) && !typeof(Delegate).IsAssignableFrom(t) && t.Namespace != "System" && t.Namespace != "System.Collections";
         }
 
         static object CopyValue(object v, Dictionary<Object, Object> map)

@@ -1,7 +1,7 @@
 // Stand-in for Unity's WWW and WWWForm. file:// (also file://localhost/) is read from disk at once; http(s) runs
-// through HttpClient on a background task (isDone turns true when it ends; error is null on success, else e.g.
-// "404 Not Found"); other schemes fail with an error. A form with binary data is sent as multipart/form-data,
-// otherwise as application/x-www-form-urlencoded.
+// through HttpClient on a background task (isDone turns true when it ends, and as frames here carry no wall time, a
+// poll of isDone waits for it; error is null on success, else e.g. "404 Not Found"); other schemes fail with an
+// error. A form with binary data is sent as multipart/form-data, otherwise as application/x-www-form-urlencoded.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -112,6 +112,7 @@ namespace UnityEngine
         volatile bool done;
         byte[] result = new byte[0];
         string err;
+        Task pending;
         Dictionary<string, string> respHeaders = new Dictionary<string, string>();
 
         public WWW(string url) : this(url, (byte[])null, (Dictionary<string, string>)null)
@@ -163,7 +164,7 @@ namespace UnityEngine
                 {
                     req.Content.Headers.TryAddWithoutValidation("Content-Type", "application/x-www-form-urlencoded");
                 }
-                Task.Run(() => Send(req));
+                pending = Task.Run(() => Send(req));
             }
             else
             {
@@ -252,7 +253,14 @@ namespace UnityEngine
 
         public bool isDone
         {
-            get { return done; }
+            get
+            {
+                if (!done && pending != null)
+                {
+                    pending.Wait();
+                }
+                return done;
+            }
         }
 
         public float progress
