@@ -18,9 +18,11 @@ public static class Program
             else if (a == "--platform") Application.platform = Enum.Parse<RuntimePlatform>(args[++i], true);
             else if (a == "--language") Application.systemLanguage = Enum.Parse<SystemLanguage>(args[++i], true);
             else if (a == "--data") Application.persistentDataPath = Path.GetFullPath(args[++i]);
+            else if (a == "--gallery") AndroidJavaSide.GalleryFile = Path.GetFullPath(args[++i]);
             else if (!a.StartsWith("--")) scene = a;
             else { Console.Error.WriteLine("unknown option " + a); return 2; }
         }
+        AndroidJavaObject.JavaSide = AndroidJavaSide.Answer;
         try
         {
             Scenes.Load(scene);
@@ -39,6 +41,7 @@ public static class Program
             if (line.Length == 0) continue;
             if (!Run(line)) break;
         }
+        Engine.ApplicationQuit();
         return 0;
     }
 

@@ -10,14 +10,19 @@ public static class Scenes
     public static void Load(string name)
     {
         Engine.Reset();
-        if (name != "main")
+        Action build;
+        switch (name)
         {
-            throw new ArgumentException("unknown scene: " + name);
+            case "main": build = BuildMain; break;
+            case "script": build = BuildScript; break;
+            case "lines": build = BuildLines; break;
+            case "crea": build = BuildCrea; break;
+            default: throw new ArgumentException("unknown scene: " + name);
         }
         Engine.BeginLoad();
         try
         {
-            BuildMain();
+            build();
         }
         finally
         {
@@ -77,19 +82,80 @@ public static class Scenes
         ro.RotateXHandle = Handle("ro_x", ro.gameObject);
         ro.RotateYHandle = Handle("ro_y", ro.gameObject);
         ro.RotateZHandle = Handle("ro_z", ro.gameObject);
-        Make("se_manipulator", null, typeof(SelectionController), typeof(quickdrag_manipulator));
         Make("ios_iap", null, typeof(IosPurchase));
 
         Main_Interface mi = group.AddComponent<Main_Interface>();
+        // Selection after Main_Interface in the frame: its Update flags a press on the GUI (clicking_on_gui) before
+        // SelectionController reads the flag, so a one-frame click on a button does not also tap the scene below.
+        Make("se_manipulator", null, typeof(SelectionController), typeof(quickdrag_manipulator));
         mi.maincamera = cam;
         mi.hiddenAutoFloorsGo = floors;
         mi.samplefull = sample;
         mi.creadyn_showDynamicList = false;
         Fill(mi);
         mi.icongrid_startup_instrictions_icons = Textures("icongrid_startup_instrictions_icons", 8);
-        mi.icongrid_templates_grid_icons = Textures("icongrid_templates_grid_icons", 3);
+        mi.icongrid_templates_grid_icons = Textures("icongrid_templates_grid_icons", 1); // one per template in Resources/Templates
         flyCam.GetComponent<AudioSource>().clip = mi.sound7_music1;
+
+        // The gizmos ride in the camera group, which centres on the selection and moves with it, so they stand at the
+        // selected object; the handles stand apart from it (the gizmos turn 180 degrees about y) for a ray to pick.
+        tr.transform.SetParent(group.transform, false);
+        ro.transform.SetParent(group.transform, false);
+        tr.tr_x.transform.localPosition = new Vector3(3f, 0f, 0f);
+        tr.tr_y.transform.localPosition = new Vector3(0f, 3f, 0f);
+        tr.tr_z.transform.localPosition = new Vector3(0f, 0f, 3f);
+        tr.tr_xz.transform.localPosition = new Vector3(2.4f, 0f, 2.4f);
+        tr.tr_yx.transform.localPosition = new Vector3(2.4f, 2.4f, 0f);
+        tr.tr_yz.transform.localPosition = new Vector3(1.8f, 1.8f, -1.8f);
+        ro.RotateXHandle.transform.localPosition = new Vector3(-3f, 0f, 0f);
+        ro.RotateYHandle.transform.localPosition = new Vector3(-2.4f, 2.4f, 0f);
+        ro.RotateZHandle.transform.localPosition = new Vector3(-2.4f, 0f, 2.4f);
+        // The grid lies a hair under the floors drawn at y = 0, so a tap there picks the floor.
+        grid.transform.position = new Vector3(0f, -0.01f, 0f);
     }
+
+    // ---- The scenes of the components that only a scene holds: script, lines, crea ----------------------------
+
+    // The scene main plus the runtime script console (ScriptRunner) beside Main_Interface, whose alert it calls.
+    static void BuildScript()
+    {
+        BuildMain();
+        GameObject.Find("full_camera_group").AddComponent<ScriptRunner>();
+    }
+
+    // The line widgets' demo (LineClipDemo makes a LineClipWorld with one blue clickable Dline, drawn by modgui),
+    // with the empty components Dclip and Dshape.
+    static void BuildLines()
+    {
+        MainCamera();
+        Make("LineClipDemo", null, typeof(LineClipDemo), typeof(Dclip), typeof(Dshape));
+    }
+
+    // The crea dialogs' test bench: CreaGuiBehaviour and TestResultLabel on one object, the "Cube" that its start
+    // paints, and a sphere that Test_mouse_move keeps under the pointer (it reads Camera.main when it is made).
+    static void BuildCrea()
+    {
+        MainCamera();
+        Make("Cube", null, PrimitiveType.Cube);
+        GameObject gui = Make("crea_gui", null);
+        CreaGuiBehaviour crea = gui.AddComponent<CreaGuiBehaviour>();
+        crea.CUSTOM_GUI_SKIN = new GUISkin { name = "CUSTOM_GUI_SKIN" };
+        crea.myMaterial = new Material(Shader.Find("Diffuse")) { name = "myMaterial" };
+        crea.test_textures_array = Textures("test_textures_array", 3);
+        gui.AddComponent<TestResultLabel>();
+        Make("pointer", null, PrimitiveType.Sphere).AddComponent<Test_mouse_move>();
+    }
+
+    // A camera above the ground plane looking down at its origin, tagged MainCamera.
+    static void MainCamera()
+    {
+        GameObject cam = Make("Main Camera", null, typeof(Camera), typeof(AudioListener));
+        cam.tag = "MainCamera";
+        cam.transform.position = new Vector3(0f, 10f, -10f);
+        cam.transform.rotation = Quaternion.Euler(45f, 0f, 0f);
+    }
+
+    // ---- end of the scenes script, lines, crea -----------------------------------------------------------------
 
     static GameObject Make(string name, GameObject parent, params Type[] components)
     {
@@ -167,15 +233,5 @@ public static class Scenes
             a[i] = Placeholder(name + "_" + i);
         }
         return a;
-    }
-}
-
-// Stand-in for the app's iOS in-app purchase object (an outside plugin, not in the sources): it logs the call and,
-// as a purchase here always answers unpaid, sends nothing back.
-public class IosPurchase : MonoBehaviour
-{
-    public void buySaveFunc()
-    {
-        Debug.Log("ios_iap: buySaveFunc");
     }
 }

@@ -53,6 +53,10 @@ public class ShareFeedbackTests
         Main_Interface mi = StartApp();
         string message = "Walls & doors " + Guid.NewGuid().ToString("N");
 
+        string sessions = mi.getHouseplanPath("Sessions");
+        string unsent = Path.Combine(sessions, "an-earlier-unsent-record.ssz");
+        File.WriteAllText(unsent, "unsent");
+
         Click(769, 90);
         Assert.Equal(8, mi.gui_current_frame);
         Click(400, 145);
@@ -64,6 +68,12 @@ public class ShareFeedbackTests
         Dictionary<string, string> record = WaitFor(() => Records("feedback.example").FirstOrDefault(r => r["message"] == message.Replace("&", "|amp|")));
         Assert.Equal("user@mail.example", WWW.UnEscapeURL(record["email"]));
         Assert.Equal(SystemInfo.deviceUniqueIdentifier, WWW.UnEscapeURL(record["device_id"]));
+        // The session record packed beside it holds its own four files (page, clicks, project, picture) only.
+        string packed = new DirectoryInfo(sessions).GetFiles("*!!!*.ssz").OrderBy(f => f.LastWriteTime).Last().FullName;
+        string unpacked = Path.Combine(Application.persistentDataPath, "unpacked");
+        CommonUtils.splitJoinedFile(packed, unpacked);
+        Assert.Equal(new[] { ".html", ".jpg", ".prj", ".ssn" }, Directory.GetFiles(unpacked).Select(Path.GetExtension).OrderBy(e => e, StringComparer.Ordinal));
+        File.Delete(unsent);
     }
 
     [Fact]
@@ -179,7 +189,6 @@ public class ShareFeedbackTests
             {
                 return v;
             }
-            Engine.Frame();
             Thread.Sleep(20);
         }
         throw new TimeoutException();

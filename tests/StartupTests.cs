@@ -32,7 +32,7 @@ public class StartupTests
     // A start of the app as in a new process, on a phone with no unsaved project left over (it would reopen it):
     // the static state that the start-up reads set as a new process has it (a static constructor that already
     // ran does not run again), the scene, the start-up frames.
-    static Main_Interface StartApp(SystemLanguage language)
+    internal static Main_Interface StartApp(SystemLanguage language)
     {
         File.Delete("/sdcard/Houseplan/last_project_backup.prj");
         commonVars.show_startup_screen = true;

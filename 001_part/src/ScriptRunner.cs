@@ -24,8 +24,7 @@ public class ScriptRunner : UnityEngine.MonoBehaviour, UnityScript.Scripting.IEv
     }
     public virtual void alert(string msg)
     {
-        // This throws if no Main_Interface component is on this object.
-        gameObject.GetComponent("Main_Interface").BroadcastMessage("alert", msg);
+        Main_Interface.alert(msg);
     }
     public virtual void OnGUI()
     {

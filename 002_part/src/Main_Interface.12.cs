@@ -164,12 +164,12 @@ public partial class Main_Interface : MonoBehaviour
 		dmotion.call_in_Update_function();
 		imgLoad.call_in_Update_function_TextureLoading();
 		// Ctrl, Shift and GUI clicks are excluded, so only a plain click on the scene adds a floor
-		// point. The first point starts a floor, and later points add vertices to it.
-		if (commonVars.createFloorMode && Input.GetMouseButtonDown(0) && !Input.GetKey(KeyCode.LeftControl) && !Input.GetKey(KeyCode.LeftShift) && GUIUtility.hotControl == 0)
+		// point. The first point starts a floor, and later points add vertices to it. The click is
+		// taken on release: a GUI control pressed holds hotControl until then.
+		RaycastHit hit = default(RaycastHit);
+		if (commonVars.createFloorMode && Input.GetMouseButtonUp(0) && !Input.GetKey(KeyCode.LeftControl) && !Input.GetKey(KeyCode.LeftShift) && GUIUtility.hotControl == 0
+			&& Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit, 1000f))
 		{
-			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			RaycastHit hit = default(RaycastHit);
-			Physics.Raycast(ray, out hit, 1000f);
 			Vector3 floorPoint = hit.point;
 			// Floor points are always flattened to ground level. The helper plane is drawn
 			// slightly above it, at 0.05.
@@ -214,6 +214,8 @@ public partial class Main_Interface : MonoBehaviour
 		}
 		else if (this.openProjectTrigger == 3)
 		{
+			// Reset before the open call, so each request opens once, even one that throws.
+			this.openProjectTrigger = 0;
 			if (this.open_project_from_data)
 			{
 				OpenSaveProject.open_string(this.data_for_open_project_trigger);
@@ -229,8 +231,6 @@ public partial class Main_Interface : MonoBehaviour
 			{
 				OpenSaveProject.open(this.path_for_open_project_trigger);
 			}
-			// Reset only after the open call, so each request opens exactly once.
-			this.openProjectTrigger = 0;
 		}
 		// The walk-mode camera is moved on the second frame after the trigger. Only x and z are
 		// copied; the controller's own height is kept.
@@ -645,7 +645,7 @@ public partial class Main_Interface : MonoBehaviour
 		string houseplanPath = this.getHouseplanPath("Projects");
 		var files = default(FileInfo[]);
 		DirectoryInfo directoryInfo = new DirectoryInfo(houseplanPath);
-		files = directoryInfo.GetFiles();
+		files = directoryInfo.GetFiles("*.prj");
 		return files.Length;
 	}
 
@@ -666,7 +666,7 @@ public partial class Main_Interface : MonoBehaviour
 			this.creafb_showFileOpenDialog = true;
 			this.creafb_saveOrOpen = Localization.open;
 			this.creafb_cancelText = Localization.usr_cancel;
-			this.creafb_ok_btn_function = new TwoStringCallback(this.openProject);
+			this.creafb_ok_btn_function = new StringCallback(path => this.openProject(path, string.Empty));
 			this.creafb_filter = new string[1]
 			{
 				".prj"

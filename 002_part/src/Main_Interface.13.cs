@@ -362,6 +362,8 @@ enterNumDialog(Localization.usr_wallthickness, settings.walls_depth, new MoveUpC
 	/// </summary>
 	virtual public void  changeWalls_depth_only2 ( float  hhh3){rememberWallsTextures ( );
 settings.walls_depth = hhh3;
+// makeWalls3 shifts the hidden floors to the walls, so they are made anew first, as on leaving 2D.
+if (settings.squaresLabelsCordsArr.Count>0) generateHiddenAutofloors();
 deleteWalls ( );
 createPrimitivesClass.makeWalls3(settings.walls_depth);
 restoreWallsTexturesTrigger = 1;
@@ -373,6 +375,7 @@ enterNumDialog(Localization.usr_wallheight, settings.walls_height, new MoveUpCal
 if (hhh2==2.71237f) elswitcher_element214 = true;
 else {
 	settings.walls_height = hhh2;
+	if (settings.squaresLabelsCordsArr.Count>0) generateHiddenAutofloors();
 	deleteWalls();
 	createPrimitivesClass.makeWalls3(settings.walls_depth);
 }

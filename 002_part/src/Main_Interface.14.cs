@@ -154,8 +154,8 @@ public partial class Main_Interface : MonoBehaviour
                             if (cline == currentSelectedLineIndex)
                                 gc = new Color(line_selection_color.r, line_selection_color.g, line_selection_color.b);
                             // A zero-length segment is dropped while iterating. The index steps
-                            // back so the next element is not skipped, but the rest of this pass
-                            // still uses the removed cr.
+                            // back so the next element is not skipped; the removed cr gets no
+                            // handles in this pass, and no line stays selected.
                             if (cr.x == cr.width && cr.y == cr.height)
                             {
                                 settings.linesArray.RemoveAt(cline);
@@ -631,6 +631,7 @@ public partial class Main_Interface : MonoBehaviour
                     // The drag ends on every release, and room labels are redrawn unless the plan
                     // is frozen.
                     selectionDragMode = -1;
+                    selectionDragModeLineArrayIndex = -1;
                     if (settings.squaresLabelsTextArr.Count > 0 && freezing_mode != 1)
                         update_all_square_drawings();
                 }
@@ -654,8 +655,6 @@ public partial class Main_Interface : MonoBehaviour
                     for (var cline = 0; cline < settings.linesArray.Count; cline++)
                     {
                         var cr = (Rect) settings.linesArray[cline];
-                        // The start snap skips index selectionDragModeLineArrayIndex, not the line
-                        // being drawn, which is not yet in the array.
                         if (cline != selectionDragModeLineArrayIndex)
                         {
                             if (Mathf.Abs(cr.x - newLine.x) < commonVars.plan_2d_lines_snap_size * 2 &

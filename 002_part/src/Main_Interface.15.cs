@@ -253,11 +253,11 @@ public partial class Main_Interface : MonoBehaviour {
 				// removed from both.
 				settings.wallsPropertiesArray.RemoveAt(currentSelectedLineIndex);
 				Debug.Log("settings.linesArray.Count:" + settings.linesArray.Count + " settings.wallsPropertiesArray.Count:" + settings.wallsPropertiesArray.Count);
-				currentSelectedLineIndex = -1;
 			}
 		}catch(System.Exception ex){
 		print(ex);
 		}
+		currentSelectedLineIndex = -1;
 
 	}
 	

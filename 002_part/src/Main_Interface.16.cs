@@ -307,8 +307,9 @@ public partial class Main_Interface : MonoBehaviour
             }
             obprop.nonstandard_texture_used_now = true;
             obprop.nonstandard_texture_number = index;
-            obprop.texture_from_disk_path = string.Empty;
-            obprop.object_texture = this.icongrid_textures_grid_icons[index];
+            // A custom texture (frame 13) is recorded by its file, which its name holds.
+            obprop.texture_from_disk_path = gui_current_frame == 13 && index > 1 ? icongrid_textures_grid_custom_icons[index].name : string.Empty;
+            obprop.object_texture = gui_current_frame == 13 && index > 1 ? icongrid_textures_grid_custom_icons[index] : this.icongrid_textures_grid_icons[index];
             // Child parts of a sizing cube carry their own properties; clearing them keeps the
             // parent's texture as the only one recorded.
             if (obprop.object_asset_path == "1cm_Cube")
@@ -421,6 +422,7 @@ public partial class Main_Interface : MonoBehaviour
             // Copies pixels into a new texture so it can be resized and kept independent of the
             // WWW object.
             Texture2D newtex = new Texture2D(www.texture.width, www.texture.height);
+            newtex.name = path;
             newtex.SetPixels(www.texture.GetPixels());
             newtex.Apply();
 

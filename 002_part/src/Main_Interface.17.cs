@@ -190,6 +190,9 @@ public partial class Main_Interface : MonoBehaviour{
 		hideCreatedObjects ();
 		commonVars.createFloorMode = true;
 		this.create_floor_base = false;
+		// A new floor has no points yet; finish_floor then leaves the last floor alone.
+		this.currentFloor = null;
+		this.pointIndex = 0;
 		this.elswitcher_floor_drawing_helper_wnd = true;
 		showTip ("floor");
 	}

@@ -708,9 +708,9 @@ public partial class Main_Interface : MonoBehaviour
         projectFileTempZ = path+"/"+SystemInfo.deviceUniqueIdentifier+"!!!"+dtstr+".ssz";
         records = new string[]{jsonFile,screenshotPath,projectFile,htmlFile};
 
-        // Every file in the Sessions folder is packed. The four loose files are deleted only after
+        // The four files of this record (<dtstr>.*) are packed. They are deleted only after
         // packing, so they end up inside the .ssz.
-        CommonUtils.multipleFilesToSingleFile(path,"*.*",projectFileTempZ);
+        CommonUtils.multipleFilesToSingleFile(path,dtstr+".*",projectFileTempZ);
 
         System.IO.File.Delete(jsonFile);
         System.IO.File.Delete(screenshotPath);

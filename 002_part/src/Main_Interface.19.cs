@@ -276,8 +276,8 @@ public partial class Main_Interface : MonoBehaviour
 		creafb_showFileOpenDialog = true;
 		creafb_saveOrOpen = Localization.open;
 		creafb_cancelText = Localization.usr_cancel;
-		// openProject receives the chosen entry as two strings; only .prj files are listed.
-		creafb_ok_btn_function = new CompilerGenerated.TwoStringCallback(openProject);
+		// The browser hands back the chosen path only; only .prj files are listed.
+		creafb_ok_btn_function = new CompilerGenerated.StringCallback(path => openProject(path, string.Empty));
 		creafb_filter = new string[]{".prj"};
 		creafbUseFilter = true;
 		elswitcher_templates_wnd = false;

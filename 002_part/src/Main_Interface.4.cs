@@ -388,7 +388,7 @@ public partial class Main_Interface : MonoBehaviour
 			}
 			#endregion
 			#region if callable
-			else if (item_type.Contains ("callable"))
+			else if (dynlist_item_tmp is ICallable || dynlist_item_tmp is ICallable[])
 			{
 				if (item_type.EndsWith ("[]"))
 				{

@@ -30,6 +30,9 @@ public static class OpenSaveProject
     
     // -------------------------------
     public static void save(string  url, ICallable funcToReturnTo) {
+        // A save still running is finished first, so that this one does not take over its path.
+        while (saving_recursively_now > 0)
+            save_string__Iter();
         // The callback is stored before the work starts because the save finishes on a later
         // frame. For a file save it is called with no arguments once the file is written.
         OpenSaveProject.finalFunctionAfterSave = funcToReturnTo;
@@ -283,7 +286,7 @@ public static class OpenSaveProject
 
                 string_to_save_recursive += gameObj.name + "#splitter2#"  // “_item.name” file name
                         + gameObj.tag + "#splitter2#"  // “_item.tag”
-                        + gameObj.name + "#splitter2#"  // “_item.name” забил, потом можно заменить на имя ассета
+                        + gameObj.transform.parent.name + "/" + gameObj.name + "#splitter2#"  // the face's path, as every wall names its faces Quad1 to Quad4
                         + "#splitter2#"
                         + "#splitter2#"
                         + _ob_prop.tiling_slider_w + "#splitter2#" // tiling slider w
@@ -619,9 +622,10 @@ public static class OpenSaveProject
                     );
 
                 } else if (_NameCordsTag == "wallsQuad") {
-                    // Walls are not created here. They must already exist under the saved name. If
-                    // none is found, the record throws and is skipped.
-                    _new_gameobj_ = GameObject.Find(_NameCordsObj);
+                    // Walls are not created here. They must already exist under the saved path
+                    // (field 2; a bare name in older files). If none is found, the record throws
+                    // and is skipped.
+                    _new_gameobj_ = GameObject.Find(_objectAssetPath);
                 }
                 _new_gameobj_.name = _NameCordsObj;
                 _new_gameobj_.tag = _NameCordsTag;

@@ -75,7 +75,8 @@ public class TransformManipulator : MonoBehaviour
 	public Ray ray;
 	public GameObject myobject;
 	public bool translating;
-	public string heightLabelText;
+	// One height for the label: the quick drag writes the same value.
+	public string heightLabelText { get { return quickdrag_manipulator.heightLabelText; } set { quickdrag_manipulator.heightLabelText = value; } }
 	/// <summary>
 	/// Accepts any object and coerces it to GameObject. Only the six handle names start a drag, but
 	/// whatever object is passed is still dimmed and selection is still blocked.

@@ -142,9 +142,9 @@ public static class commonVars
 			
 			
 			updateInterval = 0.5F;
-			// Starts the first FPS window full, so the first framerate appears after
-			// updateInterval seconds of frames.
-			timeleft = updateInterval;
+			// The first FPS window ends on the first frame, so framerate (which the camera and
+			// the manipulators divide by) is never 0 once a frame has run.
+			timeleft = 0;
 	}
 	
 	//***********************************************************

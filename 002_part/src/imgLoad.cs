@@ -56,7 +56,7 @@ public static class imgLoad
             Texture2D tex = new Texture2D(2, 2);
             if (tex.LoadImage(File.ReadAllBytes(file)))
             {
-                tex.name = Path.GetFileNameWithoutExtension(file);
+                tex.name = file;
                 imgEdit.resize(tex, maxSize, useBilinear, dontResizeIfSmaller);
                 loadedTextures.Add(tex);
             }

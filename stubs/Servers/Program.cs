@@ -45,7 +45,7 @@ public static class Program
             Console.WriteLine(context.Request.Method + " " + context.Request.Host + context.Request.Path + " -> " + context.Response.StatusCode + " " + context.Items["note"]);
         });
         app.MapPost("/process.php", UploadImage).RequireHost("hostingkartinok.com");
-        app.MapGet("/uploads/{name}", (string name) => Results.File(Path.Combine(dataDir, "hostingkartinok.com", Path.GetFileName(name)), "image/jpeg")).RequireHost("hostingkartinok.com");
+        app.MapGet("/uploads/{name}", ServeImage).RequireHost("hostingkartinok.com");
         app.MapPost("/houseplan/add_sharing_image.php", (HttpRequest request) => StoreRecord(request, "image_url", "device_id", "device_info")).RequireHost("sharing.example");
         app.MapPost("/houseplan/add_message.php", (HttpRequest request) => StoreRecord(request, "message", "email", "device_id", "device_info")).RequireHost("feedback.example");
         app.MapGet("/", () => Results.Text("<html><body>ok</body></html>", "text/html")).RequireHost("www.google.com");
@@ -81,6 +81,12 @@ public static class Program
             + "<p>Direct link: <input type=\"text\" value=\"" + image + "\" /></p>\n</body></html>\n", "text/html");
     }
 
+    static IResult ServeImage(string name)
+    {
+        string path = Path.Combine(dataDir, "hostingkartinok.com", Path.GetFileName(name));
+        return File.Exists(path) ? Results.File(path, "image/jpeg") : Results.NotFound();
+    }
+
     static async Task<IResult> StoreRecord(HttpRequest request, params string[] names)
     {
         if (!request.HasFormContentType)
@@ -94,7 +100,9 @@ public static class Program
             record[name] = form[name].ToString();
         }
         string path = NewPath(request.Host.Host, ".json");
-        await File.WriteAllTextAsync(path, JsonSerializer.Serialize(record, JsonOptions));
+        // Written whole under another name first, so a reader never sees half a record.
+        await File.WriteAllTextAsync(path + ".part", JsonSerializer.Serialize(record, JsonOptions));
+        File.Move(path + ".part", path);
         request.HttpContext.Items["note"] = path;
         return Results.Text("ok");
     }

@@ -4,7 +4,8 @@
 // on it, a RepeatButton while held, TextFields take keyboard focus on a click and then the typed characters, sliders
 // follow the pointer. Rects go through GUI.matrix, windows, groups and scroll views (screen = matrix * (rect + offset))
 // and a press inside a window belongs to the topmost window there. GUI.CaptureListing makes the next Repaint pass write
-// one line per drawn control into GUI.Listing: `Kind x y w h "text"` (its visible screen rect).
+// one line per drawn control into GUI.Listing: `Kind x y w h "text"` (its visible screen rect; a Toggle's text starts
+// with its state, "[x] " on or "[ ] " off), and then one line per active GUIText, `GUIText x y w h "text"`.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -123,6 +124,7 @@ namespace UnityEngine
                 ResetState();
                 if (capture)
                 {
+                    ListGUITexts();
                     s_Capturing = false;
                     CaptureListing = false;
                 }
@@ -268,6 +270,21 @@ namespace UnityEngine
             Listing.Add(kind + " " + x0 + " " + y0 + " " + w + " " + h + " \"" + text + "\"");
         }
 
+        // The active GUITexts, drawn on screen by the camera's GUI layer: their rect (origin top left) and text.
+        static void ListGUITexts()
+        {
+            foreach (GameObject go in Engine.allObjects.ToArray())
+            {
+                foreach (Component c in go.components)
+                {
+                    GUIText t = c as GUIText;
+                    if (t == null || !t.isActiveAndEnabled) continue;
+                    Rect r = t.GetScreenRect();
+                    List("GUIText", new Rect(r.x, Screen.height - r.y - r.height, r.width, r.height), t.text);
+                }
+            }
+        }
+
         static void Draw(string kind, Rect r, GUIContent c, GUIStyle style)
         {
             if (style == null || !Repainting) return;
@@ -406,7 +423,7 @@ namespace UnityEngine
                     }
                     break;
                 case EventType.Repaint:
-                    Draw("Toggle", r, c, style);
+                    if (style != null) List("Toggle", r, (value ? "[x] " : "[ ] ") + c.Describe());
                     break;
             }
             return value;

@@ -376,7 +376,8 @@ namespace UnityEngine
         {
             Vector3 p = transform.position;
             float w = 8f * (text ?? "").Length, h = 16f;
-            return new Rect(p.x * Screen.width + pixelOffset.x, p.y * Screen.height + pixelOffset.y, w, h);
+            // The position is the text's upper left corner (anchor UpperLeft, the default).
+            return new Rect(p.x * Screen.width + pixelOffset.x, p.y * Screen.height + pixelOffset.y - h, w, h);
         }
     }
 }

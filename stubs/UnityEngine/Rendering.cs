@@ -289,7 +289,8 @@ namespace UnityEngine
             }
         }
 
-        // The first access makes this renderer's own copy of the shared material, as in Unity.
+        // The first access makes this renderer's own copy of the shared material, as in Unity; a material assigned
+        // here is not this renderer's own (others may use it), so the next access copies it too.
         public Material material
         {
             get
@@ -312,7 +313,6 @@ namespace UnityEngine
             set
             {
                 sharedMaterial = value;
-                ownsMaterial = true;
             }
         }
 

@@ -11,6 +11,7 @@
 // the line is the value where one is expected):
 //   primitive Cube|Sphere|Capsule|Cylinder|Plane|Quad   mesh, renderer with the default material and collider,
 //                                                       as GameObject.CreatePrimitive makes them
+//   mesh Cube|Sphere|...   that mesh and renderer without a collider (a part of an imported model)
 //   name <text>            the object's name (default: the file name for the root)
 //   tag <text>             layer <int>             active true|false
 //   position x y z         rotation x y z (Euler degrees)            scale x y z          (local values)
@@ -339,7 +340,8 @@ namespace UnityEngine
                             ReadObject(lines, ref i, rest, go.transform, file);
                             break;
                         case "primitive":
-                            AddPrimitive(go, (PrimitiveType)Enum.Parse(typeof(PrimitiveType), rest, true));
+                        case "mesh":
+                            AddPrimitive(go, (PrimitiveType)Enum.Parse(typeof(PrimitiveType), rest, true), word == "primitive");
                             break;
                         case "name":
                             go.name = rest;
@@ -401,10 +403,14 @@ namespace UnityEngine
             return go;
         }
 
-        static void AddPrimitive(GameObject go, PrimitiveType type)
+        static void AddPrimitive(GameObject go, PrimitiveType type, bool collider)
         {
             ((MeshFilter)go.AddComponentRaw(typeof(MeshFilter))).sharedMesh = PrimitiveMeshes.Get(type);
             ((MeshRenderer)go.AddComponentRaw(typeof(MeshRenderer))).sharedMaterial = Material.DefaultMaterial;
+            if (!collider)
+            {
+                return;
+            }
             switch (type)
             {
                 case PrimitiveType.Cube:

@@ -1,0 +1,134 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static GuiInputTests;
+
+// Issue 8: the settings screen (saved in PlayerPrefs, loaded at the next start, reset), its about and device-info
+// rows, the language the player is told, the tips' "don't show again"; driven through the player's commands.
+public class SettingsTests
+{
+    [Fact]
+    public void AChangedSettingIsStillChangedAfterARestart()
+    {
+        OnTheEditor();
+        OpenSettings();
+        List<string> rows = Show();
+        ClickLine(Row(rows, Localization.usr_3dmspeed, "HorizontalSlider"), 0.75f);
+        ClickLine(Row(rows, Localization.usr_showshadows, "Toggle"));
+        Click(Localization.dialog_save);
+        Assert.Equal(0.1f + 0.75f * 9.9f, PlayerPrefs.GetFloat("manipulationSpeed"), 1);
+
+        // A new process: the shadow flag as the class starts it, the speed as initCreaGUI sets it.
+        commonVars.cast_shadows = false;
+        Main_Interface mi = StartupTests.StartApp(SystemLanguage.English);
+
+        Assert.Equal(10, mi.gui_current_frame);
+        Assert.Equal(0.1f + 0.75f * 9.9f, commonVars.manipulationSpeed, 1);
+        Assert.True(commonVars.cast_shadows);
+        Assert.Equal(LightShadows.Hard, GameObject.Find("Directional light").GetComponent<Light>().shadows);
+        commonVars.cast_shadows = false;
+    }
+
+    [Fact]
+    public void ResetToOriginalBringsTheDefaultsBack()
+    {
+        Main_Interface mi = OnTheEditor();
+        OpenSettings();
+        List<string> rows = Show();
+        ClickLine(Row(rows, Localization.usr_linesnap2d, "HorizontalSlider"), 0.9f);
+        ClickLine(Row(rows, Localization.usr_easycontrol, "Toggle"));
+        Click(Localization.dialog_save);
+        Assert.Equal(36, PlayerPrefs.GetInt("plan_2d_lines_snap_size"));
+        Assert.False(commonVars.quickdrag);
+
+        OpenSettings();
+        ScrollToTheEnd();
+        Click(Localization.usr_resetsettings);
+
+        Assert.Equal(0, mi.gui_current_frame);
+        Assert.False(mi.creadyn_showDynamicList);
+        Assert.Equal(new object[] { 4f, 34, 5, true, false }, new object[] { commonVars.manipulationSpeed, commonVars.line_on_screen_scale, commonVars.plan_2d_lines_snap_size, commonVars.quickdrag, commonVars.cast_shadows });
+        Assert.Equal(5, PlayerPrefs.GetInt("plan_2d_lines_snap_size"));
+        Assert.Equal(1, PlayerPrefs.GetInt("quickdrag"));
+    }
+
+    [Fact]
+    public void TheAboutAndDeviceInfoRowsWork()
+    {
+        Main_Interface mi = OnTheEditor();
+        OpenSettings();
+        ScrollToTheEnd();
+        Click(Localization.usr_about);
+        Assert.True(Main_Interface.show_creagui_alert);
+        Assert.StartsWith("HousePlan 3D v", Main_Interface.creagui_alert_message);
+        Click(Localization.dialog_ok);
+
+        ClickLine(Row(Show(), Localization.usr_deviceinfo, "Toggle"));
+        Click(Localization.dialog_save);
+
+        Assert.True(mi.devinfo);
+        Assert.Contains(Show(), l => l.StartsWith("Label 200 60 ") && l.Contains(SystemInfo.deviceUniqueIdentifier));
+    }
+
+    // A first start in Russian shows the start-up instructions (pictures, one tap a page) before the start screen.
+    [Theory]
+    [InlineData(SystemLanguage.English, 0, "START")]
+    [InlineData(SystemLanguage.French, 0, "DÉBUT")]
+    [InlineData(SystemLanguage.Russian, 8, "НАЧАТЬ")]
+    [InlineData(SystemLanguage.Italian, 0, "START")]
+    public void TheStartScreenShowsTheToldLanguage(SystemLanguage language, int instructionPages, string text)
+    {
+        NewUser(language);
+        for (int i = 0; i < instructionPages; i++)
+        {
+            Program.Run("click 400 240");
+        }
+
+        Assert.Contains("Button 330 430 140 50 \"" + text + "\"", Show());
+    }
+
+    [Fact]
+    public void DontShowTipsStopsTheTipsAndIsKeptAfterAnExit()
+    {
+        NewUser();
+        Click("START");
+        Assert.Equal(Localization.usr_tip_hello, Main_Interface.creagui_tips_message);
+        Click(Localization.dialog_dontshowtips);
+        Click(Localization.dialog_ok);
+        Assert.False(commonVars.show_tips);
+        Assert.False(Main_Interface.show_creagui_tips_dialog);
+
+        Program.Run("key Escape");
+        Click(Localization.dialog_yes);
+        Assert.True(Engine.QuitRequested);
+        Assert.Equal(0, PlayerPrefs.GetInt("show_tips"));
+
+        commonVars.show_tips = true;
+        StartupTests.StartApp(SystemLanguage.English);
+        Click(Localization.tmpl_wnd_new_project_btn_c16030);
+        Assert.False(Main_Interface.show_creagui_tips_dialog);
+        commonVars.show_tips = true;
+    }
+
+    static void OpenSettings()
+    {
+        Click("[texture button_image_menu_btn]");
+        Click("[texture button_image_settings_btn]");
+    }
+
+    static void ScrollToTheEnd()
+    {
+        float[] n = RectOf(Show().First(l => l.StartsWith("VerticalScrollbar ")));
+        Program.Run(string.Format(CultureInfo.InvariantCulture, "drag {0} {1} {0} {2}", n[0] + n[2] / 2, n[1] + 20, n[1] + n[3] + 100));
+    }
+
+    // The first control of this kind listed after the row's label.
+    static string Row(List<string> listing, string label, string kind)
+    {
+        int i = listing.FindIndex(l => l.EndsWith(" \"" + label + "\""));
+        Assert.True(i >= 0, label);
+        return listing.Skip(i).First(l => l.StartsWith(kind + " "));
+    }
+}
