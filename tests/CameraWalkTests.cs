@@ -103,6 +103,7 @@ public class CameraWalkTests
         commonVars.show_fps = true;
         mi.backFromSettingsBtn();
         Assert.Contains(Show(), l => l.StartsWith("GUIText") && l.EndsWith("\"FPS:30.00\""));
+        commonVars.show_fps = false;
     }
 
     [Fact]

@@ -48,7 +48,7 @@ public class FurnitureSelectionTests : IDisposable
         GameObject made = Selected();
         AssertNear(new Vector3(3f, 1.6f, 1f), made.GetComponent<Collider>().bounds.size);
         Assert.Equal(shape == "box" ? "1cm_Cube" : "1cm_Cylinder", made.GetComponent<object_properties>().object_asset_path);
-        Assert.Equal(0.11f + 0.8f, made.transform.position.y, 3); // on the floor
+        Assert.Equal(0.1f + 0.01f + 0.8f, made.transform.position.y, 3); // put at 0.1, raised by half of 1 cm, then half the height
         Assert.Equal(shape == "box" ? 6 : 0, made.transform.Cast<Transform>().Count(f => f.name.StartsWith("Box") && f.tag == "wallsQuad"));
     }
 

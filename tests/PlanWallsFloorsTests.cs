@@ -1,5 +1,4 @@
 using System.Collections;
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -36,12 +35,18 @@ public class PlanWallsFloorsTests
         Click("[texture button_image_delete_selected_line_btn]");
         Click("[texture button_image_delete_selected_line_btn]");
         Assert.Equal(new[] { new Rect(500, 280, 500, 90), new Rect(500, 90, 600, 90) }, Lines());
+
+        // A drag on the empty plan pans it: the lines stay, their handles move left.
+        Program.Run("drag 100 250 90 250");
+        Assert.True(mi.lines_offsetX < 0);
+        Assert.Equal(new[] { new Rect(500, 280, 500, 90), new Rect(500, 90, 600, 90) }, Lines());
+        Assert.DoesNotContain(Show(), l => l.StartsWith("RepeatButton 475 "));
     }
 
     [Fact]
     public void ARoomTappedCornerByCornerIsLabelledWithItsArea()
     {
-        Main_Interface mi = OnThePlan();
+        OnThePlan();
         Draw(300, 200, 500, 200, 500, 200, 600, 350, 600, 350, 300, 350, 300, 350, 300, 200);
         Click("[texture button_image_add_square_btn]");
         foreach (string corner in new[] { "300 200", "500 200", "600 350", "300 350", "300 200" })
@@ -63,7 +68,7 @@ public class PlanWallsFloorsTests
     [Fact]
     public void LeavingThePlanBuildsTheWallsWhichTheWallsWindowResizesAndTheToolbarMakesTransparent()
     {
-        Main_Interface mi = OnThePlan();
+        OnThePlan();
         Draw(300, 200, 500, 200, 500, 200, 500, 350);
         Click("[texture button_image_change_mode_btn_copy40483]");
         Engine.Frames(3);
@@ -129,8 +134,9 @@ public class PlanWallsFloorsTests
             Program.Run("click " + corner);
         }
         Click("[texture button_image_change_mode_btn_copy40483]");
-        // A wall rebuild keeps the room's hidden floor under the room.
+        // Wall rebuilds keep the room's hidden floor under the room.
         mi.makeWalls_height_only2(3f);
+        mi.changeWalls_depth_only2(0.4f);
         Engine.Frames(2);
 
         mi.generateFloor(1);

@@ -40,7 +40,7 @@ public class ProjectsTests : IDisposable
         }
         File.Delete(Backup);
         Directory.Delete(aside, true);
-        commonVars.second_saving = false;
+        NewProcess();
     }
 
     [Fact]
@@ -164,7 +164,8 @@ public class ProjectsTests : IDisposable
         TypeName("ptest-one");
         Engine.Frames(60);
 
-        // Save as: the app's own message; Yes asks the Android billing, which answers nothing.
+        // Save as: the app's own message; Yes asks the Android billing (after the connectivity check, which needs the
+        // replacement servers, as in ShareFeedbackTests), which answers nothing.
         Click(769, 30);
         Click(480, 45);
         Assert.Equal(Localization.usr_freeonlyoneproj, mi.creagui_yesNoDialog_message);
@@ -355,12 +356,22 @@ public class ProjectsTests : IDisposable
     }
 
     // A start of the app as a new process on the same phone (an unsaved project left over is reopened, unlike in
-    // StartupTests.StartApp): the static state that these jobs read set as a new process has it (a static
-    // constructor that already ran does not run again), the scene, the start-up frames.
+    // StartupTests.StartApp): the static state, the scene, the start-up frames.
     static Main_Interface Start()
+    {
+        NewProcess();
+        Scenes.Load("main");
+        Engine.Frames(5);
+        return (Main_Interface)GameObject.Find("full_camera_group").GetComponent("Main_Interface");
+    }
+
+    // The static state that these jobs read and change, set as a new process has it (a static constructor that
+    // already ran does not run again).
+    static void NewProcess()
     {
         commonVars.show_startup_screen = commonVars.show_tips = commonVars.mode3d_tips = true;
         commonVars.opensaveprojects_with_filemanager = commonVars.second_saving = commonVars.wallsAreTransparent = false;
+        commonVars.mode2d = commonVars.blockSelection = false;
         commonVars.aligned_3D_lines_to_center = new Vector2(999999, 999999);
         commonVars.rotateCameraOnFirstPrijectOpen_trigger = true;
         settings.linesArray = new ArrayList();
@@ -371,9 +382,6 @@ public class ProjectsTests : IDisposable
         OpenSaveProject.saving_recursively_now = 0;
         Main_Interface.show_creagui_alert = false;
         Main_Interface.creagui_alert_message = null;
-        Scenes.Load("main");
-        Engine.Frames(5);
-        return (Main_Interface)GameObject.Find("full_camera_group").GetComponent("Main_Interface");
     }
 
     // Top panel, Exit, Yes: the app ends (and removes its backup).

@@ -37,6 +37,7 @@ public class StartupTests
         File.Delete("/sdcard/Houseplan/last_project_backup.prj");
         commonVars.show_startup_screen = true;
         commonVars.opensaveprojects_with_filemanager = false;
+        commonVars.mode2d = false;
         settings.linesArray = new ArrayList();
         OpenSaveProject.saving_recursively_now = 0;
         Application.systemLanguage = language;

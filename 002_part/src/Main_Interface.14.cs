@@ -160,6 +160,8 @@ public partial class Main_Interface : MonoBehaviour
                             {
                                 settings.linesArray.RemoveAt(cline);
                                 cline -= 1;
+                                currentSelectedLineIndex = -1;
+                                continue;
                             }
                             
                             // The skin backgrounds are saved before the handles restyle them and
