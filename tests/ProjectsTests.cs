@@ -327,7 +327,7 @@ public class ProjectsTests : IDisposable
     }
 
     // What the action and the next frames print.
-    static string Printed(Action action)
+    internal static string Printed(Action action)
     {
         TextWriter stdout = Console.Out;
         StringWriter printed = new StringWriter();

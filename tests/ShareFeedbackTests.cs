@@ -33,7 +33,7 @@ public class ShareFeedbackTests
         Main_Interface mi = StartApp();
         TakeScreenshot(mi);
 
-        string printed = Printed(() => Click(288, 301));
+        string printed = ProjectsTests.Printed(() => Click(288, 301));
 
         string share = printed.Split('\n').First(l => l.StartsWith("OpenURL:"));
         string address = WWW.UnEscapeURL(share.Substring(share.IndexOf("&image=") + 7)).Trim();
@@ -159,24 +159,6 @@ public class ShareFeedbackTests
             Input.TypeChar(c);
         }
         Engine.Frame();
-    }
-
-    // What the action and the next frames print.
-    static string Printed(Action action)
-    {
-        TextWriter stdout = Console.Out;
-        StringWriter printed = new StringWriter();
-        Console.SetOut(printed);
-        try
-        {
-            action();
-            Engine.Frames(3);
-        }
-        finally
-        {
-            Console.SetOut(stdout);
-        }
-        return printed.ToString();
     }
 
     // Waits for a request that nothing polls to reach the server.
