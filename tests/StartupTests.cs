@@ -40,6 +40,7 @@ public class StartupTests
         commonVars.mode2d = false;
         settings.linesArray = new ArrayList();
         OpenSaveProject.saving_recursively_now = 0;
+        Main_Interface.show_creagui_alert = false;
         Application.systemLanguage = language;
         Scenes.Load("main");
         Engine.Frames(5);
