@@ -538,12 +538,10 @@ public partial class Main_Interface : MonoBehaviour
             rect_enternumdialog = GUI.Window(992, rect_enternumdialog, WindowFunc(func_enternumdialog), string.Empty);
         if (RuntimeServices.ToBool(show_creagui_entertextdialog))
             rect_entertextdialog = GUI.Window(991, rect_entertextdialog, WindowFunc(func_entertextdialog), string.Empty);
-        // The tips and crop windows both use id 0, so if both are shown in the same pass they
-        // share one id.
         if (show_creagui_tips_dialog)
             creagui_tips_wnd = GUI.Window(0, creagui_tips_wnd, WindowFunc(func_creagui_tips_wnd), Localization.dialog_tip);
         if (cropgui_switcher)
-            rect_cropgui = GUI.Window(0, rect_cropgui, WindowFunc(func_cropgui), Localization.dopdialogs_crop);
+            rect_cropgui = GUI.Window(997, rect_cropgui, WindowFunc(func_cropgui), Localization.dopdialogs_crop);
         // The list box rectangle is not stored back from the call, so the window is drawn in place
         // each frame.
         if (crea_listbox_showListBox)
