@@ -120,7 +120,7 @@ public class ShareFeedbackTests
     {
         Engine.ResetSettings();
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "share-" + Guid.NewGuid().ToString("N"));
-        File.Delete("/sdcard/Houseplan/last_project_backup.prj");
+        if (File.Exists("/sdcard/Houseplan/last_project_backup.prj")) File.Delete("/sdcard/Houseplan/last_project_backup.prj");
         commonVars.show_startup_screen = true;
         commonVars.show_tips = true;
         Main_Interface.show_creagui_alert = false;

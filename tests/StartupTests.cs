@@ -34,7 +34,7 @@ public class StartupTests
     // ran does not run again), the scene, the start-up frames.
     internal static Main_Interface StartApp(SystemLanguage language)
     {
-        File.Delete("/sdcard/Houseplan/last_project_backup.prj");
+        if (File.Exists("/sdcard/Houseplan/last_project_backup.prj")) File.Delete("/sdcard/Houseplan/last_project_backup.prj");
         commonVars.show_startup_screen = true;
         commonVars.opensaveprojects_with_filemanager = false;
         commonVars.mode2d = false;
