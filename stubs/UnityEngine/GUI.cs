@@ -362,6 +362,17 @@ namespace UnityEngine
             int id = NextControlId();
             Event e = Event.current;
             if (e == null) return false;
+            if (e.type == EventType.Repaint)
+            {
+                Draw(kind, r, c, style);
+                return repeat && GUIUtility.hotControl == id && MouseOver(r);
+            }
+            return Clicked(e, id, r);
+        }
+
+        // A press on the control takes the hot control; true on the release inside it.
+        static bool Clicked(Event e, int id, Rect r)
+        {
             switch (e.type)
             {
                 case EventType.MouseDown:
@@ -381,9 +392,6 @@ namespace UnityEngine
                     if (!MouseOver(r)) return false;
                     changed = true;
                     return true;
-                case EventType.Repaint:
-                    Draw(kind, r, c, style);
-                    return repeat && GUIUtility.hotControl == id && MouseOver(r);
             }
             return false;
         }
@@ -400,33 +408,12 @@ namespace UnityEngine
             int id = NextControlId();
             Event e = Event.current;
             if (e == null) return value;
-            switch (e.type)
+            if (e.type == EventType.Repaint)
             {
-                case EventType.MouseDown:
-                    if (enabled && MouseOver(r))
-                    {
-                        GUIUtility.hotControl = id;
-                        e.Use();
-                    }
-                    break;
-                case EventType.MouseDrag:
-                    if (GUIUtility.hotControl == id) e.Use();
-                    break;
-                case EventType.MouseUp:
-                    if (GUIUtility.hotControl != id) break;
-                    GUIUtility.hotControl = 0;
-                    e.Use();
-                    if (MouseOver(r))
-                    {
-                        changed = true;
-                        return !value;
-                    }
-                    break;
-                case EventType.Repaint:
-                    if (style != null) List("Toggle", r, (value ? "[x] " : "[ ] ") + c.Describe());
-                    break;
+                if (style != null) List("Toggle", r, (value ? "[x] " : "[ ] ") + c.Describe());
+                return value;
             }
-            return value;
+            return Clicked(e, id, r) ? !value : value;
         }
 
         public static int Toolbar(Rect position, int selected, string[] texts) { return DoGrid(position, selected, texts, texts.Length, "Toolbar"); }
