@@ -284,6 +284,19 @@ public class FurnitureSelectionTests : IDisposable
         Assert.Equal(0f, Mathf.DeltaAngle(y, Mathf.Round(y / step) * step), 2);
     }
 
+    [Fact]
+    public void AHandleDragWhoseReleaseAButtonTookIsLetGo()
+    {
+        Editor();
+        AddPiece(1);
+        RotationManipulator ro = (RotationManipulator)UnityEngine.Object.FindObjectOfType(typeof(RotationManipulator));
+        // The press reached the handle under a button (Update runs before OnGUI); the button took the release.
+        ro.OnMouseDown(GameObject.Find("ro_y"));
+        Engine.Frames(2);
+
+        Assert.False(ro.rotating);
+    }
+
     // ---- Helpers -------------------------------------------------------------------------------------------------
 
     // A point of the floor grid, away from the pieces and the windows.

@@ -114,6 +114,12 @@ public class RotationManipulator : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
+        // A press can reach a handle before a GUI button over it takes the pointer; the release then
+        // comes while hotControl is set, which the check below skips, so a drag with no touch left ends here.
+        if (this.rotating && (UnityEngine.Input.touchCount == 0))
+        {
+            this.OnMouseUp();
+        }
         bool flag = true;
         if ((UnityEngine.GUIUtility.hotControl == 0) && (!commonVars.mode2d && (!UnityEngine.Input.GetKey(UnityEngine.KeyCode.LeftControl) && (!UnityEngine.Input.GetKey(UnityEngine.KeyCode.LeftShift) && ((UnityEngine.Input.touchCount < 2) && (UnityEngine.GameObject.Find("ro_y") != null))))))
         {
