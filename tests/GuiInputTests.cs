@@ -74,7 +74,7 @@ public class GuiInputTests
         // A new user has no projects yet (the free user's one project is then saved by name).
         string projects = "/sdcard/Houseplan/Projects";
         Directory.CreateDirectory(projects);
-        foreach (string f in Directory.GetFiles(projects, "*.prj"))
+        foreach (string f in Directory.GetFiles(projects))
         {
             File.Delete(f);
         }

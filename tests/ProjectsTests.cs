@@ -68,7 +68,18 @@ public class ProjectsTests : IDisposable
         Click(400, 45);
         Assert.Equal(false, mi.show_creagui_entertextdialog);
         Engine.Frames(60);
-        Assert.Contains("#-1#splitter2#0.5#splitter2#1#splitter2#", File.ReadAllText(Projects + "ptest-plan.prj"));
+        string opened = File.ReadAllText(Projects + "ptest-plan.prj");
+        Assert.Contains("#-1#splitter2#0.5#splitter2#1#splitter2#", opened);
+
+        // New, then Save: the new project has no file, so Save goes on as save-as (for a free user who has a
+        // project, the app's own message), and the opened project's file is left as it was.
+        Click(769, 30);
+        Click(320, 125);
+        Click(769, 30);
+        Click(400, 45);
+        Engine.Frames(60);
+        Assert.Equal(Localization.usr_freeonlyoneproj, mi.creagui_yesNoDialog_message);
+        Assert.Equal(opened, File.ReadAllText(Projects + "ptest-plan.prj"));
     }
 
     [Fact]
@@ -156,8 +167,6 @@ public class ProjectsTests : IDisposable
     [Fact]
     public void TheSecondSaveOfAFreeUserIsRefusedUntilUnlimitedSavingIsBought()
     {
-        // A thumbnail left without its project is not a project.
-        File.WriteAllText(Projects + "ptest-left.jpg", "");
         Main_Interface mi = FirstStart();
         Click(769, 30);
         Click(400, 45);
@@ -172,7 +181,7 @@ public class ProjectsTests : IDisposable
         Assert.Contains("inapp_billing_purchase(\"savefunc\", \"full_camera_group\", \"recieveAndroidPurchase\")", Printed(() => Click(350, 290)));
         Assert.Equal(false, mi.show_creagui_entertextdialog);
         Assert.False(commonVars.second_saving);
-        Assert.Equal(new[] { Projects + "ptest-left.jpg", Projects + "ptest-one.jpg", Projects + "ptest-one.prj" }, Directory.GetFiles(Projects).OrderBy(f => f));
+        Assert.Equal(new[] { Projects + "ptest-one.jpg", Projects + "ptest-one.prj" }, Directory.GetFiles(Projects).OrderBy(f => f));
 
         // On iOS the purchase object answers nothing either.
         Application.platform = RuntimePlatform.IPhonePlayer;

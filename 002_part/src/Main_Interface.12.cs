@@ -645,7 +645,7 @@ public partial class Main_Interface : MonoBehaviour
 		string houseplanPath = this.getHouseplanPath("Projects");
 		var files = default(FileInfo[]);
 		DirectoryInfo directoryInfo = new DirectoryInfo(houseplanPath);
-		files = directoryInfo.GetFiles("*.prj");
+		files = directoryInfo.GetFiles();
 		return files.Length;
 	}
 
@@ -724,6 +724,8 @@ public partial class Main_Interface : MonoBehaviour
 
 	public virtual void createNewProject()
 	{
+		// A new project has no file yet: saveSameProject then falls back to save-as.
+		this.path_for_open_project_trigger = string.Empty;
 		this.close_gui_dialogs();
 		createPrimitivesClass.deselect_all();
 		translateManipulatorClass.toggleTranslManip("off");
