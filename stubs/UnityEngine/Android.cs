@@ -11,9 +11,6 @@ namespace UnityEngine
 {
     public class AndroidJavaException : Exception
     {
-        public AndroidJavaException(string message) : base(message)
-        {
-        }
     }
 
     public class AndroidJavaObject : IDisposable
@@ -22,20 +19,9 @@ namespace UnityEngine
 
         internal readonly string className;
 
-        public AndroidJavaObject(string className, params object[] args)
-        {
-            this.className = className;
-            Ask("<init>", args);
-        }
-
         internal AndroidJavaObject(string className, bool quiet)
         {
             this.className = className;
-        }
-
-        public string ClassName
-        {
-            get { return className; }
         }
 
         protected object Ask(string member, object[] args)
@@ -99,26 +85,6 @@ namespace UnityEngine
             return As<T>(Ask(methodName, args));
         }
 
-        public void CallStatic(string methodName, params object[] args)
-        {
-            Ask(methodName, args);
-        }
-
-        public T CallStatic<T>(string methodName, params object[] args)
-        {
-            return As<T>(Ask(methodName, args));
-        }
-
-        public T Get<T>(string fieldName)
-        {
-            return As<T>(Ask(fieldName, null));
-        }
-
-        public void Set<T>(string fieldName, T val)
-        {
-            Ask(fieldName, new object[] { val });
-        }
-
         public T GetStatic<T>(string fieldName)
         {
             object answer = Ask(fieldName, null);
@@ -127,11 +93,6 @@ namespace UnityEngine
                 answer = new AndroidJavaObject("com.unity3d.player.UnityPlayerActivity", true);
             }
             return As<T>(answer);
-        }
-
-        public void SetStatic<T>(string fieldName, T val)
-        {
-            Ask(fieldName, new object[] { val });
         }
 
         public void Dispose()

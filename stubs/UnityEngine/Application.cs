@@ -1,7 +1,7 @@
 // Stand-in for Unity's Application (platform, language and persistentDataPath settable by the player and the
 // tests; OpenURL prints "OpenURL: <url>"; Quit sets Engine.QuitRequested; user authorization is granted),
 // PlayerPrefs (kept in <persistentDataPath>/PlayerPrefs.txt, so a setting survives a restart), SystemInfo (plain
-// constants of a phone), Debug (one line per call: Log to stdout, warnings, errors and exceptions to stderr; with
+// constants of a phone), Debug (one line per call: Log to stdout, errors and exceptions to stderr; with
 // the environment variable STANDIN_TRACE set, an exception line carries its whole stack trace) and
 // the enums RuntimePlatform, SystemLanguage, UserAuthorization, DeviceType, NPOTSupport.
 using System;
@@ -100,24 +100,12 @@ namespace UnityEngine
 
     public enum DeviceType
     {
-        Unknown = 0,
-        Handheld = 1,
-        Console = 2,
-        Desktop = 3
+        Handheld = 1
     }
 
     public enum NPOTSupport
     {
-        None = 0,
-        Restricted = 1,
         Full = 2
-    }
-
-    public enum NetworkReachability
-    {
-        NotReachable = 0,
-        ReachableViaCarrierDataNetwork = 1,
-        ReachableViaLocalAreaNetwork = 2
     }
 
     public static class Application
@@ -126,9 +114,6 @@ namespace UnityEngine
 
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
-        public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
 
         public static string persistentDataPath
         {
@@ -146,63 +131,6 @@ namespace UnityEngine
             set { dataDir = Path.GetFullPath(value); }
         }
 
-        public static string dataPath
-        {
-            get { return AppContext.BaseDirectory.TrimEnd('/', '\\'); }
-        }
-
-        public static string streamingAssetsPath
-        {
-            get { return Path.Combine(dataPath, "StreamingAssets"); }
-        }
-
-        public static string temporaryCachePath
-        {
-            get { return Path.Combine(persistentDataPath, "cache"); }
-        }
-
-        public static bool isEditor
-        {
-            get { return platform == RuntimePlatform.WindowsEditor || platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.LinuxEditor; }
-        }
-
-        public static bool isMobilePlatform
-        {
-            get { return platform == RuntimePlatform.Android || platform == RuntimePlatform.IPhonePlayer || platform == RuntimePlatform.WP8Player || platform == RuntimePlatform.BB10Player || platform == RuntimePlatform.TizenPlayer; }
-        }
-
-        public static bool isPlaying
-        {
-            get { return true; }
-        }
-
-        public static bool isWebPlayer
-        {
-            get { return platform == RuntimePlatform.OSXWebPlayer || platform == RuntimePlatform.WindowsWebPlayer; }
-        }
-
-        public static int loadedLevel
-        {
-            get { return 0; }
-        }
-
-        public static string loadedLevelName { get; set; } = "main";
-
-        public static string unityVersion
-        {
-            get { return "4.6.9f1"; }
-        }
-
-        public static string version
-        {
-            get { return "1.0"; }
-        }
-
-        public static string bundleIdentifier
-        {
-            get { return "com.raldeto.houseplan3d"; }
-        }
-
         public static void OpenURL(string url)
         {
             Console.Out.WriteLine("OpenURL: " + url);
@@ -217,11 +145,6 @@ namespace UnityEngine
         public static AsyncOperation RequestUserAuthorization(UserAuthorization mode)
         {
             return new AsyncOperation();
-        }
-
-        public static bool HasUserAuthorization(UserAuthorization mode)
-        {
-            return true;
         }
 
         internal static void ResetSettings()
@@ -370,11 +293,6 @@ namespace UnityEngine
             return Get(key, 0);
         }
 
-        public static int GetInt(string key, int defaultValue)
-        {
-            return Get(key, defaultValue);
-        }
-
         public static void SetFloat(string key, float value)
         {
             Set(key, value);
@@ -385,11 +303,6 @@ namespace UnityEngine
             return Get(key, 0f);
         }
 
-        public static float GetFloat(string key, float defaultValue)
-        {
-            return Get(key, defaultValue);
-        }
-
         public static void SetString(string key, string value)
         {
             Set(key, value ?? "");
@@ -398,30 +311,6 @@ namespace UnityEngine
         public static string GetString(string key)
         {
             return Get(key, "");
-        }
-
-        public static string GetString(string key, string defaultValue)
-        {
-            return Get(key, defaultValue);
-        }
-
-        public static bool HasKey(string key)
-        {
-            lock (sync)
-            {
-                return key != null && Values.ContainsKey(key);
-            }
-        }
-
-        public static void DeleteKey(string key)
-        {
-            lock (sync)
-            {
-                if (Values.Remove(key))
-                {
-                    Write();
-                }
-            }
         }
 
         public static void DeleteAll()
@@ -480,11 +369,6 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static bool isDebugBuild
-        {
-            get { return true; }
-        }
-
         static string Line(object message)
         {
             string s = message == null ? "Null" : Convert.ToString(message, CultureInfo.InvariantCulture);
@@ -496,34 +380,9 @@ namespace UnityEngine
             Console.Out.WriteLine(Line(message));
         }
 
-        public static void Log(object message, Object context)
-        {
-            Log(message);
-        }
-
-        public static void LogFormat(string format, params object[] args)
-        {
-            Log(string.Format(CultureInfo.InvariantCulture, format, args));
-        }
-
-        public static void LogWarning(object message)
-        {
-            Console.Error.WriteLine("Warning: " + Line(message));
-        }
-
-        public static void LogWarning(object message, Object context)
-        {
-            LogWarning(message);
-        }
-
         public static void LogError(object message)
         {
             Console.Error.WriteLine("Error: " + Line(message));
-        }
-
-        public static void LogError(object message, Object context)
-        {
-            LogError(message);
         }
 
         public static void LogException(Exception exception)
@@ -547,32 +406,7 @@ namespace UnityEngine
             Console.Error.WriteLine(Line(exception.GetType().Name + ": " + exception.Message + where));
         }
 
-        public static void LogException(Exception exception, Object context)
-        {
-            LogException(exception);
-        }
-
-        public static void DrawLine(Vector3 start, Vector3 end)
-        {
-        }
-
         public static void DrawLine(Vector3 start, Vector3 end, Color color)
-        {
-        }
-
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration)
-        {
-        }
-
-        public static void DrawRay(Vector3 start, Vector3 dir)
-        {
-        }
-
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color)
-        {
-        }
-
-        public static void Break()
         {
         }
     }

@@ -7,24 +7,9 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum CameraClearFlags
-    {
-        Skybox = 1,
-        Color = 2,
-        SolidColor = 2,
-        Depth = 3,
-        Nothing = 4
-    }
-
     public enum ScreenOrientation
     {
-        Unknown = 0,
-        Portrait = 1,
-        PortraitUpsideDown = 2,
-        LandscapeLeft = 3,
-        LandscapeRight = 4,
-        AutoRotation = 5,
-        Landscape = 3
+        LandscapeLeft = 3
     }
 
     public class Camera : Behaviour
@@ -33,15 +18,12 @@ namespace UnityEngine
 
         public float fieldOfView { get; set; } = 60f;
         public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
         public bool orthographic { get; set; }
         public float orthographicSize { get; set; } = 5f;
         public Color backgroundColor { get; set; } = new Color(0.192157f, 0.301961f, 0.47451f, 0.0196f);
         public int cullingMask { get; set; } = -1;
-        public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
         public float depth { get; set; }
         public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
-        public bool useOcclusionCulling { get; set; } = true;
 
         public static Camera main
         {
@@ -63,11 +45,6 @@ namespace UnityEngine
             get { return main; }
         }
 
-        public static Camera current
-        {
-            get { return main; }
-        }
-
         public static Camera[] allCameras
         {
             get
@@ -76,11 +53,6 @@ namespace UnityEngine
                 list.Sort((a, b) => a.depth.CompareTo(b.depth));
                 return list.ToArray();
             }
-        }
-
-        public static int allCamerasCount
-        {
-            get { return Enabled().Count; }
         }
 
         static List<Camera> Enabled()
@@ -118,11 +90,6 @@ namespace UnityEngine
             set { aspectSet = value; }
         }
 
-        public void ResetAspect()
-        {
-            aspectSet = -1f;
-        }
-
         public Rect pixelRect
         {
             get
@@ -131,21 +98,6 @@ namespace UnityEngine
                 return new Rect(r.x * Screen.width, r.y * Screen.height, r.width * Screen.width, r.height * Screen.height);
             }
             set { rect = new Rect(value.x / Screen.width, value.y / Screen.height, value.width / Screen.width, value.height / Screen.height); }
-        }
-
-        public int pixelWidth
-        {
-            get { return (int)pixelRect.width; }
-        }
-
-        public int pixelHeight
-        {
-            get { return (int)pixelRect.height; }
-        }
-
-        public Vector3 velocity
-        {
-            get { return Vector3.zero; }
         }
 
         public void Render()
@@ -228,21 +180,6 @@ namespace UnityEngine
         public static int height { get; set; } = 480;
         public static float dpi { get; set; }
         public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
-        public static bool autorotateToPortrait { get; set; }
-        public static bool autorotateToPortraitUpsideDown { get; set; }
-        public static bool autorotateToLandscapeLeft { get; set; } = true;
-        public static bool autorotateToLandscapeRight { get; set; } = true;
-        public static bool fullScreen { get; set; } = true;
-        public static int sleepTimeout { get; set; } = -2;
-        public static bool showCursor { get; set; } = true;
-        public static bool lockCursor { get; set; }
-
-        public static void SetResolution(int width, int height, bool fullscreen)
-        {
-            Screen.width = width;
-            Screen.height = height;
-            fullScreen = fullscreen;
-        }
 
         internal static void ResetSettings()
         {

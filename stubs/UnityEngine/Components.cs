@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Component, Behaviour, MonoBehaviour (Invoke, coroutines, print) and Transform
+// Stand-in for Unity's UnityEngine.Component, Behaviour, MonoBehaviour (coroutines, print) and Transform
 // (the hierarchy with local and world position, rotation and scale).
 using System;
 using System.Collections;
@@ -49,11 +49,6 @@ namespace UnityEngine
             set { gameObject.active = value; }
         }
 
-        public bool CompareTag(string tag)
-        {
-            return gameObject.tag == tag;
-        }
-
         public Component GetComponent(Type type)
         {
             return gameObject.GetComponent(type);
@@ -69,154 +64,14 @@ namespace UnityEngine
             return gameObject.GetComponent(type);
         }
 
-        public Component[] GetComponents(Type type)
-        {
-            return gameObject.GetComponents(type);
-        }
-
-        public T[] GetComponents<T>()
-        {
-            return gameObject.GetComponents<T>();
-        }
-
-        public Component GetComponentInChildren(Type type)
-        {
-            return gameObject.GetComponentInChildren(type);
-        }
-
-        public T GetComponentInChildren<T>()
-        {
-            return gameObject.GetComponentInChildren<T>();
-        }
-
-        public Component[] GetComponentsInChildren(Type type)
-        {
-            return gameObject.GetComponentsInChildren(type);
-        }
-
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-        {
-            return gameObject.GetComponentsInChildren(type, includeInactive);
-        }
-
-        public T[] GetComponentsInChildren<T>()
-        {
-            return gameObject.GetComponentsInChildren<T>();
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
-        {
-            return gameObject.GetComponentsInChildren<T>(includeInactive);
-        }
-
         public Component GetComponentInParent(Type type)
         {
             return gameObject.GetComponentInParent(type);
         }
 
-        public T GetComponentInParent<T>()
-        {
-            return gameObject.GetComponentInParent<T>();
-        }
-
-        public Renderer renderer
-        {
-            get { return gameObject.renderer; }
-        }
-
-        public Collider collider
-        {
-            get { return gameObject.collider; }
-        }
-
-        public Rigidbody rigidbody
-        {
-            get { return gameObject.rigidbody; }
-        }
-
-        public Camera camera
-        {
-            get { return gameObject.camera; }
-        }
-
-        public Light light
-        {
-            get { return gameObject.light; }
-        }
-
         public Animation animation
         {
             get { return gameObject.animation; }
-        }
-
-        public AudioSource audio
-        {
-            get { return gameObject.audio; }
-        }
-
-        public GUIText guiText
-        {
-            get { return gameObject.guiText; }
-        }
-
-        public GUITexture guiTexture
-        {
-            get { return gameObject.guiTexture; }
-        }
-
-        public void SendMessage(string methodName)
-        {
-            gameObject.SendMessage(methodName);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            gameObject.SendMessage(methodName, value);
-        }
-
-        public void SendMessage(string methodName, SendMessageOptions options)
-        {
-            gameObject.SendMessage(methodName, options);
-        }
-
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            gameObject.SendMessage(methodName, value, options);
-        }
-
-        public void BroadcastMessage(string methodName)
-        {
-            gameObject.BroadcastMessage(methodName);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter)
-        {
-            gameObject.BroadcastMessage(methodName, parameter);
-        }
-
-        public void BroadcastMessage(string methodName, SendMessageOptions options)
-        {
-            gameObject.BroadcastMessage(methodName, options);
-        }
-
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            gameObject.BroadcastMessage(methodName, parameter, options);
-        }
-
-        public void SendMessageUpwards(string methodName)
-        {
-            gameObject.SendMessageUpwards(methodName);
-        }
-
-        public void SendMessageUpwards(string methodName, object value)
-        {
-            gameObject.SendMessageUpwards(methodName, value);
-        }
-
-        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-        {
-            gameObject.SendMessageUpwards(methodName, value, options);
         }
 
         // Called once the component sits on its GameObject (before Awake).
@@ -312,7 +167,6 @@ namespace UnityEngine
         internal bool started;
         internal bool onEnabled;
         internal readonly List<Coroutine> coroutines = new List<Coroutine>();
-        internal readonly List<Engine.InvokeEntry> invokes = new List<Engine.InvokeEntry>();
 
         public bool useGUILayout { get; set; } = true;
 
@@ -321,54 +175,9 @@ namespace UnityEngine
             Debug.Log(message);
         }
 
-        // Invoke
-
-        public void Invoke(string methodName, float time)
-        {
-            Engine.AddInvoke(this, methodName, time, -1f);
-        }
-
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            Engine.AddInvoke(this, methodName, time, repeatRate);
-        }
-
+        // Nothing is ever invoked by name (the scripts call no Invoke), so there is nothing to cancel.
         public void CancelInvoke()
         {
-            foreach (Engine.InvokeEntry e in invokes)
-            {
-                e.cancelled = true;
-            }
-            invokes.Clear();
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            foreach (Engine.InvokeEntry e in invokes.ToArray())
-            {
-                if (e.method == methodName)
-                {
-                    e.cancelled = true;
-                    invokes.Remove(e);
-                }
-            }
-        }
-
-        public bool IsInvoking()
-        {
-            return invokes.Count > 0;
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            foreach (Engine.InvokeEntry e in invokes)
-            {
-                if (e.method == methodName)
-                {
-                    return true;
-                }
-            }
-            return false;
         }
 
         // Coroutines
@@ -393,61 +202,6 @@ namespace UnityEngine
         public Coroutine StartCoroutine_Auto(IEnumerator routine)
         {
             return StartCoroutine(routine);
-        }
-
-        public Coroutine StartCoroutine(string methodName)
-        {
-            return StartCoroutine(methodName, null);
-        }
-
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            MethodInfo m = Engine.FindMessage(GetType(), methodName, value);
-            if (m == null)
-            {
-                Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-                return null;
-            }
-            object[] args = m.GetParameters().Length == 0 ? new object[0] : new object[] { Engine.CoerceArgument(value, m.GetParameters()[0].ParameterType) };
-            IEnumerator routine = m.Invoke(this, args) as IEnumerator;
-            if (routine == null)
-            {
-                return null;
-            }
-            Coroutine co = new Coroutine(this, routine, methodName);
-            coroutines.Add(co);
-            co.Step();
-            return co;
-        }
-
-        public void StopCoroutine(string methodName)
-        {
-            foreach (Coroutine co in coroutines.ToArray())
-            {
-                if (co.methodName == methodName)
-                {
-                    co.Stop();
-                }
-            }
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine co in coroutines.ToArray())
-            {
-                if (co.Runs(routine))
-                {
-                    co.Stop();
-                }
-            }
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null)
-            {
-                routine.Stop();
-            }
         }
 
         public void StopAllCoroutines()
@@ -525,12 +279,6 @@ namespace UnityEngine
             set { localScl = value; }
         }
 
-        public Vector3 localEulerAngles
-        {
-            get { return localRot.eulerAngles; }
-            set { localRot = Quaternion.Euler(value); }
-        }
-
         public Vector3 position
         {
             get { return parentRef == null ? localPos : parentRef.localToWorldMatrix.MultiplyPoint3x4(localPos); }
@@ -560,18 +308,6 @@ namespace UnityEngine
                 Vector3 p = parentRef.lossyScale;
                 return new Vector3(p.x * localScl.x, p.y * localScl.y, p.z * localScl.z);
             }
-        }
-
-        public Vector3 right
-        {
-            get { return rotation * Vector3.right; }
-            set { rotation = Quaternion.FromToRotation(Vector3.right, value); }
-        }
-
-        public Vector3 up
-        {
-            get { return rotation * Vector3.up; }
-            set { rotation = Quaternion.FromToRotation(Vector3.up, value); }
         }
 
         public Vector3 forward
@@ -618,11 +354,6 @@ namespace UnityEngine
         public int childCount
         {
             get { return children.Count; }
-        }
-
-        public void SetParent(Transform p)
-        {
-            SetParent(p, true);
         }
 
         public void SetParent(Transform p, bool worldPositionStays)
@@ -691,20 +422,6 @@ namespace UnityEngine
             return children[index];
         }
 
-        public int GetSiblingIndex()
-        {
-            return parentRef == null ? 0 : parentRef.children.IndexOf(this);
-        }
-
-        public void SetAsLastSibling()
-        {
-            if (parentRef != null)
-            {
-                parentRef.children.Remove(this);
-                parentRef.children.Add(this);
-            }
-        }
-
         public Transform Find(string name)
         {
             Transform t = this;
@@ -726,11 +443,6 @@ namespace UnityEngine
                 t = next;
             }
             return t;
-        }
-
-        public Transform FindChild(string name)
-        {
-            return Find(name);
         }
 
         internal Transform FindActiveChild(string name)
@@ -787,21 +499,6 @@ namespace UnityEngine
             Translate(new Vector3(x, y, z), Space.Self);
         }
 
-        public void Translate(float x, float y, float z, Space relativeTo)
-        {
-            Translate(new Vector3(x, y, z), relativeTo);
-        }
-
-        public void Translate(Vector3 translation, Transform relativeTo)
-        {
-            position = position + (relativeTo == null ? translation : relativeTo.TransformDirection(translation));
-        }
-
-        public void Rotate(Vector3 eulerAngles)
-        {
-            Rotate(eulerAngles, Space.Self);
-        }
-
         public void Rotate(Vector3 eulerAngles, Space relativeTo)
         {
             Quaternion q = Quaternion.Euler(eulerAngles);
@@ -825,31 +522,6 @@ namespace UnityEngine
             Rotate(new Vector3(xAngle, yAngle, zAngle), relativeTo);
         }
 
-        public void Rotate(Vector3 axis, float angle)
-        {
-            Rotate(axis, angle, Space.Self);
-        }
-
-        public void Rotate(Vector3 axis, float angle, Space relativeTo)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
-            if (relativeTo == Space.Self)
-            {
-                localRot = Safe(localRot * q);
-            }
-            else
-            {
-                rotation = q * rotation;
-            }
-        }
-
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
-            position = point + q * (position - point);
-            rotation = q * rotation;
-        }
-
         public void LookAt(Vector3 worldPosition)
         {
             LookAt(worldPosition, Vector3.up);
@@ -864,54 +536,14 @@ namespace UnityEngine
             }
         }
 
-        public void LookAt(Transform target)
-        {
-            LookAt(target.position, Vector3.up);
-        }
-
-        public void LookAt(Transform target, Vector3 worldUp)
-        {
-            LookAt(target.position, worldUp);
-        }
-
         public Vector3 TransformDirection(Vector3 direction)
         {
             return rotation * direction;
         }
 
-        public Vector3 TransformDirection(float x, float y, float z)
-        {
-            return TransformDirection(new Vector3(x, y, z));
-        }
-
-        public Vector3 InverseTransformDirection(Vector3 direction)
-        {
-            return Quaternion.Inverse(rotation) * direction;
-        }
-
         public Vector3 TransformPoint(Vector3 point)
         {
             return localToWorldMatrix.MultiplyPoint3x4(point);
-        }
-
-        public Vector3 TransformPoint(float x, float y, float z)
-        {
-            return TransformPoint(new Vector3(x, y, z));
-        }
-
-        public Vector3 InverseTransformPoint(Vector3 point)
-        {
-            return worldToLocalMatrix.MultiplyPoint3x4(point);
-        }
-
-        public Vector3 TransformVector(Vector3 vector)
-        {
-            return localToWorldMatrix.MultiplyVector(vector);
-        }
-
-        public Vector3 InverseTransformVector(Vector3 vector)
-        {
-            return worldToLocalMatrix.MultiplyVector(vector);
         }
 
         internal override void CopyFrom(Component src, Dictionary<Object, Object> map)

@@ -1,6 +1,6 @@
 // Stand-in for Unity's player loop (class Engine, not a Unity type: the player and the tests drive it), Time, and
-// the coroutine types YieldInstruction, WaitForSeconds, WaitForEndOfFrame, Coroutine and AsyncOperation.
-// Engine.Frame() runs one frame in Unity's order: Time, Input.BeginFrame, Start, Update, Invoke, coroutines,
+// the coroutine types YieldInstruction, Coroutine and AsyncOperation.
+// Engine.Frame() runs one frame in Unity's order: Time, Input.BeginFrame, Start, Update, coroutines,
 // LateUpdate, GUI.RunFrame (OnGUI handlers), Input.EndFrame, end-of-frame destroys. Script exceptions are printed
 // through Debug.LogException and the frame goes on.
 using System;
@@ -18,28 +18,12 @@ namespace UnityEngine
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         internal static int loading;
         static readonly List<KeyValuePair<Object, float>> pendingDestroys = new List<KeyValuePair<Object, float>>();
-        static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
         static readonly Dictionary<string, MethodInfo> messageCache = new Dictionary<string, MethodInfo>();
         static readonly Dictionary<string, Type> scriptTypes = new Dictionary<string, Type>();
 
         public static bool QuitRequested { get; set; }
 
-        // Every GameObject alive (scene objects and loaded prefab templates), in creation order.
-        public static IList<GameObject> Objects
-        {
-            get { return allObjects.AsReadOnly(); }
-        }
-
-        internal sealed class InvokeEntry
-        {
-            public MonoBehaviour owner;
-            public string method;
-            public float due;
-            public float repeat;
-            public bool cancelled;
-        }
-
-        // A fresh start: destroys every object (OnDisable/OnDestroy run), clears the scene, pending destroys, Invokes,
+        // A fresh start: destroys every object (OnDisable/OnDestroy run), clears the scene, pending destroys,
         // Time, the PlayerPrefs cache (read again from the file on first use), the Resources cache, the default
         // material and primitive meshes, the quit flag, Input and GUI. The settings (see ResetSettings) are kept. On
         // Android the phone's shared storage has its Pictures folder, /sdcard/Pictures, as on a phone.
@@ -73,7 +57,6 @@ namespace UnityEngine
             allObjects.Clear();
             behaviours.Clear();
             pendingDestroys.Clear();
-            invokes.Clear();
             Time.Reset();
             PlayerPrefs.ResetCache();
             Resources.ResetCache();
@@ -143,7 +126,6 @@ namespace UnityEngine
                     CallMessage(b, "Update");
                 }
             }
-            RunInvokes();
             foreach (MonoBehaviour b in behaviours.ToArray())
             {
                 if (b.destroyed || b.coroutines.Count == 0)
@@ -279,49 +261,6 @@ namespace UnityEngine
                         }
                     }
                 }
-            }
-        }
-
-        internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat)
-        {
-            InvokeEntry e = new InvokeEntry { owner = owner, method = method, due = Time.time + time, repeat = repeat };
-            invokes.Add(e);
-            owner.invokes.Add(e);
-        }
-
-        static void RunInvokes()
-        {
-            foreach (InvokeEntry e in invokes.ToArray())
-            {
-                if (e.cancelled || e.owner.destroyed)
-                {
-                    invokes.Remove(e);
-                    continue;
-                }
-                if (e.due > Time.time + 1e-4f)
-                {
-                    continue;
-                }
-                if (e.repeat > 0f)
-                {
-                    e.due += e.repeat;
-                }
-                else
-                {
-                    invokes.Remove(e);
-                    e.owner.invokes.Remove(e);
-                }
-                if (!e.owner.gameObject.activeInHierarchy)
-                {
-                    continue;
-                }
-                MethodInfo m = FindMessage(e.owner.GetType(), e.method, null);
-                if (m == null)
-                {
-                    Debug.LogError("Trying to Invoke method: " + e.owner.GetType().Name + "." + e.method + " couldn't be called.");
-                    continue;
-                }
-                Invoke(e.owner, m, m.GetParameters().Length == 0 ? new object[0] : new object[] { null });
             }
         }
 
@@ -492,11 +431,8 @@ namespace UnityEngine
         public static float unscaledDeltaTime { get; private set; }
         public static float time { get; private set; }
         public static float unscaledTime { get; private set; }
-        public static float timeSinceLevelLoad { get { return time; } }
         public static float realtimeSinceStartup { get; private set; }
         public static int frameCount { get; private set; }
-        public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float smoothDeltaTime { get { return deltaTime; } }
 
         public static float timeScale
         {
@@ -530,24 +466,6 @@ namespace UnityEngine
     {
     }
 
-    public sealed class WaitForSeconds : YieldInstruction
-    {
-        internal readonly float seconds;
-
-        public WaitForSeconds(float seconds)
-        {
-            this.seconds = seconds;
-        }
-    }
-
-    public sealed class WaitForEndOfFrame : YieldInstruction
-    {
-    }
-
-    public sealed class WaitForFixedUpdate : YieldInstruction
-    {
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         internal bool finished = true;
@@ -556,14 +474,6 @@ namespace UnityEngine
         {
             get { return finished; }
         }
-
-        public float progress
-        {
-            get { return finished ? 1f : 0f; }
-        }
-
-        public int priority { get; set; }
-        public bool allowSceneActivation { get; set; } = true;
     }
 
     public sealed class Coroutine : YieldInstruction
@@ -573,7 +483,6 @@ namespace UnityEngine
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         readonly IEnumerator routine;
         object waitingFor;
-        float waitUntil;
         internal bool done;
         internal int lastStepFrame = -1;
 
@@ -583,11 +492,6 @@ namespace UnityEngine
             this.routine = routine;
             this.methodName = methodName;
             stack.Push(routine);
-        }
-
-        internal bool Runs(IEnumerator r)
-        {
-            return ReferenceEquals(routine, r);
         }
 
         internal void Stop()
@@ -604,10 +508,6 @@ namespace UnityEngine
                 return false;
             }
             object w = waitingFor;
-            if (w is WaitForSeconds)
-            {
-                return Time.time + 1e-4f >= waitUntil;
-            }
             if (w is WWW)
             {
                 return ((WWW)w).isDone;
@@ -658,10 +558,6 @@ namespace UnityEngine
                     continue;
                 }
                 waitingFor = y;
-                if (y is WaitForSeconds)
-                {
-                    waitUntil = Time.time + ((WaitForSeconds)y).seconds;
-                }
                 if (y is Coroutine && ((Coroutine)y).done)
                 {
                     continue;

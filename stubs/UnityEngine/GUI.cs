@@ -296,18 +296,8 @@ namespace UnityEngine
         // ---- Plain drawing -----------------------------------------------------------------------------------
 
         public static void Label(Rect position, string text) { DoLabel("Label", position, new GUIContent(text), skin.label); }
-        public static void Label(Rect position, Texture image) { DoLabel("Label", position, new GUIContent(image), skin.label); }
-        public static void Label(Rect position, GUIContent content) { DoLabel("Label", position, content, skin.label); }
-        public static void Label(Rect position, string text, GUIStyle style) { DoLabel("Label", position, new GUIContent(text), style); }
-        public static void Label(Rect position, Texture image, GUIStyle style) { DoLabel("Label", position, new GUIContent(image), style); }
-        public static void Label(Rect position, GUIContent content, GUIStyle style) { DoLabel("Label", position, content, style); }
 
         public static void Box(Rect position, string text) { DoLabel("Box", position, new GUIContent(text), skin.box); }
-        public static void Box(Rect position, Texture image) { DoLabel("Box", position, new GUIContent(image), skin.box); }
-        public static void Box(Rect position, GUIContent content) { DoLabel("Box", position, content, skin.box); }
-        public static void Box(Rect position, string text, GUIStyle style) { DoLabel("Box", position, new GUIContent(text), style); }
-        public static void Box(Rect position, Texture image, GUIStyle style) { DoLabel("Box", position, new GUIContent(image), style); }
-        public static void Box(Rect position, GUIContent content, GUIStyle style) { DoLabel("Box", position, content, style); }
 
         internal static void DoLabel(string kind, Rect r, GUIContent c, GUIStyle style)
         {
@@ -318,7 +308,6 @@ namespace UnityEngine
 
         public static void DrawTexture(Rect position, Texture image) { DrawTexture(position, image, ScaleMode.StretchToFill, true, 0); }
         public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { DrawTexture(position, image, scaleMode, true, 0); }
-        public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend) { DrawTexture(position, image, scaleMode, alphaBlend, 0); }
 
         public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect)
         {
@@ -345,17 +334,9 @@ namespace UnityEngine
 
         public static bool Button(Rect position, string text) { return DoButton(position, new GUIContent(text), skin.button, false, "Button"); }
         public static bool Button(Rect position, Texture image) { return DoButton(position, new GUIContent(image), skin.button, false, "Button"); }
-        public static bool Button(Rect position, GUIContent content) { return DoButton(position, content, skin.button, false, "Button"); }
-        public static bool Button(Rect position, string text, GUIStyle style) { return DoButton(position, new GUIContent(text), style, false, "Button"); }
-        public static bool Button(Rect position, Texture image, GUIStyle style) { return DoButton(position, new GUIContent(image), style, false, "Button"); }
-        public static bool Button(Rect position, GUIContent content, GUIStyle style) { return DoButton(position, content, style, false, "Button"); }
 
         public static bool RepeatButton(Rect position, string text) { return DoButton(position, new GUIContent(text), skin.button, true, "RepeatButton"); }
         public static bool RepeatButton(Rect position, Texture image) { return DoButton(position, new GUIContent(image), skin.button, true, "RepeatButton"); }
-        public static bool RepeatButton(Rect position, GUIContent content) { return DoButton(position, content, skin.button, true, "RepeatButton"); }
-        public static bool RepeatButton(Rect position, string text, GUIStyle style) { return DoButton(position, new GUIContent(text), style, true, "RepeatButton"); }
-        public static bool RepeatButton(Rect position, Texture image, GUIStyle style) { return DoButton(position, new GUIContent(image), style, true, "RepeatButton"); }
-        public static bool RepeatButton(Rect position, GUIContent content, GUIStyle style) { return DoButton(position, content, style, true, "RepeatButton"); }
 
         internal static bool DoButton(Rect r, GUIContent c, GUIStyle style, bool repeat, string kind)
         {
@@ -397,11 +378,6 @@ namespace UnityEngine
         }
 
         public static bool Toggle(Rect position, bool value, string text) { return DoToggle(position, value, new GUIContent(text), skin.toggle); }
-        public static bool Toggle(Rect position, bool value, Texture image) { return DoToggle(position, value, new GUIContent(image), skin.toggle); }
-        public static bool Toggle(Rect position, bool value, GUIContent content) { return DoToggle(position, value, content, skin.toggle); }
-        public static bool Toggle(Rect position, bool value, string text, GUIStyle style) { return DoToggle(position, value, new GUIContent(text), style); }
-        public static bool Toggle(Rect position, bool value, Texture image, GUIStyle style) { return DoToggle(position, value, new GUIContent(image), style); }
-        public static bool Toggle(Rect position, bool value, GUIContent content, GUIStyle style) { return DoToggle(position, value, content, style); }
 
         internal static bool DoToggle(Rect r, bool value, GUIContent c, GUIStyle style)
         {
@@ -416,33 +392,10 @@ namespace UnityEngine
             return Clicked(e, id, r) ? !value : value;
         }
 
-        public static int Toolbar(Rect position, int selected, string[] texts) { return DoGrid(position, selected, texts, texts.Length, "Toolbar"); }
-        public static int SelectionGrid(Rect position, int selected, string[] texts, int xCount) { return DoGrid(position, selected, texts, xCount, "SelectionGrid"); }
-
-        static int DoGrid(Rect r, int selected, string[] texts, int xCount, string kind)
-        {
-            if (texts == null || texts.Length == 0) return selected;
-            xCount = Math.Max(1, Math.Min(xCount, texts.Length));
-            int rows = (texts.Length + xCount - 1) / xCount;
-            float w = r.width / xCount, h = r.height / rows;
-            for (int i = 0; i < texts.Length; i++)
-            {
-                Rect cell = new Rect(r.x + (i % xCount) * w, r.y + (i / xCount) * h, w, h);
-                if (DoButton(cell, new GUIContent(texts[i]), skin.button, false, kind)) selected = i;
-            }
-            return selected;
-        }
-
         // ---- Text --------------------------------------------------------------------------------------------
 
         public static string TextField(Rect position, string text) { return DoTextField(position, text, -1, false, skin.textField); }
-        public static string TextField(Rect position, string text, int maxLength) { return DoTextField(position, text, maxLength, false, skin.textField); }
-        public static string TextField(Rect position, string text, GUIStyle style) { return DoTextField(position, text, -1, false, style); }
-        public static string TextField(Rect position, string text, int maxLength, GUIStyle style) { return DoTextField(position, text, maxLength, false, style); }
         public static string TextArea(Rect position, string text) { return DoTextField(position, text, -1, true, skin.textArea); }
-        public static string TextArea(Rect position, string text, int maxLength) { return DoTextField(position, text, maxLength, true, skin.textArea); }
-        public static string TextArea(Rect position, string text, GUIStyle style) { return DoTextField(position, text, -1, true, style); }
-        public static string TextArea(Rect position, string text, int maxLength, GUIStyle style) { return DoTextField(position, text, maxLength, true, style); }
 
         internal static string DoTextField(Rect r, string text, int maxLength, bool multiline, GUIStyle style)
         {
@@ -517,24 +470,9 @@ namespace UnityEngine
             return text;
         }
 
-        public static void SetNextControlName(string name) { s_NextControlName = name; }
-
         public static string GetNameOfFocusedControl()
         {
             return s_ControlNames.TryGetValue(GUIUtility.keyboardControl, out string name) ? name : "";
-        }
-
-        public static void FocusControl(string name)
-        {
-            foreach (KeyValuePair<int, string> kv in s_ControlNames)
-            {
-                if (kv.Value == name)
-                {
-                    GUIUtility.keyboardControl = kv.Key;
-                    return;
-                }
-            }
-            GUIUtility.keyboardControl = 0;
         }
 
         // ---- Sliders and scrollbars --------------------------------------------------------------------------
@@ -542,21 +480,6 @@ namespace UnityEngine
         public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
         {
             return DoSlider(position, value, leftValue, rightValue, skin.horizontalSlider, true);
-        }
-
-        public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue, GUIStyle slider, GUIStyle thumb)
-        {
-            return DoSlider(position, value, leftValue, rightValue, slider, true);
-        }
-
-        public static float VerticalSlider(Rect position, float value, float topValue, float bottomValue)
-        {
-            return DoSlider(position, value, topValue, bottomValue, skin.verticalSlider, false);
-        }
-
-        public static float VerticalSlider(Rect position, float value, float topValue, float bottomValue, GUIStyle slider, GUIStyle thumb)
-        {
-            return DoSlider(position, value, topValue, bottomValue, slider, false);
         }
 
         internal static float DoSlider(Rect r, float value, float start, float end, GUIStyle style, bool horizontal)
@@ -599,26 +522,6 @@ namespace UnityEngine
             float len = horizontal ? r.width : r.height;
             float t = len > 0 ? (horizontal ? p.x - r.x : p.y - r.y) / len : 0;
             return start + Math.Max(0, Math.Min(1, t)) * (end - start);
-        }
-
-        public static float HorizontalScrollbar(Rect position, float value, float size, float leftValue, float rightValue)
-        {
-            return DoScrollbar(position, value, size, leftValue, rightValue, skin.horizontalScrollbar, true);
-        }
-
-        public static float HorizontalScrollbar(Rect position, float value, float size, float leftValue, float rightValue, GUIStyle style)
-        {
-            return DoScrollbar(position, value, size, leftValue, rightValue, style, true);
-        }
-
-        public static float VerticalScrollbar(Rect position, float value, float size, float topValue, float bottomValue)
-        {
-            return DoScrollbar(position, value, size, topValue, bottomValue, skin.verticalScrollbar, false);
-        }
-
-        public static float VerticalScrollbar(Rect position, float value, float size, float topValue, float bottomValue, GUIStyle style)
-        {
-            return DoScrollbar(position, value, size, topValue, bottomValue, style, false);
         }
 
         // value runs from start to end - size; the thumb is size/(end-start) of the bar. A press on the thumb drags
@@ -680,13 +583,6 @@ namespace UnityEngine
         // ---- Groups and scroll views -------------------------------------------------------------------------
 
         public static void BeginGroup(Rect position) { DoBeginGroup(position, GUIContent.none, GUIStyle.none); }
-        public static void BeginGroup(Rect position, string text) { DoBeginGroup(position, new GUIContent(text), GUIStyle.none); }
-        public static void BeginGroup(Rect position, Texture image) { DoBeginGroup(position, new GUIContent(image), GUIStyle.none); }
-        public static void BeginGroup(Rect position, GUIContent content) { DoBeginGroup(position, content, GUIStyle.none); }
-        public static void BeginGroup(Rect position, GUIStyle style) { DoBeginGroup(position, GUIContent.none, style); }
-        public static void BeginGroup(Rect position, string text, GUIStyle style) { DoBeginGroup(position, new GUIContent(text), style); }
-        public static void BeginGroup(Rect position, Texture image, GUIStyle style) { DoBeginGroup(position, new GUIContent(image), style); }
-        public static void BeginGroup(Rect position, GUIContent content, GUIStyle style) { DoBeginGroup(position, content, style); }
 
         internal static void DoBeginGroup(Rect r, GUIContent c, GUIStyle style)
         {
@@ -700,21 +596,6 @@ namespace UnityEngine
         public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect)
         {
             return DoScrollView(position, scrollPosition, viewRect, false, false, skin.horizontalScrollbar, skin.verticalScrollbar, skin.scrollView);
-        }
-
-        public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect, bool alwaysShowHorizontal, bool alwaysShowVertical)
-        {
-            return DoScrollView(position, scrollPosition, viewRect, alwaysShowHorizontal, alwaysShowVertical, skin.horizontalScrollbar, skin.verticalScrollbar, skin.scrollView);
-        }
-
-        public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect, GUIStyle horizontalScrollbar, GUIStyle verticalScrollbar)
-        {
-            return DoScrollView(position, scrollPosition, viewRect, false, false, horizontalScrollbar, verticalScrollbar, skin.scrollView);
-        }
-
-        public static Vector2 BeginScrollView(Rect position, Vector2 scrollPosition, Rect viewRect, bool alwaysShowHorizontal, bool alwaysShowVertical, GUIStyle horizontalScrollbar, GUIStyle verticalScrollbar)
-        {
-            return DoScrollView(position, scrollPosition, viewRect, alwaysShowHorizontal, alwaysShowVertical, horizontalScrollbar, verticalScrollbar, skin.scrollView);
         }
 
         internal static Vector2 DoScrollView(Rect position, Vector2 scroll, Rect view, bool alwaysH, bool alwaysV, GUIStyle hStyle, GUIStyle vStyle, GUIStyle background)
@@ -746,18 +627,10 @@ namespace UnityEngine
         }
 
         public static void EndScrollView() { PopClip(); }
-        public static void EndScrollView(bool handleScrollWheel) { PopClip(); }
-
-        public static void ScrollTo(Rect position) { }
 
         // ---- Windows -----------------------------------------------------------------------------------------
 
         public static Rect Window(int id, Rect clientRect, WindowFunction func, string text) { return DoWindow(id, clientRect, func, new GUIContent(text), skin.window); }
-        public static Rect Window(int id, Rect clientRect, WindowFunction func, Texture image) { return DoWindow(id, clientRect, func, new GUIContent(image), skin.window); }
-        public static Rect Window(int id, Rect clientRect, WindowFunction func, GUIContent content) { return DoWindow(id, clientRect, func, content, skin.window); }
-        public static Rect Window(int id, Rect clientRect, WindowFunction func, string text, GUIStyle style) { return DoWindow(id, clientRect, func, new GUIContent(text), style); }
-        public static Rect Window(int id, Rect clientRect, WindowFunction func, Texture image, GUIStyle style) { return DoWindow(id, clientRect, func, new GUIContent(image), style); }
-        public static Rect Window(int id, Rect clientRect, WindowFunction func, GUIContent title, GUIStyle style) { return DoWindow(id, clientRect, func, title, style); }
 
         static Rect DoWindow(int id, Rect rect, WindowFunction func, GUIContent title, GUIStyle style)
         {
@@ -797,8 +670,6 @@ namespace UnityEngine
             }
             return rect;
         }
-
-        public static void DragWindow() { DragWindow(new Rect(0, 0, 10000, 10000)); }
 
         public static void DragWindow(Rect position)
         {
@@ -844,18 +715,6 @@ namespace UnityEngine
             s_WindowOrder.RemoveAt(i);
             s_WindowOrder.Add(key);
         }
-
-        public static void BringWindowToBack(int windowID)
-        {
-            int i = FindWindow(windowID);
-            if (i < 0) return;
-            (int, int) key = s_WindowOrder[i];
-            s_WindowOrder.RemoveAt(i);
-            s_WindowOrder.Insert(0, key);
-        }
-
-        public static void FocusWindow(int windowID) { BringWindowToFront(windowID); }
-        public static void UnfocusWindow() { }
     }
 
     public sealed class ExitGUIException : Exception { }

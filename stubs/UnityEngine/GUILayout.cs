@@ -1,6 +1,6 @@
 // Stand-in for Unity's UnityEngine.GUILayout and GUILayoutOption: automatic layout on top of GUI. As in Unity, the
 // Layout pass collects the entries (size from the style and the options) of each root (an OnGUI, a window's
-// function, a BeginArea); at its end the root is laid out (vertical/horizontal groups, margins, fixed and stretched
+// function); at its end the root is laid out (vertical/horizontal groups, margins, fixed and stretched
 // sizes, scroll views); the next passes take the rects in the same call order.
 using System;
 using System.Collections.Generic;
@@ -25,26 +25,12 @@ namespace UnityEngine
     {
         public static GUILayoutOption Width(float width) { return new GUILayoutOption(GUILayoutOption.Type.fixedWidth, width); }
         public static GUILayoutOption Height(float height) { return new GUILayoutOption(GUILayoutOption.Type.fixedHeight, height); }
-        public static GUILayoutOption MinWidth(float minWidth) { return new GUILayoutOption(GUILayoutOption.Type.minWidth, minWidth); }
-        public static GUILayoutOption MaxWidth(float maxWidth) { return new GUILayoutOption(GUILayoutOption.Type.maxWidth, maxWidth); }
         public static GUILayoutOption MinHeight(float minHeight) { return new GUILayoutOption(GUILayoutOption.Type.minHeight, minHeight); }
-        public static GUILayoutOption MaxHeight(float maxHeight) { return new GUILayoutOption(GUILayoutOption.Type.maxHeight, maxHeight); }
-        public static GUILayoutOption ExpandWidth(bool expand) { return new GUILayoutOption(GUILayoutOption.Type.stretchWidth, expand ? 1 : 0); }
-        public static GUILayoutOption ExpandHeight(bool expand) { return new GUILayoutOption(GUILayoutOption.Type.stretchHeight, expand ? 1 : 0); }
 
         public static void Label(string text, params GUILayoutOption[] options) { DoLabel("Label", new GUIContent(text), GUI.skin.label, options); }
-        public static void Label(Texture image, params GUILayoutOption[] options) { DoLabel("Label", new GUIContent(image), GUI.skin.label, options); }
-        public static void Label(GUIContent content, params GUILayoutOption[] options) { DoLabel("Label", content, GUI.skin.label, options); }
-        public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { DoLabel("Label", new GUIContent(text), style, options); }
-        public static void Label(Texture image, GUIStyle style, params GUILayoutOption[] options) { DoLabel("Label", new GUIContent(image), style, options); }
-        public static void Label(GUIContent content, GUIStyle style, params GUILayoutOption[] options) { DoLabel("Label", content, style, options); }
 
         public static void Box(string text, params GUILayoutOption[] options) { DoLabel("Box", new GUIContent(text), GUI.skin.box, options); }
         public static void Box(Texture image, params GUILayoutOption[] options) { DoLabel("Box", new GUIContent(image), GUI.skin.box, options); }
-        public static void Box(GUIContent content, params GUILayoutOption[] options) { DoLabel("Box", content, GUI.skin.box, options); }
-        public static void Box(string text, GUIStyle style, params GUILayoutOption[] options) { DoLabel("Box", new GUIContent(text), style, options); }
-        public static void Box(Texture image, GUIStyle style, params GUILayoutOption[] options) { DoLabel("Box", new GUIContent(image), style, options); }
-        public static void Box(GUIContent content, GUIStyle style, params GUILayoutOption[] options) { DoLabel("Box", content, style, options); }
 
         static void DoLabel(string kind, GUIContent content, GUIStyle style, GUILayoutOption[] options)
         {
@@ -53,15 +39,8 @@ namespace UnityEngine
 
         public static bool Button(string text, params GUILayoutOption[] options) { return DoButton(new GUIContent(text), GUI.skin.button, false, options); }
         public static bool Button(Texture image, params GUILayoutOption[] options) { return DoButton(new GUIContent(image), GUI.skin.button, false, options); }
-        public static bool Button(GUIContent content, params GUILayoutOption[] options) { return DoButton(content, GUI.skin.button, false, options); }
-        public static bool Button(string text, GUIStyle style, params GUILayoutOption[] options) { return DoButton(new GUIContent(text), style, false, options); }
-        public static bool Button(Texture image, GUIStyle style, params GUILayoutOption[] options) { return DoButton(new GUIContent(image), style, false, options); }
-        public static bool Button(GUIContent content, GUIStyle style, params GUILayoutOption[] options) { return DoButton(content, style, false, options); }
 
         public static bool RepeatButton(string text, params GUILayoutOption[] options) { return DoButton(new GUIContent(text), GUI.skin.button, true, options); }
-        public static bool RepeatButton(Texture image, params GUILayoutOption[] options) { return DoButton(new GUIContent(image), GUI.skin.button, true, options); }
-        public static bool RepeatButton(GUIContent content, params GUILayoutOption[] options) { return DoButton(content, GUI.skin.button, true, options); }
-        public static bool RepeatButton(string text, GUIStyle style, params GUILayoutOption[] options) { return DoButton(new GUIContent(text), style, true, options); }
 
         static bool DoButton(GUIContent content, GUIStyle style, bool repeat, GUILayoutOption[] options)
         {
@@ -69,9 +48,6 @@ namespace UnityEngine
         }
 
         public static bool Toggle(bool value, string text, params GUILayoutOption[] options) { return DoToggle(value, new GUIContent(text), GUI.skin.toggle, options); }
-        public static bool Toggle(bool value, Texture image, params GUILayoutOption[] options) { return DoToggle(value, new GUIContent(image), GUI.skin.toggle, options); }
-        public static bool Toggle(bool value, GUIContent content, params GUILayoutOption[] options) { return DoToggle(value, content, GUI.skin.toggle, options); }
-        public static bool Toggle(bool value, string text, GUIStyle style, params GUILayoutOption[] options) { return DoToggle(value, new GUIContent(text), style, options); }
 
         static bool DoToggle(bool value, GUIContent content, GUIStyle style, GUILayoutOption[] options)
         {
@@ -79,13 +55,7 @@ namespace UnityEngine
         }
 
         public static string TextField(string text, params GUILayoutOption[] options) { return DoTextField(text, -1, false, GUI.skin.textField, options); }
-        public static string TextField(string text, int maxLength, params GUILayoutOption[] options) { return DoTextField(text, maxLength, false, GUI.skin.textField, options); }
-        public static string TextField(string text, GUIStyle style, params GUILayoutOption[] options) { return DoTextField(text, -1, false, style, options); }
-        public static string TextField(string text, int maxLength, GUIStyle style, params GUILayoutOption[] options) { return DoTextField(text, maxLength, false, style, options); }
         public static string TextArea(string text, params GUILayoutOption[] options) { return DoTextField(text, -1, true, GUI.skin.textArea, options); }
-        public static string TextArea(string text, int maxLength, params GUILayoutOption[] options) { return DoTextField(text, maxLength, true, GUI.skin.textArea, options); }
-        public static string TextArea(string text, GUIStyle style, params GUILayoutOption[] options) { return DoTextField(text, -1, true, style, options); }
-        public static string TextArea(string text, int maxLength, GUIStyle style, params GUILayoutOption[] options) { return DoTextField(text, maxLength, true, style, options); }
 
         static string DoTextField(string text, int maxLength, bool multiline, GUIStyle style, GUILayoutOption[] options)
         {
@@ -104,53 +74,14 @@ namespace UnityEngine
             return GUI.DoSlider(r, value, leftValue, rightValue, slider, true);
         }
 
-        public static float VerticalSlider(float value, float topValue, float bottomValue, params GUILayoutOption[] options)
-        {
-            Rect r = GUILayoutEngine.GetRect(GUIContent.none, GUI.skin.verticalSlider, options);
-            return GUI.DoSlider(r, value, topValue, bottomValue, GUI.skin.verticalSlider, false);
-        }
-
         public static void Space(float pixels) { GUILayoutEngine.AddSpace(pixels, false); }
-        public static void FlexibleSpace() { GUILayoutEngine.AddSpace(0, true); }
 
         public static void BeginHorizontal(params GUILayoutOption[] options) { GUILayoutEngine.BeginGroup(true, false, options); }
-        public static void BeginHorizontal(GUIStyle style, params GUILayoutOption[] options) { GUILayoutEngine.BeginGroup(true, false, options); }
         public static void EndHorizontal() { GUILayoutEngine.EndGroup(); }
-        public static void BeginVertical(params GUILayoutOption[] options) { GUILayoutEngine.BeginGroup(false, false, options); }
-        public static void BeginVertical(GUIStyle style, params GUILayoutOption[] options) { GUILayoutEngine.BeginGroup(false, false, options); }
-        public static void EndVertical() { GUILayoutEngine.EndGroup(); }
-
-        public static void BeginArea(Rect screenRect)
-        {
-            GUI.DoBeginGroup(screenRect, GUIContent.none, GUIStyle.none);
-            GUILayoutEngine.BeginRoot(new Rect(0, 0, screenRect.width, screenRect.height));
-        }
-
-        public static void BeginArea(Rect screenRect, string text)
-        {
-            GUI.DoBeginGroup(screenRect, new GUIContent(text), GUI.skin.box);
-            GUILayoutEngine.BeginRoot(new Rect(0, 0, screenRect.width, screenRect.height));
-        }
-
-        public static void EndArea()
-        {
-            GUILayoutEngine.EndRoot();
-            GUI.EndGroup();
-        }
 
         public static Vector2 BeginScrollView(Vector2 scrollPosition, params GUILayoutOption[] options)
         {
             return BeginScrollView(scrollPosition, false, false, GUI.skin.horizontalScrollbar, GUI.skin.verticalScrollbar, GUI.skin.scrollView, options);
-        }
-
-        public static Vector2 BeginScrollView(Vector2 scrollPosition, bool alwaysShowHorizontal, bool alwaysShowVertical, params GUILayoutOption[] options)
-        {
-            return BeginScrollView(scrollPosition, alwaysShowHorizontal, alwaysShowVertical, GUI.skin.horizontalScrollbar, GUI.skin.verticalScrollbar, GUI.skin.scrollView, options);
-        }
-
-        public static Vector2 BeginScrollView(Vector2 scrollPosition, GUIStyle horizontalScrollbar, GUIStyle verticalScrollbar, params GUILayoutOption[] options)
-        {
-            return BeginScrollView(scrollPosition, false, false, horizontalScrollbar, verticalScrollbar, GUI.skin.scrollView, options);
         }
 
         public static Vector2 BeginScrollView(Vector2 scrollPosition, bool alwaysShowHorizontal, bool alwaysShowVertical, GUIStyle horizontalScrollbar, GUIStyle verticalScrollbar, GUIStyle background, params GUILayoutOption[] options)

@@ -12,7 +12,6 @@ namespace UnityEngine
         public GUIStyle horizontalScrollbar, horizontalScrollbarThumb, horizontalScrollbarLeftButton, horizontalScrollbarRightButton;
         public GUIStyle verticalScrollbar, verticalScrollbarThumb, verticalScrollbarUpButton, verticalScrollbarDownButton;
         public GUIStyle scrollView;
-        public GUIStyle[] customStyles = new GUIStyle[0];
 
         public GUISkin()
         {
@@ -38,30 +37,6 @@ namespace UnityEngine
             verticalScrollbarUpButton = new GUIStyle("verticalscrollbarupbutton", 0, 0, 0, 0, 0, TextAnchor.UpperLeft, false);
             verticalScrollbarDownButton = new GUIStyle("verticalscrollbardownbutton", 0, 0, 0, 0, 0, TextAnchor.UpperLeft, false);
             scrollView = new GUIStyle("scrollview", 0, 0, 0, 0, 0, TextAnchor.UpperLeft, false);
-        }
-
-        public GUIStyle FindStyle(string styleName)
-        {
-            foreach (GUIStyle s in new[] { box, button, toggle, label, textField, textArea, window, horizontalSlider, horizontalSliderThumb,
-                verticalSlider, verticalSliderThumb, horizontalScrollbar, horizontalScrollbarThumb, verticalScrollbar, verticalScrollbarThumb, scrollView })
-            {
-                if (s != null && string.Equals(s.name, styleName, StringComparison.OrdinalIgnoreCase)) return s;
-            }
-            if (customStyles != null)
-            {
-                foreach (GUIStyle s in customStyles)
-                {
-                    if (s != null && string.Equals(s.name, styleName, StringComparison.OrdinalIgnoreCase)) return s;
-                }
-            }
-            return null;
-        }
-
-        public GUIStyle GetStyle(string styleName)
-        {
-            GUIStyle s = FindStyle(styleName);
-            if (s == null) Debug.LogWarning("Unable to find style '" + styleName + "' in skin '" + name + "'");
-            return s ?? GUIStyle.none;
         }
 
         public override string ToString() { return name + " (UnityEngine.GUISkin)"; }

@@ -1,16 +1,15 @@
 // Stand-in for Unity's IMGUI style types: UnityEngine.GUIStyle, GUIStyleState, RectOffset, GUIContent and the
-// enums TextAnchor, TextAlignment, FontStyle, ScaleMode, TextClipping, ImagePosition. Nothing is rendered;
+// enums TextAnchor, TextAlignment, FontStyle, ScaleMode, ImagePosition. Nothing is rendered;
 // a style holds the values the scripts set and sizes text roughly (7 px a character, 16 px a line).
 using System;
 
 namespace UnityEngine
 {
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-    public enum TextAlignment { Left, Center, Right }
-    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-    public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
-    public enum TextClipping { Overflow, Clip }
-    public enum ImagePosition { ImageLeft, ImageAbove, ImageOnly, TextOnly }
+    public enum TextAnchor { UpperLeft, UpperCenter, MiddleLeft, MiddleCenter, LowerLeft }
+    public enum TextAlignment { }
+    public enum FontStyle { Normal, Italic }
+    public enum ScaleMode { StretchToFill, ScaleToFit }
+    public enum ImagePosition { ImageOnly, TextOnly }
 
     public class RectOffset
     {
@@ -26,11 +25,6 @@ namespace UnityEngine
         public int horizontal { get { return left + right; } }
         public int vertical { get { return top + bottom; } }
 
-        public Rect Add(Rect rect) { return new Rect(rect.x - left, rect.y - top, rect.width + horizontal, rect.height + vertical); }
-        public Rect Remove(Rect rect) { return new Rect(rect.x + left, rect.y + top, rect.width - horizontal, rect.height - vertical); }
-
-        internal RectOffset Copy() { return new RectOffset(left, right, top, bottom); }
-
         public override string ToString() { return "RectOffset (l:" + left + " r:" + right + " t:" + top + " b:" + bottom + ")"; }
     }
 
@@ -38,26 +32,18 @@ namespace UnityEngine
     {
         public Texture2D background;
         public Color textColor = Color.black;
-
-        internal GUIStyleState Copy() { return new GUIStyleState { background = background, textColor = textColor }; }
     }
 
     public class GUIContent
     {
         public string text = "";
         public Texture image;
-        public string tooltip = "";
 
         public static GUIContent none { get { return new GUIContent(""); } }
 
         public GUIContent() { }
         public GUIContent(string text) { this.text = text ?? ""; }
         public GUIContent(Texture image) { this.image = image; }
-        public GUIContent(string text, Texture image) { this.text = text ?? ""; this.image = image; }
-        public GUIContent(string text, string tooltip) { this.text = text ?? ""; this.tooltip = tooltip ?? ""; }
-        public GUIContent(Texture image, string tooltip) { this.image = image; this.tooltip = tooltip ?? ""; }
-        public GUIContent(string text, Texture image, string tooltip) { this.text = text ?? ""; this.image = image; this.tooltip = tooltip ?? ""; }
-        public GUIContent(GUIContent src) { text = src.text; image = src.image; tooltip = src.tooltip; }
 
         // What the `show` listing prints for this content.
         internal string Describe()
@@ -70,17 +56,13 @@ namespace UnityEngine
     public class GUIStyle
     {
         public string name = "";
-        public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState(), focused = new GUIStyleState();
-        public GUIStyleState onNormal = new GUIStyleState(), onHover = new GUIStyleState(), onActive = new GUIStyleState(), onFocused = new GUIStyleState();
-        public RectOffset border = new RectOffset(), margin = new RectOffset(), padding = new RectOffset(), overflow = new RectOffset();
+        public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState();
+        public RectOffset border = new RectOffset(), margin = new RectOffset(), padding = new RectOffset();
         public int fontSize;
         public FontStyle fontStyle;
         public TextAnchor alignment;
         public bool wordWrap;
-        public bool richText = true;
-        public TextClipping clipping;
         public ImagePosition imagePosition;
-        public Vector2 contentOffset;
         public float fixedWidth, fixedHeight;
         public bool stretchWidth = true, stretchHeight;
 
@@ -88,18 +70,6 @@ namespace UnityEngine
         public static GUIStyle none { get { return s_None ?? (s_None = new GUIStyle { name = "none" }); } }
 
         public GUIStyle() { }
-
-        public GUIStyle(GUIStyle other)
-        {
-            if (other == null) return;
-            name = other.name;
-            normal = other.normal.Copy(); hover = other.hover.Copy(); active = other.active.Copy(); focused = other.focused.Copy();
-            onNormal = other.onNormal.Copy(); onHover = other.onHover.Copy(); onActive = other.onActive.Copy(); onFocused = other.onFocused.Copy();
-            border = other.border.Copy(); margin = other.margin.Copy(); padding = other.padding.Copy(); overflow = other.overflow.Copy();
-            fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment; wordWrap = other.wordWrap;
-            richText = other.richText; clipping = other.clipping; imagePosition = other.imagePosition; contentOffset = other.contentOffset;
-            fixedWidth = other.fixedWidth; fixedHeight = other.fixedHeight; stretchWidth = other.stretchWidth; stretchHeight = other.stretchHeight;
-        }
 
         internal GUIStyle(string name, int margin, int padLeft, int padRight, int padTop, int padBottom, TextAnchor alignment, bool wordWrap)
         {
@@ -113,8 +83,6 @@ namespace UnityEngine
 
         public float lineHeight { get { return fontSize > 0 ? fontSize + 3 : 16; } }
         internal float charWidth { get { return fontSize > 0 ? fontSize * 0.55f : 7; } }
-
-        public bool isHeightDependantOnWidth { get { return fixedHeight == 0 && wordWrap; } }
 
         public Vector2 CalcSize(GUIContent content)
         {
@@ -153,11 +121,6 @@ namespace UnityEngine
             int lines = 0;
             foreach (string line in content.text.Split('\n')) lines += Math.Max(1, (line.Length + perLine - 1) / perLine);
             return Math.Max(size.y, lines * lineHeight + padding.vertical);
-        }
-
-        public void CalcMinMaxWidth(GUIContent content, out float minWidth, out float maxWidth)
-        {
-            minWidth = maxWidth = CalcSize(content).x;
         }
 
         public override string ToString() { return "GUIStyle '" + name + "'"; }

@@ -1,6 +1,6 @@
 // Stand-in for Unity's UnityEngine.GameObject: name, tag, layer, active state, the component list
-// (AddComponent/GetComponent(s) by type or script name), SendMessage/BroadcastMessage/SendMessageUpwards by
-// reflection, Find/FindWithTag/FindGameObjectsWithTag and CreatePrimitive (mesh, renderer and collider).
+// (AddComponent/GetComponent(s) by type or script name), SendMessage/BroadcastMessage by
+// reflection, Find/FindGameObjectsWithTag and CreatePrimitive (mesh, renderer and collider).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -26,7 +26,6 @@ namespace UnityEngine
 
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
-        public bool isStatic { get; set; }
 
         public GameObject() : this("New Game Object")
         {
@@ -63,11 +62,6 @@ namespace UnityEngine
         public GameObject gameObject
         {
             get { return this; }
-        }
-
-        public bool activeSelf
-        {
-            get { return activeSelfFlag; }
         }
 
         public bool activeInHierarchy
@@ -112,11 +106,6 @@ namespace UnityEngine
             }
         }
 
-        public bool CompareTag(string tag)
-        {
-            return this.tag == tag;
-        }
-
         // Components
 
         public Component AddComponent(Type componentType)
@@ -129,17 +118,6 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component
         {
             return (T)AddComponent(typeof(T));
-        }
-
-        public Component AddComponent(string className)
-        {
-            Type t = Engine.FindScriptType(className);
-            if (t == null)
-            {
-                Debug.LogError("AddComponent: the script class '" + className + "' could not be found.");
-                return null;
-            }
-            return AddComponent(t);
         }
 
         internal Component AddComponentRaw(Type componentType)
@@ -202,17 +180,6 @@ namespace UnityEngine
             return result.ToArray();
         }
 
-        public T[] GetComponents<T>()
-        {
-            Component[] all = GetComponents(typeof(T));
-            T[] result = new T[all.Length];
-            for (int i = 0; i < all.Length; i++)
-            {
-                result[i] = (T)(object)all[i];
-            }
-            return result;
-        }
-
         public Component GetComponentInChildren(Type type)
         {
             if (!activeInHierarchy && inScene)
@@ -241,11 +208,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>()
         {
             return (T)(object)GetComponentInChildren(typeof(T));
-        }
-
-        public Component[] GetComponentsInChildren(Type type)
-        {
-            return GetComponentsInChildren(type, false);
         }
 
         public Component[] GetComponentsInChildren(Type type, bool includeInactive)
@@ -300,11 +262,6 @@ namespace UnityEngine
             return null;
         }
 
-        public T GetComponentInParent<T>()
-        {
-            return (T)(object)GetComponentInParent(typeof(T));
-        }
-
         // Legacy shortcuts (Unity 4)
 
         public Renderer renderer
@@ -317,39 +274,9 @@ namespace UnityEngine
             get { return GetComponent<Collider>(); }
         }
 
-        public Rigidbody rigidbody
-        {
-            get { return GetComponent<Rigidbody>(); }
-        }
-
-        public Camera camera
-        {
-            get { return GetComponent<Camera>(); }
-        }
-
-        public Light light
-        {
-            get { return GetComponent<Light>(); }
-        }
-
         public Animation animation
         {
             get { return GetComponent<Animation>(); }
-        }
-
-        public AudioSource audio
-        {
-            get { return GetComponent<AudioSource>(); }
-        }
-
-        public GUIText guiText
-        {
-            get { return GetComponent<GUIText>(); }
-        }
-
-        public GUITexture guiTexture
-        {
-            get { return GetComponent<GUITexture>(); }
         }
 
         // Messages
@@ -362,11 +289,6 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value)
         {
             SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessage(string methodName, SendMessageOptions options)
-        {
-            SendMessage(methodName, null, options);
         }
 
         public void SendMessage(string methodName, object value, SendMessageOptions options)
@@ -382,49 +304,11 @@ namespace UnityEngine
             BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
         }
 
-        public void BroadcastMessage(string methodName, object parameter)
-        {
-            BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
-        }
-
-        public void BroadcastMessage(string methodName, SendMessageOptions options)
-        {
-            BroadcastMessage(methodName, null, options);
-        }
-
         public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
         {
             if (!Broadcast(methodName, parameter) && options == SendMessageOptions.RequireReceiver)
             {
                 Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-            }
-        }
-
-        public void SendMessageUpwards(string methodName)
-        {
-            SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessageUpwards(string methodName, object value)
-        {
-            SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessageUpwards(string methodName, SendMessageOptions options)
-        {
-            SendMessageUpwards(methodName, null, options);
-        }
-
-        public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-        {
-            bool found = false;
-            for (Transform t = trans; t != null; t = t.parentRef)
-            {
-                found |= t.gameObject.Deliver(methodName, value);
-            }
-            if (!found && options == SendMessageOptions.RequireReceiver)
-            {
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
             }
         }
 
@@ -504,23 +388,6 @@ namespace UnityEngine
                 if (t != null)
                 {
                     return t.gameObject;
-                }
-            }
-            return null;
-        }
-
-        public static GameObject FindWithTag(string tag)
-        {
-            return FindGameObjectWithTag(tag);
-        }
-
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            foreach (GameObject go in Engine.allObjects.ToArray())
-            {
-                if (go.tag == tag && go.activeInHierarchy)
-                {
-                    return go;
                 }
             }
             return null;

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum TouchPhase { Began, Moved, Stationary, Ended }
 
     public struct Touch
     {
@@ -119,7 +119,6 @@ namespace UnityEngine
         public static void PressKey(KeyCode k) { s_Queue.Enqueue(new Queued { kind = Kind.KeyPress, key = k }); }
         public static void ReleaseKey(KeyCode k) { s_Queue.Enqueue(new Queued { kind = Kind.KeyRelease, key = k }); }
         public static void TypeChar(char c) { s_Queue.Enqueue(new Queued { kind = Kind.Char, ch = c }); }
-        public static bool HasQueuedInput { get { return s_Queue.Count > 0; } }
 
         public static void Reset()
         {
@@ -211,17 +210,11 @@ namespace UnityEngine
         }
 
         public static Vector3 mousePosition { get { return new Vector3(s_Mouse.x, Screen.height - s_Mouse.y, 0); } }
-        public static bool mousePresent { get { return Application.platform != RuntimePlatform.Android; } }
         public static bool GetMouseButton(int button) { return button == 0 && s_Held; }
-        public static bool GetMouseButtonDown(int button) { return button == 0 && s_Down; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && s_Up; }
 
         public static bool GetKey(KeyCode key) { return key == KeyCode.Mouse0 ? s_Held : s_Keys.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return key == KeyCode.Mouse0 ? s_Down : s_KeysDown.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return key == KeyCode.Mouse0 ? s_Up : s_KeysUp.Contains(key); }
-        public static bool anyKey { get { return s_Keys.Count > 0 || s_Held; } }
-        public static bool anyKeyDown { get { return s_KeysDown.Count > 0 || s_Down || s_InputString.Length > 0; } }
-        public static string inputString { get { return s_InputString; } }
 
         public static float GetAxis(string axisName)
         {
@@ -236,12 +229,7 @@ namespace UnityEngine
             throw new ArgumentException("Input Axis " + axisName + " is not setup.\n To change the input settings use: Edit -> Settings -> Input");
         }
 
-        public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
-
         static float KeyAxis(KeyCode a, KeyCode b) { return s_Keys.Contains(a) || s_Keys.Contains(b) ? 1 : 0; }
-
-        public static Vector3 acceleration { get { return Vector3.zero; } }
-        public static bool multiTouchEnabled { get; set; } = true;
 
         public static int touchCount
         {
@@ -258,16 +246,6 @@ namespace UnityEngine
                 fingerId = 0, position = pos, rawPosition = pos, deltaPosition = new Vector2(s_FrameDelta.x, -s_FrameDelta.y),
                 deltaTime = Time.deltaTime, tapCount = 1, phase = phase, pressure = 1, maximumPossiblePressure = 1
             };
-        }
-
-        public static Touch[] touches
-        {
-            get
-            {
-                Touch[] all = new Touch[touchCount];
-                for (int i = 0; i < all.Length; i++) all[i] = GetTouch(i);
-                return all;
-            }
         }
     }
 }

@@ -16,25 +16,16 @@ namespace UnityEngine
 
     public enum PlayMode
     {
-        StopSameLayer = 0,
-        StopAll = 4
+        StopSameLayer = 0
     }
 
     public enum WrapMode
     {
-        Default = 0,
-        Once = 1,
-        Clamp = 1,
-        Loop = 2,
-        PingPong = 4,
-        ClampForever = 8
     }
 
     public class AnimationClip : Object
     {
         public float length { get; set; } = -1f;
-        public WrapMode wrapMode { get; set; }
-        public float frameRate { get; set; } = 30f;
     }
 
     public class AnimationState
@@ -42,9 +33,6 @@ namespace UnityEngine
         public string name { get; set; }
         public AnimationClip clip { get; set; }
         public float speed { get; set; } = 1f;
-        public float time { get; set; }
-        public float weight { get; set; } = 1f;
-        public bool enabled { get; set; }
         public WrapMode wrapMode { get; set; }
 
         public float length
@@ -63,14 +51,6 @@ namespace UnityEngine
         float currentEnd;
 
         public AnimationClip clip { get; set; }
-        public bool playAutomatically { get; set; } = true;
-        public WrapMode wrapMode { get; set; }
-        public bool animatePhysics { get; set; }
-
-        public AnimationState this[string name]
-        {
-            get { return State(name, false); }
-        }
 
         AnimationState State(string name, bool create)
         {
@@ -97,16 +77,6 @@ namespace UnityEngine
             {
                 this.clip = clip;
             }
-        }
-
-        public void RemoveClip(string clipName)
-        {
-            states.RemoveAll(s => s.name == clipName);
-        }
-
-        public int GetClipCount()
-        {
-            return states.Count;
         }
 
         // Moves the takes along by game time.
@@ -147,29 +117,6 @@ namespace UnityEngine
             return current == name;
         }
 
-        public bool Play()
-        {
-            string name = clip != null ? clip.name : states.Count > 0 ? states[0].name : null;
-            return name != null && Play(name);
-        }
-
-        public bool Play(string animation)
-        {
-            queue.Clear();
-            Start(animation, Time.time);
-            return true;
-        }
-
-        public bool Play(string animation, PlayMode mode)
-        {
-            return Play(animation);
-        }
-
-        public AnimationState PlayQueued(string animation)
-        {
-            return PlayQueued(animation, QueueMode.CompleteOthers);
-        }
-
         public AnimationState PlayQueued(string animation, QueueMode queue)
         {
             return PlayQueued(animation, queue, PlayMode.StopSameLayer);
@@ -188,39 +135,6 @@ namespace UnityEngine
                 this.queue.Add(animation);
             }
             return State(animation, true);
-        }
-
-        public void CrossFade(string animation)
-        {
-            Play(animation);
-        }
-
-        public void CrossFade(string animation, float fadeLength)
-        {
-            Play(animation);
-        }
-
-        public void Stop()
-        {
-            queue.Clear();
-            current = null;
-        }
-
-        public void Stop(string name)
-        {
-            queue.RemoveAll(n => n == name);
-            if (current == name)
-            {
-                current = null;
-            }
-        }
-
-        public void Rewind()
-        {
-        }
-
-        public void Sample()
-        {
         }
 
         public IEnumerator GetEnumerator()
@@ -244,10 +158,6 @@ namespace UnityEngine
     public class AudioClip : Object
     {
         public float length { get; set; } = 1f;
-        public int samples { get { return (int)(length * frequency); } }
-        public int channels { get { return 1; } }
-        public int frequency { get { return 44100; } }
-        public bool isReadyToPlay { get { return true; } }
     }
 
     public class AudioSource : Behaviour
@@ -255,59 +165,20 @@ namespace UnityEngine
         float playEnd = -1f;
 
         public AudioClip clip { get; set; }
-        public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
-        public bool loop { get; set; }
-        public bool mute { get; set; }
-        public bool playOnAwake { get; set; } = true;
-        public float time { get; set; }
-
-        public bool isPlaying
-        {
-            get { return playEnd >= 0f && (loop || Time.time < playEnd); }
-        }
 
         public void Play()
         {
             playEnd = clip == null ? -1f : Time.time + Math.Max(clip.length, 0f);
         }
 
-        public void Play(ulong delay)
-        {
-            Play();
-        }
-
         public void Stop()
         {
             playEnd = -1f;
-        }
-
-        public void Pause()
-        {
-            playEnd = -1f;
-        }
-
-        public void PlayOneShot(AudioClip clip)
-        {
-        }
-
-        public void PlayOneShot(AudioClip clip, float volumeScale)
-        {
-        }
-
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
-        {
-        }
-
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume)
-        {
         }
     }
 
     public class AudioListener : Behaviour
     {
-        public static float volume { get; set; } = 1f;
-        public static bool pause { get; set; }
     }
 
     public class GUIElement : Behaviour
@@ -348,8 +219,6 @@ namespace UnityEngine
 
     public class GUITexture : GUIElement
     {
-        public Texture texture { get; set; }
-        public Color color { get; set; } = new Color(0.5f, 0.5f, 0.5f, 0.5f);
         public Rect pixelInset { get; set; }
 
         public override Rect GetScreenRect(Camera camera)
@@ -361,16 +230,7 @@ namespace UnityEngine
     public class GUIText : GUIElement
     {
         public string text { get; set; } = "";
-        public Color color { get; set; } = Color.white;
-        public int fontSize { get; set; }
-        public FontStyle fontStyle { get; set; }
-        public TextAnchor anchor { get; set; }
-        public TextAlignment alignment { get; set; }
         public Vector2 pixelOffset { get; set; }
-        public Material material { get; set; }
-        public float lineSpacing { get; set; } = 1f;
-        public float tabSize { get; set; } = 4f;
-        public bool richText { get; set; } = true;
 
         public override Rect GetScreenRect(Camera camera)
         {

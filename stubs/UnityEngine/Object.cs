@@ -1,8 +1,7 @@
 // Stand-in for Unity's UnityEngine.Object: the base of every engine object (name, hideFlags, a destroyed object
 // compares equal to null), Destroy/DestroyImmediate, Instantiate (a deep copy of a GameObject hierarchy with the
 // references inside it remapped to the copies) and FindObject(s)OfType; also HideFlags, SendMessageOptions, the
-// script attributes (SerializeField, HideInInspector, RequireComponent, AddComponentMenu, ExecuteInEditMode) and
-// UnityException.
+// script attributes SerializeField and HideInInspector, and UnityException.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,14 +12,6 @@ namespace UnityEngine
     [Flags]
     public enum HideFlags
     {
-        None = 0,
-        HideInHierarchy = 1,
-        HideInInspector = 2,
-        DontSaveInEditor = 4,
-        NotEditable = 8,
-        DontSaveInBuild = 16,
-        DontUnloadUnusedAsset = 32,
-        DontSave = 52,
         HideAndDontSave = 61
     }
 
@@ -37,11 +28,6 @@ namespace UnityEngine
         {
             get { return objName; }
             set { objName = value ?? ""; }
-        }
-
-        public int GetInstanceID()
-        {
-            return instanceId;
         }
 
         public override string ToString()
@@ -119,15 +105,6 @@ namespace UnityEngine
             obj.DestroyNow();
         }
 
-        public static void DestroyObject(Object obj)
-        {
-            Destroy(obj);
-        }
-
-        public static void DontDestroyOnLoad(Object target)
-        {
-        }
-
         internal virtual void DestroyNow()
         {
             destroyed = true;
@@ -141,22 +118,9 @@ namespace UnityEngine
             return all.Length > 0 ? all[0] : null;
         }
 
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return (T)FindObjectOfType(typeof(T));
-        }
-
         public static Object[] FindObjectsOfType(Type type)
         {
             return Engine.FindObjects(type, false);
-        }
-
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            Object[] all = FindObjectsOfType(typeof(T));
-            T[] result = new T[all.Length];
-            Array.Copy(all, result, all.Length);
-            return result;
         }
 
         public static Object[] FindObjectsOfTypeAll(Type type)
@@ -379,8 +343,7 @@ namespace UnityEngine
 
     public enum SendMessageOptions
     {
-        RequireReceiver = 0,
-        DontRequireReceiver = 1
+        RequireReceiver = 0
     }
 
     [AttributeUsage(AttributeTargets.Field)]
@@ -390,27 +353,6 @@ namespace UnityEngine
 
     [AttributeUsage(AttributeTargets.Field)]
     public sealed class HideInInspector : Attribute
-    {
-    }
-
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public sealed class RequireComponent : Attribute
-    {
-        public RequireComponent(Type requiredComponent)
-        {
-        }
-    }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class AddComponentMenu : Attribute
-    {
-        public AddComponentMenu(string menuName)
-        {
-        }
-    }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class ExecuteInEditMode : Attribute
     {
     }
 

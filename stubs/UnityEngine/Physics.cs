@@ -1,5 +1,5 @@
 // Stand-in for Unity's colliders (Collider, BoxCollider, SphereCollider, CapsuleCollider, MeshCollider: world
-// bounds through the transform), Rigidbody (plain fields), Collision, and Physics.Raycast/RaycastAll against the
+// bounds through the transform), Rigidbody (plain fields), Collision, and Physics.Raycast against the
 // world bounds of the enabled colliders on active objects. No physics engine: nothing moves by itself.
 using System;
 using System.Collections.Generic;
@@ -38,19 +38,6 @@ namespace UnityEngine
         {
             MeshFilter mf = GetComponent<MeshFilter>();
             return mf == null ? null : mf.sharedMesh;
-        }
-
-        public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-        {
-            hitInfo = new RaycastHit();
-            float d;
-            Vector3 normal;
-            if (!Physics.IntersectBounds(bounds, ray, out d, out normal) || d > maxDistance)
-            {
-                return false;
-            }
-            hitInfo = Physics.MakeHit(this, ray, d, normal);
-            return true;
         }
     }
 
@@ -137,9 +124,6 @@ namespace UnityEngine
             set { meshRef = value; }
         }
 
-        public bool convex { get; set; }
-        public bool smoothSphereCollisions { get; set; }
-
         internal override void OnAdded()
         {
             meshRef = FilterMesh();
@@ -151,134 +135,24 @@ namespace UnityEngine
         }
     }
 
-    [Flags]
-    public enum RigidbodyConstraints
-    {
-        None = 0,
-        FreezePositionX = 2,
-        FreezePositionY = 4,
-        FreezePositionZ = 8,
-        FreezePosition = 14,
-        FreezeRotationX = 16,
-        FreezeRotationY = 32,
-        FreezeRotationZ = 64,
-        FreezeRotation = 112,
-        FreezeAll = 126
-    }
-
-    public enum ForceMode
-    {
-        Force = 0,
-        Impulse = 1,
-        VelocityChange = 2,
-        Acceleration = 5
-    }
-
     public class Rigidbody : Component
     {
-        public float mass { get; set; } = 1f;
-        public float drag { get; set; }
-        public float angularDrag { get; set; } = 0.05f;
-        public bool useGravity { get; set; } = true;
-        public bool isKinematic { get; set; }
         public bool freezeRotation { get; set; }
-        public RigidbodyConstraints constraints { get; set; }
-        public Vector3 velocity { get; set; }
-        public Vector3 angularVelocity { get; set; }
-
-        public Vector3 position
-        {
-            get { return transform.position; }
-            set { transform.position = value; }
-        }
-
-        public Quaternion rotation
-        {
-            get { return transform.rotation; }
-            set { transform.rotation = value; }
-        }
-
-        public void MovePosition(Vector3 p)
-        {
-            transform.position = p;
-        }
-
-        public void MoveRotation(Quaternion r)
-        {
-            transform.rotation = r;
-        }
-
-        public void AddForce(Vector3 force)
-        {
-        }
-
-        public void AddForce(Vector3 force, ForceMode mode)
-        {
-        }
-
-        public void Sleep()
-        {
-        }
-
-        public void WakeUp()
-        {
-        }
     }
 
     public class Collision
     {
         internal Collider other;
 
-        public Collider collider
-        {
-            get { return other; }
-        }
-
         public GameObject gameObject
         {
             get { return other == null ? null : other.gameObject; }
-        }
-
-        public Transform transform
-        {
-            get { return other == null ? null : other.transform; }
-        }
-
-        public Rigidbody rigidbody
-        {
-            get { return other == null ? null : other.attachedRigidbody; }
-        }
-
-        public Vector3 relativeVelocity
-        {
-            get { return Vector3.zero; }
         }
     }
 
     public static class Physics
     {
-        public const int IgnoreRaycastLayer = 4;
         public const int DefaultRaycastLayers = -5;
-        public const int AllLayers = -1;
-
-        public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
-
-        public static bool Raycast(Ray ray)
-        {
-            RaycastHit hit;
-            return Raycast(ray, out hit, float.PositiveInfinity, DefaultRaycastLayers);
-        }
-
-        public static bool Raycast(Ray ray, float maxDistance)
-        {
-            RaycastHit hit;
-            return Raycast(ray, out hit, maxDistance, DefaultRaycastLayers);
-        }
-
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo)
-        {
-            return Raycast(ray, out hitInfo, float.PositiveInfinity, DefaultRaycastLayers);
-        }
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
         {
@@ -290,46 +164,6 @@ namespace UnityEngine
             RaycastHit[] hits = Cast(ray, maxDistance, layerMask);
             hitInfo = hits.Length > 0 ? hits[0] : new RaycastHit();
             return hits.Length > 0;
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction)
-        {
-            return Raycast(new Ray(origin, direction));
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance)
-        {
-            return Raycast(new Ray(origin, direction), maxDistance);
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo)
-        {
-            return Raycast(new Ray(origin, direction), out hitInfo);
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
-        {
-            return Raycast(new Ray(origin, direction), out hitInfo, maxDistance);
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
-        {
-            return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
-        }
-
-        public static RaycastHit[] RaycastAll(Ray ray)
-        {
-            return Cast(ray, float.PositiveInfinity, DefaultRaycastLayers);
-        }
-
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance)
-        {
-            return Cast(ray, maxDistance, DefaultRaycastLayers);
-        }
-
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask)
-        {
-            return Cast(ray, maxDistance, layerMask);
         }
 
         // All hits along the ray, nearest first. A collider that contains the ray's origin is not hit.

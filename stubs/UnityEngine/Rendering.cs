@@ -1,5 +1,5 @@
 // Stand-in for Unity's rendering data: Renderer, MeshRenderer, Material (named properties: colours, textures with
-// scale/offset, floats, vectors), Shader (a name), Mesh (vertices, triangles, uv, normals, colors, bounds,
+// scale/offset, floats, vectors), Shader (a name), Mesh (vertices, triangles, uv, normals, bounds,
 // RecalculateNormals/Bounds, CombineMeshes), MeshFilter, CombineInstance, Light, GL, and the built-in primitive
 // meshes of Unity's unit sizes. Nothing is drawn.
 using System;
@@ -7,19 +7,10 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum LightType
-    {
-        Spot = 0,
-        Directional = 1,
-        Point = 2,
-        Area = 3
-    }
-
     public enum LightShadows
     {
         None = 0,
-        Hard = 1,
-        Soft = 2
+        Hard = 1
     }
 
     public class Shader : Object
@@ -44,16 +35,6 @@ namespace UnityEngine
                 shaders[name] = s;
             }
             return s;
-        }
-
-        public bool isSupported
-        {
-            get { return true; }
-        }
-
-        public int renderQueue
-        {
-            get { return name.StartsWith("Transparent") ? 3000 : 2000; }
         }
     }
 
@@ -118,8 +99,6 @@ namespace UnityEngine
             set { shaderRef = value; }
         }
 
-        public int renderQueue { get; set; } = -1;
-
         public Color color
         {
             get { return GetColor("_Color"); }
@@ -136,17 +115,6 @@ namespace UnityEngine
         {
             get { return GetTextureScale("_MainTex"); }
             set { SetTextureScale("_MainTex", value); }
-        }
-
-        public Vector2 mainTextureOffset
-        {
-            get { return GetTextureOffset("_MainTex"); }
-            set { SetTextureOffset("_MainTex", value); }
-        }
-
-        public bool HasProperty(string propertyName)
-        {
-            return propertyName != null && (props.ContainsKey(propertyName) || propertyName == "_MainTex" || propertyName == "_Color");
         }
 
         T Get<T>(string name, T fallback)
@@ -255,16 +223,6 @@ namespace UnityEngine
             set { enabledFlag = value; }
         }
 
-        public bool castShadows { get; set; } = true;
-        public bool receiveShadows { get; set; } = true;
-        public int lightmapIndex { get; set; } = -1;
-        public int sortingOrder { get; set; }
-
-        public bool isVisible
-        {
-            get { return enabledFlag && gameObject.activeInHierarchy; }
-        }
-
         public Material sharedMaterial
         {
             get { return shared.Length > 0 ? shared[0] : null; }
@@ -275,16 +233,6 @@ namespace UnityEngine
                     shared = new Material[1];
                 }
                 shared[0] = value;
-                ownsMaterial = false;
-            }
-        }
-
-        public Material[] sharedMaterials
-        {
-            get { return (Material[])shared.Clone(); }
-            set
-            {
-                shared = value == null ? new Material[0] : (Material[])value.Clone();
                 ownsMaterial = false;
             }
         }
@@ -313,32 +261,6 @@ namespace UnityEngine
             set
             {
                 sharedMaterial = value;
-            }
-        }
-
-        public Material[] materials
-        {
-            get
-            {
-                if (!ownsMaterial)
-                {
-                    for (int i = 0; i < shared.Length; i++)
-                    {
-                        if (shared[i] != null)
-                        {
-                            Material copy = new Material(shared[i]);
-                            copy.name = shared[i].name + " (Instance)";
-                            shared[i] = copy;
-                        }
-                    }
-                    ownsMaterial = true;
-                }
-                return (Material[])shared.Clone();
-            }
-            set
-            {
-                sharedMaterials = value;
-                ownsMaterial = true;
             }
         }
 
@@ -413,7 +335,6 @@ namespace UnityEngine
     public struct CombineInstance
     {
         public Mesh mesh { get; set; }
-        public int subMeshIndex { get; set; }
         public Matrix4x4 transform { get; set; }
     }
 
@@ -469,50 +390,16 @@ namespace UnityEngine
             set { uvs = value == null ? new Vector2[0] : (Vector2[])value.Clone(); }
         }
 
-        public Vector2[] uv2
-        {
-            get { return (Vector2[])uvs2.Clone(); }
-            set { uvs2 = value == null ? new Vector2[0] : (Vector2[])value.Clone(); }
-        }
-
         public Vector3[] normals
         {
             get { return (Vector3[])norms.Clone(); }
             set { norms = value == null ? new Vector3[0] : (Vector3[])value.Clone(); }
         }
 
-        public Color[] colors
-        {
-            get { return (Color[])cols.Clone(); }
-            set { cols = value == null ? new Color[0] : (Color[])value.Clone(); }
-        }
-
-        public Vector4[] tangents
-        {
-            get { return (Vector4[])tangs.Clone(); }
-            set { tangs = value == null ? new Vector4[0] : (Vector4[])value.Clone(); }
-        }
-
-        public int subMeshCount
-        {
-            get { return 1; }
-            set { }
-        }
-
         public Bounds bounds
         {
             get { return meshBounds; }
             set { meshBounds = value; }
-        }
-
-        public int[] GetTriangles(int submesh)
-        {
-            return triangles;
-        }
-
-        public void SetTriangles(int[] triangles, int submesh)
-        {
-            this.triangles = triangles;
         }
 
         public void Clear()
@@ -525,11 +412,6 @@ namespace UnityEngine
             cols = new Color[0];
             tangs = new Vector4[0];
             meshBounds = new Bounds(Vector3.zero, Vector3.zero);
-        }
-
-        public void Clear(bool keepVertexLayout)
-        {
-            Clear();
         }
 
         public void RecalculateBounds()
@@ -556,26 +438,13 @@ namespace UnityEngine
             norms = n;
         }
 
-        public void RecalculateTangents()
-        {
-        }
-
         public void Optimize()
-        {
-        }
-
-        public void MarkDynamic()
         {
         }
 
         public void CombineMeshes(CombineInstance[] combine)
         {
             CombineMeshes(combine, true, true);
-        }
-
-        public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes)
-        {
-            CombineMeshes(combine, mergeSubMeshes, true);
         }
 
         public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices)
@@ -657,60 +526,12 @@ namespace UnityEngine
 
     public class Light : Behaviour
     {
-        public LightType type { get; set; } = LightType.Directional;
-        public Color color { get; set; } = Color.white;
-        public float intensity { get; set; } = 1f;
-        public float range { get; set; } = 10f;
-        public float spotAngle { get; set; } = 30f;
         public LightShadows shadows { get; set; } = LightShadows.None;
-        public float shadowStrength { get; set; } = 1f;
-        public int cullingMask { get; set; } = -1;
     }
 
     public static class GL
     {
-        public const int TRIANGLES = 4;
-        public const int TRIANGLE_STRIP = 5;
-        public const int QUADS = 7;
-        public const int LINES = 1;
-
         public static void InvalidateState()
-        {
-        }
-
-        public static void PushMatrix()
-        {
-        }
-
-        public static void PopMatrix()
-        {
-        }
-
-        public static void LoadOrtho()
-        {
-        }
-
-        public static void Begin(int mode)
-        {
-        }
-
-        public static void End()
-        {
-        }
-
-        public static void Color(Color c)
-        {
-        }
-
-        public static void Vertex3(float x, float y, float z)
-        {
-        }
-
-        public static void Vertex(Vector3 v)
-        {
-        }
-
-        public static void Clear(bool clearDepth, bool clearColor, Color backgroundColor)
         {
         }
     }

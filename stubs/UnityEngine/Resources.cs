@@ -43,11 +43,6 @@ namespace UnityEngine
         {
         }
 
-        public TextAsset(string text)
-        {
-            data = Encoding.UTF8.GetBytes(text ?? "");
-        }
-
         public string text
         {
             get
@@ -55,11 +50,6 @@ namespace UnityEngine
                 int skip = data.Length >= 3 && data[0] == 0xEF && data[1] == 0xBB && data[2] == 0xBF ? 3 : 0;
                 return Encoding.UTF8.GetString(data, skip, data.Length - skip);
             }
-        }
-
-        public byte[] bytes
-        {
-            get { return (byte[])data.Clone(); }
         }
 
         public override string ToString()
@@ -86,11 +76,6 @@ namespace UnityEngine
         public static Object Load(string path)
         {
             return Load(path, typeof(Object));
-        }
-
-        public static T Load<T>(string path) where T : Object
-        {
-            return Load(path, typeof(T)) as T;
         }
 
         public static Object Load(string path, Type systemTypeInstance)
@@ -139,16 +124,6 @@ namespace UnityEngine
             return null;
         }
 
-        public static Object[] LoadAll(string path)
-        {
-            return LoadAll(path, typeof(Object));
-        }
-
-        public static T[] LoadAll<T>(string path) where T : Object
-        {
-            return (T[])LoadAll(path, typeof(T));
-        }
-
         public static Object[] LoadAll(string path, Type systemTypeInstance)
         {
             List<Object> result = new List<Object>();
@@ -182,15 +157,6 @@ namespace UnityEngine
             Object[] array = (Object[])Array.CreateInstance(element, result.Count);
             result.CopyTo(array);
             return array;
-        }
-
-        public static AsyncOperation UnloadUnusedAssets()
-        {
-            return new AsyncOperation();
-        }
-
-        public static void UnloadAsset(Object assetToUnload)
-        {
         }
 
         static string FindDirIgnoreCase(string rel)

@@ -12,29 +12,22 @@ namespace UnityEngine
 {
     public enum TextureFormat
     {
-        Alpha8 = 1,
-        ARGB4444 = 2,
         RGB24 = 3,
         RGBA32 = 4,
         ARGB32 = 5,
         RGB565 = 7,
-        DXT1 = 10,
-        DXT5 = 12,
-        RGBA4444 = 13,
-        BGRA32 = 14
+        DXT1 = 10
     }
 
     public enum FilterMode
     {
         Point = 0,
-        Bilinear = 1,
-        Trilinear = 2
+        Bilinear = 1
     }
 
     public enum TextureWrapMode
     {
-        Repeat = 0,
-        Clamp = 1
+        Repeat = 0
     }
 
     public class Texture : Object
@@ -43,8 +36,6 @@ namespace UnityEngine
         public virtual int height { get; set; }
         public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
         public TextureWrapMode wrapMode { get; set; } = TextureWrapMode.Repeat;
-        public int anisoLevel { get; set; } = 1;
-        public float mipMapBias { get; set; }
     }
 
     public class Texture2D : Texture
@@ -64,10 +55,6 @@ namespace UnityEngine
             mipmaps = mipmap;
             name = "";
             Allocate(width, height);
-        }
-
-        public Texture2D(int width, int height, TextureFormat format, bool mipmap, bool linear) : this(width, height, format, mipmap)
-        {
         }
 
         void Allocate(int width, int height)
@@ -97,11 +84,6 @@ namespace UnityEngine
         public TextureFormat format
         {
             get { return fmt; }
-        }
-
-        public int mipmapCount
-        {
-            get { return mipmaps ? 1 + (int)Math.Floor(Math.Log(Math.Max(Math.Max(w, h), 1), 2)) : 1; }
         }
 
         bool HasAlpha
@@ -153,11 +135,6 @@ namespace UnityEngine
             return w == 0 || h == 0 ? new Color(0f, 0f, 0f, 0f) : ToColor(pixels[Index(x, y)]);
         }
 
-        public Color GetPixelBilinear(float u, float v)
-        {
-            return GetPixel((int)Math.Floor(u * w), (int)Math.Floor(v * h));
-        }
-
         public void SetPixel(int x, int y, Color color)
         {
             if (x >= 0 && y >= 0 && x < w && y < h)
@@ -174,11 +151,6 @@ namespace UnityEngine
                 result[i] = ToColor(pixels[i]);
             }
             return result;
-        }
-
-        public Color[] GetPixels(int miplevel)
-        {
-            return GetPixels();
         }
 
         public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
@@ -203,11 +175,6 @@ namespace UnityEngine
             SetPixels(0, 0, w, h, colors);
         }
 
-        public void SetPixels(Color[] colors, int miplevel)
-        {
-            SetPixels(colors);
-        }
-
         public void SetPixels(int x, int y, int blockWidth, int blockHeight, Color[] colors)
         {
             if (colors == null || colors.Length < blockWidth * blockHeight)
@@ -228,11 +195,6 @@ namespace UnityEngine
             return (Color32[])pixels.Clone();
         }
 
-        public Color32[] GetPixels32(int miplevel)
-        {
-            return GetPixels32();
-        }
-
         public void SetPixels32(Color32[] colors)
         {
             if (colors == null || colors.Length < pixels.Length)
@@ -245,38 +207,13 @@ namespace UnityEngine
             }
         }
 
-        public void SetPixels32(Color32[] colors, int miplevel)
-        {
-            SetPixels32(colors);
-        }
-
         public bool Resize(int width, int height)
         {
             Allocate(width, height);
             return true;
         }
 
-        public bool Resize(int width, int height, TextureFormat format, bool hasMipMap)
-        {
-            fmt = format;
-            mipmaps = hasMipMap;
-            Allocate(width, height);
-            return true;
-        }
-
         public void Apply()
-        {
-        }
-
-        public void Apply(bool updateMipmaps)
-        {
-        }
-
-        public void Apply(bool updateMipmaps, bool makeNoLongerReadable)
-        {
-        }
-
-        public void Compress(bool highQuality)
         {
         }
 
@@ -310,11 +247,6 @@ namespace UnityEngine
                 new ImageWriter().WritePng(TopDown(components), w, h, components == 4 ? StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha : StbImageWriteSharp.ColorComponents.RedGreenBlue, ms);
                 return ms.ToArray();
             }
-        }
-
-        public byte[] EncodeToJPG()
-        {
-            return EncodeToJPG(75);
         }
 
         public byte[] EncodeToJPG(int quality)
@@ -442,18 +374,6 @@ namespace UnityEngine
         {
         }
 
-        public WebCamTexture(string deviceName) : this(deviceName, 0, 0, 0)
-        {
-        }
-
-        public WebCamTexture(int requestedWidth, int requestedHeight) : this("", requestedWidth, requestedHeight, 0)
-        {
-        }
-
-        public WebCamTexture(int requestedWidth, int requestedHeight, int requestedFPS) : this("", requestedWidth, requestedHeight, requestedFPS)
-        {
-        }
-
         public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight, int requestedFPS)
         {
             this.deviceName = string.IsNullOrEmpty(deviceName) ? devices[0].name : deviceName;
@@ -467,8 +387,6 @@ namespace UnityEngine
         public int requestedWidth { get; set; }
         public int requestedHeight { get; set; }
         public float requestedFPS { get; set; }
-        public int videoRotationAngle { get { return 0; } }
-        public bool videoVerticallyMirrored { get { return false; } }
 
         public override int width
         {
@@ -487,29 +405,14 @@ namespace UnityEngine
             get { return playing; }
         }
 
-        public bool didUpdateThisFrame
-        {
-            get { return playing; }
-        }
-
         public void Play()
         {
             playing = true;
         }
 
-        public void Pause()
-        {
-            playing = false;
-        }
-
         public void Stop()
         {
             playing = false;
-        }
-
-        public Color GetPixel(int x, int y)
-        {
-            return FrameColor;
         }
 
         public Color[] GetPixels()
@@ -518,27 +421,6 @@ namespace UnityEngine
             for (int i = 0; i < result.Length; i++)
             {
                 result[i] = FrameColor;
-            }
-            return result;
-        }
-
-        public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
-        {
-            Color[] result = new Color[blockWidth * blockHeight];
-            for (int i = 0; i < result.Length; i++)
-            {
-                result[i] = FrameColor;
-            }
-            return result;
-        }
-
-        public Color32[] GetPixels32()
-        {
-            Color32[] result = new Color32[width * height];
-            Color32 c = Texture2D.ToColor32(FrameColor);
-            for (int i = 0; i < result.Length; i++)
-            {
-                result[i] = c;
             }
             return result;
         }

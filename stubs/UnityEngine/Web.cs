@@ -24,26 +24,6 @@ namespace UnityEngine
             fields.Add(new KeyValuePair<string, string>(fieldName, value ?? ""));
         }
 
-        public void AddField(string fieldName, string value, Encoding e)
-        {
-            AddField(fieldName, value);
-        }
-
-        public void AddField(string fieldName, int i)
-        {
-            AddField(fieldName, i.ToString(System.Globalization.CultureInfo.InvariantCulture));
-        }
-
-        public void AddBinaryData(string fieldName, byte[] contents)
-        {
-            AddBinaryData(fieldName, contents, null, null);
-        }
-
-        public void AddBinaryData(string fieldName, byte[] contents, string fileName)
-        {
-            AddBinaryData(fieldName, contents, fileName, null);
-        }
-
         public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)
         {
             files.Add(Tuple.Create(fieldName, contents ?? new byte[0], fileName ?? fieldName + ".dat", mimeType ?? "application/octet-stream"));
@@ -127,10 +107,6 @@ namespace UnityEngine
         {
         }
 
-        public WWW(string url, byte[] postData, Hashtable headers) : this(url, postData, ToDictionary(headers))
-        {
-        }
-
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
             address = url ?? "";
@@ -171,20 +147,6 @@ namespace UnityEngine
                 err = "Unsupported protocol: " + address;
                 done = true;
             }
-        }
-
-        static Dictionary<string, string> ToDictionary(Hashtable h)
-        {
-            if (h == null)
-            {
-                return null;
-            }
-            Dictionary<string, string> d = new Dictionary<string, string>();
-            foreach (DictionaryEntry e in h)
-            {
-                d[Convert.ToString(e.Key)] = Convert.ToString(e.Value);
-            }
-            return d;
         }
 
         void ReadFile()
@@ -246,11 +208,6 @@ namespace UnityEngine
             }
         }
 
-        public string url
-        {
-            get { return address; }
-        }
-
         public bool isDone
         {
             get
@@ -263,29 +220,9 @@ namespace UnityEngine
             }
         }
 
-        public float progress
-        {
-            get { return done ? 1f : 0f; }
-        }
-
-        public float uploadProgress
-        {
-            get { return done ? 1f : 0f; }
-        }
-
         public string error
         {
             get { return done ? err : null; }
-        }
-
-        public byte[] bytes
-        {
-            get { return done ? (byte[])result.Clone() : new byte[0]; }
-        }
-
-        public int bytesDownloaded
-        {
-            get { return done ? result.Length : 0; }
         }
 
         public string text
@@ -306,11 +243,6 @@ namespace UnityEngine
             get { return text; }
         }
 
-        public Dictionary<string, string> responseHeaders
-        {
-            get { return respHeaders; }
-        }
-
         public Texture2D texture
         {
             get
@@ -321,24 +253,6 @@ namespace UnityEngine
                     t.LoadImage(result);
                 }
                 return t;
-            }
-        }
-
-        public Texture2D textureNonReadable
-        {
-            get { return texture; }
-        }
-
-        public AudioClip audioClip
-        {
-            get { return new AudioClip(); }
-        }
-
-        public void LoadImageIntoTexture(Texture2D tex)
-        {
-            if (done && tex != null)
-            {
-                tex.LoadImage(result);
             }
         }
 

@@ -16,7 +16,6 @@ namespace UnityScript.Scripting
 {
     public interface IEvaluationDomainProvider
     {
-        EvaluationDomain GetEvaluationDomain();
         string[] GetImports();
         Assembly[] GetAssemblyReferences();
     }
