@@ -13,8 +13,13 @@ public static class CommonUtils
     /// <summary>MD5 of the string's UTF-8 bytes, as lowercase hex.</summary>
     public static string MD5(string str)
     {
-        byte[] hash = System.Security.Cryptography.MD5.HashData(Encoding.UTF8.GetBytes(str));
-        return Convert.ToHexString(hash).ToLowerInvariant();
+        byte[] hash = System.Security.Cryptography.MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(str));
+        StringBuilder hex = new StringBuilder();
+        foreach (byte b in hash)
+        {
+            hex.Append(b.ToString("x2"));
+        }
+        return hex.ToString();
     }
 
     /// <summary>The current date and time in a form usable in a file name: 2024-05-31_18-04-59.</summary>

@@ -7,7 +7,6 @@ global using ArrayListAction = CompilerGenerated.ArrayListAction;
 global using ListItemCallback = CompilerGenerated.ListItemCallback;
 global using IntAction = CompilerGenerated.IntAction;
 global using ColorAction = CompilerGenerated.ColorAction;
-global using TwoStringCallback = CompilerGenerated.TwoStringCallback;
 global using TextureItemCallback = CompilerGenerated.TextureItemCallback;
 global using TextureArrayCallback = CompilerGenerated.TextureArrayCallback;
 global using RectCallback = CompilerGenerated.RectCallback;
@@ -22,7 +21,7 @@ using UnityEngine;
 
 /// <summary>
 /// The callable types Boo generated for the scripts: each wraps a method, is kept in an ICallable
-/// field and is run with Call(object[]), its arguments coerced to the method's parameter types.
+/// field and is run with Call(object[]), its arguments cast, unboxed or coerced to the method's parameter types.
 /// </summary>
 namespace CompilerGenerated
 {
@@ -88,13 +87,6 @@ namespace CompilerGenerated
 		readonly Action<Color> f;
 		public ColorAction(Action<Color> f) { this.f = f; }
 		public object Call(object[] args) { f((Color)args[0]); return null; }
-	}
-
-	public sealed class TwoStringCallback : ICallable
-	{
-		readonly Action<string, string> f;
-		public TwoStringCallback(Action<string, string> f) { this.f = f; }
-		public object Call(object[] args) { f((string)args[0], (string)args[1]); return null; }
 	}
 
 	public sealed class TextureItemCallback : ICallable

@@ -4,7 +4,7 @@ using System.Net;
 
 /// <summary>
 /// A small FTP client for one host and account. Each call opens its own connection, so it may be
-/// used from a worker thread. The calls answer false or null when the transfer fails.
+/// used from a worker thread. When the transfer fails, upload and download answer false, directoryListSimple an empty array.
 /// </summary>
 public class ftp
 {

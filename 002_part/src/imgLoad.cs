@@ -23,8 +23,9 @@ public static class imgLoad
     private static bool dontResizeIfSmaller;
 
     /// <summary>
-    /// Starts loading every .png and .jpg of the folder. Each is scaled down to maxSize on its longer
-    /// side through imgEdit.resize; when all are loaded, onFinish gets them as a Texture2D[].
+    /// Starts loading every .png, .jpg and .jpeg of the folder. Each is scaled up or down to size on its longer
+    /// side through imgEdit.resize (a smaller one stays if dontResizeSmaller); when all are loaded, onFinish gets
+    /// them as a Texture2D[].
     /// </summary>
     public static void loadImageFolderAsArray(string path, ICallable onFinish, int size, bool bilinear, bool dontResizeSmaller)
     {
