@@ -11,7 +11,7 @@ using Xunit;
 // stubs/Servers, which must be running (.ci/run starts them; by hand: stubs/Servers/hosts.sh && stubs/Servers/start.sh).
 public class ShareFeedbackTests
 {
-    static readonly string ServerData = Environment.GetEnvironmentVariable("HOUSEPLAN_SERVERS_DATA") ?? "/tmp/houseplan-servers";
+    static readonly string ServerData = Environment.GetEnvironmentVariable("SERVERS_DATA") ?? "/tmp/replacement-servers";
 
     [Fact]
     public void ScreenshotFromTheTopPanelSavesAJpegOfTheScreen()

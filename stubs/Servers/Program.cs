@@ -6,7 +6,7 @@
 //   feedback.example     POST /houseplan/add_message.php stores the posted message
 //   www.google.com       GET / answers 200 (the connectivity check)
 //   checkip.dyndns.org   GET / answers the caller's address as the IP check page does
-// Posted data goes under the data folder (--data DIR, or HOUSEPLAN_SERVERS_DATA; default /tmp/houseplan-servers):
+// Posted data goes under the data folder (--data DIR, or SERVERS_DATA; default /tmp/replacement-servers):
 // <data>/<host>/<n>.jpg for images, <data>/<host>/<n>.json for records (the posted fields as received). Every
 // request prints one line.
 using System;
@@ -24,7 +24,7 @@ using Microsoft.Extensions.Logging;
 
 public static class Program
 {
-    static string dataDir = Environment.GetEnvironmentVariable("HOUSEPLAN_SERVERS_DATA") ?? "/tmp/houseplan-servers";
+    static string dataDir = Environment.GetEnvironmentVariable("SERVERS_DATA") ?? "/tmp/replacement-servers";
     static int counter;
     static readonly JsonSerializerOptions JsonOptions = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 

@@ -1,10 +1,10 @@
 #!/usr/bin/env bash
 # Stand-in for the web servers that the code names: builds stubs/Servers and starts it in the background on
 # 127.0.0.1:80, then waits until it answers, and prints its process id (nothing if one already answers there).
-# Its log goes to <data>/servers.log; the data folder is HOUSEPLAN_SERVERS_DATA (default /tmp/houseplan-servers).
+# Its log goes to <data>/servers.log; the data folder is SERVERS_DATA (default /tmp/replacement-servers).
 set -euo pipefail
 cd "$(dirname "$0")"
-data="${HOUSEPLAN_SERVERS_DATA:-/tmp/houseplan-servers}"
+data="${SERVERS_DATA:-/tmp/replacement-servers}"
 answers() {
     { exec 3<>/dev/tcp/127.0.0.1/80 && printf 'GET / HTTP/1.0\r\nHost: www.google.com\r\n\r\n' >&3 && head -1 <&3 | grep -q " 200 "; } 2>/dev/null
 }
