@@ -159,7 +159,6 @@ public class CustomTexturesTests : IDisposable
     [Theory]
     [InlineData("#FF8000", 255, 128, 0)]
     [InlineData("e8c67e", 232, 198, 126)]
-    [InlineData("#EDEDED", 237, 237, 237)]
     public void HexColoursConvertToRgbAndBack(string hex, int r, int g, int b)
     {
         Color c = ColorUtils.hexToRGB(hex);

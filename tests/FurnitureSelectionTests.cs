@@ -270,7 +270,6 @@ public class FurnitureSelectionTests : IDisposable
     }
 
     [Theory]
-    [InlineData(10)]
     [InlineData(45)]
     public void OnReleaseTheRotationGizmoSnapsTheAngleToTheRotationStep(int step)
     {

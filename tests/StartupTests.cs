@@ -20,7 +20,7 @@ public class StartupTests
         {
             Assert.True(Directory.Exists(mi.getHouseplanPath(folder)), folder);
         }
-        Assert.Equal(0, PlayerPrefs.GetInt("show_startup_screen"));
+        Assert.Equal((88, 0), (PlayerPrefs.GetInt("saved_settings"), PlayerPrefs.GetInt("show_startup_screen")));
 
         // The next start reads them back and opens "my projects".
         mi = StartApp(SystemLanguage.English);
