@@ -353,7 +353,7 @@ namespace UnityEngine
             IEnumerator routine = result as IEnumerator;
             if (routine != null && !b.destroyed && b.gameObject.activeInHierarchy)
             {
-                Coroutine co = new Coroutine(b, routine, m.Name);
+                Coroutine co = new Coroutine(b, routine);
                 b.coroutines.Add(co);
                 co.Step();
             }
@@ -479,18 +479,14 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;
-        internal readonly string methodName;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        readonly IEnumerator routine;
         object waitingFor;
         internal bool done;
         internal int lastStepFrame = -1;
 
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             this.owner = owner;
-            this.routine = routine;
-            this.methodName = methodName;
             stack.Push(routine);
         }
 

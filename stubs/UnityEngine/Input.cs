@@ -108,7 +108,6 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> s_Keys = new HashSet<KeyCode>(), s_KeysDown = new HashSet<KeyCode>(), s_KeysUp = new HashSet<KeyCode>();
         static Vector2 s_Mouse, s_FrameDelta;
         static bool s_Held, s_Down, s_Up;
-        static string s_InputString = "";
         internal static readonly List<Event> FrameEvents = new List<Event>();
         internal static Vector2 GuiMousePosition { get { return s_Mouse; } }
 
@@ -125,7 +124,6 @@ namespace UnityEngine
             s_Queue.Clear(); s_Keys.Clear(); s_KeysDown.Clear(); s_KeysUp.Clear(); FrameEvents.Clear();
             s_Mouse = s_FrameDelta = Vector2.zero;
             s_Held = s_Down = s_Up = false;
-            s_InputString = "";
         }
 
         public static void BeginFrame()
@@ -172,7 +170,6 @@ namespace UnityEngine
                         AddEvent(EventType.KeyUp, e => e.keyCode = q.key);
                         break;
                     case Kind.Char:
-                        s_InputString += q.ch;
                         AddEvent(EventType.KeyDown, e => e.character = q.ch);
                         break;
                 }
@@ -186,7 +183,6 @@ namespace UnityEngine
             s_KeysUp.Clear();
             FrameEvents.Clear();
             s_FrameDelta = Vector2.zero;
-            s_InputString = "";
         }
 
         static void AddEvent(EventType type, Action<Event> setup)

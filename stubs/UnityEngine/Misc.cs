@@ -1,6 +1,6 @@
 // Stand-in for Unity's Animation (no real animation: each take "plays" for Animation.ClipLength seconds of game
 // time, queued takes follow one another), AnimationClip, AnimationState, AudioSource, AudioClip and AudioListener
-// (no sound: playing lasts the clip's length), and the legacy GUIElement, GUIText and GUITexture (screen-space
+// (no sound), and the legacy GUIElement, GUIText and GUITexture (screen-space
 // elements placed by the transform's viewport position and scale plus a pixel inset).
 using System;
 using System.Collections;
@@ -157,23 +157,18 @@ namespace UnityEngine
 
     public class AudioClip : Object
     {
-        public float length { get; set; } = 1f;
     }
 
     public class AudioSource : Behaviour
     {
-        float playEnd = -1f;
-
         public AudioClip clip { get; set; }
 
         public void Play()
         {
-            playEnd = clip == null ? -1f : Time.time + Math.Max(clip.length, 0f);
         }
 
         public void Stop()
         {
-            playEnd = -1f;
         }
     }
 

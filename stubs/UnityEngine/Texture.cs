@@ -43,7 +43,6 @@ namespace UnityEngine
         Color32[] pixels;
         int w, h;
         TextureFormat fmt;
-        bool mipmaps;
 
         public Texture2D(int width, int height) : this(width, height, TextureFormat.ARGB32, true)
         {
@@ -52,7 +51,6 @@ namespace UnityEngine
         public Texture2D(int width, int height, TextureFormat format, bool mipmap)
         {
             fmt = format;
-            mipmaps = mipmap;
             name = "";
             Allocate(width, height);
         }

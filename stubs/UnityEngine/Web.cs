@@ -93,7 +93,6 @@ namespace UnityEngine
         byte[] result = new byte[0];
         string err;
         Task pending;
-        Dictionary<string, string> respHeaders = new Dictionary<string, string>();
 
         public WWW(string url) : this(url, (byte[])null, (Dictionary<string, string>)null)
         {
@@ -175,17 +174,6 @@ namespace UnityEngine
                 using (HttpResponseMessage resp = await client.SendAsync(req).ConfigureAwait(false))
                 {
                     result = await resp.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
-                    Dictionary<string, string> h = new Dictionary<string, string>();
-                    h["STATUS"] = "HTTP/1.1 " + (int)resp.StatusCode + " " + resp.ReasonPhrase;
-                    foreach (KeyValuePair<string, IEnumerable<string>> p in resp.Headers)
-                    {
-                        h[p.Key.ToUpperInvariant()] = string.Join(", ", p.Value);
-                    }
-                    foreach (KeyValuePair<string, IEnumerable<string>> p in resp.Content.Headers)
-                    {
-                        h[p.Key.ToUpperInvariant()] = string.Join(", ", p.Value);
-                    }
-                    respHeaders = h;
                     if ((int)resp.StatusCode >= 400)
                     {
                         err = (int)resp.StatusCode + " " + resp.ReasonPhrase;
