@@ -515,9 +515,9 @@ public static partial class createPrimitivesClass
     for (int x = 0; x < w; x++)
     {
       for (int y = 0; y < h; y++)
-        if (flipX && flipY != false) tex2.SetPixel(w - x, h - y, tex.GetPixel(x, y));
-        else if (flipX) tex2.SetPixel(w, h - y, tex.GetPixel(x, y));
-        else if (flipY) tex2.SetPixel(w - x, h, tex.GetPixel(x, y));
+        if (flipX && flipY != false) tex2.SetPixel(w - 1 - x, h - 1 - y, tex.GetPixel(x, y));
+        else if (flipX) tex2.SetPixel(w - 1 - x, y, tex.GetPixel(x, y));
+        else if (flipY) tex2.SetPixel(x, h - 1 - y, tex.GetPixel(x, y));
     }
 
     tex2.Apply();
@@ -611,12 +611,12 @@ public static partial class createPrimitivesClass
   /// </summary>
   public static void ungroup()
   {
-    for (int i = 0; i < commonVars.selectedObjects.Count; i++)
+    for (int i = commonVars.selectedObjects.Count - 1; i >= 0; i--)
     {
       GameObject myobj = (GameObject) commonVars.selectedObjects[i];
       if (myobj.tag == "group")
       {
-        commonVars.selectedObjects.Clear();
+        commonVars.selectedObjects.RemoveAt(i);
         GameObject tempgo = null;
         foreach (var found in GameObject.FindObjectsOfType(typeof(GameObject)))
         {
@@ -660,10 +660,11 @@ public static partial class createPrimitivesClass
           myobj.tag = "group";
           if (commonVars.selectedObjects.Contains(myobj.gameObject) == false)
             commonVars.selectedObjects.Add(myobj.gameObject);
-        } else if (myobj.transform.parent.gameObject.tag == "openedGroup")
+        } else if (myobj.transform.parent.gameObject.tag == "openedGroup" || myobj.transform.parent.gameObject.tag == "group")
         {
           myobj.transform.parent.tag = "group";
           commonVars.selectedObjects.Remove(myobj);
+          i--;
           if (commonVars.selectedObjects.Contains(myobj.transform.parent.gameObject) == false)
             commonVars.selectedObjects.Add(myobj.transform.parent.gameObject);
         }
@@ -895,7 +896,7 @@ public static partial class createPrimitivesClass
 
       // Slider state is reset only for a newly chosen object, a renamed one, or when all sliders
       // read zero. Reselecting the same object keeps the user's values.
-      if (commonVars.temp_changing_object != myobj || names_are_different == true || (commonVars.slider_length_value == 0 && commonVars.slider_height_value == 0 && commonVars.current_selected_width == 0))
+      if (commonVars.temp_changing_object != myobj || names_are_different == true || (commonVars.slider_length_value == 0 && commonVars.slider_height_value == 0 && commonVars.slider_width_value == 0))
       {
         commonVars.return_to_center_question_asked = false;
         commonVars.temp_changing_object = myobj;
@@ -970,6 +971,8 @@ public static partial class createPrimitivesClass
       GameObject go3 = (GameObject) commonVars.hiddenObjects[i];
       go3.SetActive(true);
     }
+
+    commonVars.hiddenObjects.Clear();
   }
   public static void combineMesh()
   {
@@ -982,7 +985,7 @@ public static partial class createPrimitivesClass
       meshFilters[i] = (MeshFilter) myobj.GetComponent(typeof(MeshFilter));
     }
 
-    CombineInstance[] combine = new CombineInstance[meshFilters.Length - 1];
+    CombineInstance[] combine = new CombineInstance[meshFilters.Length];
     int nn = 0;
     for (int i = 0; i < meshFilters.Length; i++)
     {
@@ -998,7 +1001,8 @@ public static partial class createPrimitivesClass
 
     ((MeshFilter) go.GetComponent(typeof(MeshFilter))).mesh = new Mesh();
     ((MeshFilter) go.GetComponent(typeof(MeshFilter))).mesh.CombineMeshes(combine);
-    go.GetComponent<Renderer>().material = meshFilters[1].GetComponent<Renderer>().sharedMaterial;
+    go.AddComponent(typeof(MeshRenderer));
+    go.GetComponent<Renderer>().material = meshFilters[0].GetComponent<Renderer>().sharedMaterial;
   }
   public static void smoothCombineModifier()
   {
@@ -1255,8 +1259,8 @@ public static partial class createPrimitivesClass
       if (go.transform.parent.gameObject.tag != "createdObjects")
       {
         go.GetComponent<Renderer>().material = Main_Interface.walls_transparent_material;
-        if (go.collider != null)
-          go.collider.enabled = false;
+        if (go.GetComponent<Collider>() != null)
+          go.GetComponent<Collider>().enabled = false;
       }
     }
   }
@@ -1267,8 +1271,8 @@ public static partial class createPrimitivesClass
       if (go.transform.parent.gameObject.tag != "createdObjects")
       {
         go.GetComponent<Renderer>().material = Main_Interface.walls_default_material;
-        if (go.collider != null)
-          go.collider.enabled = true;
+        if (go.GetComponent<Collider>() != null)
+          go.GetComponent<Collider>().enabled = true;
       }
     }
   }
