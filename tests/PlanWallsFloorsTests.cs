@@ -189,6 +189,17 @@ public class PlanWallsFloorsTests
     }
 
     [Theory]
+    [InlineData(0.6f, false)]
+    [InlineData(-0.6f, true)]
+    public void AFloorMeshIsFlippedWhenItsNormalsPointDownOnTheWhole(float y, bool flipped)
+    {
+        Mesh mesh = new Mesh();
+        mesh.vertices = new Vector3[3];
+        mesh.normals = Enumerable.Repeat(new Vector3(0, y, 0.8f), 3).ToArray();
+        Assert.Equal(flipped, dmesh.isMeshFlipped(mesh));
+    }
+
+    [Theory]
     [InlineData(0, 0, 3, 4)]
     public void AWallIsABoxOfFiveQuadsFromStartToEnd(float x1, float z1, float x2, float z2)
     {

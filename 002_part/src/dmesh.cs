@@ -16,12 +16,10 @@ public static class dmesh{
 	//Checking mesh for a flipping
 	//Output - is it necessary to flip this mesh (outcoming vectors)
 	public static bool isMeshFlipped(Mesh mesh) {
-		// The int cast after each addition drops fractions every step; e.g. normals with y 0.9 add
-		// nothing, and only whole -1 or 1 values count.
-		int result = 0;
+		float result = 0;
 
 		for (var i = 0; i < mesh.normals.Length; i++)
-			result = (int)(result + mesh.normals[i].y);
+			result = result + mesh.normals[i].y;
 
 		return (result < 0);
 	}
