@@ -304,8 +304,8 @@ public class TransformManipulator : MonoBehaviour
 				Vector3 transPos = new Vector3 ( ((xcomp * (cam.transform.localPosition.z/10))),((ycomp * (cam.transform.localPosition.z/10))),((zcomp)) * (cam.transform.localPosition.z/10));					if (commonVars.mode == "translate")
        {
 						k=0;
-						// The camera group is shifted inside this loop, so it moves by transPos
-						// once for every selected object.
+						// The camera group is shifted inside this loop, once, with the first
+						// selected object.
 						while (k < commonVars.selectedObjects.Count)
        {
 							obj=(((commonVars.selectedObjects[k] as GameObject) == null) ? (GameObject) Boo.Lang.Runtime.RuntimeServices.Coerce(commonVars.selectedObjects[k], typeof(GameObject)) : commonVars.selectedObjects[k] as GameObject);
@@ -322,7 +322,7 @@ public class TransformManipulator : MonoBehaviour
 							Vector3 camPos=commonVars.full_cam_group.transform.position;
 							camPos.x = camPos.x + transPos.x;
 							camPos.z = camPos.z + transPos.z;
-							commonVars.full_cam_group.transform.position=camPos;
+							if (k == 0) commonVars.full_cam_group.transform.position=camPos;
 
 							if (aboveZero)
        {
@@ -331,7 +331,7 @@ public class TransformManipulator : MonoBehaviour
 								obj.transform.position=objPos;
 								camPos=commonVars.full_cam_group.transform.position;
 								camPos.y = camPos.y + transPos.y;
-								commonVars.full_cam_group.transform.position=camPos;
+								if (k == 0) commonVars.full_cam_group.transform.position=camPos;
 							}
 							else {
 								// An object on the floor may only rise. It is then clamped so its

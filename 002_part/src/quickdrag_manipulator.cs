@@ -331,14 +331,14 @@ public class quickdrag_manipulator : MonoBehaviour
 					pos = obj.transform.position;
 					pos.z = pos.z+trVector.z;
 					obj.transform.position = pos;
-					// The camera group moves with each object, so the object keeps its place on
-					// screen.
+					// The camera group moves once, with the first object, so the objects keep
+					// their place on screen.
 					pos = commonVars.full_cam_group.transform.position;
 					pos.x = pos.x+trVector.x;
-					commonVars.full_cam_group.transform.position = pos;
+					if (i == 0) commonVars.full_cam_group.transform.position = pos;
 					pos = commonVars.full_cam_group.transform.position;
 					pos.z = pos.z+trVector.z;
-					commonVars.full_cam_group.transform.position = pos;
+					if (i == 0) commonVars.full_cam_group.transform.position = pos;
 					if (objIsAboveFloor)
 					{
 						pos = obj.transform.position;
@@ -346,7 +346,7 @@ public class quickdrag_manipulator : MonoBehaviour
 						obj.transform.position = pos;
 						pos = commonVars.full_cam_group.transform.position;
 						pos.y = pos.y+trVector.y;
-						commonVars.full_cam_group.transform.position = pos;
+						if (i == 0) commonVars.full_cam_group.transform.position = pos;
 					}
 					else
 					{
