@@ -179,9 +179,7 @@ public class SelectionController : UnityEngine.MonoBehaviour
                     for (int i = 0; i < commonVars.touchCount(); i++)
                     {
                         vector2 = commonVars.touchDeltaPos(i);
-                        // Sums |dx + dy|, not the length of the move, so a diagonal move with
-                        // opposite-signed components such as (5, -5) adds nothing.
-                        this.lastTouchDifference = (int) (this.lastTouchDifference + UnityEngine.Mathf.Abs(vector2.x + vector2.y));
+                        this.lastTouchDifference = (int) (this.lastTouchDifference + vector2.magnitude);
                     }
                     if (this.beganDragFromSelectedObject)
                     {
