@@ -103,6 +103,30 @@ public class FurnitureSelectionTests : IDisposable
         Assert.Same(piece, Selected());
     }
 
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)] // the translate gizmo's x handle
+    public void ADragMovesTwoSelectedPiecesAndTheCameraGroupByTheSameStep(bool quickdrag)
+    {
+        Editor();
+        commonVars.quickdrag = quickdrag;
+        GameObject first = AddPiece(1);
+        GameObject second = AddPiece(4);
+        commonVars.selectionMode = "plus";
+        Tap(ScreenPoint(first));
+        Program.Run("frames 60");
+        Assert.Equal(2, commonVars.selectedObjects.Count);
+        Transform group = commonVars.full_cam_group.transform;
+        Vector3 first0 = first.transform.position, second0 = second.transform.position, group0 = group.position;
+
+        Drag(ScreenPoint(quickdrag ? second : GameObject.Find("tr_x")), 60, 0);
+
+        Vector3 moved = second.transform.position - second0;
+        Assert.True(moved.x > 2f, "moved " + moved);
+        AssertNear(moved, first.transform.position - first0);
+        AssertNear(moved, group.position - group0);
+    }
+
     [Fact]
     public void PutUpLiftsThePieceByTheEnteredCentimetres()
     {
@@ -296,6 +320,58 @@ public class FurnitureSelectionTests : IDisposable
         Assert.False(ro.rotating);
     }
 
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    public void CombiningTheSelectedMeshesMakesOneShownObjectOfAllTheirFaces(int count)
+    {
+        Editor();
+        commonVars.selectedObjects.Clear();
+        for (int i = 0; i < count; i++)
+        {
+            GameObject cube = GameObject.CreatePrimitive(PrimitiveType.Cube);
+            cube.transform.position = new Vector3(3 * i, 0, 0);
+            commonVars.selectedObjects.Add(cube);
+        }
+        createPrimitivesClass.combineMesh();
+
+        MeshFilter made = UnityEngine.Object.FindObjectsOfType(typeof(MeshFilter)).Cast<MeshFilter>().Single(f => f.name.StartsWith("object"));
+        Assert.Equal(24 * count, made.mesh.vertexCount);
+        Assert.NotNull(made.GetComponent<Renderer>().sharedMaterial);
+    }
+
+    [Theory]
+    [InlineData(true, false)]
+    [InlineData(false, true)]
+    public void AFlippedTextureHasItsColumnsOrRowsInTheOtherOrder(bool flipX, bool flipY)
+    {
+        Texture2D tex = new Texture2D(3, 2);
+        for (int x = 0; x < 3; x++)
+            for (int y = 0; y < 2; y++)
+                tex.SetPixel(x, y, new Color(x / 4f, y / 4f, 0));
+        Texture2D flipped = createPrimitivesClass.flipTexture(tex, flipX, flipY);
+        for (int x = 0; x < 3; x++)
+            for (int y = 0; y < 2; y++)
+                Assert.Equal(tex.GetPixel(x, y), flipped.GetPixel(flipX ? 2 - x : x, flipY ? 1 - y : y));
+    }
+
+    [Fact]
+    public void UngroupingTwoSelectedGroupsFreesAndSelectsTheChildrenOfBoth()
+    {
+        Editor();
+        GameObject first = AddPiece(1);
+        createPrimitivesClass.group();
+        GameObject second = AddPiece(4);
+        createPrimitivesClass.group();
+        commonVars.selectedObjects.Add(first.transform.parent.gameObject);
+
+        createPrimitivesClass.ungroup();
+        Assert.Null(first.transform.parent);
+        Assert.Null(second.transform.parent);
+        Assert.Contains(first, commonVars.selectedObjects.Cast<GameObject>());
+        Assert.Contains(second, commonVars.selectedObjects.Cast<GameObject>());
+    }
+
     // ---- Helpers -------------------------------------------------------------------------------------------------
 
     // A point of the floor grid, away from the pieces and the windows.
@@ -327,6 +403,7 @@ public class FurnitureSelectionTests : IDisposable
         commonVars.quickdrag2 = commonVars.blockSelection = quickdrag_manipulator.translating = false;
         commonVars.mode2d = commonVars.walkmode = commonVars.blockViewMode = commonVars.camera_auto_rotation_mode = false;
         commonVars.selection_mode = true;
+        commonVars.selectionMode = "normal";
         commonVars.mode = "select";
         commonVars.translation_snap = commonVars.scale_snap = 0;
         commonVars.rotation_snap = 10;
