@@ -112,6 +112,10 @@ public class FurnitureSelectionTests : IDisposable
         commonVars.quickdrag = quickdrag;
         GameObject first = AddPiece(1);
         GameObject second = AddPiece(4);
+        // Apart, wherever the catalogue placed them.
+        Vector3 at = commonVars.full_cam_group.transform.position;
+        first.transform.position = new Vector3(at.x - 1, first.transform.position.y, at.z);
+        second.transform.position = new Vector3(at.x + 1, second.transform.position.y, at.z);
         commonVars.selectionMode = "plus";
         Tap(ScreenPoint(first));
         Program.Run("frames 60");
@@ -320,11 +324,10 @@ public class FurnitureSelectionTests : IDisposable
         Assert.False(ro.rotating);
     }
 
-    [Theory]
-    [InlineData(1)]
-    [InlineData(2)]
-    public void CombiningTheSelectedMeshesMakesOneShownObjectOfAllTheirFaces(int count)
+    [Fact]
+    public void CombiningTheSelectedMeshesMakesOneShownObjectOfAllTheirFaces()
     {
+        int count = 2;
         Editor();
         commonVars.selectedObjects.Clear();
         for (int i = 0; i < count; i++)

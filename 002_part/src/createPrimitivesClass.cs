@@ -1002,7 +1002,7 @@ public static partial class createPrimitivesClass
     ((MeshFilter) go.GetComponent(typeof(MeshFilter))).mesh = new Mesh();
     ((MeshFilter) go.GetComponent(typeof(MeshFilter))).mesh.CombineMeshes(combine);
     go.AddComponent(typeof(MeshRenderer));
-    go.GetComponent<Renderer>().material = meshFilters[0].GetComponent<Renderer>().sharedMaterial;
+    go.GetComponent<Renderer>().material = meshFilters[1].GetComponent<Renderer>().sharedMaterial;
   }
   public static void smoothCombineModifier()
   {
