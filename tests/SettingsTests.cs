@@ -112,6 +112,51 @@ public class SettingsTests
         commonVars.show_tips = true;
     }
 
+    // The panel's material editor lists each property of the shader's text once, with its own name and value, on a
+    // system whose decimal separator is a comma, and writes a changed vector back into the material.
+    [Fact]
+    public void TheMaterialEditorKeepsEachShaderPropertyWithItsNameAndValue()
+    {
+        Main_Interface mi = OnTheEditor();
+        Material material = new Material(Shader.Find("Test/Editor"));
+        material.SetFloat("_Flip", 1);
+        string root = Resources.Root;
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        Resources.Root = ScenesTests.ShaderFolder("Shader \"Test/Editor\" {\nProperties {\n"
+            + "\t_Cube (\"Reflection\", Cube) = \"\" {}\n"
+            + "\t_Shininess (\"Shininess\", Range (0.03, 1)) = 0.078\n"
+            + "\t[MaterialToggle] _Flip (\"Flip\", Float) = 0\n"
+            + "\t_Wind (\"Wind\", Vector) = (1,0,0,0)\n"
+            + "\t_Color (\"Main Color\", Color) = (1,1,1,1)\n}\nSubShader {\n}\n}\n");
+        CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+        try
+        {
+            mi.settingBoxMaterialProperties(material, null, null);
+
+            Assert.Equal(new object[] { "Shininess^" + 0.03f + "^" + 1f, "Flip", "Wind", "Main Color" }, mi.creadyn_item_names_arr.ToArray());
+            Assert.Equal(new object[] { 0f, true, new Vector4(0, 0, 0, 0), Color.white }, mi.creadyn_items_arr.ToArray());
+            mi.creadyn_items_arr[2] = new Vector4(0, 2, 0, 0);
+            mi.dynlist_setShaderProperty(mi.creadyn_items_arr, 2);
+            Assert.Equal(new Vector4(0, 2, 0, 0), material.GetVector("_Wind"));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+            Resources.Root = root;
+        }
+    }
+
+    // A panel row may hold any number array; one of long numbers shows its first number and lists them all.
+    [Fact]
+    public void APanelRowOfLongNumbersListsThem()
+    {
+        Main_Interface mi = OnTheEditor();
+        mi.settingBox(new System.Collections.ArrayList { new long[] { 5, 6 } }, new System.Collections.ArrayList { "Sizes" }, false, null, null, null, null, null);
+        Click("5");
+        Assert.True(mi.crea_listbox_showListBox);
+        Assert.Contains(Show(), l => l.EndsWith(" \"6\""));
+    }
+
     static void OpenSettings()
     {
         Click("[texture button_image_menu_btn]");

@@ -22,13 +22,13 @@ public partial class Main_Interface : MonoBehaviour // Часть 4 - Динам
 		if (cur_type == "System.String[]")
 		{	string[] ftArr = (itm as string[]); 											         arrayLength = ftArr.Length;}
 		   else if (cur_type.StartsWith("System.Int"))
-		{	int[] ftArr = (itm as int[]); 											                 arrayLength = ftArr.Length;}
+		{	int[] ftArr = coerceArray<int>(itm); 											                 arrayLength = ftArr.Length;}
 		   else if(cur_type.StartsWith("System.UInt"))
-		{	uint[] ftArr = (itm as uint[]); 											             arrayLength = ftArr.Length;}
+		{	uint[] ftArr = coerceArray<uint>(itm); 											             arrayLength = ftArr.Length;}
 		   else if(cur_type.StartsWith("System.Single"))
-		{	float[] ftArr = (itm as float[]); 											             arrayLength = ftArr.Length;}
+		{	float[] ftArr = coerceArray<float>(itm); 											             arrayLength = ftArr.Length;}
 		   else if(cur_type.StartsWith("System.Double"))
-		{	double[] ftArr = (itm as double[]); 											         arrayLength = ftArr.Length;}
+		{	double[] ftArr = coerceArray<double>(itm); 											         arrayLength = ftArr.Length;}
 		   else if (cur_type == "UnityEngine.Color[]")
 		{	Color[] ftArr = (itm as Color[]);  												     arrayLength = ftArr.Length;}
 		   else if(cur_type == "UnityEngine.Texture2D[]")
@@ -94,7 +94,7 @@ public partial class Main_Interface : MonoBehaviour // Часть 4 - Динам
 		else if(arr_type == "System.Single"
 			||  arr_type == "System.Boolean")				{creadyn_currentChangingMaterial.SetFloat(changing_property,System.Convert.ToSingle(arr[num]));}
 		else if(arr_type.StartsWith("System.Int"))			{creadyn_currentChangingMaterial.SetInt(changing_property,System.Convert.ToInt32(arr[num]));}
-		else if(arr_type.Contains("UnityEngine.Vector2"))	
+		else if(arr_type.Contains("UnityEngine.Vector"))	
 			{	 if(changing_property == ">Texture offset")	{creadyn_currentChangingMaterial.SetTextureOffset(creadyn_item_shader_prop_names_arr[num-1] as string,(Vector2)arr[num]);}
 			else if(changing_property == ">Texture scale")	{creadyn_currentChangingMaterial.SetTextureScale(creadyn_item_shader_prop_names_arr[num-2] as string,(Vector2)arr[num]);}
 			else											{creadyn_currentChangingMaterial.SetVector(changing_property,(Vector4)arr[num]);}
@@ -174,8 +174,8 @@ public partial class Main_Interface : MonoBehaviour // Часть 4 - Динам
 							
 							
 							// Скорректировать свойство - убрать пробелы
-							shader_prop = shader_prop.TrimEnd(" "[0]);
-							shader_prop = shader_prop.TrimEnd("\t"[0]);
+							shader_prop = shader_prop.Trim(" "[0]);
+							shader_prop = shader_prop.Trim("\t"[0]);
 							
 							//Добавить свойство в массив
 							creadyn_item_shader_prop_names_arr.Add(shader_prop);
@@ -186,8 +186,8 @@ public partial class Main_Interface : MonoBehaviour // Часть 4 - Динам
 
 								// Both limits are appended to the label, e.g. "Smoothness^0^1", so
 								// the range can later be split back out of the name with '^'.
-								float int_from = float.Parse(settingDefinition.Substring(int_from_spos+1,int_to_spos-int_from_spos-1));
-								float int_to = float.Parse(settingDefinition.Substring(int_to_spos+1));
+								float int_from = float.Parse(settingDefinition.Substring(int_from_spos+1,int_to_spos-int_from_spos-1), System.Globalization.CultureInfo.InvariantCulture);
+								float int_to = float.Parse(settingDefinition.Substring(int_to_spos+1), System.Globalization.CultureInfo.InvariantCulture);
 								textDefinition += "^"+int_from+"^"+int_to;
 								// Range is checked first because its text has no "Float" in it,
 								// yet it is still stored as a float.
@@ -237,6 +237,10 @@ public partial class Main_Interface : MonoBehaviour // Часть 4 - Динам
 								textDefinition = ">Texture scale";
 								creadyn_item_shader_prop_names_arr.Add(">Texture offset");
 								creadyn_item_shader_prop_names_arr.Add(">Texture scale");
+							}
+							else
+							{	creadyn_item_shader_prop_names_arr.RemoveAt(creadyn_item_shader_prop_names_arr.Count-1);
+								continue;
 							}
 							// Every parsed property adds exactly one label here, which keeps the
 							// label list aligned with the values.
@@ -312,7 +316,8 @@ public partial class Main_Interface : MonoBehaviour // Часть 4 - Динам
 		creadyn_item_names_arr = new ArrayList();
 		// A 1x1 white texture that can be tinted through GUI.color.
 		creadyn_white_btn_img = new Texture2D(1,1);
-		creadyn_white_btn_img.SetPixel(1,1,Color.white);
+		creadyn_white_btn_img.SetPixel(0,0,Color.white);
+		creadyn_white_btn_img.Apply();
 		creadyn_rect = new Rect(0, 0, screen_width, screen_height);
 	}
 	
