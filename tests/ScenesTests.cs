@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -66,6 +69,65 @@ public class ScenesTests
         Assert.NotEqual(Color.white, material.GetColor("_Color"));
     }
 
+    // On a system whose decimal separator is a comma: a property kind that the editor has no row for is left out, a
+    // range's decimal limit is read, and a number typed on the keypad with its point reaches the material.
+    [Fact]
+    public void CreaMtlButtonListsTheShadersRowsAndTakesAKeypadNumber()
+    {
+        Load("crea");
+        Material material = new Material(Shader.Find("Test/Crea"));
+        material.SetFloat("_Height", 2.5f);
+        GameObject.Find("crea_gui").GetComponent<CreaGuiBehaviour>().myMaterial = material;
+        string root = Resources.Root;
+        CultureInfo culture = CultureInfo.CurrentCulture;
+        Resources.Root = ShaderFolder("Shader \"Test/Crea\" {\nProperties {\n"
+            + "\t_Cube (\"Reflection\", Cube) = \"\" {}\n"
+            + "\t_Shininess (\"Shininess\", Range (0.03, 1)) = 0.078\n"
+            + "\t_Height (\"Height\", Float) = 0\n"
+            + "\t_Color (\"Main Color\", Color) = (1,1,1,1)\n}\nSubShader {\n}\n}\n");
+        CultureInfo.CurrentCulture = new CultureInfo("fr-FR");
+        try
+        {
+            Program.Run("click 25 25");
+            List<string> rows = new List<string>(Printed("show").Split('\n'));
+            Assert.Equal(new[] { "Shininess", "Height", "Main Color" }, rows.Where(l => l.StartsWith("Label 10 ")).Select(l => l.Substring(l.IndexOf('"')).Trim().Trim('"')));
+
+            string height = rows.Skip(rows.FindIndex(l => l.EndsWith(" \"Height\""))).First(l => l.StartsWith("Button ") && l.EndsWith(" \"" + 2.5f + "\""));
+            GuiInputTests.ClickLine(height);
+            GuiInputTests.Click("OK");
+            Assert.Equal(2.5f, material.GetFloat("_Height"));
+            GuiInputTests.ClickLine(height);
+            foreach (string key in new[] { "<", "<", "<", ".", "5", "OK" })
+            {
+                GuiInputTests.Click(key);
+            }
+            Assert.Equal(0.5f, material.GetFloat("_Height"));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+            Resources.Root = root;
+        }
+    }
+
+    // Cancel in the test box of numbers and strings leaves the caller's string array as it was before the list box's pick.
+    [Fact]
+    public void CreaCstmCancelLeavesTheListInItsOrder()
+    {
+        Load("crea");
+        CreaGuiBehaviour crea = GameObject.Find("crea_gui").GetComponent<CreaGuiBehaviour>();
+        Program.Run("click 75 25");
+        string[] list = (string[])crea.creadyn_items_arr_bkp[1];
+        Program.Run("click 560 102");
+        Program.Run("click 300 112");
+        Assert.Contains("Button 414 82 295 40 \"eee\"", Printed("show"));
+
+        Program.Run("click 55 452");
+
+        Assert.False(crea.creadyn_showDynamicList);
+        Assert.Equal(new[] { "qqq", "www", "eee" }, list);
+    }
+
     [Fact]
     public void ThePointerSphereFollowsTheMouseOnTheGroundPlane()
     {
@@ -86,6 +148,15 @@ public class ScenesTests
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "scenes-" + Guid.NewGuid().ToString("N"));
         Scenes.Load(scene);
         Program.Run("frames 3");
+    }
+
+    // A resources folder whose shaders folder holds this one shader text.
+    internal static string ShaderFolder(string text)
+    {
+        string root = Path.Combine(Path.GetTempPath(), "shaders-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(root, "shaders"));
+        File.WriteAllText(Path.Combine(root, "shaders", "Test.txt"), text);
+        return root;
     }
 
     // What a player command prints on standard output and error.

@@ -593,7 +593,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 				// Rebuilds the square for the hue under the cursor, then re-reads the colour at
 				// the last picked point so the choice follows the new hue.
 				this.creacp_makeLeftColorBox(this.creacp_texture2.GetPixel(0, (int)((float)this.creacp_y - vector.y)));
-				this.colorBox_currentColor = this.creacp_texture.GetPixel(this.creacp_x - this.creacp_lastMouseColorPosX, this.creacp_lastMouseColorPosY);
+				this.colorBox_currentColor = this.creacp_texture.GetPixel(this.creacp_width - this.creacp_lastMouseColorPosX, this.creacp_lastMouseColorPosY);
 				this.colorBox_currentColor.a = this.creacb_slider_element3 / 255f;
 				this.creacp_makeColorSample();
 				if (!RuntimeServices.EqualityOperator(this.colorBox_onColorChange_function, null))
@@ -684,7 +684,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 				// callback runs and the typed text stays.
 				this.show_creagui_enternumdialog = false;
 				ICallable callable = this.okfunc_enternumdialog;
-				float num = float.Parse(this.creagui_textfield_enternumdialog);
+				float num = float.Parse(this.creagui_textfield_enternumdialog, System.Globalization.CultureInfo.InvariantCulture);
 				callable.Call(new object[] { num });
 			}
 			catch (Exception)
@@ -1064,7 +1064,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 						this.creadyn_current_changing_item_num = i;
 						// The keypad writes back through creadyn_changeNumberItem as a float, so
 						// an Int32 row becomes a Single after editing.
-						this.enterNumDialog("Новое число:", obj2.ToString(), new NumberItemCallback(this.creadyn_changeNumberItem));
+						this.enterNumDialog("Новое число:", Convert.ToString(obj2, System.Globalization.CultureInfo.InvariantCulture), new NumberItemCallback(this.creadyn_changeNumberItem));
 						// Raise order puts the keypad (992) on top, with the colour box and
 						// chooser under it.
 						GUI.BringWindowToFront(955);
@@ -1279,12 +1279,13 @@ public class CreaGuiBehaviour : MonoBehaviour
 		}
 		GUILayout.EndScrollView();
 		GUI.skin.label.alignment = TextAnchor.MiddleCenter;
-		// In non-realtime mode, Cancel discards the working copy by closing. The caller's list was
-		// never edited.
+		// In non-realtime mode, Cancel discards the working copy by closing, after undoing the list
+		// box swaps that reached the caller's arrays through the shallow clone.
 		if (!this.creadyn_realtime_changes)
 		{
 			if (GUI.Button(new Rect(5f, this.creadyn_rect.height - 50f, 100f, 45f), "Отмена"))
 			{
+				this.creadyn_reset_replaces();
 				if (!RuntimeServices.EqualityOperator(this.creadyn_cancel_btn_function, null))
 				{
 					this.creadyn_cancel_btn_function.Call(new object[0]);
@@ -1350,7 +1351,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 		// popups.
 		if (Event.current.type == EventType.MouseDown)
 		{
-			if (new FocusedControlNameGetter(GUI.GetNameOfFocusedControl).ToString().Contains("creadyn_dynamicList"))
+			if (GUI.GetNameOfFocusedControl().Contains("creadyn_dynamicList"))
 			{
 				this.creadyn_closeDialogs();
 			}
@@ -2559,8 +2560,8 @@ public class CreaGuiBehaviour : MonoBehaviour
 					{
 						int num7 = text6.IndexOf("(");
 						int num8 = text6.IndexOf(",", num7 + 1);
-						float num9 = float.Parse(text6.Substring(num7 + 1, num8 - num7 - 1));
-						float num10 = float.Parse(text6.Substring(num8 + 1));
+						float num9 = float.Parse(text6.Substring(num7 + 1, num8 - num7 - 1), System.Globalization.CultureInfo.InvariantCulture);
+						float num10 = float.Parse(text6.Substring(num8 + 1), System.Globalization.CultureInfo.InvariantCulture);
 						object obj = text5;
 						text5 = obj + "^" + num9 + "^" + num10;
 						this.creadyn_items_arr.Add(mtl.GetFloat(text4));
@@ -2594,6 +2595,11 @@ public class CreaGuiBehaviour : MonoBehaviour
 						{
 							this.creadyn_items_arr.Add(texture);
 						}
+					}
+					else
+					{
+						this.creadyn_item_shader_prop_names_arr.RemoveAt(this.creadyn_item_shader_prop_names_arr.Count - 1);
+						continue;
 					}
 					this.creadyn_item_names_arr.Add(text5);
 				}
@@ -2793,7 +2799,8 @@ public class CreaGuiBehaviour : MonoBehaviour
 		// 1x1 image used as a white background, tinted by GUI.color for colour swatches and
 		// separators.
 		this.creadyn_white_btn_img = new Texture2D(1, 1);
-		this.creadyn_white_btn_img.SetPixel(1, 1, Color.white);
+		this.creadyn_white_btn_img.SetPixel(0, 0, Color.white);
+		this.creadyn_white_btn_img.Apply();
 		this.creadyn_rect = new Rect(0f, 0f, (float)this.screen_width, (float)this.screen_height);
 	}
 
