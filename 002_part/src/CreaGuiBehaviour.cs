@@ -1123,6 +1123,10 @@ public class CreaGuiBehaviour : MonoBehaviour
 					// Saved so cancelling the colour box can restore this row.
 					this.creadyn_current_item_last_color = c;
 					this.colorBox_currentColor = c;
+					this.creacb_slider_element0 = c.r * 255f;
+					this.creacb_slider_element1 = c.g * 255f;
+					this.creacb_slider_element2 = c.b * 255f;
+					this.creacb_slider_element3 = c.a * 255f;
 					this.show_gui_colorBox = true;
 					// Colour box callbacks are rewired to this row. OK keeps the live edits
 					// already written by the change callback.
