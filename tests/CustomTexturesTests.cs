@@ -86,6 +86,21 @@ public class CustomTexturesTests : IDisposable
     }
 
     [Fact]
+    public void TheFirstTwoPatternsOfTheStandardGridTextureTheBox()
+    {
+        Main_Interface mi = StartWithBox(out GameObject box);
+        mi.gotoAndStop(6);
+        Engine.Frame();
+
+        foreach (int i in new[] { 0, 1 })
+        {
+            mi.setStandardTextureToObject(i);
+            Assert.Same(mi.icongrid_textures_grid_icons[i], BoxTexture(box));
+            Assert.Equal(i, ((object_properties)box.GetComponent("object_properties")).nonstandard_texture_number);
+        }
+    }
+
+    [Fact]
     public void TheCropWindowCutsTheDraggedPartSavesItAndPutsItOnTheBox()
     {
         string png = Write(".png", Quadrants(400, 300).EncodeToPNG());

@@ -60,7 +60,7 @@ public partial class Main_Interface : MonoBehaviour
         {
             createPrimitivesClass.texturizeObject(newobject, obprop.object_texture); 
         }
-        else if(obprop.nonstandard_texture_number > 1)
+        else if(obprop.nonstandard_texture_number > -1)
         {
             setStandardTextureToObject(obprop.nonstandard_texture_number);
         }
@@ -285,7 +285,7 @@ public partial class Main_Interface : MonoBehaviour
         
         object_properties obprop = (object_properties)commonVars.temp_changing_object.GetComponent("object_properties");
         
-        if (index != 1)
+        if (gui_current_frame != 13 || index != 1)
         {
             // The original textures are captured only once, on the first non-standard texture, so
             // later changes never overwrite what recoverStandardObjectTexture restores.
@@ -326,14 +326,14 @@ public partial class Main_Interface : MonoBehaviour
                 }
             }
         }
-        // Index 0 is live webcam capture, index 1 opens an image picker; higher indexes are grid
-        // textures.
-        if (index == 0)
+        // In the custom grid index 0 is live webcam capture, index 1 opens an image picker; other
+        // indexes are grid textures.
+        if (gui_current_frame == 13 && index == 0)
         {
             WebCamHelper.cam_width = 256;
             createPrimitivesClass.texturizeObject(commonVars.temp_changing_object, WebCamHelper.startCamera());
         }
-        else if (index == 1)
+        else if (gui_current_frame == 13 && index == 1)
         {
             if (imgLoad.android)
             {
