@@ -101,6 +101,20 @@ public class CustomTexturesTests : IDisposable
     }
 
     [Fact]
+    public void LoadImageYieldFillsTheCallersTexture()
+    {
+        string png = Write(".png", Quadrants(40, 30).EncodeToPNG());
+        Main_Interface mi = StartWithBox(out GameObject box);
+        Texture2D tex = new Texture2D(2, 2);
+
+        mi.StartCoroutine_Auto(mi.loadImageYield(png, tex));
+        Engine.Frames(5);
+
+        Assert.Equal(new[] { 40, 30 }, new[] { tex.width, tex.height });
+        Assert.Equal(Color.red, tex.GetPixel(2, 28));
+    }
+
+    [Fact]
     public void TheCropWindowCutsTheDraggedPartSavesItAndPutsItOnTheBox()
     {
         string png = Write(".png", Quadrants(400, 300).EncodeToPNG());

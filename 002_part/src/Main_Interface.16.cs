@@ -457,8 +457,11 @@ public partial class Main_Interface : MonoBehaviour
         yield return www;
         Debug.Log("www:" + www.error);
 
-        // texxx is a by-value parameter, so this assignment is not seen by the caller.
-        texxx = www.texture;
+        // texxx is a by-value parameter, so the image is copied into the caller's texture.
+        Texture2D loaded = www.texture;
+        texxx.Resize(loaded.width, loaded.height);
+        texxx.SetPixels(loaded.GetPixels());
+        texxx.Apply();
     }
 
     //get photo from webcam and container
