@@ -417,14 +417,18 @@ public partial class Main_Interface : MonoBehaviour
             if (www.error != null && www.error != string.Empty)
             {
                 alert(Localization.usr_brokentexturesalert);
+                yield break;
             }
 
             // Copies pixels into a new texture so it can be resized and kept independent of the
             // WWW object.
-            Texture2D newtex = new Texture2D(www.texture.width, www.texture.height);
+            Texture2D wwwtex = www.texture;
+            Texture2D newtex = new Texture2D(wwwtex.width, wwwtex.height);
             newtex.name = path;
-            newtex.SetPixels(www.texture.GetPixels());
+            newtex.SetPixels(wwwtex.GetPixels());
             newtex.Apply();
+            Destroy(wwwtex);
+            www.Dispose();
 
             // Keeps textures at most 256 pixels on a side to bound memory.
             if (newtex.width > 256 || newtex.height > 256) imgEdit.resize(newtex, 256, 256, true, true);
