@@ -104,7 +104,7 @@ public class CustomTexturesTests : IDisposable
     public void LoadImageYieldFillsTheCallersTexture()
     {
         string png = Write(".png", Quadrants(40, 30).EncodeToPNG());
-        Main_Interface mi = StartWithBox(out GameObject box);
+        Main_Interface mi = StartWithBox(out _);
         Texture2D tex = new Texture2D(2, 2);
 
         mi.StartCoroutine_Auto(mi.loadImageYield(png, tex));
@@ -164,6 +164,18 @@ public class CustomTexturesTests : IDisposable
                 }
             }
         }
+    }
+
+    [Fact]
+    public void AFileBrowserThumbnailOfASmallImageKeepsItsPicture()
+    {
+        Main_Interface mi = StartWithBox(out _);
+
+        Texture2D thumb = mi.creagui_resizeImage(Quadrants(32, 32), 64);
+
+        Assert.Equal(new[] { 64, 64 }, new[] { thumb.width, thumb.height });
+        Assert.Equal(Color.red, thumb.GetPixel(2, 61));
+        Assert.Equal(Color.green, thumb.GetPixel(61, 61));
     }
 
     [Fact]

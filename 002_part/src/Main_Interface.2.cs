@@ -119,8 +119,8 @@ public partial class Main_Interface : MonoBehaviour
 
 
 		// The integer ratio sets the short side. For example, a 300x150 texture with size 64 gives
-		// 300/150 = 2, so the thumbnail is 64x32. Sampling steps are then 300/64 = 4 and 150/32 =
-		// 4 pixels, using nearest pick with no averaging.
+		// 300/150 = 2, so the thumbnail is 64x32. Sampling steps are then 300/64 = 4.69 and 150/32 =
+		// 4.69 pixels, using nearest pick with no averaging.
 		int cw = ((UnityEngine.Texture)tex).width;
 		int ch = ((UnityEngine.Texture)tex).height;
 
@@ -143,14 +143,14 @@ public partial class Main_Interface : MonoBehaviour
 		Texture2D thumbnail = new Texture2D(full_width, full_height, TextureFormat.RGB24, false);
 
 
-		int px_blck_x = cw / full_width;
-		int px_blck_y = ch / full_height;
+		float px_blck_x = (float)cw / full_width;
+		float px_blck_y = (float)ch / full_height;
 
 
 		for (int i = 0; i < full_width; i++)
 		{
 			for (int j = 0; j < full_height; j++)
-				thumbnail.SetPixel(i, j, tex.GetPixel(i * px_blck_x, j * px_blck_y));
+				thumbnail.SetPixel(i, j, tex.GetPixel((int)(i * px_blck_x), (int)(j * px_blck_y)));
 		}
 		thumbnail.Apply();
 		return thumbnail;
