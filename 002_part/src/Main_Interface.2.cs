@@ -530,8 +530,11 @@ public partial class Main_Interface : MonoBehaviour
 						if ((string)creafb_loadImage_www.error == null)
 						{
 							// Thumbnails are reduced to 64 on the longer side before being stored.
-							creafb_file_icons[creafb_current_icon_index] = creagui_resizeImage(creafb_loadImage_www.texture, 64);
+							Texture2D creafb_loaded_texture = creafb_loadImage_www.texture;
+							creafb_file_icons[creafb_current_icon_index] = creagui_resizeImage(creafb_loaded_texture, 64);
+							UnityEngine.Object.Destroy(creafb_loaded_texture);
 						}
+						creafb_loadImage_www.Dispose();
 						creafb_imageLoaderIsBusy = false;
 						creafb_current_icon_index++;
 					}
@@ -743,7 +746,7 @@ public partial class Main_Interface : MonoBehaviour
 			if (UnityEngine.GUI.RepeatButton(new UnityEngine.Rect((creacp_x + creacp_width), (creacp_y), 35, (creacp_height)), creacp_texture2))
 			{
 				creacp_makeLeftColorBox(creacp_texture2.GetPixel(0, (int)(creacp_y - mousePos.y)));
-				colorBox_currentColor = creacp_texture.GetPixel((creacp_x - creacp_lastMouseColorPosX), creacp_lastMouseColorPosY);
+				colorBox_currentColor = creacp_texture.GetPixel((creacp_width - creacp_lastMouseColorPosX), creacp_lastMouseColorPosY);
 				colorBox_currentColor.a = (creacb_slider_element3) / 255;
 				creacp_makeColorSample();
 
