@@ -69,6 +69,22 @@ public class GuiInputTests
     }
 
     [Fact]
+    public void OpeningARowsListClosesTheTextureChooserOfAnotherRow()
+    {
+        Main_Interface mi = OnTheEditor();
+        Texture2D tex = new Texture2D(8, 8);
+        tex.name = "row";
+        mi.settingBox(new System.Collections.ArrayList { tex, new[] { "one", "two" } }, new System.Collections.ArrayList { "Texture", "List" }, true, null, null, null, null, new[] { tex });
+        Click("[texture row]");
+        Assert.True(mi.creagui_show_texture_chooser);
+
+        Click("▼");
+
+        Assert.True(mi.crea_listbox_showListBox);
+        Assert.False(mi.creagui_show_texture_chooser);
+    }
+
+    [Fact]
     public void TypedTextLandsInTheSaveAsNameDialog()
     {
         // A new user has no projects yet (the free user's one project is then saved by name).

@@ -459,6 +459,7 @@ public partial class Main_Interface : MonoBehaviour
 					{
 						show_gui_colorBox = false;
 						show_creagui_enternumdialog = false;
+						creagui_show_texture_chooser = false;
 		
 						creadyn_current_changing_item_num = i;
 						creadyn_current_changing_item = dynlist_item_tmp;
