@@ -26,10 +26,11 @@ public partial class Main_Interface : MonoBehaviour
 		{
 			try
 			{
-				// The dialog closes before the number is parsed, so bad input closes it too and
-				// the callback is not called. The parse error is only logged.
+				// The number is parsed before the dialog closes, so bad input keeps it open for
+				// correction and the callback is not called. The parse error is only logged.
+				float enterednum = float.Parse(creagui_textfield_enternumdialog);
 				show_creagui_enternumdialog = false;
-				okfunc_enternumdialog.Call(new object[] { float.Parse(creagui_textfield_enternumdialog) });
+				okfunc_enternumdialog.Call(new object[] { enterednum });
 			}
 			catch (Exception  )
 			{
