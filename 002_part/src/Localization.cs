@@ -596,7 +596,7 @@ public static void setLang(int n) {
 		else if (Application.systemLanguage == SystemLanguage.Spanish){setSP();}
 		else if (Application.systemLanguage == SystemLanguage.Portuguese){setPO();}
 		else if (Application.systemLanguage == SystemLanguage.Japanese){setJA();}
-		else if (Application.systemLanguage == SystemLanguage.Chinese){setCH();}
+		else if (Application.systemLanguage == SystemLanguage.Chinese || Application.systemLanguage == SystemLanguage.ChineseSimplified || Application.systemLanguage == SystemLanguage.ChineseTraditional){setCH();}
 		else {setEN();}
 	}
 	else
@@ -1030,9 +1030,9 @@ element100 = "";
 window_create_cubes = "Create a dimensional object";
 element138 = "Length:";
 element139 = "Width:";
-// Holds the same text as element139, while the other height labels use "Height:". It is assigned
+// Holds the same text as the other height labels ("Height:"). It is assigned
 // per field, so changing one label never changes another.
-element140 = "Width:";
+element140 = "Height:";
 element144 = "cm";
 element145 = "cm";
 element146 = "cm";
@@ -1323,7 +1323,7 @@ element100 = "";
 window_create_cubes = "Créer un objet de dimension";
 element138 = "longueur:";
 element139 = "largeur:";
-element140 = "largeur:";
+element140 = "hauteur:";
 element144 = "voir";
 element145 = "voir";
 element146 = "voir";
@@ -1612,7 +1612,7 @@ element100 = "";
 window_create_cubes = "Erstellen Sie ein Dimensionsobjekt";
 element138 = "Länge:";
 element139 = "Breite:";
-element140 = "Breite:";
+element140 = "Höhe:";
 element144 = "sehen";
 element145 = "sehen";
 element146 = "sehen";
@@ -1900,7 +1900,7 @@ element100 = "";
 window_create_cubes = "Crear un objeto de dimensión";
 element138 = "longitud:";
 element139 = "anchura:";
-element140 = "anchura:";
+element140 = "altura:";
 element144 = "ver";
 element145 = "ver";
 element146 = "ver";
@@ -2188,7 +2188,7 @@ element100 = "";
 window_create_cubes = "Criar um objeto de dimensão";
 element138 = "Duração:";
 element139 = "largura:";
-element140 = "largura:";
+element140 = "altura:";
 element144 = "ver";
 element145 = "ver";
 element146 = "ver";
@@ -2479,7 +2479,7 @@ element100 = "";
 window_create_cubes = "ディメンション・オブジェクトを作成します。";
 element138 = "長さ：";
 element139 = "幅：";
-element140 = "幅：";
+element140 = "身長：";
 element144 = "見ます";
 element145 = "見ます";
 element146 = "見ます";
@@ -2768,7 +2768,7 @@ element100 = "";
 window_create_cubes = "創建一個維對象";
 element138 = "長度：";
 element139 = "寬度：";
-element140 = "寬度：";
+element140 = "身高：";
 element144 = "見";
 element145 = "見";
 element146 = "見";
