@@ -503,12 +503,12 @@ public static class commonVars
 	/// </param>
 	public static Vector2 touchDeltaPos (int num)
 	{
-		// Simulated delta is old minus new, the opposite sign to Unity's deltaPosition;
+		// Simulated delta is new minus old, the same sign as Unity's deltaPosition;
 		// s_touches_old must be the same length as s_touches.
 		if (!simulateInput)
 			return Input.GetTouch (num).deltaPosition;
 		else
-			return new Vector2 (s_touches_old[num].x - s_touches[num].x, s_touches_old[num].y - s_touches[num].y);
+			return new Vector2 (s_touches[num].x - s_touches_old[num].x, s_touches[num].y - s_touches_old[num].y);
 	}
 	
 	
