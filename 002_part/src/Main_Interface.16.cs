@@ -417,7 +417,6 @@ public partial class Main_Interface : MonoBehaviour
             if (www.error != null && www.error != string.Empty)
             {
                 alert(Localization.usr_brokentexturesalert);
-                yield break;
             }
 
             // Copies pixels into a new texture so it can be resized and kept independent of the
