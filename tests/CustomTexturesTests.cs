@@ -86,6 +86,35 @@ public class CustomTexturesTests : IDisposable
     }
 
     [Fact]
+    public void TheFirstTwoPatternsOfTheStandardGridTextureTheBox()
+    {
+        Main_Interface mi = StartWithBox(out GameObject box);
+        mi.gotoAndStop(6);
+        Engine.Frame();
+
+        foreach (int i in new[] { 0, 1 })
+        {
+            mi.setStandardTextureToObject(i);
+            Assert.Same(mi.icongrid_textures_grid_icons[i], BoxTexture(box));
+            Assert.Equal(i, ((object_properties)box.GetComponent("object_properties")).nonstandard_texture_number);
+        }
+    }
+
+    [Fact]
+    public void LoadImageYieldFillsTheCallersTexture()
+    {
+        string png = Write(".png", Quadrants(40, 30).EncodeToPNG());
+        Main_Interface mi = StartWithBox(out _);
+        Texture2D tex = new Texture2D(2, 2);
+
+        mi.StartCoroutine_Auto(mi.loadImageYield(png, tex));
+        Engine.Frames(5);
+
+        Assert.Equal(new[] { 40, 30 }, new[] { tex.width, tex.height });
+        Assert.Equal(Color.red, tex.GetPixel(2, 28));
+    }
+
+    [Fact]
     public void TheCropWindowCutsTheDraggedPartSavesItAndPutsItOnTheBox()
     {
         string png = Write(".png", Quadrants(400, 300).EncodeToPNG());
@@ -135,6 +164,18 @@ public class CustomTexturesTests : IDisposable
                 }
             }
         }
+    }
+
+    [Fact]
+    public void AFileBrowserThumbnailOfASmallImageKeepsItsPicture()
+    {
+        Main_Interface mi = StartWithBox(out _);
+
+        Texture2D thumb = mi.creagui_resizeImage(Quadrants(32, 32), 64);
+
+        Assert.Equal(new[] { 64, 64 }, new[] { thumb.width, thumb.height });
+        Assert.Equal(Color.red, thumb.GetPixel(2, 61));
+        Assert.Equal(Color.green, thumb.GetPixel(61, 61));
     }
 
     [Fact]

@@ -60,7 +60,7 @@ public partial class Main_Interface : MonoBehaviour
         {
             createPrimitivesClass.texturizeObject(newobject, obprop.object_texture); 
         }
-        else if(obprop.nonstandard_texture_number > 1)
+        else if(obprop.nonstandard_texture_number > -1)
         {
             setStandardTextureToObject(obprop.nonstandard_texture_number);
         }
@@ -285,7 +285,7 @@ public partial class Main_Interface : MonoBehaviour
         
         object_properties obprop = (object_properties)commonVars.temp_changing_object.GetComponent("object_properties");
         
-        if (index != 1)
+        if (gui_current_frame != 13 || index != 1)
         {
             // The original textures are captured only once, on the first non-standard texture, so
             // later changes never overwrite what recoverStandardObjectTexture restores.
@@ -326,14 +326,14 @@ public partial class Main_Interface : MonoBehaviour
                 }
             }
         }
-        // Index 0 is live webcam capture, index 1 opens an image picker; higher indexes are grid
-        // textures.
-        if (index == 0)
+        // In the custom grid index 0 is live webcam capture, index 1 opens an image picker; other
+        // indexes are grid textures.
+        if (gui_current_frame == 13 && index == 0)
         {
             WebCamHelper.cam_width = 256;
             createPrimitivesClass.texturizeObject(commonVars.temp_changing_object, WebCamHelper.startCamera());
         }
-        else if (index == 1)
+        else if (gui_current_frame == 13 && index == 1)
         {
             if (imgLoad.android)
             {
@@ -421,10 +421,13 @@ public partial class Main_Interface : MonoBehaviour
 
             // Copies pixels into a new texture so it can be resized and kept independent of the
             // WWW object.
-            Texture2D newtex = new Texture2D(www.texture.width, www.texture.height);
+            Texture2D wwwtex = www.texture;
+            Texture2D newtex = new Texture2D(wwwtex.width, wwwtex.height);
             newtex.name = path;
-            newtex.SetPixels(www.texture.GetPixels());
+            newtex.SetPixels(wwwtex.GetPixels());
             newtex.Apply();
+            Destroy(wwwtex);
+            www.Dispose();
 
             // Keeps textures at most 256 pixels on a side to bound memory.
             if (newtex.width > 256 || newtex.height > 256) imgEdit.resize(newtex, 256, 256, true, true);
@@ -457,8 +460,11 @@ public partial class Main_Interface : MonoBehaviour
         yield return www;
         Debug.Log("www:" + www.error);
 
-        // texxx is a by-value parameter, so this assignment is not seen by the caller.
-        texxx = www.texture;
+        // texxx is a by-value parameter, so the image is copied into the caller's texture.
+        Texture2D loaded = www.texture;
+        texxx.Resize(loaded.width, loaded.height);
+        texxx.SetPixels(loaded.GetPixels());
+        texxx.Apply();
     }
 
     //get photo from webcam and container
