@@ -453,7 +453,7 @@ public partial class Main_Interface : MonoBehaviour
         }
         catch(System.Exception)
         {
-            UnityEngine.Debug.Log("moveUpObjectOnDistance() EXCEPTION! distance:"+distance+"  commonVars.temp_changing_object.name:"+commonVars.temp_changing_object.name);
+            UnityEngine.Debug.Log("moveUpObjectOnDistance() EXCEPTION! distance:"+distance+"  commonVars.temp_changing_object:"+commonVars.temp_changing_object);
         }
     }
 
@@ -473,7 +473,7 @@ public partial class Main_Interface : MonoBehaviour
         }
         catch(System.Exception)
         {
-            UnityEngine.Debug.Log("moveDownObjectToTheFloor() EXCEPTION! commonVars.temp_changing_object.name:"+commonVars.temp_changing_object.name);
+            UnityEngine.Debug.Log("moveDownObjectToTheFloor() EXCEPTION! commonVars.temp_changing_object:"+commonVars.temp_changing_object);
         }
     }
 
@@ -592,7 +592,7 @@ public partial class Main_Interface : MonoBehaviour
 
                 if(files.Length > 0)
                 {
-                    if(ftpClient == null) ftpClient = new ftp("ftp://sessions.example/","uploader@mail.example","FTP_PASSWORD_PLACEHOLDER");
+                    if(ftpClient == null) ftpClient = new ftp("ftp://sessions.example/",PlayerPrefs.GetString("sessions_ftp_user"),PlayerPrefs.GetString("sessions_ftp_password"));
 
                     for(int i = 0; i < files.Length; i++)
                     {

@@ -64,7 +64,7 @@ public partial class Main_Interface : MonoBehaviour
         if (WebUtility.checkInternetConnection())
         {
             if (ReferenceEquals(ftpClient, null))
-                ftpClient = new ftp("ftp://node0.net2ftp.ru/", "ftp_user@example.com", "FTP_PASSWORD");
+                ftpClient = new ftp("ftp://node0.net2ftp.ru/", PlayerPrefs.GetString("ftp_user"), PlayerPrefs.GetString("ftp_password"));
             creagui_list_online_session_list_array = ftpClient.directoryListSimple("Sessions/");
             gotoAndStop(14);
         }
@@ -92,8 +92,9 @@ public partial class Main_Interface : MonoBehaviour
         string file = file_dir + "/" + fname + ".zip";
         if (ftpClient.download(file_src_dir + path, file))
         {
-            System.IO.File.Delete(file);
             string sess_dir = file_dir + "/" + fname + "/";
+            CommonUtils.splitJoinedFile(file, sess_dir);
+            System.IO.File.Delete(file);
             string sessionname = sess_dir + fname.Substring(fname.IndexOf("!!!") + 3);
             lastDownloadedSessionName = sessionname;
             this.elswitcher_what_to_open_session_wnd = true;
@@ -109,7 +110,7 @@ public partial class Main_Interface : MonoBehaviour
         if (WebUtility.checkInternetConnection())
         {
             if (ReferenceEquals(ftpClient, null))
-                ftpClient = new ftp("ftp://node0.net2ftp.ru/", "ftp_user@example.com", "FTP_PASSWORD");
+                ftpClient = new ftp("ftp://node0.net2ftp.ru/", PlayerPrefs.GetString("ftp_user"), PlayerPrefs.GetString("ftp_password"));
             creagui_list_online_mail_list_array = ftpClient.directoryListSimple("Mail/");
             gotoAndStop(15);
         }
