@@ -66,6 +66,33 @@ public class CustomTexturesTests : IDisposable
         Assert.Contains(mi.icongrid_textures_grid_custom_icons, t => t.name == photo);
     }
 
+    // A picture of another size than the camera's is scaled to it; off Android one is saved to the data folder.
+    [Fact]
+    public void ACameraPictureTakesTheAskedSizeAndIsSavedOffAndroidToTheDataFolder()
+    {
+        StartWithBox(out GameObject box);
+        WebCamTexture.FrameColor = new Color(0.4f, 0.2f, 0.1f);
+        Texture shown = new Texture2D(2, 2);
+        Assert.True(WebCamHelper.startCamera(ref shown));
+        Assert.Same(WebCamHelper.webcam, shown);
+
+        Texture2D picture = WebCamHelper.takePictureFromCamera(1024, 768);
+
+        Assert.Equal(new[] { 1024, 768 }, new[] { picture.width, picture.height });
+        AssertNear(WebCamTexture.FrameColor, picture.GetPixel(1000, 700));
+        Application.platform = RuntimePlatform.LinuxPlayer;
+        try
+        {
+            WebCamHelper.startCamera();
+            WebCamHelper.savePictureFromCamera();
+        }
+        finally
+        {
+            Application.platform = RuntimePlatform.Android;
+        }
+        Assert.Single(Directory.GetFiles(data, "*.jpg"));
+    }
+
     [Fact]
     public void TheGalleryImageIsPutOnTheBoxAndAnErrorAnswerShowsTheAlert()
     {

@@ -25,25 +25,22 @@ public static class WebCamHelper
     //starts the next available web cam on the machine  
     public static Texture startCamera()
     {
-        startCamera(0, null);
+        Texture tex = null;
+        startCamera(0, ref tex);
         return webcam;
     }
     
     //starts the next available web cam on the machine, returns true or false if it worked
-    public static bool startCamera(Texture tex)
+    public static bool startCamera(ref Texture tex)
     {
-        return startCamera(0, tex);
+        return startCamera(0, ref tex);
     }
     
-    /// <summary>
-    /// Only the "any device present" check uses the device list; cameraNumber is never read and the
-    /// default device is opened.
-    /// </summary>
-    public static bool startCamera(int cameraNumber, object tex)
+    public static bool startCamera(int cameraNumber, ref Texture tex)
     {
-        if(WebCamTexture.devices.Length > 0)
+        if(WebCamTexture.devices.Length > cameraNumber)
         {
-            webcam = new WebCamTexture();
+            webcam = new WebCamTexture(WebCamTexture.devices[cameraNumber].name);
             if(cam_width > 0)
             {
                 webcam.requestedWidth = cam_width;
@@ -57,8 +54,6 @@ public static class WebCamHelper
                 webcam.requestedFPS = ((float)(cam_fps));
             }
             webcam.wrapMode = TextureWrapMode.Repeat;
-            // The assignment below only rebinds the local parameter, so the caller's texture is
-            // not changed.
             if(!RuntimeServices.EqualityOperator(tex, null))
             {
                 tex = webcam;
@@ -114,7 +109,9 @@ public static class WebCamHelper
         Texture2D tex = new Texture2D(w, h);
         if(WebCamTexture.devices.Length > 0)
         {
+            tex.Resize(webcam.width, webcam.height);
             tex.SetPixels(webcam.GetPixels());
+            imgEdit.resize(tex, w, h, false, false);
             tex.Apply();
             // With the default flag set, every snapshot stops the camera, so it must be started
             // again before the next picture.
@@ -126,7 +123,7 @@ public static class WebCamHelper
         return tex;
     }
     
-    //Saves current picture from the web cam to /sdcard/ on Android, otherwise to C:/
+    //Saves current picture from the web cam to /sdcard/ on Android, otherwise to the persistent data folder
     public static void savePictureFromCamera()
     {
         if((Application.platform == RuntimePlatform.Android))
@@ -135,7 +132,7 @@ public static class WebCamHelper
         }
         else
         {
-            savePictureFromCamera(RuntimeServices.op_Addition(RuntimeServices.op_Addition("C:/", DateTime.Now.ToString("dd.MMM.yyyy_HH_mm_ss")), ".jpg"));
+            savePictureFromCamera(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Application.persistentDataPath + "/", DateTime.Now.ToString("dd.MMM.yyyy_HH_mm_ss")), ".jpg"));
         }
     }
     
@@ -174,10 +171,10 @@ public static class WebCamHelper
                 bytes = texture.EncodeToJPG(100);
             }
         }
-        System.IO.FileStream fileHandler = System.IO.File.Open(path, System.IO.FileMode.Create);
-        System.IO.BinaryWriter binary = new System.IO.BinaryWriter(fileHandler);
-        binary.Write(bytes);
-        // Only the stream is closed; an exception before this line leaves the file handle open.
-        fileHandler.Close();
+        using(System.IO.FileStream fileHandler = System.IO.File.Open(path, System.IO.FileMode.Create))
+        {
+            System.IO.BinaryWriter binary = new System.IO.BinaryWriter(fileHandler);
+            binary.Write(bytes);
+        }
     }
 }

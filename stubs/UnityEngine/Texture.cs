@@ -372,6 +372,10 @@ namespace UnityEngine
         {
         }
 
+        public WebCamTexture(string deviceName) : this(deviceName, 0, 0, 0)
+        {
+        }
+
         public WebCamTexture(string deviceName, int requestedWidth, int requestedHeight, int requestedFPS)
         {
             this.deviceName = string.IsNullOrEmpty(deviceName) ? devices[0].name : deviceName;
