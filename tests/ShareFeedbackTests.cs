@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text.Json;
 using System.Threading;
 using UnityEngine;
@@ -25,6 +26,22 @@ public class ShareFeedbackTests
         Assert.Equal(800, image.width);
         Assert.Equal(480, image.height);
         AssertNear(Camera.main.backgroundColor, image.GetPixel(400, 240));
+    }
+
+    [Fact]
+    public void OffAndroidTheScreenshotGoesToTheDataFolder()
+    {
+        StartApp();
+        Application.platform = RuntimePlatform.LinuxPlayer;
+        try
+        {
+            dimScreenshot.takeScreenshotToFile();
+        }
+        finally
+        {
+            Application.platform = RuntimePlatform.Android;
+        }
+        Assert.Single(Directory.GetFiles(Application.persistentDataPath, "*.png"));
     }
 
     [Fact]
@@ -83,6 +100,8 @@ public class ShareFeedbackTests
 
         Assert.Equal("127.0.0.1", mi.myip);
         Assert.True(WebUtility.checkInternetConnection());
+        // The session page lists the machine's addresses as written, e.g. 127.0.0.1.
+        Assert.All(WebUtility.getAllIpAddresses().Cast<object>(), a => Assert.True(IPAddress.TryParse(a.ToString(), out IPAddress ip) && ip.ToString() == a.ToString(), a.ToString()));
     }
 
     [Fact]

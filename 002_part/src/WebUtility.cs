@@ -203,8 +203,7 @@ public static class WebUtility{
 
 
 	/// <summary>
-	/// Holds mixed types: three IPAddress objects, then strings. An IPv6 entry makes Address throw,
-	/// which ends the loop in the catch.
+	/// Holds mixed types: three IPAddress objects, then the host's addresses as strings.
 	/// </summary>
 	public static ArrayList getAllIpAddresses(){
   		var ipAddressesInTheSystem = new ArrayList();
@@ -215,7 +214,7 @@ public static class WebUtility{
     	var hostName = Dns.GetHostName();
     	IPHostEntry ipHostInfo = Dns.GetHostEntry (hostName);
     	foreach (IPAddress ipAddress in ipHostInfo.AddressList)
-       		ipAddressesInTheSystem.Add(ipAddress.Address.ToString());
+       		ipAddressesInTheSystem.Add(ipAddress.ToString());
    		}
     		catch(Exception e){
       Console.WriteLine("TNTools.LocalAddress: " + e.Message);
@@ -225,7 +224,7 @@ public static class WebUtility{
 		
 /// <summary>
 /// Coroutine, so it must go through StartCoroutine. Takes the text after the first colon up to the
-/// next "&lt;", leading space included; text without these throws.
+/// next "&lt;", leading space included; a reply without "&lt;" (a failed request too) calls nothing.
 /// </summary>
 public static IEnumerator checkInternetIP(ICallable func) {
   Debug.Log("checkInternetIP");
@@ -237,6 +236,7 @@ public static IEnumerator checkInternetIP(ICallable func) {
   Debug.Log("myExtIPWWW.error:"+myExtIPWWW.error);
   string myExtIP = myExtIPWWW.data;
   myExtIP = myExtIP.Substring(myExtIP.IndexOf(":")+1);
+  if (myExtIP.IndexOf("<") < 0) yield break;
   myExtIP = myExtIP.Substring(0,myExtIP.IndexOf("<"));
   func.Call(new object[] { myExtIP });
 }

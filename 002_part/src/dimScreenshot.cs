@@ -16,13 +16,13 @@ public static class dimScreenshot {
     [System.NonSerialized]
     public static int JPEG_quality = 100;
     /// <summary>
-    /// Writes a time-stamped PNG to a fixed root folder that differs on Android.
+    /// Writes a time-stamped PNG to /sdcard/ on Android, otherwise to the persistent data folder.
     /// </summary>
     public static void takeScreenshotToFile()
     {
         if (!(Application.platform == RuntimePlatform.Android))
         {
-            dimScreenshot.takeScreenshotToFile(RuntimeServices.op_Addition(RuntimeServices.op_Addition("C:/", DateTime.Now.ToString("dd.MMM.yyyy HH_mm_ss")), ".png"));
+            dimScreenshot.takeScreenshotToFile(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Application.persistentDataPath + "/", DateTime.Now.ToString("dd.MMM.yyyy HH_mm_ss")), ".png"));
         }
         else
         {
@@ -50,6 +50,7 @@ public static class dimScreenshot {
         dimScreenshot.screenshotWithGUI = screenshotWithGUI1;
         int width = Screen.width;
         int height = Screen.height;
+        if (dimScreenshot.last_screenshot != null) UnityEngine.Object.Destroy(dimScreenshot.last_screenshot);
         dimScreenshot.last_screenshot = new Texture2D(width, height, TextureFormat.RGB24, false);
         if (!dimScreenshot.screenshotWithGUI)
         {
