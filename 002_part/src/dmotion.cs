@@ -180,8 +180,7 @@ public static class dmotion {
             single = Time.realtimeSinceStartup - dmotion.complexMotion_time_since_start_on_begin;
             if (dmotion.complexMotion_change_state)
             {
-                // Past the last state the sequence stops; the time check below still indexes the
-                // current state, which is then out of range.
+                // Past the last state the sequence stops.
                 if (dmotion.complexMotion_current_state >= (int)dmotion.complexMotion_position_states.Length)
                 {
                     dmotion.complexMotion_running = false;
@@ -195,9 +194,9 @@ public static class dmotion {
                 }
                 dmotion.complexMotion_change_state = false;
             }
-            // Advances when the elapsed time reaches this state's time; the last state never
-            // advances, so the sequence keeps running after its final transition.
-            if ((!(single < dmotion.complexMotion_state_time[dmotion.complexMotion_current_state])) && (int)(dmotion.complexMotion_current_state + 1) < (int)dmotion.complexMotion_position_states.Length)
+            // Advances when the elapsed time reaches this state's time; past the last state the
+            // next update stops the sequence.
+            if (dmotion.complexMotion_running && (!(single < dmotion.complexMotion_state_time[dmotion.complexMotion_current_state])))
             {
                 dmotion.complexMotion_change_state = true;
                 dmotion.complexMotion_current_state++;
