@@ -132,7 +132,7 @@ public static class Scenes
     }
 
     // The crea dialogs' test bench: CreaGuiBehaviour and TestResultLabel on one object, the "Cube" that its start
-    // paints, and a sphere that Test_mouse_move keeps under the pointer (it reads Camera.main when it is made).
+    // paints, and a sphere that Test_mouse_move keeps under the pointer (it reads Camera.main every frame).
     static void BuildCrea()
     {
         MainCamera();

@@ -353,6 +353,7 @@ public static class OpenSaveProject
             // no file is written.
             Debug.Log("Can't save project: " + err);
             saving_recursively_now = 0;
+            savetofile = false;
         }
     }
     // для закрывающей части и отправки на Хранитель. SAVING THE END.

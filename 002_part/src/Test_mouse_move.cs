@@ -5,7 +5,7 @@ using UnityEngine;
 public class Test_mouse_move : MonoBehaviour
 {
     public Plane castedPlane = new Plane(Vector3.up,Vector3.zero);
-    public Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+    public Ray ray;
     public float hitDistance = 100;
     
     public virtual void  Main (){}
