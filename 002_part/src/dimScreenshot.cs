@@ -86,8 +86,9 @@ public static class dimScreenshot {
             }
         }
         // FileMode.Create overwrites an existing file.
-        FileStream fileStream = File.Open(path, FileMode.Create);
-        new BinaryWriter(fileStream).Write(numArray);
-        fileStream.Close();
+        using (FileStream fileStream = File.Open(path, FileMode.Create))
+        {
+            new BinaryWriter(fileStream).Write(numArray);
+        }
     }
 }
