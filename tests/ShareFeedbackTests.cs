@@ -80,6 +80,7 @@ public class ShareFeedbackTests
         Type("user@mail.example");
         Click(400, 230);
         Type(message);
+        mi.record_gui_click(42);
         Click(400, 385);
 
         Dictionary<string, string> record = WaitFor(() => Records("feedback.example").FirstOrDefault(r => r["message"] == message.Replace("&", "|amp|")));
@@ -90,6 +91,8 @@ public class ShareFeedbackTests
         string unpacked = Path.Combine(Application.persistentDataPath, "unpacked");
         CommonUtils.splitJoinedFile(packed, unpacked);
         Assert.Equal(new[] { ".html", ".jpg", ".prj", ".ssn" }, Directory.GetFiles(unpacked).Select(Path.GetExtension).OrderBy(e => e, StringComparer.Ordinal));
+        // Its clicks file holds the GUI clicks in its second section.
+        Assert.Contains(File.ReadAllText(Directory.GetFiles(unpacked, "*.ssn").Single()).Split("[!clk_arr_splitter!]")[1].Split('~'), c => c.StartsWith("42`"));
         File.Delete(unsent);
     }
 
