@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Text.Json;
 using System.Threading;
 using UnityEngine;
@@ -25,6 +26,22 @@ public class ShareFeedbackTests
         Assert.Equal(800, image.width);
         Assert.Equal(480, image.height);
         AssertNear(Camera.main.backgroundColor, image.GetPixel(400, 240));
+    }
+
+    [Fact]
+    public void OffAndroidTheScreenshotGoesToTheDataFolder()
+    {
+        StartApp();
+        Application.platform = RuntimePlatform.LinuxPlayer;
+        try
+        {
+            dimScreenshot.takeScreenshotToFile();
+        }
+        finally
+        {
+            Application.platform = RuntimePlatform.Android;
+        }
+        Assert.Single(Directory.GetFiles(Application.persistentDataPath, "*.png"));
     }
 
     [Fact]
@@ -63,6 +80,7 @@ public class ShareFeedbackTests
         Type("user@mail.example");
         Click(400, 230);
         Type(message);
+        mi.record_gui_click(42);
         Click(400, 385);
 
         Dictionary<string, string> record = WaitFor(() => Records("feedback.example").FirstOrDefault(r => r["message"] == message.Replace("&", "|amp|")));
@@ -73,6 +91,8 @@ public class ShareFeedbackTests
         string unpacked = Path.Combine(Application.persistentDataPath, "unpacked");
         CommonUtils.splitJoinedFile(packed, unpacked);
         Assert.Equal(new[] { ".html", ".jpg", ".prj", ".ssn" }, Directory.GetFiles(unpacked).Select(Path.GetExtension).OrderBy(e => e, StringComparer.Ordinal));
+        // Its clicks file holds the GUI clicks in its second section.
+        Assert.Contains(File.ReadAllText(Directory.GetFiles(unpacked, "*.ssn").Single()).Split("[!clk_arr_splitter!]")[1].Split('~'), c => c.StartsWith("42`"));
         File.Delete(unsent);
     }
 
@@ -83,6 +103,8 @@ public class ShareFeedbackTests
 
         Assert.Equal("127.0.0.1", mi.myip);
         Assert.True(WebUtility.checkInternetConnection());
+        // The session page lists the machine's addresses as written, e.g. 127.0.0.1.
+        Assert.All(WebUtility.getAllIpAddresses().Cast<object>(), a => Assert.True(IPAddress.TryParse(a.ToString(), out IPAddress ip) && ip.ToString() == a.ToString(), a.ToString()));
     }
 
     [Fact]
