@@ -66,6 +66,17 @@ public class PlanWallsFloorsTests
     }
 
     [Fact]
+    public void TheFreezeModeAndPlanVisibilityStayWhenLinesAreDrawn()
+    {
+        Main_Interface mi = OnThePlan();
+        Click("[texture button_image_toggle_freezing_btn]");
+        commonVars.visibility_of_2d_plan_show_furniture = false;
+        Draw(300, 200, 500, 200);
+        Assert.Equal(1, mi.freezing_mode);
+        Assert.False(commonVars.visibility_of_2d_plan_show_furniture);
+    }
+
+    [Fact]
     public void LeavingThePlanBuildsTheWallsWhichTheWallsWindowResizesAndTheToolbarMakesTransparent()
     {
         OnThePlan();
@@ -85,6 +96,17 @@ public class PlanWallsFloorsTests
         Assert.All(GameObject.FindGameObjectsWithTag("wallsQuad"), q => Assert.StartsWith(Main_Interface.walls_transparent_material.name, q.GetComponent<Renderer>().sharedMaterial.name));
         Click("[texture button_image_toggle_wals_transparency_btn]");
         Assert.All(GameObject.FindGameObjectsWithTag("wallsQuad"), q => Assert.StartsWith(Main_Interface.walls_default_material.name, q.GetComponent<Renderer>().sharedMaterial.name));
+    }
+
+    [Fact]
+    public void TheRoomWalkOverTheWallsLeavesEveryWallFaceItsSize()
+    {
+        Main_Interface mi = OnThePlan();
+        Draw(300, 200, 500, 200, 500, 200, 500, 350, 500, 350, 300, 350, 300, 350, 300, 200);
+        Click("[texture button_image_change_mode_btn_copy40483]");
+        Engine.Frames(3);
+        mi.findRooms();
+        Assert.All(GameObject.FindGameObjectsWithTag("wallsQuad"), q => Assert.Equal(Vector3.one, q.transform.localScale));
     }
 
     [Fact]
@@ -174,6 +196,17 @@ public class PlanWallsFloorsTests
         commonVars.plan_2d_lines_snap_size = snap;
         new Main_Interface().alignLines();
         Assert.Equal(new Rect(expected, expected + 10, expected + 100, 0), settings.linesArray[0]);
+    }
+
+    [Theory]
+    [InlineData("0,0,100,0 100,0,100,100 100,100,0,100 0,100,0,0")]
+    [InlineData("0,0,100,0 100,100,100,0 100,100,0,100 0,0,0,100")]
+    public void TheRoomSearchFindsOnlyWholeRoomsWhateverTheLinesDirections(string lines)
+    {
+        ArrayList plan = new ArrayList(lines.Split(' ').Select(l => l.Split(',').Select(float.Parse).ToArray()).Select(v => (object)new Rect(v[0], v[1], v[2], v[3])).ToArray());
+        new Main_Interface().squareCalculating_step2(plan);
+        Assert.NotEmpty(settings.squaresArr);
+        Assert.All(settings.squaresArr.Cast<ArrayList>(), room => Assert.Equal(4, room.Count));
     }
 
     [Theory]

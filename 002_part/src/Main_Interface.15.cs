@@ -66,7 +66,9 @@ public partial class Main_Interface : MonoBehaviour {
 	
 	public virtual  void  cancel_square_drawing (){
 		// cancel current drawind & clear drawn ares
-		finish_square_drawing();
+		if(square_drawing_mode){
+			finish_square_drawing();
+		}
 		
 		if(currentRoomSquare != null){
 			currentRoomSquare.Clear();
@@ -392,16 +394,21 @@ public partial class Main_Interface : MonoBehaviour {
 		 			
 		 			// When the walk touches the first quad again the loop is closed, and the chain
 		 			// is kept as a room only when it has more than two quads.
-		 			if(currentQuad.collider.bounds.Intersects(firstQuad.collider.bounds) && currentQuad != firstQuad){
-		 				 if(currentRoom.Count > 2){
-		 				 	allRooms.Add(currentRoom);
-			 			}
+		 			if(currentRoom.Count > 2 && currentQuad.collider.bounds.Intersects(firstQuad.collider.bounds) && currentQuad != firstQuad){
+		 				 allRooms.Add(currentRoom);
+		 				 i = gos.Length;
 		 			}else{
 			 			if(currentQuad.collider.bounds.Intersects(go2.collider.bounds) && currentQuad != go2){
 				 				Debug.Log("currentQuad Intersects go! (" + currentQuad.transform.parent.gameObject.name + " Intersects " + go2.transform.parent.gameObject.name + ")");
 				 				
 				 				currentRoom.Add(go2);
 				 				alreadyUsedQuads.Add(go2);
+				 				{
+									var tmpScaleVector = currentQuad.transform.localScale;
+									float tmpScale = 1;
+									tmpScaleVector.x=tmpScale;
+									currentQuad.transform.localScale = tmpScaleVector;
+				 				}
 				 				currentQuad = go2;
 					            // Recursion continues from the matched quad. The break stops this
 					            // level from adding other neighbours of the same quad.
@@ -511,8 +518,7 @@ public partial class Main_Interface : MonoBehaviour {
 		
 		n = 0;
 		// Runs num*num attempts. counter is incremented before use, so the first start line is
-		// index 1 and the index wraps to 0 at num. m != n compares against the loop count, not
-		// against counter.
+		// index 1 and the index wraps to 0 at num. m != counter keeps the walk off the start line.
 		for (n = 0; n < (num * num); n++){
 			
 			
@@ -544,12 +550,12 @@ public partial class Main_Interface : MonoBehaviour {
 					
 					var aa = false;
 					
-					if(nowV2.x == i.x && nowV2.y == i.y && m != n){
+					if(nowV2.x == i.x && nowV2.y == i.y && m != counter){
 						nowV2.x = i.width;
 						nowV2.y = i.height;
 						
 						aa = true;
-					}else if(nowV2.x == i.width && nowV2.y == i.height && m != n){
+					}else if(nowV2.x == i.width && nowV2.y == i.height && m != counter){
 						nowV2.x = i.x;
 						nowV2.y = i.y;
 						
