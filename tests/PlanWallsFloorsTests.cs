@@ -110,6 +110,24 @@ public class PlanWallsFloorsTests
     }
 
     [Fact]
+    public void WallsMadeAgainFromTheDialogsAreRebuiltOnceWhenThePlanIsLeft()
+    {
+        Main_Interface mi = OnTheEditor();
+        // The start makes the walls so when the settings hold lines: height, then thickness.
+        mi.makeWalls();
+        Engine.Frames(2);
+        Click("OK");
+        Engine.Frames(2);
+        Click("OK");
+        Engine.Frames(2);
+        Click("[texture button_image_change_mode_btn]");
+        Engine.Frames(2);
+        Click("[texture button_image_change_mode_btn_copy40483]");
+        Engine.Frames(3);
+        Assert.Single(Object.FindObjectsOfType(typeof(GameObject)).Cast<GameObject>(), g => g.name == "walls");
+    }
+
+    [Fact]
     public void AFloorHasTheTappedPointsAndTheHelperWindowFinishesOrDeletesIt()
     {
         Main_Interface mi = NewPlan();

@@ -917,13 +917,12 @@ public partial class Main_Interface : MonoBehaviour {
 	
 	public virtual  void  deleteWalls (){
 		
-		// Each call destroys at most one object found by the name "walls".
-		Destroy(GameObject.Find("walls"));
-		Destroy(GameObject.Find("walls"));
-		
-		Destroy(GameObject.Find("walls"));
-		Destroy(GameObject.Find("walls"));
-		Destroy(GameObject.Find("walls"));
+		// Destroy waits for the end of the frame, so every object named "walls" is found at once.
+		foreach (var go in GameObject.FindObjectsOfType(typeof(GameObject))){
+			if((go as GameObject).name == "walls"){
+				Destroy(go as GameObject);
+			}
+		}
 		
 	}
 		
