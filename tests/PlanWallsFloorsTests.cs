@@ -250,6 +250,10 @@ public class PlanWallsFloorsTests
         Assert.Equal(Round((start + end) / 2), Round(wall.transform.position));
         Assert.Equal(Round((end - start).normalized), Round(wall.transform.forward));
         Assert.Equal("wallsQuad wallsQuad wallsQuad wallsQuad wallsTop", string.Join(" ", wall.transform.Cast<Transform>().Select(q => q.tag)));
+        // A wall made with a material has it on every face.
+        Material material = new Material(Shader.Find("Diffuse"));
+        GameObject tinted = Main_Interface.DrawWallsMesh3D(start, end, 0.5f, 2f, material);
+        Assert.All(tinted.GetComponentsInChildren<Renderer>(), r => Assert.Equal(material, r.sharedMaterial));
     }
 
     // ---- Helpers -------------------------------------------------------------------------------------------------

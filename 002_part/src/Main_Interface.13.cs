@@ -212,13 +212,13 @@ elswitcher_change_mode_btn_copy40483 = true;
 	/// Stopping the render sets the mask back to 1.
 	/// </summary>
 	virtual public void  raytracer_startRender (){commonVars.render_camera = Camera.main.GetComponent<Camera>();
+// int.Parse throws on empty or non-numeric text, so it runs before render_mode and the camera mask
+// are changed.
+commonVars.render_resolution_height = int.Parse(commonVars.render_resolution_height_txt);
+commonVars.render_resolution_width = int.Parse(commonVars.render_resolution_width_txt);
 Camera.main.cullingMask = 0;
 commonVars.mode = "none";
 commonVars.render_mode = 1;
-// int.Parse throws on empty or non-numeric text. If it does, render_mode and the camera mask have
-// already been changed.
-commonVars.render_resolution_height = int.Parse(commonVars.render_resolution_height_txt);
-commonVars.render_resolution_width = int.Parse(commonVars.render_resolution_width_txt);
 // The old preview texture is destroyed before it is replaced, so repeated renders do not leak
 // textures.
 UnityEngine.Object.Destroy(commonVars.renderImagePreview);
@@ -330,9 +330,8 @@ UnityEngine.Object.DestroyImmediate(Quad1.GetComponent(typeof(MeshCollider)) as 
 UnityEngine.Object.DestroyImmediate( Quad2.GetComponent(typeof(MeshCollider)) as MeshCollider);
 UnityEngine.Object.DestroyImmediate( Quad5.GetComponent(typeof(MeshCollider)) as MeshCollider);
 
-// The parent is an empty GameObject with no Renderer, so this line would fail whenever a material
-// is passed.
-if (material!=null) wallsPlane.GetComponent<Renderer>().material = material;
+// The parent is an empty GameObject with no Renderer, so a material goes to the quads.
+if (material!=null) foreach (Renderer quadRenderer in wallsPlane.GetComponentsInChildren<Renderer>()) quadRenderer.material = material;
 return wallsPlane;} 
 	public static GameObject  DrawWallsMesh3D_cube ( Vector3  start,   Vector3  end,   float  width,   float  height,   Material  material){GameObject  box  =  GameObject.CreatePrimitive(PrimitiveType.Cube);
 Vector3  heading = end-start;

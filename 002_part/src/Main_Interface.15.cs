@@ -946,7 +946,7 @@ public partial class Main_Interface : MonoBehaviour {
 			var wp = new object[4];
 			var j = 0;
 			foreach (Transform c in go.transform){
-				if(j != 4){
+				if(j < 4){
 					wp[j] = (c.GetComponent("object_properties") as object_properties);
 				}
 				j ++;
