@@ -40,6 +40,11 @@ public class ScenesTests
         Assert.Contains("Button -4 -2 108 204 \"text\"", Printed("show"));
         Assert.Equal("", Printed("click 90 20"));
         Assert.Equal("test", Printed("click 50 100").Trim());
+        // A line with moving points has a handle at its start.
+        Dline line = GameObject.Find("LineClipDemo").GetComponent<LineClipDemo>().line1;
+        line.hasMovingPoints = true;
+        line.position = new Rect(50, 60, 150, 260);
+        Assert.Contains("RepeatButton 40 70 15 15", Printed("show"));
     }
 
     [Fact]

@@ -147,7 +147,7 @@ public class Dline {
                 {
                     // thickness / scale is integer division, so a scale above thickness gives a
                     // zero offset.
-                    if (hasMovingPoints && GUI.RepeatButton(new Rect((position.x - (float)(thickness / parent.xscale) + position.x) * (float)parent.xscale, (position.y + (float)(thickness / parent.yscale) + position.y) * (float)parent.yscale, (float)pointsThickness, (float)pointsThickness), String.Empty))
+                    if (hasMovingPoints && GUI.RepeatButton(new Rect((position.x - (float)(thickness / parent.xscale) + parent.position.x) * (float)parent.xscale, (position.y + (float)(thickness / parent.yscale) + parent.position.y) * (float)parent.yscale, (float)pointsThickness, (float)pointsThickness), String.Empty))
                     {
                         // While the handle is held, the line start shifts by the first touch's
                         // movement this frame; the end point stays put.
@@ -250,8 +250,8 @@ public class Dline {
             {
                 single += 180;
             }
-            // width / 2 is integer division, so an odd width of 5 gives an offset of 2, not 3.
-            num = (int)Mathf.Ceil((float)(width / 2));
+            // An odd width rounds the half up: 5 gives an offset of 3.
+            num = (int)Mathf.Ceil((float)width / 2);
             // The GUI matrix is rotated about the start point and rotated back after drawing, so
             // later controls are unaffected.
             GUIUtility.RotateAroundPivot(single, new Vector2(pos.x, pos.y));
@@ -289,7 +289,7 @@ public class Dline {
             {
                 single += 180;
             }
-            num = (int)Mathf.Ceil((float)(width / 2));
+            num = (int)Mathf.Ceil((float)width / 2);
             GUIUtility.RotateAroundPivot(single, new Vector2(pos.x, pos.y));
             GUI.DrawTexture(new Rect(pos.x, pos.y - (float)num, vector2.magnitude, (float)width), parent.modgui_private_lineTex);
             GUIUtility.RotateAroundPivot(-single, new Vector2(pos.x, pos.y));
