@@ -196,6 +196,14 @@ public class FurnitureSelectionTests : IDisposable
         Click("[texture button_image_object_props_btn]");
         Click("[texture button_image_paste_properties_btn]");
         Assert.Equal(copied, other.transform.Find("body").GetComponent<Renderer>().material.color);
+        // Pasted on a wall, a piece's tiling is kept as it was copied.
+        Click("[texture button_image_toggle_wals_transparency_btn]");
+        GameObject wall = GameObject.FindGameObjectsWithTag("wallsQuad").First(q => q.collider != null && q.transform.parent.name.StartsWith("wall"));
+        Tap(ScreenPoint(wall));
+        Assert.Equal("wallsQuad", commonVars.temp_changing_object.tag);
+        Click("[texture button_image_paste_properties_btn]");
+        Assert.Equal(other.GetComponent<object_properties>().tiling_slider_w, commonVars.temp_changing_object.GetComponent<object_properties>().tiling_slider_w);
+        Click("[texture button_image_toggle_wals_transparency_btn]");
 
         int count = GameObject.FindGameObjectsWithTag("createdObjects").Length;
         Click("[texture button_image_duplicate_btn]");

@@ -24,7 +24,7 @@ public partial class Main_Interface : MonoBehaviour
 			if (commonVars.temp_changing_object.tag == "wallsQuad")
 			{
 				// For walls only, stores the longer horizontal side of the collider bounds;
-				// pasting onto another wall divides by this length, so it must come from a wall.
+				// pasting onto another wall divides by this length. Other objects store 0.
 				Vector3 _size = commonVars.temp_changing_object.collider.bounds.size;
 				if(_size.x >= _size.z)
 				{
@@ -34,6 +34,10 @@ public partial class Main_Interface : MonoBehaviour
 				{
 					copied__object_collider_size_if_wall = _size.z;
 				}
+			}
+			else
+			{
+				copied__object_collider_size_if_wall = 0;
 			}
 			copied__nonstandard_texture_used_now = props.nonstandard_texture_used_now;
 			copied__nonstandard_texture_number = props.nonstandard_texture_number;
@@ -75,16 +79,15 @@ public partial class Main_Interface : MonoBehaviour
 			
 			
 			float prop_up_x = copied__tiling_slider_w;
-			if (commonVars.temp_changing_object.tag == "wallsQuad")
+			if (commonVars.temp_changing_object.tag == "wallsQuad" && copied__object_collider_size_if_wall > 0)
 			{
 				Vector3 _size = commonVars.temp_changing_object.collider.bounds.size;
 				if(_size.x >= _size.z)
 				{
 					// Rescales horizontal tiling by the ratio of the copied wall's long side to
 					// this wall's long side, so the texture keeps its physical repeat size.
-					// Example: slider 100, copied wall 4, this wall 2: 100 / (4/2*0.94) ≈ 53.2. If
-					// copied__object_collider_size_if_wall was never set by a wall copy, the
-					// divisor can be zero and the result becomes infinite.
+					// Example: slider 100, copied wall 4, this wall 2: 100 / (4/2*0.94) ≈ 53.2. A
+					// copy from anything but a wall leaves the tiling as it was copied.
 					prop_up_x /= copied__object_collider_size_if_wall / _size.x * 0.94f;
 				}
 				else
