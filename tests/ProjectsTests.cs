@@ -202,6 +202,15 @@ public class ProjectsTests : IDisposable
         Assert.Equal(new[] { "ptest-one", "ptest-two" }, mi.creagui_list_my_projects_list_array.OrderBy(n => n));
     }
 
+    [Fact]
+    public void OnAnIPhoneTheFoldersAreMadeInTheAppsDataFolder()
+    {
+        Application.platform = RuntimePlatform.IPhonePlayer;
+        new Main_Interface().createHouseplanDirectoriesIfDoesntExist();
+        Application.platform = RuntimePlatform.Android;
+        Assert.True(Directory.Exists(Path.Combine(Application.persistentDataPath, "Houseplan", "Projects")));
+    }
+
     // A project file as the app writes it: a box with a value of its own in each field, a wall face found by its
     // path, the offsets, four lines and a room.
     const string Box = "s-1_p0|2|2|2|#splitter2#createdObjects#splitter2#1cm_Cube#splitter2#2#splitter2#2#splitter2#150#splitter2#50#splitter2#True#splitter2#3#splitter2#0.2#splitter2#0.4#splitter2#0.6#splitter2#1#splitter2#1.5#splitter2#1#splitter2#-0.75#splitter2#-0#splitter2#90#splitter2#0#splitter2#1#splitter2#1.5#splitter2#1#splitter2##splitter2#No_Verts";

@@ -574,7 +574,7 @@ public partial class Main_Interface : MonoBehaviour
 		{
 			if (Application.platform == RuntimePlatform.IPhonePlayer)
 			{
-				path = "file://" + Application.persistentDataPath;
+				path = Application.persistentDataPath;
 			}
 			else
 			{
@@ -627,7 +627,7 @@ public partial class Main_Interface : MonoBehaviour
 				}
 				else
 				{
-					path = "file://" + Application.persistentDataPath + "/Pictures";
+					path = Application.persistentDataPath + "/Pictures";
 				}
 			}
 			else
