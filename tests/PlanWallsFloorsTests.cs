@@ -66,6 +66,17 @@ public class PlanWallsFloorsTests
     }
 
     [Fact]
+    public void TheFreezeModeAndPlanVisibilityStayWhenLinesAreDrawn()
+    {
+        Main_Interface mi = OnThePlan();
+        Click("[texture button_image_toggle_freezing_btn]");
+        commonVars.visibility_of_2d_plan_show_furniture = false;
+        Draw(300, 200, 500, 200);
+        Assert.Equal(1, mi.freezing_mode);
+        Assert.False(commonVars.visibility_of_2d_plan_show_furniture);
+    }
+
+    [Fact]
     public void LeavingThePlanBuildsTheWallsWhichTheWallsWindowResizesAndTheToolbarMakesTransparent()
     {
         OnThePlan();
@@ -85,6 +96,35 @@ public class PlanWallsFloorsTests
         Assert.All(GameObject.FindGameObjectsWithTag("wallsQuad"), q => Assert.StartsWith(Main_Interface.walls_transparent_material.name, q.GetComponent<Renderer>().sharedMaterial.name));
         Click("[texture button_image_toggle_wals_transparency_btn]");
         Assert.All(GameObject.FindGameObjectsWithTag("wallsQuad"), q => Assert.StartsWith(Main_Interface.walls_default_material.name, q.GetComponent<Renderer>().sharedMaterial.name));
+    }
+
+    [Fact]
+    public void TheRoomWalkOverTheWallsLeavesEveryWallFaceItsSize()
+    {
+        Main_Interface mi = OnThePlan();
+        Draw(300, 200, 500, 200, 500, 200, 500, 350, 500, 350, 300, 350, 300, 350, 300, 200);
+        Click("[texture button_image_change_mode_btn_copy40483]");
+        Engine.Frames(3);
+        mi.findRooms();
+        Assert.All(GameObject.FindGameObjectsWithTag("wallsQuad"), q => Assert.Equal(Vector3.one, q.transform.localScale));
+    }
+
+    [Fact]
+    public void WallsMadeAgainFromTheDialogsAreRebuiltOnceWhenThePlanIsLeft()
+    {
+        Main_Interface mi = OnTheEditor();
+        // The start makes the walls so when the settings hold lines: height, then thickness.
+        mi.makeWalls();
+        Engine.Frames(2);
+        Click("OK");
+        Engine.Frames(2);
+        Click("OK");
+        Engine.Frames(2);
+        Click("[texture button_image_change_mode_btn]");
+        Engine.Frames(2);
+        Click("[texture button_image_change_mode_btn_copy40483]");
+        Engine.Frames(3);
+        Assert.Single(Object.FindObjectsOfType(typeof(GameObject)).Cast<GameObject>(), g => g.name == "walls");
     }
 
     [Fact]
@@ -177,6 +217,17 @@ public class PlanWallsFloorsTests
     }
 
     [Theory]
+    [InlineData("0,0,100,0 100,0,100,100 100,100,0,100 0,100,0,0")]
+    [InlineData("0,0,100,0 100,100,100,0 100,100,0,100 0,0,0,100")]
+    public void TheRoomSearchFindsOnlyWholeRoomsWhateverTheLinesDirections(string lines)
+    {
+        ArrayList plan = new ArrayList(lines.Split(' ').Select(l => l.Split(',').Select(float.Parse).ToArray()).Select(v => (object)new Rect(v[0], v[1], v[2], v[3])).ToArray());
+        new Main_Interface().squareCalculating_step2(plan);
+        Assert.NotEmpty(settings.squaresArr);
+        Assert.All(settings.squaresArr.Cast<ArrayList>(), room => Assert.Equal(4, room.Count));
+    }
+
+    [Theory]
     [InlineData("0,0 40,0 40,40 0,40", "1.00 м²")]
     [InlineData("0,40 40,40 40,0 0,0", "1.00 м²")]
     public void ARoomsAreaIsItsShoelaceAreaInSquareMetres(string corners, string label)
@@ -210,6 +261,10 @@ public class PlanWallsFloorsTests
         Assert.Equal(Round((start + end) / 2), Round(wall.transform.position));
         Assert.Equal(Round((end - start).normalized), Round(wall.transform.forward));
         Assert.Equal("wallsQuad wallsQuad wallsQuad wallsQuad wallsTop", string.Join(" ", wall.transform.Cast<Transform>().Select(q => q.tag)));
+        // A wall made with a material has it on every face.
+        Material material = new Material(Shader.Find("Diffuse"));
+        GameObject tinted = Main_Interface.DrawWallsMesh3D(start, end, 0.5f, 2f, material);
+        Assert.All(tinted.GetComponentsInChildren<Renderer>(), r => Assert.Equal(material, r.sharedMaterial));
     }
 
     // ---- Helpers -------------------------------------------------------------------------------------------------
