@@ -66,13 +66,13 @@ public partial class Main_Interface : MonoBehaviour
 		{
 			object_properties props = (object_properties) commonVars.temp_changing_object.GetComponent("object_properties");
 			
-			// A disk texture takes priority over a numbered standard texture; numbers of 1 or less
-			// apply no texture here, and the object keeps whatever texture it has.
+			// A disk texture takes priority over a numbered standard texture; with no number (-1)
+			// no texture is applied here, and the object keeps whatever texture it has.
 			if(copied__texture_from_disk_path!=string.Empty) 
 			{
 				createPrimitivesClass.texturizeObject(commonVars.temp_changing_object, copied__object_texture);
 			}
-			else if (copied__nonstandard_texture_number>1) 
+			else if (copied__nonstandard_texture_number>-1) 
 			{
 				setStandardTextureToObject(copied__nonstandard_texture_number);
 			}

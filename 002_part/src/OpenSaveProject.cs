@@ -651,14 +651,14 @@ public static class OpenSaveProject
                     _temporary_object_properties.object_color.a = float.Parse(_settdetr [12]);
 
                     // Field 22 is read before the texture choice below. A disk texture takes
-                    // priority, and a standard texture is applied only when its number is above 1.
+                    // priority, and a standard texture is applied only when it has a number (-1 is none).
                     _temporary_object_properties.texture_from_disk_path = _settdetr [22];
                         // setStandardTextureToObject takes no object, so the target is passed
                         // through this shared variable.
                         commonVars.temp_changing_object = _new_gameobj_;
                         if (_temporary_object_properties.texture_from_disk_path != string.Empty)
                             mainScript.setfiletexture(_temporary_object_properties.texture_from_disk_path, _new_gameobj_);
-                        else if (_temporary_object_properties.nonstandard_texture_number > 1)
+                        else if (_temporary_object_properties.nonstandard_texture_number > -1)
                             mainScript.setStandardTextureToObject(_temporary_object_properties.nonstandard_texture_number);
 
                     // бявнали в колоризинг объект прэдьявлениэ объэкта яко скинЧайлдрэн
