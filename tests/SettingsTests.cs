@@ -157,6 +157,20 @@ public class SettingsTests
         Assert.Contains(Show(), l => l.EndsWith(" \"6\""));
     }
 
+    // A pick in a row's list that Cancel throws away leaves the caller's array in its order.
+    [Fact]
+    public void CancelInThePanelUndoesAListPick()
+    {
+        Main_Interface mi = OnTheEditor();
+        string[] names = { "qqq", "www" };
+        mi.settingBox(new System.Collections.ArrayList { names }, new System.Collections.ArrayList { "Names" }, false, null, null, null, null, null);
+        Click("qqq");
+        Click("www");
+        Assert.Equal(new[] { "www", "qqq" }, names);
+        Click(Localization.dialog_cancel);
+        Assert.Equal(new[] { "qqq", "www" }, names);
+    }
+
     static void OpenSettings()
     {
         Click("[texture button_image_menu_btn]");

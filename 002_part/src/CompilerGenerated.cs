@@ -10,7 +10,6 @@ global using ColorAction = CompilerGenerated.ColorAction;
 global using TextureItemCallback = CompilerGenerated.TextureItemCallback;
 global using TextureArrayCallback = CompilerGenerated.TextureArrayCallback;
 global using RectCallback = CompilerGenerated.RectCallback;
-global using FocusedControlNameGetter = CompilerGenerated.FocusedControlNameGetter;
 global using WindowFuncAdapter = CompilerGenerated.WindowFuncAdapter;
 using System;
 using System.Collections;
@@ -108,13 +107,6 @@ namespace CompilerGenerated
 		readonly Action<Rect> f;
 		public RectCallback(Action<Rect> f) { this.f = f; }
 		public object Call(object[] args) { f((Rect)args[0]); return null; }
-	}
-
-	public sealed class FocusedControlNameGetter : ICallable
-	{
-		readonly Func<string> f;
-		public FocusedControlNameGetter(Func<string> f) { this.f = f; }
-		public object Call(object[] args) { return f(); }
 	}
 
 	public static class WindowFuncAdapter

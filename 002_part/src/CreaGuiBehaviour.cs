@@ -680,11 +680,11 @@ public class CreaGuiBehaviour : MonoBehaviour
 		{
 			try
 			{
-				// The dialog closes before the parse, so bad input closes it and only logs. No
-				// callback runs and the typed text stays.
-				this.show_creagui_enternumdialog = false;
+				// The number is parsed before the dialog closes, so bad input keeps it open for
+				// correction and no callback runs. The parse error is only logged.
 				ICallable callable = this.okfunc_enternumdialog;
 				float num = float.Parse(this.creagui_textfield_enternumdialog, System.Globalization.CultureInfo.InvariantCulture);
+				this.show_creagui_enternumdialog = false;
 				callable.Call(new object[] { num });
 			}
 			catch (Exception)

@@ -250,8 +250,8 @@ public class Dline {
             {
                 single += 180;
             }
-            // An odd width rounds the half up: 5 gives an offset of 3.
-            num = (int)Mathf.Ceil((float)width / 2);
+            // width / 2 is integer division, so an odd width of 5 gives an offset of 2, not 3.
+            num = (int)Mathf.Ceil((float)(width / 2));
             // The GUI matrix is rotated about the start point and rotated back after drawing, so
             // later controls are unaffected.
             GUIUtility.RotateAroundPivot(single, new Vector2(pos.x, pos.y));
@@ -289,7 +289,7 @@ public class Dline {
             {
                 single += 180;
             }
-            num = (int)Mathf.Ceil((float)width / 2);
+            num = (int)Mathf.Ceil((float)(width / 2));
             GUIUtility.RotateAroundPivot(single, new Vector2(pos.x, pos.y));
             GUI.DrawTexture(new Rect(pos.x, pos.y - (float)num, vector2.magnitude, (float)width), parent.modgui_private_lineTex);
             GUIUtility.RotateAroundPivot(-single, new Vector2(pos.x, pos.y));

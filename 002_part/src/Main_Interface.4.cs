@@ -502,6 +502,7 @@ public partial class Main_Interface : MonoBehaviour
 		{
 			if (GUI.Button (new Rect (5, creadyn_rect.height - 50, 100, 45), Localization.dialog_cancel))
 			{
+				creadyn_reset_replaces ();
 				if (!RuntimeServices.EqualityOperator(creadyn_cancel_btn_function, null))
 					creadyn_cancel_btn_function.Call (new object[]{});
 				closeSettingBox ();
