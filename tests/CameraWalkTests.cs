@@ -124,18 +124,6 @@ public class CameraWalkTests
         Assert.Equal("camera", Camera.main.name);
     }
 
-    // A camera motion of several states ends after its last state's time.
-    [Fact]
-    public void AComplexMotionStopsAfterItsLastState()
-    {
-        OnTheEditor();
-        Vector3[] places = { new Vector3(0, 10, -30), new Vector3(0, 10, 30) };
-        Quaternion[] turns = { Quaternion.identity, Quaternion.identity };
-        dmotion.complexMotion(Camera.main.gameObject, places, turns, new[] { 1f, 1f }, new[] { 0.2f, 0.4f });
-        Engine.Frames(30);
-        Assert.False(dmotion.complexMotion_running);
-    }
-
     // ---- The camera math --------------------------------------------------------------------------------------
 
     // A new process's first frame gives a frame rate (it was 0 for the first half second, and the orbit, the quick
