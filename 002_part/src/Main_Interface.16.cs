@@ -465,6 +465,8 @@ public partial class Main_Interface : MonoBehaviour
         texxx.Resize(loaded.width, loaded.height);
         texxx.SetPixels(loaded.GetPixels());
         texxx.Apply();
+        Destroy(loaded);
+        www.Dispose();
     }
 
     //get photo from webcam and container
