@@ -32,19 +32,16 @@ public class RotationManipulator : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void changeManipMaterial()
     {
-        float num = 0.8f;
-        UnityEngine.Color color = this.RotateXHandle.GetComponent<UnityEngine.Renderer>().material.color;
-        float num2 = 0.8f;
-        float num4 = color.a = num;
-        UnityEngine.Color color3 = this.RotateXHandle.GetComponent<UnityEngine.Renderer>().material.color = color;
-        num2 = 0.8f;
-        UnityEngine.Color color4 = this.RotateYHandle.GetComponent<UnityEngine.Renderer>().material.color;
-        float num3 = color4.a = num2;
-        color3 = this.RotateYHandle.GetComponent<UnityEngine.Renderer>().material.color = color4;
-        num2 = 0.8f;
-        color4 = this.RotateZHandle.GetComponent<UnityEngine.Renderer>().material.color;
-        float num5 = color4.a = num2;
-        color3 = this.RotateZHandle.GetComponent<UnityEngine.Renderer>().material.color = color4;
+        float idleAlpha = 0.8f;
+        UnityEngine.Color xColor = this.RotateXHandle.GetComponent<UnityEngine.Renderer>().material.color;
+        xColor.a = idleAlpha;
+        this.RotateXHandle.GetComponent<UnityEngine.Renderer>().material.color = xColor;
+        UnityEngine.Color handleColor = this.RotateYHandle.GetComponent<UnityEngine.Renderer>().material.color;
+        handleColor.a = idleAlpha;
+        this.RotateYHandle.GetComponent<UnityEngine.Renderer>().material.color = handleColor;
+        handleColor = this.RotateZHandle.GetComponent<UnityEngine.Renderer>().material.color;
+        handleColor.a = idleAlpha;
+        this.RotateZHandle.GetComponent<UnityEngine.Renderer>().material.color = handleColor;
     }
 
     public virtual void Start()
@@ -57,12 +54,12 @@ public class RotationManipulator : UnityEngine.MonoBehaviour
 
     public virtual void OnMouseDown(object clobject)
     {
-        object obj2 = clobject;
+        object pressedObject = clobject;
         if (!(clobject is UnityEngine.GameObject))
         {
-            obj2 = RuntimeServices.Coerce(obj2, typeof(UnityEngine.GameObject));
+            pressedObject = RuntimeServices.Coerce(pressedObject, typeof(UnityEngine.GameObject));
         }
-        this.rotatingObj = (UnityEngine.GameObject) obj2;
+        this.rotatingObj = (UnityEngine.GameObject) pressedObject;
         if ((this.rotatingObj.name == "ro_x") | (this.rotatingObj.name == "ro_y"))
         {
             this.rotating = true;
@@ -71,10 +68,10 @@ public class RotationManipulator : UnityEngine.MonoBehaviour
         {
             this.rotating = true;
         }
-        float num = 0.4f;
+        float pressedAlpha = 0.4f;
         UnityEngine.Color color = this.rotatingObj.GetComponent<UnityEngine.Renderer>().material.color;
-        float num2 = color.a = num;
-        UnityEngine.Color color3 = this.rotatingObj.GetComponent<UnityEngine.Renderer>().material.color = color;
+        color.a = pressedAlpha;
+        this.rotatingObj.GetComponent<UnityEngine.Renderer>().material.color = color;
         // Selection stays blocked while a handle is held so the same touch does not also select or
         // deselect scene objects.
         commonVars.blockSelection = true;
@@ -89,18 +86,18 @@ public class RotationManipulator : UnityEngine.MonoBehaviour
             if ((this.rotatingObj.name == "ro_x") | (this.rotatingObj.name == "ro_y"))
             {
                 this.rotating = false;
-                float num = 0.8f;
+                float idleAlpha = 0.8f;
                 UnityEngine.Color color = this.rotatingObj.GetComponent<UnityEngine.Renderer>().material.color;
-                float num2 = color.a = num;
-                UnityEngine.Color color3 = this.rotatingObj.GetComponent<UnityEngine.Renderer>().material.color = color;
+                color.a = idleAlpha;
+                this.rotatingObj.GetComponent<UnityEngine.Renderer>().material.color = color;
             }
             else if (this.rotatingObj.name == "ro_z")
             {
                 this.rotating = false;
-                float num = 0.8f;
+                float idleAlpha = 0.8f;
                 UnityEngine.Color color = this.rotatingObj.GetComponent<UnityEngine.Renderer>().material.color;
-                float num2 = color.a = num;
-                UnityEngine.Color color3 = this.rotatingObj.GetComponent<UnityEngine.Renderer>().material.color = color;
+                color.a = idleAlpha;
+                this.rotatingObj.GetComponent<UnityEngine.Renderer>().material.color = color;
             }
         }
         catch (Exception) { }
@@ -120,7 +117,7 @@ public class RotationManipulator : UnityEngine.MonoBehaviour
         {
             this.OnMouseUp();
         }
-        bool flag = true;
+        bool touchingFlag = true;
         if ((UnityEngine.GUIUtility.hotControl == 0) && (!commonVars.mode2d && (!UnityEngine.Input.GetKey(UnityEngine.KeyCode.LeftControl) && (!UnityEngine.Input.GetKey(UnityEngine.KeyCode.LeftShift) && ((UnityEngine.Input.touchCount < 2) && (UnityEngine.GameObject.Find("ro_y") != null))))))
         {
             // Only the raw quaternion components are overwritten here, not Euler angles, so
@@ -137,65 +134,64 @@ public class RotationManipulator : UnityEngine.MonoBehaviour
             manipRotation.z = 0;
             this.romanip.transform.rotation = manipRotation;
             UnityEngine.Ray ray = UnityEngine.Camera.main.ScreenPointToRay(commonVars.GetTouchPos(0));
-            UnityEngine.RaycastHit hitInfo = new UnityEngine.RaycastHit();
-            UnityEngine.RaycastHit hit2 = hitInfo;
-            if (UnityEngine.Physics.Raycast(ray, out hit2, 1000f))
+            UnityEngine.RaycastHit hit = new UnityEngine.RaycastHit();
+            if (UnityEngine.Physics.Raycast(ray, out hit, 1000f))
             {
                 this.nowTouching = true;
-                this.LastHitName = hit2.collider.gameObject.name;
-                bool b = true;
-                if (b == commonVars.GetTouchPhaseBegin(0))
+                this.LastHitName = hit.collider.gameObject.name;
+                bool phaseFlag = true;
+                if (phaseFlag == commonVars.GetTouchPhaseBegin(0))
                 {
                     // Only hits tagged "not_editable" (the handle objects) start a drag; touches
                     // on ordinary scene objects are left to the selection controller.
-                    if (hit2.collider.gameObject.tag == "not_editable")
+                    if (hit.collider.gameObject.tag == "not_editable")
                     {
-                        this.OnMouseDown(hit2.collider.gameObject);
+                        this.OnMouseDown(hit.collider.gameObject);
                     }
                 }
-                else if ((b == commonVars.GetTouchPhaseEnd(0)) && (commonVars.rotation_snap > 0))
+                else if ((phaseFlag == commonVars.GetTouchPhaseEnd(0)) && (commonVars.rotation_snap > 0))
                 {
                     for (int i = 0; i < commonVars.selectedObjects.Count; i++)
                     {
-                        object end = commonVars.selectedObjects[i];
-                        if (!(end is UnityEngine.GameObject))
+                        object selected = commonVars.selectedObjects[i];
+                        if (!(selected is UnityEngine.GameObject))
                         {
-                            end = RuntimeServices.Coerce(end, typeof(UnityEngine.GameObject));
+                            selected = RuntimeServices.Coerce(selected, typeof(UnityEngine.GameObject));
                         }
-                        UnityEngine.GameObject obj3 = (UnityEngine.GameObject) end;
+                        UnityEngine.GameObject selectedObj = (UnityEngine.GameObject) selected;
                         // Rounds each Euler angle to the nearest multiple of rotation_snap by
                         // adding half a step and flooring. With snap 15 and x = 37: floor((37 + 7)
                         // / 15) * 15 = 30; with x = 38: floor(45 / 15) * 15 = 45. The half step
                         // uses integer division when rotation_snap is an integer, so an odd snap
                         // of 15 adds 7, not 7.5.
-                        float num3 = UnityEngine.Mathf.Floor((obj3.transform.rotation.eulerAngles.x + ((float) (commonVars.rotation_snap / 2))) / ((float) commonVars.rotation_snap)) * commonVars.rotation_snap;
-                        UnityEngine.Quaternion rotation = obj3.transform.rotation;
+                        float snappedAngle = UnityEngine.Mathf.Floor((selectedObj.transform.rotation.eulerAngles.x + (commonVars.rotation_snap / 2)) / commonVars.rotation_snap) * commonVars.rotation_snap;
+                        UnityEngine.Quaternion rotation = selectedObj.transform.rotation;
                         UnityEngine.Vector3 eulerAngles = rotation.eulerAngles;
-                        float num2 = eulerAngles.x = num3;
-                        UnityEngine.Vector3 vector2 = rotation.eulerAngles = eulerAngles;
-                        UnityEngine.Quaternion quaternion2 = obj3.transform.rotation = rotation;
+                        eulerAngles.x = snappedAngle;
+                        rotation.eulerAngles = eulerAngles;
+                        selectedObj.transform.rotation = rotation;
                         // Each axis rereads the transform after the previous axis was written,
                         // because Unity may re-express the Euler triple when the quaternion is
                         // rebuilt; x, y and z snaps are applied one after another and are not
                         // independent.
-                        num3 = UnityEngine.Mathf.Floor((obj3.transform.rotation.eulerAngles.y + ((float) (commonVars.rotation_snap / 2))) / ((float) commonVars.rotation_snap)) * commonVars.rotation_snap;
-                        rotation = obj3.transform.rotation;
+                        snappedAngle = UnityEngine.Mathf.Floor((selectedObj.transform.rotation.eulerAngles.y + (commonVars.rotation_snap / 2)) / commonVars.rotation_snap) * commonVars.rotation_snap;
+                        rotation = selectedObj.transform.rotation;
                         eulerAngles = rotation.eulerAngles;
-                        float num4 = eulerAngles.y = num3;
-                        vector2 = rotation.eulerAngles = eulerAngles;
-                        quaternion2 = obj3.transform.rotation = rotation;
-                        num3 = UnityEngine.Mathf.Floor((obj3.transform.rotation.eulerAngles.z + ((float) (commonVars.rotation_snap / 2))) / ((float) commonVars.rotation_snap)) * commonVars.rotation_snap;
-                        rotation = obj3.transform.rotation;
+                        eulerAngles.y = snappedAngle;
+                        rotation.eulerAngles = eulerAngles;
+                        selectedObj.transform.rotation = rotation;
+                        snappedAngle = UnityEngine.Mathf.Floor((selectedObj.transform.rotation.eulerAngles.z + (commonVars.rotation_snap / 2)) / commonVars.rotation_snap) * commonVars.rotation_snap;
+                        rotation = selectedObj.transform.rotation;
                         eulerAngles = rotation.eulerAngles;
-                        float num5 = eulerAngles.z = num3;
-                        vector2 = rotation.eulerAngles = eulerAngles;
-                        quaternion2 = obj3.transform.rotation = rotation;
+                        eulerAngles.z = snappedAngle;
+                        rotation.eulerAngles = eulerAngles;
+                        selectedObj.transform.rotation = rotation;
                     }
                 }
             }
             // nowTouching is set only when a raycast hit something, so a touch that starts and
             // ends on empty space never calls OnMouseUp and never restores the handle alpha.
-            if (commonVars.GetTouchPhaseEnd(0) && (this.nowTouching == flag))
+            if (commonVars.GetTouchPhaseEnd(0) && (this.nowTouching == touchingFlag))
             {
                 this.OnMouseUp();
                 this.nowTouching = false;
@@ -203,13 +199,13 @@ public class RotationManipulator : UnityEngine.MonoBehaviour
             if (this.rotating)
             {
                 this.camobjrY = this.fullcamgroup.transform.eulerAngles.y;
-                float num = 0f;
-                float num2 = 0f;
-                float num3 = 0f;
-                UnityEngine.Vector2 vector = commonVars.touchDeltaPos(0);
+                float xTurn = 0f;
+                float yTurn = 0f;
+                float zTurn = 0f;
+                UnityEngine.Vector2 touchDelta = commonVars.touchDeltaPos(0);
                 if (this.rotatingObj.name == "ro_x")
                 {
-                    this.dpos = (vector.y / 100f) * commonVars.manipulationSpeed;
+                    this.dpos = (touchDelta.y / 100f) * commonVars.manipulationSpeed;
                     // When the camera group faces backwards (yaw between 90 and 270) a vertical
                     // drag would turn the object the wrong way, so the sign is flipped to keep
                     // drag direction matched to what the user sees.
@@ -217,40 +213,40 @@ public class RotationManipulator : UnityEngine.MonoBehaviour
                     {
                         this.dpos *= -1;
                     }
-                    num -= this.dpos;
+                    xTurn -= this.dpos;
                 }
                 else if (this.rotatingObj.name == "ro_y")
                 {
-                    this.dpos = (vector.x / 100f) * commonVars.manipulationSpeed;
-                    num2 -= this.dpos;
+                    this.dpos = (touchDelta.x / 100f) * commonVars.manipulationSpeed;
+                    yTurn -= this.dpos;
                 }
                 else if (this.rotatingObj.name == "ro_z")
                 {
-                    this.dpos = (vector.y / 100f) * commonVars.manipulationSpeed;
+                    this.dpos = (touchDelta.y / 100f) * commonVars.manipulationSpeed;
                     // The z handle uses a different half circle (180 to 360) than x for the same
                     // flip, because its axis sits sideways to the camera.
                     if ((this.camobjrY > 180f) && (this.camobjrY < 360f))
                     {
                         this.dpos *= -1;
                     }
-                    num3 += this.dpos;
+                    zTurn += this.dpos;
                 }
                 // Divides the per-frame rotation by a factor that grows with frame rate, so faster
                 // frames take smaller steps. At framerate 60 the divisor is 60 / 200 + 0.5 = 0.8;
                 // at 120 it is 1.1.
-                float num4 = (commonVars.framerate / 200f) + 0.5f;
+                float framerateDivisor = (commonVars.framerate / 200f) + 0.5f;
                 for (int i = 0; i < commonVars.selectedObjects.Count; i++)
                 {
-                    object obj4 = commonVars.selectedObjects[i];
-                    if (!(obj4 is UnityEngine.GameObject))
+                    object selected = commonVars.selectedObjects[i];
+                    if (!(selected is UnityEngine.GameObject))
                     {
-                        obj4 = RuntimeServices.Coerce(obj4, typeof(UnityEngine.GameObject));
+                        selected = RuntimeServices.Coerce(selected, typeof(UnityEngine.GameObject));
                     }
-                    UnityEngine.GameObject obj3 = (UnityEngine.GameObject) obj4;
+                    UnityEngine.GameObject selectedObj = (UnityEngine.GameObject) selected;
                     // The x and z amounts are negated again here and z was added rather than
                     // subtracted above; changing either sign on its own reverses that handle's
                     // drag direction.
-                    obj3.transform.Rotate((-num * 40f) / num4, (num2 * 40f) / num4, (-num3 * 40f) / num4, commonVars.rotationmode);
+                    selectedObj.transform.Rotate((-xTurn * 40f) / framerateDivisor, (yTurn * 40f) / framerateDivisor, (-zTurn * 40f) / framerateDivisor, commonVars.rotationmode);
                 }
             }
         }
