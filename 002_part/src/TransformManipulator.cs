@@ -139,14 +139,12 @@ public class TransformManipulator : MonoBehaviour
 				manipRot.x=0;
 				trmanip.transform.rotation=manipRot;
 
-				int r=180;
 				manipRot=trmanip.transform.rotation;
-				manipRot.y=r;
+				manipRot.y=180;
 				trmanip.transform.rotation=manipRot;
 
-				r=0;
 				manipRot=trmanip.transform.rotation;
-				manipRot.z=r;
+				manipRot.z=0;
 				trmanip.transform.rotation=manipRot;
 
 				ray = UnityEngine.Camera.main.ScreenPointToRay(commonVars.GetTouchPos(0));
@@ -213,8 +211,8 @@ public class TransformManipulator : MonoBehaviour
 					}
 					}
 				}
-				var touchEnd1 = true;
-				if (commonVars.GetTouchPhaseEnd(0) && nowTouching == touchEnd1)
+				var touchingFlag = true;
+				if (commonVars.GetTouchPhaseEnd(0) && nowTouching == touchingFlag)
     {
 					OnMouseUp();
 					nowTouching=false;
@@ -362,10 +360,10 @@ public class TransformManipulator : MonoBehaviour
 							// Uses the last object from the loop. The gap from its bottom to the
 							// floor is multiplied by 50 and floored: a bottom 0.3 above the floor
 							// shows 15.
-							float aaa = Mathf.Floor((obj.transform.position.y - (obj.GetComponent<Collider>().bounds.size.y/2)) * 50);
-							if (aaa > 0)
+							float heightAboveFloor = Mathf.Floor((obj.transform.position.y - (obj.GetComponent<Collider>().bounds.size.y/2)) * 50);
+							if (heightAboveFloor > 0)
         {
-								heightLabelText="" + (aaa);
+								heightLabelText="" + (heightAboveFloor);
 							}
 							else {
 								heightLabelText="0";
