@@ -87,8 +87,7 @@ public class quickdrag_manipulator : MonoBehaviour
 	public static bool initRaycast()
 	{
 		ray = Camera.main.ScreenPointToRay(commonVars.GetTouchPos(0));
-		RaycastHit dummy = default(RaycastHit);
-		hit = dummy;
+		hit = default(RaycastHit);
 		return Physics.Raycast(ray, out hit, 1000f);
 	}
 	
@@ -206,7 +205,7 @@ public class quickdrag_manipulator : MonoBehaviour
 				Camera projectorCamera = Camera.main;
 				// Per-frame motion is divided by framerate/5, so speed per second stays roughly
 				// the same across frame rates.
-				float div = commonVars.framerate/5;
+				float framerateDivisor = commonVars.framerate/5;
 				touchdelta = commonVars.touchDeltaPos(0);
 				// Finger movement counts at most 10 px per frame on each axis.
 				if (touchdelta.x > 10)
@@ -311,7 +310,7 @@ public class quickdrag_manipulator : MonoBehaviour
 				// Camera local z is negative, so this cancels the minus signs above. With forward
 				// (0,0,1), a rightward drag gives +x. Distance also makes drags cover more ground
 				// when zoomed out.
-				trVector = new Vector3((trVector.x*projectorCamera.transform.localPosition.z)/div, (trVector.y*projectorCamera.transform.localPosition.z)/div, (trVector.z*projectorCamera.transform.localPosition.z)/div);
+				trVector = new Vector3((trVector.x*projectorCamera.transform.localPosition.z)/framerateDivisor, (trVector.y*projectorCamera.transform.localPosition.z)/framerateDivisor, (trVector.z*projectorCamera.transform.localPosition.z)/framerateDivisor);
 				Vector3 pos;
 				while (i < commonVars.selectedObjects.Count)
 				{
