@@ -51,36 +51,36 @@ public class SelectionController : UnityEngine.MonoBehaviour
             // constant wall time. At 30 long-tap frames and 150 fps the threshold stays 30; at 75
             // fps it becomes 15.
             this.longTapLength = (int) (commonVars.longTapLength * (commonVars.framerate / 150f));
-            int num = commonVars.touchCount();
+            int touchCount = commonVars.touchCount();
             // With two touches the second one is used for the hit test; one or no touches fall
             // back to index 0.
-            int touchIndex = (num == 2) ? 1 : 0;
+            int touchIndex = (touchCount == 2) ? 1 : 0;
             UnityEngine.Vector2 touchPos = commonVars.GetTouchPos(touchIndex);
             UnityEngine.Ray ray = UnityEngine.Camera.main.ScreenPointToRay(touchPos);
             // The ray keeps the screen-point direction but starts at the camera position,
             // overriding the near-plane origin.
             ray.origin = UnityEngine.Camera.main.transform.position;
-            UnityEngine.RaycastHit hit2 = new UnityEngine.RaycastHit();
+            UnityEngine.RaycastHit hit = new UnityEngine.RaycastHit();
             UnityEngine.GameObject hitted = null;
             bool touch1TapPhaseEnd = commonVars.GetTouchPhaseEnd(touchIndex);
             bool touch1MovePhase = commonVars.GetTouchPhaseMove(touchIndex);
-            if (UnityEngine.Physics.Raycast(ray, out hit2, 1000f))
+            if (UnityEngine.Physics.Raycast(ray, out hit, 1000f))
             {
                 this.nowTouching = true;
-                hitted = hit2.collider.gameObject;
-                bool flag3 = true;
+                hitted = hit.collider.gameObject;
+                bool phaseFlag = true;
                 // A selection action fires either when the touch ends or, while still held, on the
                 // exact frame longTapCount equals longTapLength, which is the long tap.
-                bool b2 = touch1TapPhaseEnd;
+                bool tapEndOrLongTap = touch1TapPhaseEnd;
                 if (!touch1TapPhaseEnd)
                 {
-                    b2 = num > 0;
-                    if (num > 0)
+                    tapEndOrLongTap = touchCount > 0;
+                    if (touchCount > 0)
                     {
-                        b2 = this.longTapCount == this.longTapLength;
+                        tapEndOrLongTap = this.longTapCount == this.longTapLength;
                     }
                 }
-                if (flag3 == b2)
+                if (phaseFlag == tapEndOrLongTap)
                 {
                     if (this.doubleTapCount < 0)
                     {
@@ -99,18 +99,18 @@ public class SelectionController : UnityEngine.MonoBehaviour
                         {
                             if ((((hitted.tag == "createdObjects") || (hitted.tag == "autofloor")) || (hitted.tag == "floor")) || (hitted.tag == "wallsQuad"))
                             {
-                                bool flag4 = false;
+                                bool overGuiTexture = false;
                                 // A tap that also lies over any GUITexture is treated as a button
                                 // press and does not select the object underneath.
                                 UnityEngine.GUITexture[] textureArray = (UnityEngine.GUITexture[]) UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GUITexture));
                                 for (int index = 0; index < textureArray.Length; index++)
                                 {
-                                    if (((UnityEngine.GUIElement) textureArray[index]).HitTest(touchPos))
+                                    if (textureArray[index].HitTest(touchPos))
                                     {
-                                        flag4 = true;
+                                        overGuiTexture = true;
                                     }
                                 }
-                                if (!flag4)
+                                if (!overGuiTexture)
                                 {
                                     createPrimitivesClass.selectObject(hitted, false);
                                     if (commonVars.cam_to_object_when_selecting)
@@ -151,35 +151,35 @@ public class SelectionController : UnityEngine.MonoBehaviour
                     }
                     commonVars.blockViewMode = false;
                 }
-                else if (flag3 == commonVars.GetTouchPhaseBegin(touchIndex))
+                else if (phaseFlag == commonVars.GetTouchPhaseBegin(touchIndex))
                 {
                     this.lastTouchDifference = 0;
                     this.beganDragFromSelectedObject = false;
                     for (int j = 0; j < commonVars.selectedObjects.Count; j++)
                     {
-                        object drag = commonVars.selectedObjects[j];
-                        if (!(drag is UnityEngine.GameObject))
+                        object selected = commonVars.selectedObjects[j];
+                        if (!(selected is UnityEngine.GameObject))
                         {
-                            drag = RuntimeServices.Coerce(drag, typeof(UnityEngine.GameObject));
+                            selected = RuntimeServices.Coerce(selected, typeof(UnityEngine.GameObject));
                         }
-                        UnityEngine.GameObject obj3 = (UnityEngine.GameObject) drag;
-                        if (hitted == obj3)
+                        UnityEngine.GameObject selectedObj = (UnityEngine.GameObject) selected;
+                        if (hitted == selectedObj)
                         {
                             this.beganDragFromSelectedObject = true;
                         }
-                        else if ((hitted.transform.parent != null) && (hitted.transform.parent.gameObject == obj3))
+                        else if ((hitted.transform.parent != null) && (hitted.transform.parent.gameObject == selectedObj))
                         {
                             this.beganDragFromSelectedObject = true;
                         }
                     }
                 }
-                else if (flag3 == touch1MovePhase)
+                else if (phaseFlag == touch1MovePhase)
                 {
-                    UnityEngine.Vector2 vector2 = new UnityEngine.Vector2();
+                    UnityEngine.Vector2 touchDelta = new UnityEngine.Vector2();
                     for (int i = 0; i < commonVars.touchCount(); i++)
                     {
-                        vector2 = commonVars.touchDeltaPos(i);
-                        this.lastTouchDifference = (int) (this.lastTouchDifference + vector2.magnitude);
+                        touchDelta = commonVars.touchDeltaPos(i);
+                        this.lastTouchDifference = (int) (this.lastTouchDifference + touchDelta.magnitude);
                     }
                     if (this.beganDragFromSelectedObject)
                     {
@@ -189,7 +189,7 @@ public class SelectionController : UnityEngine.MonoBehaviour
                     }
                 }
             }
-            if (num > 0)
+            if (touchCount > 0)
             {
                 this.longTapCount++;
             }
@@ -205,37 +205,37 @@ public class SelectionController : UnityEngine.MonoBehaviour
             }
             // More than four touches turns the camera group around 180 degrees about its vertical
             // axis with a smooth transition.
-            if (num > 4)
+            if (touchCount > 4)
             {
                 UnityEngine.Vector3 position = this.CameraGroup.transform.position;
-                UnityEngine.Quaternion quaternion = UnityEngine.Quaternion.Euler(this.CameraGroup.transform.rotation.eulerAngles.x, this.CameraGroup.transform.rotation.eulerAngles.y + 180f, this.CameraGroup.transform.rotation.eulerAngles.z);
-                dmotion.startSmoothTransition(this.CameraGroup, position, quaternion);
+                UnityEngine.Quaternion turnedRotation = UnityEngine.Quaternion.Euler(this.CameraGroup.transform.rotation.eulerAngles.x, this.CameraGroup.transform.rotation.eulerAngles.y + 180f, this.CameraGroup.transform.rotation.eulerAngles.z);
+                dmotion.startSmoothTransition(this.CameraGroup, position, turnedRotation);
             }
             if (commonVars.GetTouchPhaseEnd(touchIndex))
             {
                 this.rectsel = true;
                 // Builds the rectangle from originalPos to the release point with Min and Abs, so
                 // it is valid whichever direction the user dragged.
-                UnityEngine.Rect rect1 = new UnityEngine.Rect(UnityEngine.Mathf.Min(originalPos.x, touchPos.x), UnityEngine.Mathf.Min(originalPos.y, touchPos.y), UnityEngine.Mathf.Abs(originalPos.x - touchPos.x), UnityEngine.Mathf.Abs(originalPos.y - touchPos.y));
-                int num4 = 0;
-                UnityEngine.GameObject[] objArray = (UnityEngine.GameObject[]) UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GameObject));
-                for (int num5 = 0; num5 < objArray.Length; num5++)
+                UnityEngine.Rect dragRect = new UnityEngine.Rect(UnityEngine.Mathf.Min(originalPos.x, touchPos.x), UnityEngine.Mathf.Min(originalPos.y, touchPos.y), UnityEngine.Mathf.Abs(originalPos.x - touchPos.x), UnityEngine.Mathf.Abs(originalPos.y - touchPos.y));
+                int rectSelectedCount = 0;
+                UnityEngine.GameObject[] allObjects = (UnityEngine.GameObject[]) UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GameObject));
+                for (int i = 0; i < allObjects.Length; i++)
                 {
                     // Objects are tested by the screen position of their transform origin only; an
                     // object whose origin lies outside the rectangle is not selected even if its
                     // mesh overlaps it.
-                    if ((((objArray[num5].tag == "createdObjects") || (objArray[num5].tag == "autofloor") || (objArray[num5].tag == "floor")) && (objArray[num5].GetComponent(typeof(UnityEngine.MeshFilter)) != null)) || (objArray[num5].tag == "wallsQuad"))
+                    if ((((allObjects[i].tag == "createdObjects") || (allObjects[i].tag == "autofloor") || (allObjects[i].tag == "floor")) && (allObjects[i].GetComponent(typeof(UnityEngine.MeshFilter)) != null)) || (allObjects[i].tag == "wallsQuad"))
                     {
-                        UnityEngine.Vector3 vector5 = UnityEngine.Camera.main.WorldToScreenPoint(objArray[num5].transform.position);
-                        if (rect1.Contains(vector5) && this.usingRectSelection)
+                        UnityEngine.Vector3 screenPos = UnityEngine.Camera.main.WorldToScreenPoint(allObjects[i].transform.position);
+                        if (dragRect.Contains(screenPos) && this.usingRectSelection)
                         {
-                            createPrimitivesClass.selectObject(objArray[num5], false);
-                            num4++;
+                            createPrimitivesClass.selectObject(allObjects[i], false);
+                            rectSelectedCount++;
                             this.rectsel = false;
                         }
                     }
                 }
-                if ((num4 > 0) && commonVars.cam_to_object_when_selecting)
+                if ((rectSelectedCount > 0) && commonVars.cam_to_object_when_selecting)
                 {
                     createPrimitivesClass.cameraGroupToCenterOfSelected(null);
                 }
@@ -246,7 +246,7 @@ public class SelectionController : UnityEngine.MonoBehaviour
                     rotateManipulatorClass.toggleRotateManip("off");
                 }
                 // Releasing over nothing clears the whole selection.
-                if (hit2.transform == null)
+                if (hit.transform == null)
                 {
                     createPrimitivesClass.deselect_all();
                     translateManipulatorClass.toggleTranslManip("off");
@@ -269,13 +269,13 @@ public class SelectionController : UnityEngine.MonoBehaviour
         {
             for (int i = 0; i < arraylist.Count; i++)
             {
-                object end = arraylist[i];
-                if (!(end is UnityEngine.GameObject))
+                object item = arraylist[i];
+                if (!(item is UnityEngine.GameObject))
                 {
-                    end = RuntimeServices.Coerce(end, typeof(UnityEngine.GameObject));
+                    item = RuntimeServices.Coerce(item, typeof(UnityEngine.GameObject));
                 }
-                UnityEngine.GameObject obj3 = (UnityEngine.GameObject) end;
-                str = str + (obj3.name + "\n");
+                UnityEngine.GameObject listedObj = (UnityEngine.GameObject) item;
+                str = str + (listedObj.name + "\n");
             }
         }
         catch (Exception)
