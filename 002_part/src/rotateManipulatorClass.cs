@@ -1,7 +1,6 @@
 using System;
 using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 public static class rotateManipulatorClass
 {
@@ -17,11 +16,11 @@ public static class rotateManipulatorClass
 	/// </summary>
 	static rotateManipulatorClass()
 	{
-		GameObject[] runtimeArray = new GameObject[3];
-		runtimeArray[0] = GameObject.Find("ro_x");
-		runtimeArray[1] = GameObject.Find("ro_y");
-		runtimeArray[2] = GameObject.Find("ro_z");
-		romnp = runtimeArray;
+		GameObject[] handles = new GameObject[3];
+		handles[0] = GameObject.Find("ro_x");
+		handles[1] = GameObject.Find("ro_y");
+		handles[2] = GameObject.Find("ro_z");
+		romnp = handles;
 	}
 	
 	/// <summary>
@@ -33,7 +32,7 @@ public static class rotateManipulatorClass
 		if (toggler_onof && RuntimeServices.EqualityOperator(onof, "off"))
 		{
 			int i = 0;
-			while (i < Extensions.get_length(romnp))
+			while (i < romnp.Length)
 			{
 				if (romnp[i]!=null)
 					romnp[i].active = false;
@@ -46,7 +45,7 @@ public static class rotateManipulatorClass
 			if (!(toggler_onof) && RuntimeServices.EqualityOperator(onof, "on"))
 			{
 				int i = 0;
-				while (i < Extensions.get_length(romnp))
+				while (i < romnp.Length)
 				{
 					if (romnp[i]!=null)
 						romnp[i].active = true;
