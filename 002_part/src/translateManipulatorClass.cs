@@ -1,5 +1,3 @@
-using UnityScript.Lang;
-
 public static class translateManipulatorClass
 {
     [System.NonSerialized]
@@ -24,7 +22,7 @@ public static class translateManipulatorClass
             // any other string is ignored.
             if (toggler_onof && (onof == "off"))
             {
-                for (index = 0; index < System.Linq.Enumerable.Count<UnityEngine.GameObject>(trmnp); index++)
+                for (index = 0; index < trmnp.Length; index++)
                 {
                     if (trmnp[index] != null)
                     {
@@ -37,7 +35,7 @@ public static class translateManipulatorClass
             }
             else if (!toggler_onof && (onof == "on"))
             {
-                for (index = 0; index < System.Linq.Enumerable.Count<UnityEngine.GameObject>(trmnp); index++)
+                for (index = 0; index < trmnp.Length; index++)
                 {
                     if (trmnp[index] != null)
                     {
@@ -49,7 +47,7 @@ public static class translateManipulatorClass
         }
         else
         {
-            for (index = 0; index < System.Linq.Enumerable.Count<UnityEngine.GameObject>(trmnp); index++)
+            for (index = 0; index < trmnp.Length; index++)
             {
                 if (trmnp[index] != null)
                 {
