@@ -49,8 +49,8 @@ public class ownCameraScript : MonoBehaviour
 	public int lastPixelY;
 	public Touch touch1;
 	public Touch touch2;
-	public void add_yDegRotate(float val) { yDegRotate+=val; }
-	public void add_xDegRotate(float val) { xDegRotate+=val; }
+	public void add_yDegRotate(float degrees) { yDegRotate+=degrees; }
+	public void add_xDegRotate(float degrees) { xDegRotate+=degrees; }
 	/// <summary>
 	/// Pitch is set to 50. Zeroing lastXRotate makes the yaw step below equal the whole xDegRotate
 	/// instead of only its change.
@@ -230,19 +230,19 @@ public class ownCameraScript : MonoBehaviour
 					{
 						// The per-frame spread is clamped to ±4 px, so a jumpy touch cannot make a
 						// large zoom jump.
-						float temp = touch1.deltaPosition.y - touch2.deltaPosition.y;
-						if (temp > 4)
+						float spreadDelta = touch1.deltaPosition.y - touch2.deltaPosition.y;
+						if (spreadDelta > 4)
 						{
-							temp = 4f;
+							spreadDelta = 4f;
 						}
 						else
 						{
-							if (temp < -4)
+							if (spreadDelta < -4)
 							{
-								temp = -4f;
+								spreadDelta = -4f;
 							}
 						}
-						yDeg = yDeg - temp * zoomSpeed * cam.transform.localPosition.z * 0.002f / (commonVars.framerate / 50);
+						yDeg = yDeg - spreadDelta * zoomSpeed * cam.transform.localPosition.z * 0.002f / (commonVars.framerate / 50);
 						pos = cam.transform.localPosition;
 						pos.z = pos.z + (yDeg - lastY);
 						cam.transform.localPosition = pos;
