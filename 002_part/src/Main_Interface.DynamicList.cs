@@ -38,21 +38,21 @@ public partial class Main_Interface : MonoBehaviour
 		
 		for (int i = 0; i < creadyn_items_arr.Count; i++)
 		{		
-			object dynlist_name_tmp = creadyn_item_names_arr[i];
-			if (! (dynlist_name_tmp is string))
-				dynlist_name_tmp = RuntimeServices.Coerce (dynlist_name_tmp, typeof(string));
-			string dynlist_name = (string) dynlist_name_tmp;
+			object dynlist_name_obj = creadyn_item_names_arr[i];
+			if (! (dynlist_name_obj is string))
+				dynlist_name_obj = RuntimeServices.Coerce (dynlist_name_obj, typeof(string));
+			string dynlist_name = (string) dynlist_name_obj;
 			
-			object dynlist_item_tmp = creadyn_items_arr[i];
+			object dynlist_item = creadyn_items_arr[i];
 			string item_type = null;
-			if (!RuntimeServices.EqualityOperator(dynlist_item_tmp, null))
-				item_type = UnityRuntimeServices.GetTypeOf(dynlist_item_tmp).ToString();
+			if (!RuntimeServices.EqualityOperator(dynlist_item, null))
+				item_type = UnityRuntimeServices.GetTypeOf(dynlist_item).ToString();
 			else
 				item_type = "null";
 			
 			// A texture slot with no texture is stored as this marker string. Without this
 			// override it would be drawn as a text field instead of a texture button.
-			if (dynlist_item_tmp as string == "type-nullTexture")
+			if (dynlist_item as string == "type-nullTexture")
 				item_type = "type-nullTexture";
 			
 			#region backup item colors and textures
@@ -64,15 +64,15 @@ public partial class Main_Interface : MonoBehaviour
 			#region if string
 			if (item_type == "System.String")
 			{
-				if (dynlist_item_tmp as string == "#LABEL#")
+				if (dynlist_item as string == "#LABEL#")
 				{
 					GUILayout.Space (10);
-					int b_prev_fontsize1 = GUI.skin.label.fontSize;
+					int prev_fontsize = GUI.skin.label.fontSize;
 					GUI.skin.label.fontSize = 18;
 					GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 					GUILayout.Label (dynlist_name, new GUILayoutOption[]{GUILayout.Width (creadyn_rect.width - 55), GUILayout.Height (txt_height)});
 					GUI.skin.label.alignment = TextAnchor.MiddleLeft;
-					GUI.skin.label.fontSize = b_prev_fontsize1;
+					GUI.skin.label.fontSize = prev_fontsize;
 					GUILayout.Space (5);
 				}
 				else
@@ -80,22 +80,22 @@ public partial class Main_Interface : MonoBehaviour
 					GUILayout.BeginHorizontal ();
 					if (dynlist_name.StartsWith ("#TEXTAREA#"))
 					{
-						GUILayout.Label (dynlist_name.Substring (10), new GUILayoutOption[]{GUILayout.Width (label_width2), GUILayout.Height (txt_height * 2)});
+						GUILayout.Label (dynlist_name.Substring ("#TEXTAREA#".Length), new GUILayoutOption[]{GUILayout.Width (label_width2), GUILayout.Height (txt_height * 2)});
 		
-						string creadyn_tmp_str = GUILayout.TextArea (dynlist_item_tmp.ToString (), new GUILayoutOption[]{GUILayout.Width (txt_width), GUILayout.Height (txt_height * 2)});
-						creadyn_items_arr[i] = creadyn_tmp_str;
+						string new_text = GUILayout.TextArea (dynlist_item.ToString (), new GUILayoutOption[]{GUILayout.Width (txt_width), GUILayout.Height (txt_height * 2)});
+						creadyn_items_arr[i] = new_text;
 		
 		
-						if (creadyn_tmp_str != dynlist_item_tmp.ToString () && !RuntimeServices.EqualityOperator(creadyn_onChange_function, null))
+						if (new_text != dynlist_item.ToString () && !RuntimeServices.EqualityOperator(creadyn_onChange_function, null))
 							creadyn_onChange_function.Call (new object[]{creadyn_items_arr, i});
 					}
 					else
 					{
 						GUILayout.Label (dynlist_name, new GUILayoutOption[]{GUILayout.Width (label_width2), GUILayout.Height (txt_height)});
 						
-						string creadyn_tmp_str = GUILayout.TextField (dynlist_item_tmp.ToString (), new GUILayoutOption[]{GUILayout.Width (txt_width), GUILayout.Height (txt_height)});
-						creadyn_items_arr[i] = creadyn_tmp_str;
-						if (creadyn_tmp_str != dynlist_item_tmp.ToString () && !RuntimeServices.EqualityOperator(creadyn_onChange_function, null))
+						string new_text = GUILayout.TextField (dynlist_item.ToString (), new GUILayoutOption[]{GUILayout.Width (txt_width), GUILayout.Height (txt_height)});
+						creadyn_items_arr[i] = new_text;
+						if (new_text != dynlist_item.ToString () && !RuntimeServices.EqualityOperator(creadyn_onChange_function, null))
 							creadyn_onChange_function.Call (new object[]{creadyn_items_arr, i});
 					}
 					GUILayout.EndHorizontal ();
@@ -122,27 +122,27 @@ public partial class Main_Interface : MonoBehaviour
 					{
 						// The cast needs a boxed int, since item_type is "System.Int32" here. The
 						// slider returns a float, and FloorToInt turns 3.7 into 3.
-						int i_dynamicvardisplay = (int) dynlist_item_tmp;
+						int i_dynamicvardisplay = (int) dynlist_item;
 						//Slider
-						int tmp_int = Mathf.FloorToInt (GUILayout.HorizontalSlider ((float)i_dynamicvardisplay, (float) int.Parse (str_minval), (float) int.Parse (str_maxval), new GUILayoutOption[]{GUILayout.Width (txt_width - button_of_text_minus_width), GUILayout.Height (txt_height)}));
-						creadyn_items_arr[i] = tmp_int;
-						if (tmp_int != i_dynamicvardisplay && !RuntimeServices.EqualityOperator(creadyn_onChange_function, null))
+						int slider_int = Mathf.FloorToInt (GUILayout.HorizontalSlider (i_dynamicvardisplay, int.Parse (str_minval), int.Parse (str_maxval), new GUILayoutOption[]{GUILayout.Width (txt_width - button_of_text_minus_width), GUILayout.Height (txt_height)}));
+						creadyn_items_arr[i] = slider_int;
+						if (slider_int != i_dynamicvardisplay && !RuntimeServices.EqualityOperator(creadyn_onChange_function, null))
 							creadyn_onChange_function.Call (new object[]{creadyn_items_arr, i});
 					}
 					else
 					{
-						float fl_dynamicvardisplay = (float) dynlist_item_tmp;
+						float fl_dynamicvardisplay = (float) dynlist_item;
 						//Slider
-						float tmp_float = GUILayout.HorizontalSlider (fl_dynamicvardisplay, float.Parse (str_minval), float.Parse (str_maxval), new GUILayoutOption[]{GUILayout.Width (txt_width - button_of_text_minus_width), GUILayout.Height (txt_height)});
-						creadyn_items_arr[i] = tmp_float;
-						if (tmp_float != fl_dynamicvardisplay && !RuntimeServices.EqualityOperator(creadyn_onChange_function, null))
+						float slider_float = GUILayout.HorizontalSlider (fl_dynamicvardisplay, float.Parse (str_minval), float.Parse (str_maxval), new GUILayoutOption[]{GUILayout.Width (txt_width - button_of_text_minus_width), GUILayout.Height (txt_height)});
+						creadyn_items_arr[i] = slider_float;
+						if (slider_float != fl_dynamicvardisplay && !RuntimeServices.EqualityOperator(creadyn_onChange_function, null))
 							creadyn_onChange_function.Call (new object[]{creadyn_items_arr, i});
 					}
 					
 					GUILayout.Space (5);
 					// This shows the value from before this frame's slider move, so the label
 					// trails the slider by one repaint.
-					GUILayout.Label (dynlist_item_tmp.ToString (), new GUILayoutOption[]{GUILayout.Width (65), GUILayout.Height (txt_height)});
+					GUILayout.Label (dynlist_item.ToString (), new GUILayoutOption[]{GUILayout.Width (65), GUILayout.Height (txt_height)});
 				}
 				else
 				{
@@ -151,13 +151,13 @@ public partial class Main_Interface : MonoBehaviour
 					// Int and float items both unbox to float here, and Convert writes them back
 					// in their own type. ToInt32 rounds half to even, so the int stays whole after
 					// a step of one.
-					float tmp_var = RuntimeServices.UnboxSingle (dynlist_item_tmp);
+					float item_number = RuntimeServices.UnboxSingle (dynlist_item);
 					if (GUILayout.Button ("◄", new GUILayoutOption[]{GUILayout.Width (40), GUILayout.Height (txt_height)}))
 					{
 						if (item_type == "System.Int32")
-							creadyn_items_arr[i] = System.Convert.ToInt32 (tmp_var - 1);
+							creadyn_items_arr[i] = System.Convert.ToInt32 (item_number - 1);
 						else
-							creadyn_items_arr[i] = System.Convert.ToSingle (tmp_var - 1);
+							creadyn_items_arr[i] = System.Convert.ToSingle (item_number - 1);
 						
 						if (!RuntimeServices.EqualityOperator(creadyn_onChange_function, null))
 							creadyn_onChange_function.Call (new object[]{creadyn_items_arr, i});
@@ -166,7 +166,7 @@ public partial class Main_Interface : MonoBehaviour
 					// The negative space pulls the value button against the arrow so the three
 					// read as one control.
 					GUILayout.Space (- 4);
-					if (GUILayout.Button (dynlist_item_tmp.ToString (), new GUILayoutOption[]{GUILayout.Width (B_width2_last), GUILayout.Height (txt_height)}))
+					if (GUILayout.Button (dynlist_item.ToString (), new GUILayoutOption[]{GUILayout.Width (B_width2_last), GUILayout.Height (txt_height)}))
 					{
 						show_gui_colorBox = false;
 						show_creagui_enternumdialog = false;
@@ -177,7 +177,7 @@ public partial class Main_Interface : MonoBehaviour
 						// any picker opens, and only one picker may be open at a time. That is why
 						// the other dialogs are closed first.
 						creadyn_current_changing_item_num = i;
-						enterNumDialog (Localization.dopdialogs_newnumber, dynlist_item_tmp.ToString (), new NumberItemCallback (creadyn_changeNumberItem));
+						enterNumDialog (Localization.dopdialogs_newnumber, dynlist_item.ToString (), new NumberItemCallback (creadyn_changeNumberItem));
 		
 						// Window ids are brought forward in this order, so the last one called
 						// ends up on top.
@@ -190,9 +190,9 @@ public partial class Main_Interface : MonoBehaviour
 					if (GUILayout.Button ("►", new GUILayoutOption[]{GUILayout.Width (40), GUILayout.Height (txt_height)}))
 					{
 						if (item_type == "System.Int32")
-							creadyn_items_arr[i] = System.Convert.ToInt32 (tmp_var + 1);
+							creadyn_items_arr[i] = System.Convert.ToInt32 (item_number + 1);
 						else
-							creadyn_items_arr[i] = System.Convert.ToSingle (tmp_var + 1);
+							creadyn_items_arr[i] = System.Convert.ToSingle (item_number + 1);
 						
 						if (!RuntimeServices.EqualityOperator(creadyn_onChange_function, null))
 							creadyn_onChange_function.Call (new object[]{creadyn_items_arr, i});
@@ -208,18 +208,18 @@ public partial class Main_Interface : MonoBehaviour
 				// the value width. At widths under 400 this term can reach zero or go negative.
 				GUILayout.Label (dynlist_name, new GUILayoutOption[]{GUILayout.Width (creadyn_rect.width - B_width1_last * 2 - 100), GUILayout.Height (txt_height)});
 				
-				Vector2 vector2 = (Vector2) dynlist_item_tmp;
+				Vector2 item_vector = (Vector2) dynlist_item;
 				if (GUILayout.Button ("◄", new GUILayoutOption[]{GUILayout.Width (40), GUILayout.Height (txt_height)}))
 				{
-					vector2.x = vector2.x - 1;
-					creadyn_items_arr[i] = vector2;
+					item_vector.x = item_vector.x - 1;
+					creadyn_items_arr[i] = item_vector;
 					if (!RuntimeServices.EqualityOperator(creadyn_onChange_function, null))
 						creadyn_onChange_function.Call (new object[]{creadyn_items_arr, i});
 				}
 				
 				GUILayout.Space (- 4);
 				
-				if (GUILayout.Button (vector2.x.ToString (), new GUILayoutOption[]{GUILayout.Width (B_width2_last), GUILayout.Height (txt_height)}))
+				if (GUILayout.Button (item_vector.x.ToString (), new GUILayoutOption[]{GUILayout.Width (B_width2_last), GUILayout.Height (txt_height)}))
 				{
 					show_gui_colorBox = false;
 					show_creagui_enternumdialog = false;
@@ -227,7 +227,7 @@ public partial class Main_Interface : MonoBehaviour
 					crea_listbox_showListBox = false;
 		
 					creadyn_current_changing_item_num = i;
-					enterNumDialog (Localization.dopdialogs_newnumber, vector2.x, new NumberItemCallback (creadyn_changeVectorItemX));
+					enterNumDialog (Localization.dopdialogs_newnumber, item_vector.x, new NumberItemCallback (creadyn_changeVectorItemX));
 		
 					GUI.BringWindowToFront (955);
 					GUI.BringWindowToFront (996);
@@ -237,23 +237,23 @@ public partial class Main_Interface : MonoBehaviour
 				GUILayout.Space (- 4);
 				if (GUILayout.Button ("►", new GUILayoutOption[]{GUILayout.Width (40), GUILayout.Height (txt_height)}))
 				{
-					vector2.x = vector2.x + 1;
-					creadyn_items_arr[i] = vector2;
+					item_vector.x = item_vector.x + 1;
+					creadyn_items_arr[i] = item_vector;
 					if (!RuntimeServices.EqualityOperator(creadyn_onChange_function, null))
 						creadyn_onChange_function.Call (new object[]{creadyn_items_arr, i});
 				}
 				
 				if (GUILayout.Button ("◄", new GUILayoutOption[]{GUILayout.Width (40), GUILayout.Height (txt_height)}))
 				{
-					vector2.y = vector2.y - 1;
-					creadyn_items_arr[i] = vector2;
+					item_vector.y = item_vector.y - 1;
+					creadyn_items_arr[i] = item_vector;
 					if (!RuntimeServices.EqualityOperator(creadyn_onChange_function, null))
 						creadyn_onChange_function.Call (new object[]{creadyn_items_arr, i});
 				}
 				
 				GUILayout.Space (- 4);
 				
-				if (GUILayout.Button (vector2.y.ToString (), new GUILayoutOption[]{GUILayout.Width (B_width2_last), GUILayout.Height (txt_height)}))
+				if (GUILayout.Button (item_vector.y.ToString (), new GUILayoutOption[]{GUILayout.Width (B_width2_last), GUILayout.Height (txt_height)}))
 				{
 					show_gui_colorBox = false;
 					show_creagui_enternumdialog = false;
@@ -261,7 +261,7 @@ public partial class Main_Interface : MonoBehaviour
 					crea_listbox_showListBox = false;
 		
 					creadyn_current_changing_item_num = i;
-					enterNumDialog (Localization.dopdialogs_newnumber, vector2.y, new NumberItemCallback (creadyn_changeVectorItemY));
+					enterNumDialog (Localization.dopdialogs_newnumber, item_vector.y, new NumberItemCallback (creadyn_changeVectorItemY));
 		
 					GUI.BringWindowToFront (955);
 					GUI.BringWindowToFront (996);
@@ -271,8 +271,8 @@ public partial class Main_Interface : MonoBehaviour
 				GUILayout.Space (- 4);
 				if (GUILayout.Button ("►", new GUILayoutOption[]{GUILayout.Width (40), GUILayout.Height (txt_height)}))
 				{
-					vector2.y = vector2.y + 1;
-					creadyn_items_arr[i] = vector2;
+					item_vector.y = item_vector.y + 1;
+					creadyn_items_arr[i] = item_vector;
 					if (!RuntimeServices.EqualityOperator(creadyn_onChange_function, null))
 						creadyn_onChange_function.Call (new object[]{creadyn_items_arr, i});
 				}
@@ -284,12 +284,12 @@ public partial class Main_Interface : MonoBehaviour
 				GUILayout.BeginHorizontal ();
 				GUILayout.Label (dynlist_name, new GUILayoutOption[]{GUILayout.Width (creadyn_rect.width - B_width1_last), GUILayout.Height (txt_height)});
 				
-				Color tmp_color = (Color) dynlist_item_tmp;
+				Color item_color = (Color) dynlist_item;
 				// Button background and GUI.color are skin-wide. Both must be restored after this
 				// one button, or every later control would take this item's colour.
 				backup_item_color2d = GUI.skin.button.normal.background;
 				backup_item_color = GUI.color;
-				GUI.color = tmp_color;
+				GUI.color = item_color;
 				GUI.skin.button.normal.background = creadyn_white_btn_img;
 				if (GUILayout.Button (string.Empty, new GUILayoutOption[]{GUILayout.Width (B_width2_last), GUILayout.Height (txt_height)}))
 				{
@@ -302,9 +302,9 @@ public partial class Main_Interface : MonoBehaviour
 		
 					// This keeps the colour the picker opened with, so cancel can write it back
 					// after live changes have already been reported.
-					creadyn_current_item_last_color = tmp_color;
+					creadyn_current_item_last_color = item_color;
 		
-					colorBox_currentColor = tmp_color;
+					colorBox_currentColor = item_color;
 					show_gui_colorBox = true;
 					colorBox_onColorChange_function = new ColorAction (creadyn_changeItemColor);
 					colorBox_cancel_btn_function = new CancelCallback (creadyn_cancelItemColor);
@@ -323,18 +323,18 @@ public partial class Main_Interface : MonoBehaviour
 			{
 					GUILayout.BeginHorizontal ();
 					
-					Texture2D tmp_Texture2D = null;
-					object tmp_Texture2D_or_string = null;
+					Texture2D item_texture = null;
+					object item_texture_or_string = null;
 					
 					if (item_type == "type-nullTexture")
-						tmp_Texture2D_or_string = string.Empty;  
+						item_texture_or_string = string.Empty;  
 					else
 					{
-						tmp_Texture2D_or_string = dynlist_item_tmp;
-						if (! (dynlist_item_tmp is Texture2D))
-							tmp_Texture2D_or_string = RuntimeServices.Coerce (tmp_Texture2D_or_string, typeof(Texture2D));
-						tmp_Texture2D = (Texture2D) tmp_Texture2D_or_string;
-						tmp_Texture2D_or_string = tmp_Texture2D;
+						item_texture_or_string = dynlist_item;
+						if (! (dynlist_item is Texture2D))
+							item_texture_or_string = RuntimeServices.Coerce (item_texture_or_string, typeof(Texture2D));
+						item_texture = (Texture2D) item_texture_or_string;
+						item_texture_or_string = item_texture;
 					}
 		
 					// At full width this gives 150 / 2 = 75 px, and under 400 px width it gives 80
@@ -342,7 +342,7 @@ public partial class Main_Interface : MonoBehaviour
 					float texture_size = B_width2_last / 2;
 					
 					GUILayout.Label (dynlist_name, new GUILayoutOption[]{GUILayout.Width (creadyn_rect.width - texture_size - 60), GUILayout.Height (txt_height)});
-					if (GUILayout.Button (tmp_Texture2D, new GUILayoutOption[]{GUILayout.Width (texture_size), GUILayout.Height (texture_size)}))
+					if (GUILayout.Button (item_texture, new GUILayoutOption[]{GUILayout.Width (texture_size), GUILayout.Height (texture_size)}))
 					{
 						show_gui_colorBox = false;
 						show_creagui_enternumdialog = false;
@@ -352,12 +352,12 @@ public partial class Main_Interface : MonoBehaviour
 						creadyn_current_changing_item_num = i;
 		
 						if (!RuntimeServices.EqualityOperator(creadyn_choose_texture_btn_function, null))
-							creadyn_choose_texture_btn_function.Call (new object[]{tmp_Texture2D, new TextureItemCallback (creadyn_changeItemTextureWithCustomFunc)});
+							creadyn_choose_texture_btn_function.Call (new object[]{item_texture, new TextureItemCallback (creadyn_changeItemTextureWithCustomFunc)});
 						else
 						{
 							if (RuntimeServices.op_Equality (creadyn_choosable_textures, null))
 								creadyn_choosable_textures = new Texture2D[0];
-							creadyn_current_item_last_texture = tmp_Texture2D;
+							creadyn_current_item_last_texture = item_texture;
 							// A null array would break the chooser, so the empty array stands in.
 							// creadyn_changeItemTexture indexes the same array with the chosen id.
 							textureChooser (creadyn_choosable_textures, null, new CancelCallback (creadyn_cancelItemTexture), new IntAction (creadyn_changeItemTexture));
@@ -377,38 +377,38 @@ public partial class Main_Interface : MonoBehaviour
 				GUILayout.BeginHorizontal ();
 				GUILayout.Label (dynlist_name, new GUILayoutOption[]{GUILayout.Width (creadyn_rect.width - 105), GUILayout.Height (txt_height)});
 				
-				bool tmp_clrval = GUILayout.Toggle ( (bool) dynlist_item_tmp, string.Empty, new GUILayoutOption[]{GUILayout.Width (40), GUILayout.Height (txt_height)});
-				creadyn_items_arr[i] = tmp_clrval;
+				bool new_bool_value = GUILayout.Toggle ( (bool) dynlist_item, string.Empty, new GUILayoutOption[]{GUILayout.Width (40), GUILayout.Height (txt_height)});
+				creadyn_items_arr[i] = new_bool_value;
 				// Compares the boxed old value with the new bool, so onChange fires only when the
 				// toggle flips.
-				if (!RuntimeServices.EqualityOperator(dynlist_item_tmp, tmp_clrval) && !RuntimeServices.EqualityOperator(creadyn_onChange_function, null))
+				if (!RuntimeServices.EqualityOperator(dynlist_item, new_bool_value) && !RuntimeServices.EqualityOperator(creadyn_onChange_function, null))
 					creadyn_onChange_function.Call (new object[]{creadyn_items_arr, i});
 				
 				GUILayout.EndHorizontal ();
 			}
 			#endregion
 			#region if callable
-			else if (dynlist_item_tmp is ICallable || dynlist_item_tmp is ICallable[])
+			else if (dynlist_item is ICallable || dynlist_item is ICallable[])
 			{
 				if (item_type.EndsWith ("[]"))
 				{
-					object item_tmp_int = dynlist_item_tmp;
-					if (! (dynlist_item_tmp is ICallable[]))
-						item_tmp_int = RuntimeServices.Coerce (item_tmp_int, typeof(ICallable[]));
+					object callable_obj = dynlist_item;
+					if (! (dynlist_item is ICallable[]))
+						callable_obj = RuntimeServices.Coerce (callable_obj, typeof(ICallable[]));
 		
-					ICallable[] dynamicvar_array = (ICallable[])item_tmp_int;
+					ICallable[] dynamicvar_array = (ICallable[])callable_obj;
 					
 					bool callablearray_buttonsbeside = true;
-					int CARBtns_arr_len = dynamicvar_array.Length;
+					int buttons_per_row = dynamicvar_array.Length;
 					
 					// The suffix "^vertical" is 9 characters long, and it is removed before the
 					// names are split. Each button then gets the full width because
-					// CARBtns_arr_len becomes 1, and no horizontal group is opened.
+					// buttons_per_row becomes 1, and no horizontal group is opened.
 					if (dynlist_name.EndsWith ("^vertical"))
 					{
 						callablearray_buttonsbeside = false;
-						dynlist_name = dynlist_name.Substring (0, dynlist_name.Length - 9);
-						CARBtns_arr_len = 1;
+						dynlist_name = dynlist_name.Substring (0, dynlist_name.Length - "^vertical".Length);
+						buttons_per_row = 1;
 					}
 					else
 						GUILayout.BeginHorizontal ();
@@ -418,23 +418,23 @@ public partial class Main_Interface : MonoBehaviour
 					string[] callablearray_btnnames_arr = dynlist_name.Split (char.Parse ("`"));
 					
 					for (int k = 0; k < dynamicvar_array.Length; k++)
-						creadyn_extra_buttons (callablearray_btnnames_arr[k], dynamicvar_array[k], (label_width2 + txt_width) / CARBtns_arr_len - CARBtns_arr_len / 2.5f, txt_height);
+						creadyn_extra_buttons (callablearray_btnnames_arr[k], dynamicvar_array[k], (label_width2 + txt_width) / buttons_per_row - buttons_per_row / 2.5f, txt_height);
 					
 					if (callablearray_buttonsbeside)
 						GUILayout.EndHorizontal ();
 				}
 				else
 				{
-					object item_tmp_int = dynlist_item_tmp;
-					if (! (dynlist_item_tmp is ICallable))
-						item_tmp_int = RuntimeServices.Coerce (item_tmp_int, typeof(ICallable));
+					object callable_obj = dynlist_item;
+					if (! (dynlist_item is ICallable))
+						callable_obj = RuntimeServices.Coerce (callable_obj, typeof(ICallable));
 		
-					ICallable dynamicvar_fnc = (ICallable)item_tmp_int;
+					ICallable dynamicvar_fnc = (ICallable)callable_obj;
 					
 					// The extra 4 px lines the button's right edge up with the rows that use
 					// negative spacing.
-					float w_ = label_width2 + txt_width + 4;
-					creadyn_extra_buttons (dynlist_name, dynamicvar_fnc, w_, txt_height);
+					float button_width = label_width2 + txt_width + 4;
+					creadyn_extra_buttons (dynlist_name, dynamicvar_fnc, button_width, txt_height);
 				}
 			}
 			#endregion
@@ -447,8 +447,8 @@ public partial class Main_Interface : MonoBehaviour
 				
 				// The first element is shown as the current choice. Picking an entry is handled by
 				// creadyn_changeListItem through creadyn_current_changing_item.
-				string item_string_sample = getUnknownTypeArrayItemAsString (dynlist_item_tmp, 0);
-				int itemlen = getUnknownTypeArrayLength (dynlist_item_tmp);
+				string item_string_sample = getUnknownTypeArrayItemAsString (dynlist_item, 0);
+				int itemlen = getUnknownTypeArrayLength (dynlist_item);
 				
 				if (itemlen > 0)
 				{
@@ -462,9 +462,9 @@ public partial class Main_Interface : MonoBehaviour
 						creagui_show_texture_chooser = false;
 		
 						creadyn_current_changing_item_num = i;
-						creadyn_current_changing_item = dynlist_item_tmp;
+						creadyn_current_changing_item = dynlist_item;
 		
-						listBox (convertUnknownTypeArrayToStringArray (dynlist_item_tmp), new ListItemCallback (creadyn_changeListItem));
+						listBox (convertUnknownTypeArrayToStringArray (dynlist_item), new ListItemCallback (creadyn_changeListItem));
 					}
 				}
 				else
@@ -605,7 +605,7 @@ public partial class Main_Interface : MonoBehaviour
 			// The "^repeated" suffix has 9 characters. A RepeatButton fires the callable every
 			// frame while held. The suffix is found anywhere in the name, but only the last 9
 			// characters are removed.
-			if (GUILayout.RepeatButton (name.Substring(0, name.Length - 9), new GUILayoutOption[]{GUILayout.Width (width), GUILayout.Height (height)}))
+			if (GUILayout.RepeatButton (name.Substring(0, name.Length - "^repeated".Length), new GUILayoutOption[]{GUILayout.Width (width), GUILayout.Height (height)}))
 				fnc.Call (new object[]{});
 		}
 		else
@@ -637,14 +637,14 @@ public partial class Main_Interface : MonoBehaviour
 	{
 		if (!RuntimeServices.EqualityOperator(creadyn_items_replaces_arr, null))
 		{
-			int creadyn_items_replaces_vectors_p = creadyn_items_replaces_arr.Count;
-			for (int i = 0; i < creadyn_items_replaces_vectors_p; i++)
+			int replaces_count = creadyn_items_replaces_arr.Count;
+			for (int i = 0; i < replaces_count; i++)
 			{
 				// Replaces are undone newest first, each restoring the item order its Vector3
 				// recorded: x and y are the two array positions, z is the index of the list item
 				// inside creadyn_items_arr. Undoing in recording order would move the wrong
 				// elements once two swaps touch the same position.
-				Vector3 fromto_items_vector3 = (Vector3) creadyn_items_replaces_arr[creadyn_items_replaces_vectors_p - i - 1];
+				Vector3 fromto_items_vector3 = (Vector3) creadyn_items_replaces_arr[replaces_count - i - 1];
 				creadyn_items_arr[(int)fromto_items_vector3.z] = changePlaceOfUnknownTypeArrayItem (creadyn_items_arr[(int)fromto_items_vector3.z], (int)fromto_items_vector3.x, (int)fromto_items_vector3.y);
 			}
 		}
