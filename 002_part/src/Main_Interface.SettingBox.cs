@@ -7,7 +7,7 @@
 using UnityEngine;
 using System.Collections;
 
-public partial class Main_Interface : MonoBehaviour // Часть 4 - Динамическая панелька свойств.
+public partial class Main_Interface : MonoBehaviour // Динамическая панелька свойств.
 {
 	/// <summary>
 	/// Returns the element count of an array whose type is known only at runtime, matched by its
@@ -20,47 +20,47 @@ public partial class Main_Interface : MonoBehaviour // Часть 4 - Динам
 		string cur_type = UnityScript.Lang.UnityRuntimeServices.GetTypeOf(itm).ToString();
 		int arrayLength = -1;
 		if (cur_type == "System.String[]")
-		{	string[] ftArr = (itm as string[]); 											         arrayLength = ftArr.Length;}
+		{	string[] typedArr = (itm as string[]); 											         arrayLength = typedArr.Length;}
 		   else if (cur_type.StartsWith("System.Int"))
-		{	int[] ftArr = coerceArray<int>(itm); 											                 arrayLength = ftArr.Length;}
+		{	int[] typedArr = coerceArray<int>(itm); 											                 arrayLength = typedArr.Length;}
 		   else if(cur_type.StartsWith("System.UInt"))
-		{	uint[] ftArr = coerceArray<uint>(itm); 											             arrayLength = ftArr.Length;}
+		{	uint[] typedArr = coerceArray<uint>(itm); 											             arrayLength = typedArr.Length;}
 		   else if(cur_type.StartsWith("System.Single"))
-		{	float[] ftArr = coerceArray<float>(itm); 											             arrayLength = ftArr.Length;}
+		{	float[] typedArr = coerceArray<float>(itm); 											             arrayLength = typedArr.Length;}
 		   else if(cur_type.StartsWith("System.Double"))
-		{	double[] ftArr = coerceArray<double>(itm); 											         arrayLength = ftArr.Length;}
+		{	double[] typedArr = coerceArray<double>(itm); 											         arrayLength = typedArr.Length;}
 		   else if (cur_type == "UnityEngine.Color[]")
-		{	Color[] ftArr = (itm as Color[]);  												     arrayLength = ftArr.Length;}
+		{	Color[] typedArr = (itm as Color[]);  												     arrayLength = typedArr.Length;}
 		   else if(cur_type == "UnityEngine.Texture2D[]")
-		{	Texture2D[] ftArr = (itm as Texture2D[]);  											 arrayLength = ftArr.Length;}
+		{	Texture2D[] typedArr = (itm as Texture2D[]);  											 arrayLength = typedArr.Length;}
 		   else if(cur_type == "UnityEngine.GameObject[]")
-		{	GameObject[] ftArr = (itm as GameObject[]);  											 arrayLength = ftArr.Length;}
+		{	GameObject[] typedArr = (itm as GameObject[]);  											 arrayLength = typedArr.Length;}
 		   else if(cur_type == "UnityEngine.TextAlignment[]")
-		{	TextAlignment[] ftArr = (itm as TextAlignment[]);  										 arrayLength = ftArr.Length;}
+		{	TextAlignment[] typedArr = (itm as TextAlignment[]);  										 arrayLength = typedArr.Length;}
 		   else if(cur_type == "UnityEngine.TextAnchor[]")
-		{	TextAnchor[] ftArr = (itm as TextAnchor[]);  											 arrayLength = ftArr.Length;}
+		{	TextAnchor[] typedArr = (itm as TextAnchor[]);  											 arrayLength = typedArr.Length;}
 		   else if(cur_type == "UnityEngine.Collider[]")
-		{	Collider[] ftArr = (itm as Collider[]);  												 arrayLength = ftArr.Length;}
+		{	Collider[] typedArr = (itm as Collider[]);  												 arrayLength = typedArr.Length;}
 		   else if(cur_type == "UnityEngine.Component[]")
-		{	Component[] ftArr = (itm as Component[]);  										         arrayLength = ftArr.Length;}
+		{	Component[] typedArr = (itm as Component[]);  										         arrayLength = typedArr.Length;}
 		   else if(cur_type == "UnityEngine.Texture[]")
-		{	Texture[] ftArr = (itm as Texture[]);  											        arrayLength = ftArr.Length;}
+		{	Texture[] typedArr = (itm as Texture[]);  											        arrayLength = typedArr.Length;}
 		   else if(cur_type == "UnityEngine.Object[]")
-		{	Object[] ftArr = (itm as Object[]);  											        arrayLength = ftArr.Length;}
+		{	Object[] typedArr = (itm as Object[]);  											        arrayLength = typedArr.Length;}
 		   else if(cur_type == "UnityEngine.Vector2[]")
-		{	Vector2[] ftArr = (itm as Vector2[]);  											        arrayLength = ftArr.Length;}
+		{	Vector2[] typedArr = (itm as Vector2[]);  											        arrayLength = typedArr.Length;}
 		   else if(cur_type == "UnityEngine.Vector3[]")
-		{	Vector3[] ftArr = (itm as Vector3[]);  											        arrayLength = ftArr.Length;}
+		{	Vector3[] typedArr = (itm as Vector3[]);  											        arrayLength = typedArr.Length;}
 		   else if(cur_type == "UnityEngine.Vector4[]")
-		{	Vector4[] ftArr = (itm as Vector4[]);  											        arrayLength = ftArr.Length;}
+		{	Vector4[] typedArr = (itm as Vector4[]);  											        arrayLength = typedArr.Length;}
 		   else if(cur_type == "UnityEngine.Quaternion[]")
-		{	Quaternion[] ftArr = (itm as Quaternion[]);  											 arrayLength = ftArr.Length;}
+		{	Quaternion[] typedArr = (itm as Quaternion[]);  											 arrayLength = typedArr.Length;}
 		   else if(cur_type == "UnityEngine.Transform[]")
-		{	Transform[] ftArr = (itm as Transform[]);  											 arrayLength = ftArr.Length;}
+		{	Transform[] typedArr = (itm as Transform[]);  											 arrayLength = typedArr.Length;}
 		   else if(cur_type == "UnityEngine.Material[]")
-		{	Material[] ftArr = (itm as Material[]);  											 arrayLength = ftArr.Length;}
+		{	Material[] typedArr = (itm as Material[]);  											 arrayLength = typedArr.Length;}
 		   else if(cur_type == "UnityEngine.Shader[]")
-		{	Shader[] ftArr = (itm as Shader[]);  											         arrayLength = ftArr.Length;}
+		{	Shader[] typedArr = (itm as Shader[]);  											         arrayLength = typedArr.Length;}
 		else
 		{
 			// Anything else is tried as a UnityScript Array; if that cast yields null the
@@ -73,31 +73,31 @@ public partial class Main_Interface : MonoBehaviour // Часть 4 - Динам
 	}
 	
 	// Запускается на последней стадии динамической панельки - т.е. когда уже сохранены все значения и изменены свойства
-	public virtual void dynlist_setShaderProperty(ArrayList arr, int num)
+	public virtual void dynlist_setShaderProperty(ArrayList arr, int item_index)
 	{
-		// The three lists are parallel, so num indexes the same entry in values, labels and shader
+		// The three lists are parallel, so item_index indexes the same entry in values, labels and shader
 		// property names.
-		string changing_property = creadyn_item_shader_prop_names_arr[num] as string;
+		string changing_property = creadyn_item_shader_prop_names_arr[item_index] as string;
 		// A null value means the texture was cleared; the entry is replaced with the
 		// "type-nullTexture" marker, the same one used when the list is built.
-		if (arr[num] == null)
-		{	arr[num] = "type-nullTexture";
+		if (arr[item_index] == null)
+		{	arr[item_index] = "type-nullTexture";
 			creadyn_currentChangingMaterial.SetTexture(changing_property, null);
 		}
 		else
-		{	string arr_type = UnityScript.Lang.UnityRuntimeServices.GetTypeOf(arr[num]).ToString();
+		{	string arr_type = UnityScript.Lang.UnityRuntimeServices.GetTypeOf(arr[item_index]).ToString();
 		      // The material setter is chosen from the runtime type of the stored value, not from
 		      // the shader declaration.
-		      if(arr_type == "UnityEngine.Color")			{creadyn_currentChangingMaterial.SetColor(changing_property,(Color)(arr[num]));}
+		      if(arr_type == "UnityEngine.Color")			{creadyn_currentChangingMaterial.SetColor(changing_property,(Color)(arr[item_index]));}
 		else if(arr_type == "UnityEngine.Texture2D"
-		||  arr_type == "UnityEngine.Texture")				{creadyn_currentChangingMaterial.SetTexture(changing_property,(Texture)arr[num]);}
+		||  arr_type == "UnityEngine.Texture")				{creadyn_currentChangingMaterial.SetTexture(changing_property,(Texture)arr[item_index]);}
 		else if(arr_type == "System.Single"
-			||  arr_type == "System.Boolean")				{creadyn_currentChangingMaterial.SetFloat(changing_property,System.Convert.ToSingle(arr[num]));}
-		else if(arr_type.StartsWith("System.Int"))			{creadyn_currentChangingMaterial.SetInt(changing_property,System.Convert.ToInt32(arr[num]));}
+			||  arr_type == "System.Boolean")				{creadyn_currentChangingMaterial.SetFloat(changing_property,System.Convert.ToSingle(arr[item_index]));}
+		else if(arr_type.StartsWith("System.Int"))			{creadyn_currentChangingMaterial.SetInt(changing_property,System.Convert.ToInt32(arr[item_index]));}
 		else if(arr_type.Contains("UnityEngine.Vector"))	
-			{	 if(changing_property == ">Texture offset")	{creadyn_currentChangingMaterial.SetTextureOffset(creadyn_item_shader_prop_names_arr[num-1] as string,(Vector2)arr[num]);}
-			else if(changing_property == ">Texture scale")	{creadyn_currentChangingMaterial.SetTextureScale(creadyn_item_shader_prop_names_arr[num-2] as string,(Vector2)arr[num]);}
-			else											{creadyn_currentChangingMaterial.SetVector(changing_property,(Vector4)arr[num]);}
+			{	 if(changing_property == ">Texture offset")	{creadyn_currentChangingMaterial.SetTextureOffset(creadyn_item_shader_prop_names_arr[item_index-1] as string,(Vector2)arr[item_index]);}
+			else if(changing_property == ">Texture scale")	{creadyn_currentChangingMaterial.SetTextureScale(creadyn_item_shader_prop_names_arr[item_index-2] as string,(Vector2)arr[item_index]);}
+			else											{creadyn_currentChangingMaterial.SetVector(changing_property,(Vector4)arr[item_index]);}
 			}
 		}
 	}
@@ -127,7 +127,7 @@ public partial class Main_Interface : MonoBehaviour // Часть 4 - Динам
 			{	string file_text =  (SubFiles[i] as TextAsset).text; // Текст шейдера
 				// 8 is the length of `Shader "`, so this points at the first character of the
 				// shader name.
-				int sp_start_pos = file_text.IndexOf("Shader \"") + 8;
+				int sp_start_pos = file_text.IndexOf("Shader \"") + "Shader \"".Length;
 				int sp_length = file_text.IndexOf("\"",sp_start_pos+1)-sp_start_pos;
 				// Only the file whose declared name equals the material's shader name is parsed;
 				// every other file is skipped.
@@ -137,8 +137,8 @@ public partial class Main_Interface : MonoBehaviour // Часть 4 - Динам
 					// The Properties block is taken as everything up to the first "SubShader".
 					string shad_properties = file_text.Substring(sp_start_pos,file_text.IndexOf("SubShader")-sp_start_pos);
 					string[] prop_lines = shad_properties.Split("\n"[0]);
-					for(int i2=0;i2<prop_lines.Length;i2++ )
-					{	string prop_line = prop_lines[i2];
+					for(int line_i=0;line_i<prop_lines.Length;line_i++ )
+					{	string prop_line = prop_lines[line_i];
 						// Only lines containing "=" are treated as property declarations, since
 						// each one ends with a default value.
 						if(prop_line.Contains("="))
@@ -158,14 +158,14 @@ public partial class Main_Interface : MonoBehaviour // Часть 4 - Динам
 							{
 								// 16 is the length of "[MaterialToggle]", so the remainder is the
 								// bare property name.
-								shader_prop = shader_prop.Substring(16);
+								shader_prop = shader_prop.Substring("[MaterialToggle]".Length);
 								aslib_MaterialToggle = true;
 							}
 
 							//2. Получить название
-							int aPos = prop_line.IndexOf("\"");
+							int quotePos = prop_line.IndexOf("\"");
 							// The label is the text between the first pair of double quotes.
-							string textDefinition = prop_line.Substring(aPos+1,prop_line.IndexOf("\"",aPos+1)-aPos-1);
+							string textDefinition = prop_line.Substring(quotePos+1,prop_line.IndexOf("\"",quotePos+1)-quotePos-1);
 							//3. Получить настройку
 							int prop_pos = prop_line.IndexOf(",");
 							// The type is the text between the first comma and the next ")". For
@@ -181,14 +181,14 @@ public partial class Main_Interface : MonoBehaviour // Часть 4 - Динам
 							creadyn_item_shader_prop_names_arr.Add(shader_prop);
 							// Проверить на отклонения в свойстве, если все ок - выполняется действие в зависимости от типа свойства
 							if(settingDefinition.Contains("Range"))
-							{	int int_from_spos = settingDefinition.IndexOf("(");
-								int int_to_spos = settingDefinition.IndexOf(",", int_from_spos+1);
+							{	int range_from_spos = settingDefinition.IndexOf("(");
+								int range_to_spos = settingDefinition.IndexOf(",", range_from_spos+1);
 
 								// Both limits are appended to the label, e.g. "Smoothness^0^1", so
 								// the range can later be split back out of the name with '^'.
-								float int_from = float.Parse(settingDefinition.Substring(int_from_spos+1,int_to_spos-int_from_spos-1), System.Globalization.CultureInfo.InvariantCulture);
-								float int_to = float.Parse(settingDefinition.Substring(int_to_spos+1), System.Globalization.CultureInfo.InvariantCulture);
-								textDefinition += "^"+int_from+"^"+int_to;
+								float range_from = float.Parse(settingDefinition.Substring(range_from_spos+1,range_to_spos-range_from_spos-1), System.Globalization.CultureInfo.InvariantCulture);
+								float range_to = float.Parse(settingDefinition.Substring(range_to_spos+1), System.Globalization.CultureInfo.InvariantCulture);
+								textDefinition += "^"+range_from+"^"+range_to;
 								// Range is checked first because its text has no "Float" in it,
 								// yet it is still stored as a float.
 								creadyn_items_arr.Add(mtl.GetFloat(shader_prop));
@@ -220,11 +220,11 @@ public partial class Main_Interface : MonoBehaviour // Часть 4 - Динам
 								creadyn_items_arr.Add(mtl.GetVector(shader_prop));
 							}
 							else if(settingDefinition.Contains("2D"))
-							{	Texture tmtl = mtl.GetTexture(shader_prop);
+							{	Texture prop_texture = mtl.GetTexture(shader_prop);
 								// A missing texture is stored as the marker string rather than
 								// null, which keeps the three lists the same length.
-								if(tmtl == null){creadyn_items_arr.Add("type-nullTexture");}
-								else{creadyn_items_arr.Add(tmtl);}
+								if(prop_texture == null){creadyn_items_arr.Add("type-nullTexture");}
+								else{creadyn_items_arr.Add(prop_texture);}
 								// Each texture adds three entries (texture, offset, scale). Its
 								// name and offset label are added here, and the scale label is
 								// added by the shared Add below, so all three lists grow by three.
@@ -246,7 +246,7 @@ public partial class Main_Interface : MonoBehaviour // Часть 4 - Динам
 							// label list aligned with the values.
 							creadyn_item_names_arr.Add(textDefinition);
 						}//if(prop_line.Contains("="))
-					}//for(int i2=0;i2<prop_lines.Length;i2++ )
+					}//for(int line_i=0;line_i<prop_lines.Length;line_i++ )
 				}
 			}//for(int i = 0; i < SubFiles.Length; i++)
 		}//try{
