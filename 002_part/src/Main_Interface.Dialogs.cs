@@ -12,17 +12,17 @@ public partial class Main_Interface : MonoBehaviour
 	{
 		// The skin is shared by all GUI drawing, so the alignment is saved here and restored at
 		// the end. Otherwise other windows would inherit centred text.
-		TextAnchor oldAlg = GUI.skin.label.alignment;
-		TextAnchor oldAlg2 = GUI.skin.button.alignment;
+		TextAnchor oldLabelAlg = GUI.skin.label.alignment;
+		TextAnchor oldButtonAlg = GUI.skin.button.alignment;
 		GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 		GUI.skin.button.alignment = TextAnchor.MiddleCenter;
 		// The backspace is ignored on an empty field, because Substring with a negative length
 		// would throw.
-		if ((GUI.Button(new Rect((float)155, (float)105, (float)50, (float)35), "<")) && creagui_textfield_enternumdialog.Length > 0)
+		if ((GUI.Button(new Rect(155, 105, 50, 35), "<")) && creagui_textfield_enternumdialog.Length > 0)
 		{
 			creagui_textfield_enternumdialog = creagui_textfield_enternumdialog.Substring(0, creagui_textfield_enternumdialog.Length - 1);
 		}
-		if ((GUI.Button(new Rect((float)155, (float)140, (float)50, (float)70), Localization.dialog_ok)))
+		if ((GUI.Button(new Rect(155, 140, 50, 70), Localization.dialog_ok)))
 		{
 			try
 			{
@@ -37,61 +37,61 @@ public partial class Main_Interface : MonoBehaviour
 				Debug.Log("enternumdialog: bad number");
 			}
 		}
-		creagui_textfield_enternumdialog = GUI.TextField(new Rect((float)5, (float)70, (float)200, (float)30), creagui_textfield_enternumdialog);
-		GUI.Label(new Rect((float)5, (float)5, (float)200, (float)65), creagui_enternumdialog_message);
-		if ((GUI.Button(new Rect((float)5, (float)105, (float)35, (float)35), "1")))
+		creagui_textfield_enternumdialog = GUI.TextField(new Rect(5, 70, 200, 30), creagui_textfield_enternumdialog);
+		GUI.Label(new Rect(5, 5, 200, 65), creagui_enternumdialog_message);
+		if ((GUI.Button(new Rect(5, 105, 35, 35), "1")))
 		{
 			creagui_textfield_enternumdialog = (creagui_textfield_enternumdialog) + ("1");
 		}
-		if ((GUI.Button(new Rect((float)40, (float)105, (float)35, (float)35), "2")))
+		if ((GUI.Button(new Rect(40, 105, 35, 35), "2")))
 		{
 			creagui_textfield_enternumdialog = (creagui_textfield_enternumdialog) + ("2");
 		}
-		if ((GUI.Button(new Rect((float)75, (float)105, (float)35, (float)35), "3")))
+		if ((GUI.Button(new Rect(75, 105, 35, 35), "3")))
 		{
 			creagui_textfield_enternumdialog = (creagui_textfield_enternumdialog) + ("3");
 		}
-		if ((GUI.Button(new Rect((float)5, (float)140, (float)35, (float)35), "4")))
+		if ((GUI.Button(new Rect(5, 140, 35, 35), "4")))
 		{
 			creagui_textfield_enternumdialog = (creagui_textfield_enternumdialog) + ("4");
 		}
-		if ((GUI.Button(new Rect((float)40, (float)140, (float)35, (float)35), "5")))
+		if ((GUI.Button(new Rect(40, 140, 35, 35), "5")))
 		{
 			creagui_textfield_enternumdialog = (creagui_textfield_enternumdialog) + ("5");
 		}
-		if ((GUI.Button(new Rect((float)75, (float)140, (float)35, (float)35), "6")))
+		if ((GUI.Button(new Rect(75, 140, 35, 35), "6")))
 		{
 			creagui_textfield_enternumdialog = (creagui_textfield_enternumdialog) + ("6");
 		}
-		if ((GUI.Button(new Rect((float)5, (float)175, (float)35, (float)35), "7")))
+		if ((GUI.Button(new Rect(5, 175, 35, 35), "7")))
 		{
 			creagui_textfield_enternumdialog = (creagui_textfield_enternumdialog) + ("7");
 		}
-		if ((GUI.Button(new Rect((float)40, (float)175, (float)35, (float)35), "8")))
+		if ((GUI.Button(new Rect(40, 175, 35, 35), "8")))
 		{
 			creagui_textfield_enternumdialog = (creagui_textfield_enternumdialog) + ("8");
 		}
-		if ((GUI.Button(new Rect((float)75, (float)175, (float)35, (float)35), "9")))
+		if ((GUI.Button(new Rect(75, 175, 35, 35), "9")))
 		{
 			creagui_textfield_enternumdialog = (creagui_textfield_enternumdialog) + ("9");
 		}
-		if ((GUI.Button(new Rect((float)115, (float)105, (float)35, (float)35), "0")))
+		if ((GUI.Button(new Rect(115, 105, 35, 35), "0")))
 		{
 			creagui_textfield_enternumdialog = (creagui_textfield_enternumdialog) + ("0");
 		}
-		if ((GUI.Button(new Rect((float)115, (float)140, (float)35, (float)35), ".")))
+		if ((GUI.Button(new Rect(115, 140, 35, 35), ".")))
 		{
 			creagui_textfield_enternumdialog = (creagui_textfield_enternumdialog) + (".");
 		}
-		if ((GUI.Button(new Rect((float)115, (float)175, (float)35, (float)35), "-")))
+		if ((GUI.Button(new Rect(115, 175, 35, 35), "-")))
 		{
 			creagui_textfield_enternumdialog = (creagui_textfield_enternumdialog) + ("-");
 		}
 		// The drag area is oversized so the whole window can be dragged. It is called after the
 		// buttons so they still take clicks first.
-		GUI.DragWindow(new Rect((float)0, (float)0, (float)10000, (float)10000));
-		GUI.skin.label.alignment = oldAlg;
-		GUI.skin.button.alignment = oldAlg2;
+		GUI.DragWindow(new Rect(0, 0, 10000, 10000));
+		GUI.skin.label.alignment = oldLabelAlg;
+		GUI.skin.button.alignment = oldButtonAlg;
 	}
 	/// <summary>
 	/// The default value may be any object, and its ToString fills the field. A null default throws
@@ -106,20 +106,20 @@ public partial class Main_Interface : MonoBehaviour
 	}
 	public virtual void func_entertextdialog()
 	{
-		TextAnchor oldAlg = GUI.skin.label.alignment;
-		TextAnchor oldAlg2 = GUI.skin.button.alignment;
+		TextAnchor oldLabelAlg = GUI.skin.label.alignment;
+		TextAnchor oldButtonAlg = GUI.skin.button.alignment;
 		GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 		GUI.skin.button.alignment = TextAnchor.MiddleCenter;
-		if ((GUI.Button(new Rect((float)90, (float)105, (float)90, (float)30), Localization.dialog_ok)))
+		if ((GUI.Button(new Rect(90, 105, 90, 30), Localization.dialog_ok)))
 		{
 			okfunc_entertextdialog.Call(new object[] { creagui_textfield_entertextdialog });
 			show_creagui_entertextdialog = false;
 		}
-		creagui_textfield_entertextdialog = GUI.TextField(new Rect((float)5, (float)70, (float)260, (float)30), creagui_textfield_entertextdialog);
-		GUI.Label(new Rect((float)5, (float)5, (float)260, (float)65), creagui_entertextdialog_message);
-		GUI.DragWindow(new Rect((float)0, (float)0, (float)10000, (float)10000));
-		GUI.skin.label.alignment = oldAlg;
-		GUI.skin.button.alignment = oldAlg2;
+		creagui_textfield_entertextdialog = GUI.TextField(new Rect(5, 70, 260, 30), creagui_textfield_entertextdialog);
+		GUI.Label(new Rect(5, 5, 260, 65), creagui_entertextdialog_message);
+		GUI.DragWindow(new Rect(0, 0, 10000, 10000));
+		GUI.skin.label.alignment = oldLabelAlg;
+		GUI.skin.button.alignment = oldButtonAlg;
 	}
 	public virtual void enterTextDialog(string msg, object default_field_num, ICallable func)
 	{
@@ -155,7 +155,7 @@ public partial class Main_Interface : MonoBehaviour
 	{
 		if (show_yes_no_buttons)
 		{
-			if ((GUI.Button(new Rect((float)5, (float)145, (float)90, (float)40), Localization.dialog_yes)))
+			if ((GUI.Button(new Rect(5, 145, 90, 40), Localization.dialog_yes)))
 			{
 				if (yesfunc_creagui_tipsDialog!=null)
 				{
@@ -168,7 +168,7 @@ public partial class Main_Interface : MonoBehaviour
 				}
 				show_creagui_tips_dialog = false;
 			}
-			if ((GUI.Button(new Rect((float)185, (float)145, (float)130, (float)40), Localization.dialog_no)))
+			if ((GUI.Button(new Rect(185, 145, 130, 40), Localization.dialog_no)))
 			{
 				if (nofunc_creagui_tipsDialog!=null)
 				{
@@ -183,7 +183,7 @@ public partial class Main_Interface : MonoBehaviour
 		}
 		else
 		{
-			if ((GUI.Button(new Rect((float)115, (float)145, (float)90, (float)40), Localization.dialog_ok)))
+			if ((GUI.Button(new Rect(115, 145, 90, 40), Localization.dialog_ok)))
 			{
 				if ((turn_off_tips_function!=null) && creagui_tips_dontshow_cb)
 				{
@@ -200,22 +200,22 @@ public partial class Main_Interface : MonoBehaviour
 		// by side.
 		if ((creagui_tips_image != null) && creagui_tips_message != null)
 		{
-			GUI.Label(new Rect((float)120, (float)25, (float)190, (float)90), creagui_tips_message);
-			GUI.DrawTexture(new Rect((float)10, (float)25, (float)100, (float)85), creagui_tips_image, ScaleMode.StretchToFill);
+			GUI.Label(new Rect(120, 25, 190, 90), creagui_tips_message);
+			GUI.DrawTexture(new Rect(10, 25, 100, 85), creagui_tips_image, ScaleMode.StretchToFill);
 		}
 		else
 		{
 			if (creagui_tips_message != null)
 			{
-				GUI.Label(new Rect((float)10, (float)25, (float)300, (float)90), creagui_tips_message);
+				GUI.Label(new Rect(10, 25, 300, 90), creagui_tips_message);
 			}
 			else
 			{
-				GUI.DrawTexture(new Rect((float)10, (float)25, (float)260, (float)85), creagui_tips_image, ScaleMode.StretchToFill);
+				GUI.DrawTexture(new Rect(10, 25, 260, 85), creagui_tips_image, ScaleMode.StretchToFill);
 			}
 		}
-		creagui_tips_dontshow_cb = GUI.Toggle(new Rect((float)10, (float)115, (float)300, (float)30), creagui_tips_dontshow_cb, Localization.dialog_dontshowtips);
-		GUI.DragWindow(new Rect((float)0, (float)0, (float)10000, (float)10000));
+		creagui_tips_dontshow_cb = GUI.Toggle(new Rect(10, 115, 300, 30), creagui_tips_dontshow_cb, Localization.dialog_dontshowtips);
+		GUI.DragWindow(new Rect(0, 0, 10000, 10000));
 	}
 	
 	//  ОБЩИЙ ИНТЕРФЕЙС
@@ -261,19 +261,19 @@ public partial class Main_Interface : MonoBehaviour
 			}
 			Color saveColor = GUI.color;
 			GUI.color = color;
-			Vector2 v = end - start;
+			Vector2 delta = end - start;
 			// Atan only covers half a turn, so 180 degrees is added when the line points left. A
 			// vertical line divides by zero, giving an infinite value and an Atan of plus or minus
 			// 90 degrees.
-			float angle = (180 / 3.141593f) * Mathf.Atan(v.y / v.x);
-			if (v.x < 0) angle += 180;
+			float angle = (180 / 3.141593f) * Mathf.Atan(delta.y / delta.x);
+			if (delta.x < 0) angle += 180;
 			// width / 2 is integer division, so Ceil has nothing to round up. For width 3 the
 			// offset is 1, and the line is centred only for even widths.
-			int penIsUp = (int)Mathf.Ceil(width / 2);
+			int halfWidth = (int)Mathf.Ceil(width / 2);
 			// The GUI matrix is rotated about the start point and then turned back by the same
 			// angle. Without the reverse rotation, every later GUI call would be drawn rotated.
 			GUIUtility.RotateAroundPivot(angle, start);
-			GUI.DrawTexture(new Rect(start.x, start.y - penIsUp, v.magnitude, width), creagui_lineTex);
+			GUI.DrawTexture(new Rect(start.x, start.y - halfWidth, delta.magnitude, width), creagui_lineTex);
 			GUIUtility.RotateAroundPivot(-angle, start);
 			GUI.color = saveColor;
 		}
@@ -284,12 +284,12 @@ public partial class Main_Interface : MonoBehaviour
 		{
 			Color saveColor = GUI.color;
 			GUI.color = color;
-			Vector2 v = end - start;
-			float angle = (180 / 3.141593f) * Mathf.Atan(v.y / v.x);
-			if (v.x < 0) angle += 180;
-			int penIsUp = (int)Mathf.Ceil(width / 2);
+			Vector2 delta = end - start;
+			float angle = (180 / 3.141593f) * Mathf.Atan(delta.y / delta.x);
+			if (delta.x < 0) angle += 180;
+			int halfWidth = (int)Mathf.Ceil(width / 2);
 			GUIUtility.RotateAroundPivot(angle, start);
-			GUI.Box(new Rect(start.x, start.y - penIsUp, v.magnitude, width), boxText);
+			GUI.Box(new Rect(start.x, start.y - halfWidth, delta.magnitude, width), boxText);
 			GUIUtility.RotateAroundPivot(-angle, start);
 			GUI.color = saveColor;
 		}
@@ -302,18 +302,18 @@ public partial class Main_Interface : MonoBehaviour
 		{
 			Color saveColor = GUI.color;
 			GUI.color = color;
-			Vector2 v = end - start;
-			float angle = (180 / 3.141593f) * Mathf.Atan(v.y / v.x);
-			if (v.x < 0) angle += 180;
-			int penIsUp = (int)Mathf.Ceil(width / 2);
+			Vector2 delta = end - start;
+			float angle = (180 / 3.141593f) * Mathf.Atan(delta.y / delta.x);
+			if (delta.x < 0) angle += 180;
+			int halfWidth = (int)Mathf.Ceil(width / 2);
 			GUIUtility.RotateAroundPivot(angle, start);
 			if (repeatedButton)
 			{
-				result = GUI.RepeatButton(new Rect(start.x, start.y - penIsUp, v.magnitude, width), buttonText);
+				result = GUI.RepeatButton(new Rect(start.x, start.y - halfWidth, delta.magnitude, width), buttonText);
 			}
 			else
 			{
-				result = GUI.Button(new Rect(start.x, start.y - penIsUp, v.magnitude, width), buttonText);
+				result = GUI.Button(new Rect(start.x, start.y - halfWidth, delta.magnitude, width), buttonText);
 			}
 			GUIUtility.RotateAroundPivot(-angle, start);
 			GUI.color = saveColor;
@@ -322,30 +322,30 @@ public partial class Main_Interface : MonoBehaviour
 	}
 	public virtual void init_cropgui()
 	{
-		rect_cropgui = new Rect((float)130, (float)70, (float)320, (float)375);
+		rect_cropgui = new Rect(130, 70, 320, 375);
 		cropgui_button_size = 35;
-		cropgui_image_rect = new Rect((float)20, (float)30, (float)280.6, (float)280.65);
-		cropgui_image_bounds = new Rect((float)20, (float)30, (float)280.6, (float)280.65);
+		cropgui_image_rect = new Rect(20, 30, (float)280.6, (float)280.65);
+		cropgui_image_bounds = new Rect(20, 30, (float)280.6, (float)280.65);
 		if (creagui_image_cropgui.width >= creagui_image_cropgui.height)
 		{
 			// The image is drawn with ScaleToFit, so a wide image fills the box width and its
 			// drawn height shrinks by width divided by height. Example: 1000 by 500 turns the
 			// 280.65 height into about 140.3.
 			cropgui_image_bounds.height = cropgui_image_bounds.height * 1f / (creagui_image_cropgui.width * 1f / (creagui_image_cropgui.height * 1f));
-			float halfHeight;
-			halfHeight = cropgui_image_rect.y + (cropgui_image_rect.height - cropgui_image_bounds.height) / 2;
-			cropgui_image_bounds.y = cropgui_image_bounds.y + (halfHeight - cropgui_button_size - cropgui_button_size / 2 + 6);
-			cropgui_image_bounds.height = cropgui_image_bounds.height + (halfHeight - cropgui_button_size / 2);
+			float drawnTop;
+			drawnTop = cropgui_image_rect.y + (cropgui_image_rect.height - cropgui_image_bounds.height) / 2;
+			cropgui_image_bounds.y = cropgui_image_bounds.y + (drawnTop - cropgui_button_size - cropgui_button_size / 2 + 6);
+			cropgui_image_bounds.height = cropgui_image_bounds.height + (drawnTop - cropgui_button_size / 2);
 		}
 		else
 		{
 			if (creagui_image_cropgui.width < creagui_image_cropgui.height)
 			{
 				cropgui_image_bounds.width = cropgui_image_bounds.width * 1f / (creagui_image_cropgui.height * 1f / (creagui_image_cropgui.width * 1f));
-				float halfWidth;
-				halfWidth = cropgui_image_rect.x + (cropgui_image_rect.width - cropgui_image_bounds.width) / 2;
-				cropgui_image_bounds.x = cropgui_image_bounds.x + (halfWidth - cropgui_button_size / 2 - 2);
-				cropgui_image_bounds.width = cropgui_image_bounds.width + (halfWidth - cropgui_button_size / 2 - 2);
+				float drawnLeft;
+				drawnLeft = cropgui_image_rect.x + (cropgui_image_rect.width - cropgui_image_bounds.width) / 2;
+				cropgui_image_bounds.x = cropgui_image_bounds.x + (drawnLeft - cropgui_button_size / 2 - 2);
+				cropgui_image_bounds.width = cropgui_image_bounds.width + (drawnLeft - cropgui_button_size / 2 - 2);
 				cropgui_image_bounds.y = cropgui_image_bounds.y - cropgui_button_size / 2;
 				cropgui_image_bounds.height = cropgui_image_bounds.height + (cropgui_button_size / 2 - 6);
 			}
@@ -373,12 +373,12 @@ public partial class Main_Interface : MonoBehaviour
 		GUI.DrawTexture(cropgui_image_rect, creagui_image_cropgui, ScaleMode.ScaleToFit);
 		// The two lines join the handle centres horizontally at each handle's height and mark the
 		// top and bottom of the selection.
-		DrawLine(new Vector2((float)cropgui_btn1_rect.center.x, (float)cropgui_btn1_rect.center.y), new Vector2((float)cropgui_btn2_rect.center.x, (float)cropgui_btn1_rect.center.y), 2, Color.yellow);
-		DrawLine(new Vector2((float)cropgui_btn1_rect.center.x, (float)cropgui_btn2_rect.center.y), new Vector2((float)cropgui_btn2_rect.center.x, (float)cropgui_btn2_rect.center.y), 2, Color.yellow);
-		Vector2 pos;
-		pos = Event.current.mousePosition;
-		Vector2 pos2;
-		pos2 = GUIUtility.ScreenToGUIPoint(crea_cb_screenPos);
+		DrawLine(new Vector2(cropgui_btn1_rect.center.x, cropgui_btn1_rect.center.y), new Vector2(cropgui_btn2_rect.center.x, cropgui_btn1_rect.center.y), 2, Color.yellow);
+		DrawLine(new Vector2(cropgui_btn1_rect.center.x, cropgui_btn2_rect.center.y), new Vector2(cropgui_btn2_rect.center.x, cropgui_btn2_rect.center.y), 2, Color.yellow);
+		Vector2 mousePos;
+		mousePos = Event.current.mousePosition;
+		Vector2 screenGuiPos;
+		screenGuiPos = GUIUtility.ScreenToGUIPoint(crea_cb_screenPos);
 		Color savecol;
 		savecol = GUI.color;
 		GUI.color = Color.yellow;
@@ -392,8 +392,8 @@ public partial class Main_Interface : MonoBehaviour
 		{
 			// The pointer is centred in the handle, then clamped so the handle stays over the
 			// drawn image.
-			cropgui_btn1_rect.x = pos.x - cropgui_button_size / 2;
-			cropgui_btn1_rect.y = pos.y - cropgui_button_size / 2;
+			cropgui_btn1_rect.x = mousePos.x - cropgui_button_size / 2;
+			cropgui_btn1_rect.y = mousePos.y - cropgui_button_size / 2;
 			if (cropgui_btn1_rect.x < cropgui_image_bounds.x)
 			{
 				cropgui_btn1_rect.x = cropgui_image_bounds.x;
@@ -417,8 +417,8 @@ public partial class Main_Interface : MonoBehaviour
 		}
 		if (cropgui_btn2_tr)
 		{
-			cropgui_btn2_rect.x = pos.x - cropgui_button_size / 2;
-			cropgui_btn2_rect.y = pos.y - cropgui_button_size / 2;
+			cropgui_btn2_rect.x = mousePos.x - cropgui_button_size / 2;
+			cropgui_btn2_rect.y = mousePos.y - cropgui_button_size / 2;
 			if (cropgui_btn2_rect.x < cropgui_image_bounds.x)
 			{
 				cropgui_btn2_rect.x = cropgui_image_bounds.x;
@@ -442,7 +442,7 @@ public partial class Main_Interface : MonoBehaviour
 			cropgui_btn2_tr = false;
 		}
 		GUI.color = savecol;
-		if ((GUI.Button(new Rect((float)70, (float)330, (float)90, (float)40), Localization.dialog_ok)))
+		if ((GUI.Button(new Rect(70, 330, 90, 40), Localization.dialog_ok)))
 		{
 			Rect aabb;
 			aabb = new Rect(0, 0, 0, 0);
@@ -514,11 +514,11 @@ public partial class Main_Interface : MonoBehaviour
 				Debug.Log((("Cropgui can't call your function: ") + (e)));
 			}
 		}
-		if ((GUI.Button(new Rect((float)160, (float)330, (float)90, (float)40), Localization.dialog_cancel)))
+		if ((GUI.Button(new Rect(160, 330, 90, 40), Localization.dialog_cancel)))
 		{
 			cropgui_switcher = false;
 		}
-		GUI.DragWindow(new Rect((float)0, (float)0, (float)10000, (float)10000));
+		GUI.DragWindow(new Rect(0, 0, 10000, 10000));
 	}
 	public virtual void cropImageWithGuinity(Texture2D img, ICallable func)
 	{
@@ -538,9 +538,9 @@ public partial class Main_Interface : MonoBehaviour
 		{
 			if (listIndex == 0)
 			{
-				GUI.color = new Color((float)0.7, (float)0.8, (float)1);
+				GUI.color = new Color((float)0.7, (float)0.8, 1);
 			}
-			if ((GUILayout.Button(crea_listbox_array[listIndex], GUILayout.MinHeight((float)40))))
+			if ((GUILayout.Button(crea_listbox_array[listIndex], GUILayout.MinHeight(40))))
 			{
 				crea_listbox_array_current_text = crea_listbox_array[listIndex];
 				// The picked entry is swapped into slot 0, and the caller receives the reordered
