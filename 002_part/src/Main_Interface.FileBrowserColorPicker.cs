@@ -121,30 +121,30 @@ public partial class Main_Interface : MonoBehaviour
 		// The integer ratio sets the short side. For example, a 300x150 texture with size 64 gives
 		// 300/150 = 2, so the thumbnail is 64x32. Sampling steps are then 300/64 = 4.69 and 150/32 =
 		// 4.69 pixels, using nearest pick with no averaging.
-		int cw = ((UnityEngine.Texture)tex).width;
-		int ch = ((UnityEngine.Texture)tex).height;
+		int src_width = tex.width;
+		int src_height = tex.height;
 
 		int full_width = 0;
 		int full_height = 0;
 
-		// A square texture falls into the else branch, where ch/cw = 1, so the result is size x
+		// A square texture falls into the else branch, where src_height/src_width = 1, so the result is size x
 		// size.
-		if (cw > ch)
+		if (src_width > src_height)
 		{
 			full_width = size;
-			full_height = size / (cw / ch);
+			full_height = size / (src_width / src_height);
 		}
 		else
 		{
 			full_height = size;
-			full_width = size / (ch / cw);
+			full_width = size / (src_height / src_width);
 		}
 
 		Texture2D thumbnail = new Texture2D(full_width, full_height, TextureFormat.RGB24, false);
 
 
-		float px_blck_x = (float)cw / full_width;
-		float px_blck_y = (float)ch / full_height;
+		float px_blck_x = (float)src_width / full_width;
+		float px_blck_y = (float)src_height / full_height;
 
 
 		for (int i = 0; i < full_width; i++)
@@ -205,7 +205,7 @@ public partial class Main_Interface : MonoBehaviour
 
 		creafb_disks = new UnityScript.Lang.Array();
 		listIndex = 0;
-		while (listIndex < ((System.Array)(alphabet)).Length)
+		while (listIndex < alphabet.Length)
 		{
 			DirectoryInfo dir = new DirectoryInfo(Boo.Lang.Runtime.RuntimeServices.op_Addition(alphabet[listIndex], ":\\"));
 			if (dir.Exists)
@@ -310,7 +310,7 @@ public partial class Main_Interface : MonoBehaviour
 		// With a path such as "C:\", the split gives "C:" and "", which is two pieces. This
 		// happens only at a drive root, and that is where the other drives are offered. The
 		// current drive is left out by comparing it to piece 0 plus a backslash.
-		if (((System.Array)(path_pieces)).Length == 2 && !creafb_android)
+		if (path_pieces.Length == 2 && !creafb_android)
 		{
 			IEnumerator disks = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(creafb_disks);
 			while (disks.MoveNext())
@@ -338,50 +338,50 @@ public partial class Main_Interface : MonoBehaviour
 		//Dir and file buttons
 		creafb_scrollPosition = UnityEngine.GUILayout.BeginScrollView(creafb_scrollPosition, UnityEngine.GUILayout.Width(creafb_width), UnityEngine.GUILayout.Height(creafb_height));
 		UnityEngine.GUI.color = creafb_lightYellowColor;
-		int cfbi = 0;
-		System.IO.DirectoryInfo[] cfbdirs = creafb_currentDirFolders;
-		for (int cfbll1 = (cfbdirs).Length; cfbi < cfbll1; cfbi++)
+		int dir_index = 0;
+		System.IO.DirectoryInfo[] dirs = creafb_currentDirFolders;
+		for (int dirs_count = (dirs).Length; dir_index < dirs_count; dir_index++)
 		{
-			string dirshortname = (cfbdirs[cfbi].Name).ToString();
+			string dirshortname = (dirs[dir_index].Name).ToString();
 
 			if (UnityEngine.GUILayout.Button(Boo.Lang.Runtime.RuntimeServices.op_Addition("[D] ", dirshortname), UnityEngine.GUILayout.Height(38)))
 			{
-				creafb_changePath((cfbdirs[cfbi]).ToString());
+				creafb_changePath((dirs[dir_index]).ToString());
 			}
 		}
 		UnityEngine.GUI.color = creafb_lightBlueColor;
 		// icons_count goes up for every file, even those the filter hides. This keeps it aligned
 		// with the indexes of creafb_file_icons and creafb_file_icons_paths.
 		int icons_count = 0;
-		int cfbj = 0;
-		System.IO.FileInfo[] cfbfs = creafb_currentDirFiles;
-		for (int cfbll2 = (cfbfs).Length; cfbj < cfbll2; cfbj++)
+		int file_index = 0;
+		System.IO.FileInfo[] files = creafb_currentDirFiles;
+		for (int files_count = (files).Length; file_index < files_count; file_index++)
 		{
 			string fileshortname = null;
-			UnityEngine.Texture2D ic = null;
+			UnityEngine.Texture2D icon = null;
 			if (creafbUseFilter)
 			{
-				if (creafb_filterContainsFormat(creafb_filter, (cfbfs[cfbj]).Extension.ToString()))
+				if (creafb_filterContainsFormat(creafb_filter, (files[file_index]).Extension.ToString()))
 				{
 
 
 					try
 					{
-						fileshortname = (cfbfs[cfbj]).Name.ToString();
+						fileshortname = (files[file_index]).Name.ToString();
 
 						if (creafb_show_thumbnails)
 						{
-							ic = creafb_file_icons[icons_count];
-							if (ic != null)
+							icon = creafb_file_icons[icons_count];
+							if (icon != null)
 							{
 
 								UnityEngine.GUILayout.BeginHorizontal();
 								UnityEngine.GUI.color = Color.white;
-								UnityEngine.GUILayout.Box(ic, UnityEngine.GUILayout.Width(70), UnityEngine.GUILayout.Height(70));
+								UnityEngine.GUILayout.Box(icon, UnityEngine.GUILayout.Width(70), UnityEngine.GUILayout.Height(70));
 								UnityEngine.GUI.color = creafb_lightBlueColor;
 								if (UnityEngine.GUILayout.Button(fileshortname, UnityEngine.GUILayout.Height(38)))
 								{
-									creafb_chosenFileTextfield = (cfbfs[cfbj]).FullName.ToString();
+									creafb_chosenFileTextfield = (files[file_index]).FullName.ToString();
 								}
 								UnityEngine.GUILayout.EndHorizontal();
 
@@ -390,7 +390,7 @@ public partial class Main_Interface : MonoBehaviour
 							{
 								if (UnityEngine.GUILayout.Button(fileshortname, UnityEngine.GUILayout.Height(38)))
 								{
-									creafb_chosenFileTextfield = (cfbfs[cfbj]).FullName.ToString();
+									creafb_chosenFileTextfield = (files[file_index]).FullName.ToString();
 								}
 
 							}
@@ -399,7 +399,7 @@ public partial class Main_Interface : MonoBehaviour
 						{
 							if (UnityEngine.GUILayout.Button(fileshortname, UnityEngine.GUILayout.Height(38)))
 							{
-								creafb_chosenFileTextfield = (cfbfs[cfbj]).FullName.ToString();
+								creafb_chosenFileTextfield = (files[file_index]).FullName.ToString();
 							}
 						}
 					}//try ends
@@ -415,21 +415,21 @@ public partial class Main_Interface : MonoBehaviour
 
 				try
 				{
-					fileshortname = (((System.IO.FileInfo[])creafb_currentDirFiles)[cfbj]).Name.ToString();
+					fileshortname = (creafb_currentDirFiles[file_index]).Name.ToString();
 
 					if (creafb_show_thumbnails)
 					{
-						ic = creafb_file_icons[icons_count];
-						if (ic != null)
+						icon = creafb_file_icons[icons_count];
+						if (icon != null)
 						{
 
 							UnityEngine.GUILayout.BeginHorizontal();
 							UnityEngine.GUI.color = Color.white;
-							UnityEngine.GUILayout.Box(ic, UnityEngine.GUILayout.Width(70), UnityEngine.GUILayout.Height(70));
+							UnityEngine.GUILayout.Box(icon, UnityEngine.GUILayout.Width(70), UnityEngine.GUILayout.Height(70));
 							UnityEngine.GUI.color = creafb_lightBlueColor;
 							if (UnityEngine.GUILayout.Button(fileshortname, UnityEngine.GUILayout.Height(38)))
 							{
-								creafb_chosenFileTextfield = (cfbfs[cfbj]).FullName.ToString();
+								creafb_chosenFileTextfield = (files[file_index]).FullName.ToString();
 							}
 							UnityEngine.GUILayout.EndHorizontal();
 
@@ -438,7 +438,7 @@ public partial class Main_Interface : MonoBehaviour
 						{
 							if (UnityEngine.GUILayout.Button(fileshortname, UnityEngine.GUILayout.Height(38)))
 							{
-								creafb_chosenFileTextfield = ((System.IO.FileInfo[])creafb_currentDirFiles)[cfbj].FullName.ToString();
+								creafb_chosenFileTextfield = creafb_currentDirFiles[file_index].FullName.ToString();
 							}
 
 						}
@@ -447,7 +447,7 @@ public partial class Main_Interface : MonoBehaviour
 					{
 						if (UnityEngine.GUILayout.Button(fileshortname, UnityEngine.GUILayout.Height(38)))
 						{
-							creafb_chosenFileTextfield = ((System.IO.FileInfo[])creafb_currentDirFiles)[cfbj].FullName.ToString();
+							creafb_chosenFileTextfield = creafb_currentDirFiles[file_index].FullName.ToString();
 						}
 					}
 				}//try ends
@@ -494,7 +494,7 @@ public partial class Main_Interface : MonoBehaviour
 
 		//////icons download
 
-		if (UnityScript.Lang.Extensions.get_length((System.Array)(creafb_file_icons_paths)) > creafb_current_icon_index)
+		if (creafb_file_icons_paths.Length > creafb_current_icon_index)
 		{
 			if (creafb_file_icons_paths[creafb_current_icon_index] == null)
 			{
@@ -507,27 +507,27 @@ public partial class Main_Interface : MonoBehaviour
 
 
 
-					string tmpstr_file = (string)(((object)(creafb_file_icons_paths[creafb_current_icon_index])));
+					string icon_url = creafb_file_icons_paths[creafb_current_icon_index];
 
 					if (creafb_android)
 					{
-						tmpstr_file = Boo.Lang.Runtime.RuntimeServices.op_Addition("file://", tmpstr_file.Replace("\\", "/"));
+						icon_url = Boo.Lang.Runtime.RuntimeServices.op_Addition("file://", icon_url.Replace("\\", "/"));
 					}
 					else
 					{
-						tmpstr_file = Boo.Lang.Runtime.RuntimeServices.op_Addition("file://localhost/", tmpstr_file.Replace("\\", "/"));
+						icon_url = Boo.Lang.Runtime.RuntimeServices.op_Addition("file://localhost/", icon_url.Replace("\\", "/"));
 					}
 
 
 
-					creafb_loadImage_www = new UnityEngine.WWW(tmpstr_file);
+					creafb_loadImage_www = new UnityEngine.WWW(icon_url);
 					creafb_imageLoaderIsBusy = true;
 				}
 				else
 				{
-					if ((bool)creafb_loadImage_www.isDone)
+					if (creafb_loadImage_www.isDone)
 					{
-						if ((string)creafb_loadImage_www.error == null)
+						if (creafb_loadImage_www.error == null)
 						{
 							// Thumbnails are reduced to 64 on the longer side before being stored.
 							Texture2D creafb_loaded_texture = creafb_loadImage_www.texture;
@@ -590,22 +590,22 @@ public partial class Main_Interface : MonoBehaviour
 	public void creacp_makeLeftColorBox(UnityEngine.Color hc)
 	{
 
-		for (float w = 0; w < creacp_height; w += 1)
+		for (float row = 0; row < creacp_height; row += 1)
 		{
 
-			// With a height of 200, lum_r = w/2 ranges from 0 to 99.5 and acts as brightness per
+			// With a height of 200, lum_r = row/2 ranges from 0 to 99.5 and acts as brightness per
 			// row. lum_l does the same across columns and blends toward the hue. For example,
-			// w=100 and column 0 gives grey 0.5, while column 199 gives 0.5 minus
+			// row=100 and column 0 gives grey 0.5, while column 199 gives 0.5 minus
 			// 0.995*(1-channel).
-			float lum_r = w / (creacp_height / 100);
+			float lum_r = row / (creacp_height / 100);
 
-			for (float text_height = 0; text_height < creacp_width; text_height += 1)
+			for (float column = 0; column < creacp_width; column += 1)
 			{
 
-				float lum_l = text_height / (creacp_width / 100);
+				float lum_l = column / (creacp_width / 100);
 
-				Color temp_col = new Color(lum_r / 100 - (lum_l / 100) * (1 - hc.r), lum_r / 100 - (lum_l / 100) * (1 - hc.g), lum_r / 100 - (lum_l / 100) * (1 - hc.b));
-				creacp_texture.SetPixel((int)text_height, (int)w, temp_col);
+				Color pixel_color = new Color(lum_r / 100 - (lum_l / 100) * (1 - hc.r), lum_r / 100 - (lum_l / 100) * (1 - hc.g), lum_r / 100 - (lum_l / 100) * (1 - hc.b));
+				creacp_texture.SetPixel((int)column, (int)row, pixel_color);
 			}
 		}
 
@@ -630,13 +630,13 @@ public partial class Main_Interface : MonoBehaviour
 
 		// Fills the 25-wide hue strip. Each row maps to hue (1000/200)*row, so row 100 gives hue
 		// 500.
-		for (float w = 0; w < 25; w += 1)
+		for (float column = 0; column < 25; column += 1)
 		{
 
-			for (float text_height = 0; text_height < creacp_height; text_height += 1)
+			for (float row = 0; row < creacp_height; row += 1)
 			{
-				Color temp_col = creacp_gethue((1000 / creacp_height) * text_height);
-				creacp_texture2.SetPixel((int)w, (int)text_height, temp_col);
+				Color hue_color = creacp_gethue((1000 / creacp_height) * row);
+				creacp_texture2.SetPixel((int)column, (int)row, hue_color);
 
 
 			}
@@ -644,13 +644,13 @@ public partial class Main_Interface : MonoBehaviour
 		}
 
 		colorBox_alphaBgRect = new UnityEngine.Texture2D(6, 4);
-		Color[] pix1 = new Color[] { 
+		Color[] checker_pixels = new Color[] { 
 			Color.grey, Color.white, Color.grey, Color.white, Color.grey, Color.white, Color.white, Color.grey, 
 			Color.white, Color.grey, Color.white, Color.grey, Color.grey, Color.white, Color.grey, Color.white, 
 			Color.grey, Color.white, Color.white, Color.grey, Color.white, Color.grey, Color.white, Color.grey,
 			Color.white
 		};
-		colorBox_alphaBgRect.SetPixels(pix1);
+		colorBox_alphaBgRect.SetPixels(checker_pixels);
 		// Point filtering keeps the checkerboard behind the colour sample sharp when it is
 		// stretched to 50x34.
 		colorBox_alphaBgRect.filterMode = FilterMode.Point;
