@@ -230,7 +230,7 @@ public partial class Main_Interface : MonoBehaviour
 		// Content height is rows times icon size, with rows rounded up: 10 icons at 4 per row
 		// gives Ceil(2.5) = 3 rows. The width is fixed at 325, so the icons in a row must fit that
 		// width or the extra ones are clipped.
-		icongrid_textures_grid_scrollPosition = GUI.BeginScrollView(icongrid_textures_grid_Rect, icongrid_textures_grid_scrollPosition, new Rect(0f, 0f, 325f, (float)icongrid_textures_grid_icons_width * Mathf.Ceil((float)icongrid_textures_grid_icons.Length * 1f / ((float)icongrid_textures_grid_icons_in_row * 1f))));
+		icongrid_textures_grid_scrollPosition = GUI.BeginScrollView(icongrid_textures_grid_Rect, icongrid_textures_grid_scrollPosition, new Rect(0f, 0f, 325f, icongrid_textures_grid_icons_width * Mathf.Ceil(icongrid_textures_grid_icons.Length * 1f / (icongrid_textures_grid_icons_in_row * 1f))));
 		GUI.skin.button.alignment = TextAnchor.MiddleCenter;
 		GridIconIndex = 0;
 		ig_row = 0;
@@ -279,8 +279,8 @@ public partial class Main_Interface : MonoBehaviour
 				// On release, a total vertical movement of less than 3 pixels since the press
 				// counts as a tap and calls the OK callback with the pressed index. A longer
 				// movement was a scroll and selects nothing.
-				float num = Mathf.Abs((float)creagui_iconGrid_old_mouse2_y - Input.mousePosition.y);
-				if (!(num >= 3f) && !RuntimeServices.EqualityOperator(icongrid_textures_grid_ok_function, null))
+				float mouseTravel = Mathf.Abs(creagui_iconGrid_old_mouse2_y - Input.mousePosition.y);
+				if (!(mouseTravel >= 3f) && !RuntimeServices.EqualityOperator(icongrid_textures_grid_ok_function, null))
 				{
 					icongrid_textures_grid_ok_function.Call(new object[] { icongrid_current_index });
 				}
@@ -412,9 +412,9 @@ public partial class Main_Interface : MonoBehaviour
 		// The skin's button backgrounds are swapped only for the tab button and restored right
 		// after it. If the restore were skipped, every later button using this skin would be drawn
 		// as a tab.
-		Texture2D background = GUI.skin.button.normal.background;
+		Texture2D savedNormalBg = GUI.skin.button.normal.background;
 		GUI.skin.button.normal.background = vkladka222_bg_normal;
-		Texture2D background2 = GUI.skin.button.hover.background;
+		Texture2D savedHoverBg = GUI.skin.button.hover.background;
 		GUI.skin.button.hover.background = vkladka222_bg_hover;
 		if (GUI.Button(new Rect(195f, 5f, 170f, 35f), Localization.vkladka_std_textures))
 		{
@@ -422,8 +422,8 @@ public partial class Main_Interface : MonoBehaviour
 			// The tab switch is recorded alongside the navigation itself.
 			record_click("gotoAndStop", 13);
 		}
-		GUI.skin.button.normal.background = background;
-		GUI.skin.button.hover.background = background2;
+		GUI.skin.button.normal.background = savedNormalBg;
+		GUI.skin.button.hover.background = savedHoverBg;
 		GUI.DrawTexture(new Rect(5f, 5f, 190.6f, 30.65f), creagui_image_vkladka_custom_textures, ScaleMode.StretchToFill);
 		// The label alignment is saved and restored around the centred title for the same reason:
 		// GUI.skin is shared state.
@@ -479,16 +479,16 @@ public partial class Main_Interface : MonoBehaviour
 		commonVars.show_tips = GUI.Toggle(new Rect(5f, 170f, 325f, 35f), commonVars.show_tips, Localization.element312);
 		commonVars.opensaveprojects_with_filemanager = GUI.Toggle(new Rect(5f, 205f, 325f, 35f), commonVars.opensaveprojects_with_filemanager, Localization.element313);
 		commonVars.show_fps = GUI.Toggle(new Rect(5f, 265f, 325f, 35f), commonVars.show_fps, Localization.element315);
-		Texture2D background = GUI.skin.button.normal.background;
+		Texture2D savedNormalBg = GUI.skin.button.normal.background;
 		GUI.skin.button.normal.background = vkladka222_bg_normal;
-		Texture2D background2 = GUI.skin.button.hover.background;
+		Texture2D savedHoverBg = GUI.skin.button.hover.background;
 		GUI.skin.button.hover.background = vkladka222_bg_hover;
 		if (GUI.Button(new Rect(5f, 5f, 215f, 40f), Localization.element326))
 		{
 			gotoAndStop(3);
 		}
-		GUI.skin.button.normal.background = background;
-		GUI.skin.button.hover.background = background2;
+		GUI.skin.button.normal.background = savedNormalBg;
+		GUI.skin.button.hover.background = savedHoverBg;
 		guinity_old_font_align_label = GUI.skin.label.alignment;
 		GUI.skin.label.alignment = TextAnchor.MiddleLeft;
 		GUI.Label(new Rect(35f, 230f, 280f, 30f), Localization.element327);

@@ -84,14 +84,14 @@ public partial class Main_Interface : MonoBehaviour
 		// Content height is rows times icon size, with rows = ceil(count / icons_in_row); e.g. 7
 		// icons, 3 per row, width 100 gives ceil(7/3)=3 rows, 300 px. An icons_in_row of zero
 		// makes the division infinite.
-		icongrid_templates_grid_scrollPosition = GUI.BeginScrollView(icongrid_templates_grid_Rect, icongrid_templates_grid_scrollPosition, new Rect(0, 0, 315, (icongrid_templates_grid_icons_width * Mathf.Ceil((((System.Array)icongrid_templates_grid_icons).Length * 1f) / (icongrid_templates_grid_icons_in_row * 1f)))));
+		icongrid_templates_grid_scrollPosition = GUI.BeginScrollView(icongrid_templates_grid_Rect, icongrid_templates_grid_scrollPosition, new Rect(0, 0, 315, (icongrid_templates_grid_icons_width * Mathf.Ceil((icongrid_templates_grid_icons.Length * 1f) / (icongrid_templates_grid_icons_in_row * 1f)))));
 		GUI.skin.button.alignment = TextAnchor.MiddleCenter;
 		GridIconIndex = 0;
 		ig_row = 0;
 		ig_col = 0;
 		// Icons are laid out left to right; ig_row is really the column within a row and ig_col
 		// the row index, so the rectangle uses ig_row for x and ig_col for y.
-		while (GridIconIndex < ((System.Array)icongrid_templates_grid_icons).Length)
+		while (GridIconIndex < icongrid_templates_grid_icons.Length)
 		{
 			if (ig_row == icongrid_templates_grid_icons_in_row)
 			{
@@ -121,7 +121,7 @@ public partial class Main_Interface : MonoBehaviour
 			GridIconIndex++;
 		}
 		GUI.EndScrollView();
-		float a;
+		float mouseTravel;
 		if (creagui_iconGrid_track_mouse_templates_grid)
 		{
 			crea_iconGrid_screenPos_y = (int)Input.mousePosition.y;
@@ -137,8 +137,8 @@ public partial class Main_Interface : MonoBehaviour
 			{
 				// Release with less than 3 px of total vertical travel counts as a tap and selects
 				// the pressed icon; anything larger was a drag-scroll and selects nothing.
-				a = Mathf.Abs((creagui_iconGrid_old_mouse2_y - Input.mousePosition.y));
-				if (!(a >= 3))
+				mouseTravel = Mathf.Abs((creagui_iconGrid_old_mouse2_y - Input.mousePosition.y));
+				if (!(mouseTravel >= 3))
 				{
 					if (!RuntimeServices.EqualityOperator(icongrid_templates_grid_ok_function, null))
 					{
@@ -211,12 +211,12 @@ public partial class Main_Interface : MonoBehaviour
 	{
 		GUI.Box(new Rect(0, 35, 220, 170), string.Empty);
 		// Each list row is 25 px high, so the content height is the entry count times 25.
-		creagui_list_fast_actions_list_scrollpos = GUI.BeginScrollView(new Rect(0, 35, 220, 170), creagui_list_fast_actions_list_scrollpos, new Rect(0, 0, 185, (((System.Array)creagui_list_fast_actions_list_array).Length * 25)));
+		creagui_list_fast_actions_list_scrollpos = GUI.BeginScrollView(new Rect(0, 35, 220, 170), creagui_list_fast_actions_list_scrollpos, new Rect(0, 0, 185, (creagui_list_fast_actions_list_array.Length * 25)));
 		// The text colour is saved and put back after the list so the selected-row styling cannot
 		// leak into later buttons. Font style is reset to Normal for the same reason.
-		Color a = GUI.skin.button.normal.textColor;
+		Color savedTextColor = GUI.skin.button.normal.textColor;
 		listIndex = 0;
-		while (listIndex < ((System.Array)creagui_list_fast_actions_list_array).Length)
+		while (listIndex < creagui_list_fast_actions_list_array.Length)
 		{
 			// The chosen entry is shown in italics; every other row is reset to Normal, because
 			// the skin is shared and the last row's style would otherwise carry over.
@@ -236,7 +236,7 @@ public partial class Main_Interface : MonoBehaviour
 			}
 			listIndex++;
 		}
-		GUI.skin.button.normal.textColor = a;
+		GUI.skin.button.normal.textColor = savedTextColor;
 		GUI.skin.button.fontStyle = FontStyle.Normal;
 		GUI.EndScrollView();
 		if (GUI.Button(new Rect(5, 5, 30, 30), Localization.fast_actions_turn_off_btn))
@@ -492,12 +492,12 @@ public partial class Main_Interface : MonoBehaviour
 		GUI.Box(icongrid_furniture_grid_Rect, string.Empty);
 		// Scroll content height is icon size times ceil(icon count / icons per row); e.g. 5 icons,
 		// 2 per row, size 60 gives 3 rows and 180 px.
-		icongrid_furniture_grid_scrollPosition = GUI.BeginScrollView(icongrid_furniture_grid_Rect, icongrid_furniture_grid_scrollPosition, new Rect(0, 0, 125, (icongrid_furniture_grid_icons_width * Mathf.Ceil((((System.Array)icongrid_furniture_grid_icons).Length * 1f) / (icongrid_furniture_grid_icons_in_row * 1f)))));
+		icongrid_furniture_grid_scrollPosition = GUI.BeginScrollView(icongrid_furniture_grid_Rect, icongrid_furniture_grid_scrollPosition, new Rect(0, 0, 125, (icongrid_furniture_grid_icons_width * Mathf.Ceil((icongrid_furniture_grid_icons.Length * 1f) / (icongrid_furniture_grid_icons_in_row * 1f)))));
 		GUI.skin.button.alignment = TextAnchor.MiddleCenter;
 		GridIconIndex = 0;
 		ig_row = 0;
 		ig_col = 0;
-		while (GridIconIndex < ((System.Array)icongrid_furniture_grid_icons).Length)
+		while (GridIconIndex < icongrid_furniture_grid_icons.Length)
 		{
 			if (ig_row == icongrid_furniture_grid_icons_in_row)
 			{
@@ -523,7 +523,7 @@ public partial class Main_Interface : MonoBehaviour
 			GridIconIndex++;
 		}
 		GUI.EndScrollView();
-		float a;
+		float mouseTravel;
 		if (creagui_iconGrid_track_mouse_furniture_grid)
 		{
 			crea_iconGrid_screenPos_y = (int)Input.mousePosition.y;
@@ -537,8 +537,8 @@ public partial class Main_Interface : MonoBehaviour
 			{
 				// Under 3 px of travel between press and release is a tap that calls the selection
 				// callback; more is a scroll.
-				a = Mathf.Abs((creagui_iconGrid_old_mouse2_y - Input.mousePosition.y));
-				if (!(a >= 3))
+				mouseTravel = Mathf.Abs((creagui_iconGrid_old_mouse2_y - Input.mousePosition.y));
+				if (!(mouseTravel >= 3))
 				{
 					if (!RuntimeServices.EqualityOperator(icongrid_furniture_grid_ok_function, null))
 					{
@@ -587,15 +587,15 @@ public partial class Main_Interface : MonoBehaviour
 		GUI.Label(new Rect(10, 10, 205, 30), Localization.element299);
 		// The tab button backgrounds are swapped in for one button, then the saved normal and
 		// hover textures are restored so other buttons keep the skin default.
-		Texture2D a = GUI.skin.button.normal.background;
+		Texture2D savedNormalBg = GUI.skin.button.normal.background;
 		GUI.skin.button.normal.background = vkladka_bg_normal;
-		Texture2D b = GUI.skin.button.hover.background;
+		Texture2D savedHoverBg = GUI.skin.button.hover.background;
 		GUI.skin.button.hover.background = vkladka_bg_hover;
 		if (GUI.Button(new Rect(220, 5, 110, 40), Localization.element325))
 		{
 			gotoAndStop(9);
 		}
-		GUI.skin.button.normal.background = a;
-		GUI.skin.button.hover.background = b;
+		GUI.skin.button.normal.background = savedNormalBg;
+		GUI.skin.button.hover.background = savedHoverBg;
 	}
 }

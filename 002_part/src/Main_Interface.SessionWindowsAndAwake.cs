@@ -13,10 +13,10 @@ public partial class Main_Interface : UnityEngine.MonoBehaviour
 		GUI.Box(new Rect(5f, 40f, 200f, 230f), string.Empty);
 		// Rows are 25 px apart, so the content height is count × 25. An empty array gives zero
 		// height and no buttons.
-		creagui_list_my_projects_list_scrollpos = GUI.BeginScrollView(new Rect(5f, 40f, 200f, 230f), creagui_list_my_projects_list_scrollpos, new Rect(0f, 0f, 165f, (float)(creagui_list_my_projects_list_array.Length * 25)));
+		creagui_list_my_projects_list_scrollpos = GUI.BeginScrollView(new Rect(5f, 40f, 200f, 230f), creagui_list_my_projects_list_scrollpos, new Rect(0f, 0f, 165f, creagui_list_my_projects_list_array.Length * 25));
 		// The text colour is saved here and restored after the loop. The font style is reset to
 		// Normal instead, because each row overwrites it.
-		Color color = GUI.skin.button.normal.textColor;
+		Color savedTextColor = GUI.skin.button.normal.textColor;
 		listIndex = 0;
 		while (listIndex < creagui_list_my_projects_list_array.Length)
 		{
@@ -30,7 +30,7 @@ public partial class Main_Interface : UnityEngine.MonoBehaviour
 			{
 				GUI.skin.button.fontStyle = FontStyle.Italic;
 			}
-			if (GUI.Button(new Rect(0f, (float)(25 * listIndex), 180f, 25f), creagui_list_my_projects_list_array[listIndex]))
+			if (GUI.Button(new Rect(0f, 25 * listIndex, 180f, 25f), creagui_list_my_projects_list_array[listIndex]))
 			{
 				creagui_list_my_projects_list_chosen_id = listIndex;
 				creagui_list_my_projects_list_chosen_item = creagui_list_my_projects_list_array[listIndex];
@@ -40,14 +40,14 @@ public partial class Main_Interface : UnityEngine.MonoBehaviour
 		}
 		// The restore runs before EndScrollView so that every control drawn later uses the default
 		// skin state.
-		GUI.skin.button.normal.textColor = color;
+		GUI.skin.button.normal.textColor = savedTextColor;
 		GUI.skin.button.fontStyle = FontStyle.Normal;
 		GUI.EndScrollView();
 		GUI.Box(icongrid_templates_grid_c97004_Rect, string.Empty);
 		// Content height is rows times icon width, with rows rounded up, so a partly filled last
 		// row still gets a full row of scroll space. For example, 7 icons at 3 per row and 64 px
 		// give 3 rows, which is 192 px.
-		icongrid_templates_grid_c97004_scrollPosition = GUI.BeginScrollView(icongrid_templates_grid_c97004_Rect, icongrid_templates_grid_c97004_scrollPosition, new Rect(0f, 0f, 100f, (float)((float)icongrid_templates_grid_c97004_icons_width * Mathf.Ceil((float)icongrid_templates_grid_c97004_icons.Length * 1f / ((float)icongrid_templates_grid_c97004_icons_in_row * 1f)))));
+		icongrid_templates_grid_c97004_scrollPosition = GUI.BeginScrollView(icongrid_templates_grid_c97004_Rect, icongrid_templates_grid_c97004_scrollPosition, new Rect(0f, 0f, 100f, icongrid_templates_grid_c97004_icons_width * Mathf.Ceil(icongrid_templates_grid_c97004_icons.Length * 1f / (icongrid_templates_grid_c97004_icons_in_row * 1f))));
 		GUI.skin.button.alignment = TextAnchor.MiddleCenter;
 		GridIconIndex = 0;
 		ig_row = 0;
@@ -65,7 +65,7 @@ public partial class Main_Interface : UnityEngine.MonoBehaviour
 			// RepeatButton reports true on every frame it is held. Both the tracking flag and
 			// press_trigger below 1 are needed so that only the first frame of a press starts a
 			// drag. The press is not acted on here; it is only recorded.
-			if (GUI.RepeatButton(new Rect((float)(icongrid_templates_grid_c97004_icons_width * ig_row), (float)(icongrid_templates_grid_c97004_icons_width * ig_col), (float)icongrid_templates_grid_c97004_icons_width, (float)icongrid_templates_grid_c97004_icons_width), icongrid_templates_grid_c97004_icons[GridIconIndex]) && !creagui_iconGrid_track_mouse_templates_grid_c97004 && crea_iconGrid_press_trigger < 1)
+			if (GUI.RepeatButton(new Rect(icongrid_templates_grid_c97004_icons_width * ig_row, icongrid_templates_grid_c97004_icons_width * ig_col, icongrid_templates_grid_c97004_icons_width, icongrid_templates_grid_c97004_icons_width), icongrid_templates_grid_c97004_icons[GridIconIndex]) && !creagui_iconGrid_track_mouse_templates_grid_c97004 && crea_iconGrid_press_trigger < 1)
 			{
 				crea_iconGrid_old_y = (int)Input.mousePosition.y;
 				crea_iconGrid_screenPos_y = crea_iconGrid_old_y;
@@ -81,7 +81,7 @@ public partial class Main_Interface : UnityEngine.MonoBehaviour
 			GridIconIndex++;
 		}
 		GUI.EndScrollView();
-		float num;
+		float mouseTravel;
 		if (creagui_iconGrid_track_mouse_templates_grid_c97004)
 		{
 			crea_iconGrid_screenPos_y = (int)Input.mousePosition.y;
@@ -90,7 +90,7 @@ public partial class Main_Interface : UnityEngine.MonoBehaviour
 				crea_iconGrid_delta_y = crea_iconGrid_screenPos_y - crea_iconGrid_old_y;
 				// Vertical mouse movement scrolls the grid at a 1:1 ratio. Input.mousePosition.y
 				// grows upward, so dragging up raises scrollPosition.y.
-				icongrid_templates_grid_c97004_scrollPosition.y = icongrid_templates_grid_c97004_scrollPosition.y + (float)(int)crea_iconGrid_delta_y;
+				icongrid_templates_grid_c97004_scrollPosition.y = icongrid_templates_grid_c97004_scrollPosition.y + crea_iconGrid_delta_y;
 				crea_iconGrid_old_y = crea_iconGrid_screenPos_y;
 			}
 			if (!Input.GetMouseButton(0))
@@ -98,8 +98,8 @@ public partial class Main_Interface : UnityEngine.MonoBehaviour
 				// On release, the total travel since the press decides the outcome. Under 3 px
 				// counts as a tap and selects the icon. Anything more was a scroll and selects
 				// nothing.
-				num = Mathf.Abs((float)(creagui_iconGrid_old_mouse2_y - Input.mousePosition.y));
-				if (num < 3f && icongrid_templates_grid_c97004_ok_function != null)
+				mouseTravel = Mathf.Abs(creagui_iconGrid_old_mouse2_y - Input.mousePosition.y);
+				if (mouseTravel < 3f && icongrid_templates_grid_c97004_ok_function != null)
 				{
 					icongrid_templates_grid_c97004_ok_function.Call(new object[] { icongrid_current_index });
 				}
@@ -198,9 +198,9 @@ public partial class Main_Interface : UnityEngine.MonoBehaviour
 		GUI.DrawTexture(new Rect(195f, 5f, 170.6f, 30.65F), creagui_image_vkladka_custom_textures_c93990, ScaleMode.StretchToFill);
 		// The tab backgrounds are swapped in only for this button, and both are restored right
 		// after it. Any early return in between would leave the shared skin changed.
-		Texture2D background = GUI.skin.button.normal.background;
+		Texture2D savedNormalBg = GUI.skin.button.normal.background;
 		GUI.skin.button.normal.background = vkladka222_bg_normal;
-		Texture2D background2 = GUI.skin.button.hover.background;
+		Texture2D savedHoverBg = GUI.skin.button.hover.background;
 		GUI.skin.button.hover.background = vkladka222_bg_hover;
 		if (GUI.Button(new Rect(5f, 5f, 190f, 35f), Localization.vkladka_std_textures_c93990))
 		{
@@ -208,8 +208,8 @@ public partial class Main_Interface : UnityEngine.MonoBehaviour
 			// The jump is also passed to record_click along with its argument.
 			record_click("gotoAndStop", 6);
 		}
-		GUI.skin.button.normal.background = background;
-		GUI.skin.button.hover.background = background2;
+		GUI.skin.button.normal.background = savedNormalBg;
+		GUI.skin.button.hover.background = savedHoverBg;
 		GUI.Box(new Rect(100f, 305f, 135f, 40f), string.Empty);
 		if (GUI.Button(new Rect(103f, 308f, 30f, 34f), "‹"))
 		{
@@ -359,7 +359,7 @@ public partial class Main_Interface : UnityEngine.MonoBehaviour
 		GUI.Label(new Rect(195f, 5f, 170f, 35f), Localization.element352_c93990);
 		GUI.skin.label.alignment = guinity_old_font_align_label;
 		GUI.Box(icongrid_textures_grid_custom_Rect, string.Empty);
-		icongrid_textures_grid_custom_scrollPosition = GUI.BeginScrollView(icongrid_textures_grid_custom_Rect, icongrid_textures_grid_custom_scrollPosition, new Rect(0f, 0f, 325f, (float)((float)icongrid_textures_grid_custom_icons_width * Mathf.Ceil((float)icongrid_textures_grid_custom_icons.Length * 1f / ((float)icongrid_textures_grid_custom_icons_in_row * 1f)))));
+		icongrid_textures_grid_custom_scrollPosition = GUI.BeginScrollView(icongrid_textures_grid_custom_Rect, icongrid_textures_grid_custom_scrollPosition, new Rect(0f, 0f, 325f, icongrid_textures_grid_custom_icons_width * Mathf.Ceil(icongrid_textures_grid_custom_icons.Length * 1f / (icongrid_textures_grid_custom_icons_in_row * 1f))));
 		GUI.skin.button.alignment = TextAnchor.MiddleCenter;
 		GridIconIndex = 0;
 		ig_row = 0;
@@ -373,7 +373,7 @@ public partial class Main_Interface : UnityEngine.MonoBehaviour
 			}
 			// This is the same tap-or-scroll scheme as the templates grid, with its own tracking
 			// flag. The press trigger and start y are shared between both grids.
-			if (GUI.RepeatButton(new Rect((float)(icongrid_textures_grid_custom_icons_width * ig_row), (float)(icongrid_textures_grid_custom_icons_width * ig_col), (float)icongrid_textures_grid_custom_icons_width, (float)icongrid_textures_grid_custom_icons_width), icongrid_textures_grid_custom_icons[GridIconIndex]) && !creagui_iconGrid_track_mouse_textures_grid_custom && crea_iconGrid_press_trigger < 1)
+			if (GUI.RepeatButton(new Rect(icongrid_textures_grid_custom_icons_width * ig_row, icongrid_textures_grid_custom_icons_width * ig_col, icongrid_textures_grid_custom_icons_width, icongrid_textures_grid_custom_icons_width), icongrid_textures_grid_custom_icons[GridIconIndex]) && !creagui_iconGrid_track_mouse_textures_grid_custom && crea_iconGrid_press_trigger < 1)
 			{
 				crea_iconGrid_old_y = (int)Input.mousePosition.y;
 				crea_iconGrid_screenPos_y = crea_iconGrid_old_y;
@@ -386,7 +386,7 @@ public partial class Main_Interface : UnityEngine.MonoBehaviour
 			GridIconIndex++;
 		}
 		GUI.EndScrollView();
-		float num;
+		float mouseTravel;
 		if (creagui_iconGrid_track_mouse_textures_grid_custom)
 		{
 			crea_iconGrid_screenPos_y = (int)Input.mousePosition.y;
@@ -395,13 +395,13 @@ public partial class Main_Interface : UnityEngine.MonoBehaviour
 				crea_iconGrid_delta_y = crea_iconGrid_screenPos_y - crea_iconGrid_old_y;
 				// This grid scrolls at twice the mouse movement, where the templates grid scrolls
 				// 1:1.
-				icongrid_textures_grid_custom_scrollPosition.y = icongrid_textures_grid_custom_scrollPosition.y + (float)(int)(crea_iconGrid_delta_y * 2);
+				icongrid_textures_grid_custom_scrollPosition.y = icongrid_textures_grid_custom_scrollPosition.y + crea_iconGrid_delta_y * 2;
 				crea_iconGrid_old_y = crea_iconGrid_screenPos_y;
 			}
 			if (!Input.GetMouseButton(0))
 			{
-				num = Mathf.Abs((float)(creagui_iconGrid_old_mouse2_y - Input.mousePosition.y));
-				if (num < 3f && icongrid_textures_grid_custom_ok_function != null)
+				mouseTravel = Mathf.Abs(creagui_iconGrid_old_mouse2_y - Input.mousePosition.y);
+				if (mouseTravel < 3f && icongrid_textures_grid_custom_ok_function != null)
 				{
 					icongrid_textures_grid_custom_ok_function.Call(new object[] { icongrid_current_index });
 				}
@@ -442,8 +442,8 @@ public partial class Main_Interface : UnityEngine.MonoBehaviour
 		GUI.Box(new Rect(5f, 85f, 280f, 215f), string.Empty);
 		// This list uses the same 25 px row layout and italic selection as the project list.
 		// Clicking a row passes that row's name to my_projects_delete_list_CLICK.
-		creagui_list_my_projects_delete_list_scrollpos = GUI.BeginScrollView(new Rect(5f, 85f, 280f, 215f), creagui_list_my_projects_delete_list_scrollpos, new Rect(0f, 0f, 245f, (float)(creagui_list_my_projects_delete_list_array.Length * 25)));
-		Color color = GUI.skin.button.normal.textColor;
+		creagui_list_my_projects_delete_list_scrollpos = GUI.BeginScrollView(new Rect(5f, 85f, 280f, 215f), creagui_list_my_projects_delete_list_scrollpos, new Rect(0f, 0f, 245f, creagui_list_my_projects_delete_list_array.Length * 25));
+		Color savedTextColor = GUI.skin.button.normal.textColor;
 		listIndex = 0;
 		while (listIndex < creagui_list_my_projects_delete_list_array.Length)
 		{
@@ -455,7 +455,7 @@ public partial class Main_Interface : UnityEngine.MonoBehaviour
 			{
 				GUI.skin.button.fontStyle = FontStyle.Italic;
 			}
-			if (GUI.Button(new Rect(0f, (float)(25 * listIndex), 260f, 25f), creagui_list_my_projects_delete_list_array[listIndex]))
+			if (GUI.Button(new Rect(0f, 25 * listIndex, 260f, 25f), creagui_list_my_projects_delete_list_array[listIndex]))
 			{
 				creagui_list_my_projects_delete_list_chosen_id = listIndex;
 				creagui_list_my_projects_delete_list_chosen_item = creagui_list_my_projects_delete_list_array[listIndex];
@@ -463,7 +463,7 @@ public partial class Main_Interface : UnityEngine.MonoBehaviour
 			}
 			listIndex++;
 		}
-		GUI.skin.button.normal.textColor = color;
+		GUI.skin.button.normal.textColor = savedTextColor;
 		GUI.skin.button.fontStyle = FontStyle.Normal;
 		GUI.EndScrollView();
 		GUI.Label(new Rect(5f, 25f, 280f, 60f), Localization.element445);
@@ -498,11 +498,11 @@ public partial class Main_Interface : UnityEngine.MonoBehaviour
 		return new AsyncStepGenerator(this).GetEnumerator();
 	}
 
-	public virtual void setmyip(object str)
+	public virtual void setmyip(object ip)
 	{
-		Debug.Log(RuntimeServices.op_Addition("setmyip str:", str));
+		Debug.Log(RuntimeServices.op_Addition("setmyip str:", ip));
 		// The value is logged and then coerced to a string, because the caller passes an untyped
 		// object.
-		myip = (string)RuntimeServices.Coerce(str, typeof(string));
+		myip = (string)RuntimeServices.Coerce(ip, typeof(string));
 	}
 }
