@@ -52,7 +52,7 @@ public partial class Main_Interface : MonoBehaviour {
 		icongrid_templates_grid_icons_width  = 100;
 		// The icon count per row comes from integer division of the grid width by the icon width,
 		// so Floor has nothing left to round: 350/100 gives 3 icons per row.
-		icongrid_templates_grid_icons_in_row  = (int)Mathf.Floor( (int)(350/icongrid_templates_grid_icons_width) );
+		icongrid_templates_grid_icons_in_row  = (int)Mathf.Floor( 350/icongrid_templates_grid_icons_width );
 		icongrid_templates_grid_ok_function  = new IntAction(openTemplate);
 		texture_chooser_crea_iconGrid_press_trigger  = 0;
 		rect_element214  = new Rect(screen_width-185, screen_height-255, 185, 255 );
@@ -100,13 +100,13 @@ public partial class Main_Interface : MonoBehaviour {
 		creagui_iconGrid_track_mouse_furniture_grid  = false;
 		icongrid_furniture_grid_icons_width  = 125;
 		// 160/125 gives 1, so the furniture grid always shows a single column.
-		icongrid_furniture_grid_icons_in_row  = (int)Mathf.Floor( (int)(160/icongrid_furniture_grid_icons_width) );
+		icongrid_furniture_grid_icons_in_row  = (int)Mathf.Floor( 160/icongrid_furniture_grid_icons_width );
 		icongrid_furniture_grid_ok_function  = new IntAction(addFurniture);
 		rect_element90  = new Rect(screen_width/2-167, screen_height/2-177, 335, 355 );
-		commonVars .manipulationSpeed = (int)4;
-		commonVars .line_move_speed = (int)3;
-		commonVars .line_on_screen_scale = (int)35;
-		commonVars .plan_2d_lines_snap_size = (int)10;
+		commonVars .manipulationSpeed = 4;
+		commonVars .line_move_speed = 3;
+		commonVars .line_on_screen_scale = 35;
+		commonVars .plan_2d_lines_snap_size = 10;
 		rect_window_create_cubes  = new Rect(screen_width-325, screen_height/2-162, 325, 325 );
 		creagui_sv_min_element277  = 5;
 		creagui_sv_max_element277  = 50000;
@@ -125,7 +125,7 @@ public partial class Main_Interface : MonoBehaviour {
 		creagui_iconGrid_track_mouse_textures_grid  = false;
 		icongrid_textures_grid_icons_width  = 83;
 		// 360/83 gives 4 icons per row, which leaves 28 pixels unused.
-		icongrid_textures_grid_icons_in_row  = (int)Mathf.Floor( (int)(360/icongrid_textures_grid_icons_width) );
+		icongrid_textures_grid_icons_in_row  = (int)Mathf.Floor( 360/icongrid_textures_grid_icons_width );
 		icongrid_textures_grid_ok_function  = new IntAction(setStandardTextureToObject);
 		creagui_sv_min_texture_tiling_slider_w  = 1;
 		creagui_sv_max_texture_tiling_slider_w  = 1500;
@@ -146,7 +146,7 @@ public partial class Main_Interface : MonoBehaviour {
 		icongrid_templates_grid_c97004_Rect  = new Rect(205, 40, 135, 230 );
 		creagui_iconGrid_track_mouse_templates_grid_c97004  = false;
 		icongrid_templates_grid_c97004_icons_width  = 100;
-		icongrid_templates_grid_c97004_icons_in_row  = (int)Mathf.Floor( (int)(135/icongrid_templates_grid_c97004_icons_width) );
+		icongrid_templates_grid_c97004_icons_in_row  = (int)Mathf.Floor( 135/icongrid_templates_grid_c97004_icons_width );
 		icongrid_templates_grid_c97004_ok_function  = new IntAction(openTemplate);
 		elswitcher_back_button_in_projmenu  = false;
 		rect_floor_drawing_helper_wnd  = new Rect(screen_width/2-150, 0, 300, 80 );
@@ -166,7 +166,7 @@ public partial class Main_Interface : MonoBehaviour {
 		icongrid_textures_grid_custom_Rect  = new Rect(5, 35, 360, 225 );
 		creagui_iconGrid_track_mouse_textures_grid_custom  = false;
 		icongrid_textures_grid_custom_icons_width  = 83;
-		icongrid_textures_grid_custom_icons_in_row  = (int)Mathf.Floor( (int)(360/icongrid_textures_grid_custom_icons_width) );
+		icongrid_textures_grid_custom_icons_in_row  = (int)Mathf.Floor( 360/icongrid_textures_grid_custom_icons_width );
 		icongrid_textures_grid_custom_ok_function  = new IntAction(setStandardTextureToObject);
 		creagui_list_online_session_list_array  = Localization.online_session_list_arr;
 		rect_what_to_open_session_wnd  = new Rect(screen_width/2-77, screen_height/2-85, 155, 170 );
@@ -177,7 +177,7 @@ public partial class Main_Interface : MonoBehaviour {
 		// Each startup icon is 35 pixels narrower than the screen, so the division below yields 1
 		// per row. For example, 960/925 = 1.
 		icongrid_startup_instrictions_icons_width  = screen_width-35;
-		icongrid_startup_instrictions_icons_in_row  = (int)Mathf.Floor( (int)(screen_width/icongrid_startup_instrictions_icons_width) );
+		icongrid_startup_instrictions_icons_in_row  = (int)Mathf.Floor( screen_width/icongrid_startup_instrictions_icons_width );
 		icongrid_startup_instrictions_ok_function  = new IntAction(hideSturtupInstructions);
 		rect_element443  = new Rect(screen_width/2-145, screen_height/2-152, 290, 305 );
 		creagui_list_my_projects_delete_list_array  = Localization.my_projects_delete_list_arr;
@@ -225,7 +225,7 @@ public partial class Main_Interface : MonoBehaviour {
 		icongrid_texture_chooser_cre_Rect  = new Rect(5, 25, 300, 260 );
 		creagui_iconGrid_track_mouse_texture_chooser_cre  = false;
 		icongrid_texture_chooser_cre_icons_width  = 80;
-		icongrid_texture_chooser_cre_icons_in_row  = (int)Mathf.Floor( (int)(300/icongrid_texture_chooser_cre_icons_width) );
+		icongrid_texture_chooser_cre_icons_in_row  = (int)Mathf.Floor( 300/icongrid_texture_chooser_cre_icons_width );
 		texture_chooser_crea_iconGrid_press_trigger  = 0;
 		// This must stay last, so that it runs after every rectangle and list above has been
 		// assigned.
