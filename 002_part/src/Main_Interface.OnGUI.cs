@@ -160,9 +160,9 @@ public partial class Main_Interface : MonoBehaviour
                 }
                 // 60.6 by 60.65 units is the shared size of the corner icon buttons used by
                 // several screens.
-                if (GUI.Button(new Rect(screen_width - 60.6f, 0, 60.6f, 60.65f), (Texture)button_image_menu_btn))
+                if (GUI.Button(new Rect(screen_width - 60.6f, 0, 60.6f, 60.65f), button_image_menu_btn))
                     menu_btn_CLICK("sw");
-                if (GUI.Button(new Rect(0, 0, 60.6f, 60.65f), (Texture)button_image_change_mode_btn))
+                if (GUI.Button(new Rect(0, 0, 60.6f, 60.65f), button_image_change_mode_btn))
                     change_mode_btn_CLICK();
                 // Window ids must be unique among windows drawn in the same pass; each GUI.Window
                 // returns the dragged rectangle, which is stored back to keep the position.
@@ -193,7 +193,7 @@ public partial class Main_Interface : MonoBehaviour
                     showTip("2d");
                     resetFrameCodeOnce = true;
                 }
-                if (elswitcher_change_mode_btn_copy40483 && GUI.Button(new Rect(0, 0, 60.6f, 60.65f), (Texture)button_image_change_mode_btn_copy40483))
+                if (elswitcher_change_mode_btn_copy40483 && GUI.Button(new Rect(0, 0, 60.6f, 60.65f), button_image_change_mode_btn_copy40483))
                     change_mode_btn_CLICK();
                 if (elswitcher_bottom_menu_wnd_2d)
                     rect_bottom_menu_wnd_2d = GUI.Window(42, rect_bottom_menu_wnd_2d, WindowFunc(func_bottom_menu_wnd_2d), Localization.bottom_menu_wnd_2d);
@@ -201,7 +201,7 @@ public partial class Main_Interface : MonoBehaviour
                     rect_line_drawing_helper_wnd = GUI.Window(86, rect_line_drawing_helper_wnd, WindowFunc(func_line_drawing_helper_wnd), Localization.line_drawing_helper_wnd);
                 if (elswitcher_toggle_visibility_wnd)
                     rect_toggle_visibility_wnd = GUI.Window(94, rect_toggle_visibility_wnd, WindowFunc(func_toggle_visibility_wnd), Localization.toggle_visibility_wnd);
-                if (elswitcher_menu_btn_2 && GUI.Button(new Rect(screen_width - 60.6f, 0, 60.6f, 60.65f), (Texture)button_image_menu_btn_2))
+                if (elswitcher_menu_btn_2 && GUI.Button(new Rect(screen_width - 60.6f, 0, 60.6f, 60.65f), button_image_menu_btn_2))
                     menu_btn_CLICK("sw");
                 if (elswitcher_square_drawing_helper_wnd)
                     rect_square_drawing_helper_wnd = GUI.Window(272, rect_square_drawing_helper_wnd, WindowFunc(func_square_drawing_helper_wnd), Localization.square_drawing_helper_wnd);
@@ -421,7 +421,7 @@ public partial class Main_Interface : MonoBehaviour
                     // the trigger make sure a press starts only once, and
                     // crea_iconGrid_press_trigger stops a new press for a couple of draws after a
                     // release.
-                    if (GUI.RepeatButton(iconRect, (Texture)icongrid_startup_instrictions_icons[GridIconIndex]) && !creagui_iconGrid_track_mouse_startup_instrictions && crea_iconGrid_press_trigger < 1)
+                    if (GUI.RepeatButton(iconRect, icongrid_startup_instrictions_icons[GridIconIndex]) && !creagui_iconGrid_track_mouse_startup_instrictions && crea_iconGrid_press_trigger < 1)
                     {
                         // Records the start height twice: crea_iconGrid_old_y moves with each drag
                         // step, while creagui_iconGrid_old_mouse2_y stays fixed so it can tell a
