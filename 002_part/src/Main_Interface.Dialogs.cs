@@ -495,9 +495,7 @@ public partial class Main_Interface : MonoBehaviour
 			// with y and height swapped below.
 			aabb.y = lastCropTex.height - aabb.y;
 			aabb.height = lastCropTex.height - aabb.height;
-			Rect flipped;
-			flipped = new Rect(aabb.x, aabb.height, aabb.width, aabb.y);
-			aabb = flipped;
+			aabb = new Rect(aabb.x, aabb.height, aabb.width, aabb.y);
 			// Until here width and height held the right and bottom edges, not sizes. Subtracting
 			// the left and top edge turns them into sizes. Example: edges 40 and 100 give x 40 and
 			// width 60.
