@@ -27,14 +27,14 @@ public class Dline {
     public ICallable onClickFunction;
     public bool repeatedButton;
     public LineClipWorld parent;
-    private bool bn;
+    private bool defaultsApplied;
     /// <summary>
-    /// The bn flag only guards the defaults, which every constructor sets before applying its own
+    /// The defaultsApplied flag only guards the defaults, which every constructor sets before applying its own
     /// arguments.
     /// </summary>
     public Dline(Rect line_position)
     {
-        if (this.bn)
+        if (this.defaultsApplied)
         {
         }
         else
@@ -49,7 +49,7 @@ public class Dline {
             this.movable = true;
             this.visible = true;
             this.enabled = true;
-            this.bn = true;
+            this.defaultsApplied = true;
         }
         this.position = line_position;
         this.addSelfToClipList();
@@ -59,7 +59,7 @@ public class Dline {
     /// </summary>
     public Dline(int x1, int y1, int x2, int y2)
     {
-        if (this.bn)
+        if (this.defaultsApplied)
         {
         }
         else
@@ -74,13 +74,13 @@ public class Dline {
             this.movable = true;
             this.visible = true;
             this.enabled = true;
-            this.bn = true;
+            this.defaultsApplied = true;
         }
         this.position = new Rect((float)x1, (float)y1, (float)x2, (float)y2);
     }
     public Dline(int x1, int y1, int x2, int y2, String line_text, int line_thickness, Color line_color)
     {
-        if (this.bn)
+        if (this.defaultsApplied)
         {
         }
         else
@@ -95,7 +95,7 @@ public class Dline {
             this.movable = true;
             this.visible = true;
             this.enabled = true;
-            this.bn = true;
+            this.defaultsApplied = true;
         }
         this.position = new Rect((float)x1, (float)y1, (float)x2, (float)y2);
         this.text = line_text;
@@ -105,7 +105,7 @@ public class Dline {
     }
     public Dline(Rect line_position, String line_text, int line_thickness, Color line_color)
     {
-        if (this.bn)
+        if (this.defaultsApplied)
         {
         }
         else
@@ -120,7 +120,7 @@ public class Dline {
             this.movable = true;
             this.visible = true;
             this.enabled = true;
-            this.bn = true;
+            this.defaultsApplied = true;
         }
         this.position = line_position;
         this.text = line_text;
@@ -140,7 +140,7 @@ public class Dline {
         if (visible)
         {
             // This offset rectangle is computed but not passed to drawing.
-            Rect rect = new Rect(position.x + parent.position.x, position.y + parent.position.y, position.width + parent.position.x, position.height + parent.position.y);
+            Rect offsetRect = new Rect(position.x + parent.position.x, position.y + parent.position.y, position.width + parent.position.x, position.height + parent.position.y);
             if (movable)
             {
                 if (enabled)
@@ -151,9 +151,9 @@ public class Dline {
                     {
                         // While the handle is held, the line start shifts by the first touch's
                         // movement this frame; the end point stays put.
-                        Vector2 vector2 = commonVars.touchDeltaPos(0);
-                        position.x = position.x + vector2.x;
-                        position.y = position.y + vector2.y;
+                        Vector2 touchDelta = commonVars.touchDeltaPos(0);
+                        position.x = position.x + touchDelta.x;
+                        position.y = position.y + touchDelta.y;
                     }
                     if (selected)
                     {
@@ -235,40 +235,40 @@ public class Dline {
     /// </summary>
     private bool DrawLineButton(Rect pos, int width, Color l_color, bool repeatedButton, String buttonText)
     {
-        int num;
-        bool flag;
-        flag = false;
+        int halfWidth;
+        bool clicked;
+        clicked = false;
         if ((!(pos.x == pos.width)) || (!(pos.y == pos.height)))
         {
-            Color color = GUI.color;
+            Color previousColor = GUI.color;
             GUI.color = l_color;
-            Vector2 vector2 = new Vector2(pos.width - pos.x, pos.height - pos.y);
+            Vector2 direction = new Vector2(pos.width - pos.x, pos.height - pos.y);
             // 57.29578 converts radians to degrees; atan covers only -90..90, so 180 is added for
             // lines pointing left. Example: start (0,0), end (-10,0) gives 0 + 180 = 180 degrees.
-            float single = 57.29578f * Mathf.Atan(vector2.y / vector2.x);
-            if (vector2.x < 0)
+            float angle = 57.29578f * Mathf.Atan(direction.y / direction.x);
+            if (direction.x < 0)
             {
-                single += 180;
+                angle += 180;
             }
             // width / 2 is integer division, so an odd width of 5 gives an offset of 2, not 3.
-            num = (int)Mathf.Ceil((float)(width / 2));
+            halfWidth = (int)Mathf.Ceil((float)(width / 2));
             // The GUI matrix is rotated about the start point and rotated back after drawing, so
             // later controls are unaffected.
-            GUIUtility.RotateAroundPivot(single, new Vector2(pos.x, pos.y));
+            GUIUtility.RotateAroundPivot(angle, new Vector2(pos.x, pos.y));
             if (repeatedButton)
             {
-                flag = GUI.RepeatButton(new Rect(pos.x, pos.y - (float)num, vector2.magnitude, (float)width), buttonText);
-                GUI.Label(new Rect(pos.x, pos.y - (float)num, vector2.magnitude, (float)width), buttonText);
+                clicked = GUI.RepeatButton(new Rect(pos.x, pos.y - (float)halfWidth, direction.magnitude, (float)width), buttonText);
+                GUI.Label(new Rect(pos.x, pos.y - (float)halfWidth, direction.magnitude, (float)width), buttonText);
             }
             else
             {
-                flag = GUI.Button(new Rect(pos.x, pos.y - (float)num, vector2.magnitude, (float)width), buttonText);
-                GUI.Label(new Rect(pos.x, pos.y - (float)num, vector2.magnitude, (float)width), buttonText);
+                clicked = GUI.Button(new Rect(pos.x, pos.y - (float)halfWidth, direction.magnitude, (float)width), buttonText);
+                GUI.Label(new Rect(pos.x, pos.y - (float)halfWidth, direction.magnitude, (float)width), buttonText);
             }
-            GUIUtility.RotateAroundPivot(-single, new Vector2(pos.x, pos.y));
-            GUI.color = color;
+            GUIUtility.RotateAroundPivot(-angle, new Vector2(pos.x, pos.y));
+            GUI.color = previousColor;
         }
-        return flag;
+        return clicked;
     }
     /// <summary>
     /// Draws the segment with the world's one-pixel texture tinted by GUI.color; it always returns
@@ -276,25 +276,25 @@ public class Dline {
     /// </summary>
     private bool DrawLine(Rect pos, int width, Color l_color, String buttonText)
     {
-        int num;
-        bool flag;
-        flag = false;
+        int halfWidth;
+        bool result;
+        result = false;
         if ((!(pos.x == pos.width)) || (!(pos.y == pos.height)))
         {
-            Color color = GUI.color;
+            Color previousColor = GUI.color;
             GUI.color = l_color;
-            Vector2 vector2 = new Vector2(pos.width - pos.x, pos.height - pos.y);
-            float single = 57.29578f * Mathf.Atan(vector2.y / vector2.x);
-            if (vector2.x < 0)
+            Vector2 direction = new Vector2(pos.width - pos.x, pos.height - pos.y);
+            float angle = 57.29578f * Mathf.Atan(direction.y / direction.x);
+            if (direction.x < 0)
             {
-                single += 180;
+                angle += 180;
             }
-            num = (int)Mathf.Ceil((float)(width / 2));
-            GUIUtility.RotateAroundPivot(single, new Vector2(pos.x, pos.y));
-            GUI.DrawTexture(new Rect(pos.x, pos.y - (float)num, vector2.magnitude, (float)width), parent.modgui_private_lineTex);
-            GUIUtility.RotateAroundPivot(-single, new Vector2(pos.x, pos.y));
-            GUI.color = color;
+            halfWidth = (int)Mathf.Ceil((float)(width / 2));
+            GUIUtility.RotateAroundPivot(angle, new Vector2(pos.x, pos.y));
+            GUI.DrawTexture(new Rect(pos.x, pos.y - (float)halfWidth, direction.magnitude, (float)width), parent.modgui_private_lineTex);
+            GUIUtility.RotateAroundPivot(-angle, new Vector2(pos.x, pos.y));
+            GUI.color = previousColor;
         }
-        return flag;
+        return result;
     }
 }
