@@ -76,7 +76,7 @@ public class Dline {
             this.enabled = true;
             this.defaultsApplied = true;
         }
-        this.position = new Rect((float)x1, (float)y1, (float)x2, (float)y2);
+        this.position = new Rect(x1, y1, x2, y2);
     }
     public Dline(int x1, int y1, int x2, int y2, String line_text, int line_thickness, Color line_color)
     {
@@ -97,7 +97,7 @@ public class Dline {
             this.enabled = true;
             this.defaultsApplied = true;
         }
-        this.position = new Rect((float)x1, (float)y1, (float)x2, (float)y2);
+        this.position = new Rect(x1, y1, x2, y2);
         this.text = line_text;
         this.thickness = line_thickness;
         this.color = line_color;
@@ -147,7 +147,7 @@ public class Dline {
                 {
                     // thickness / scale is integer division, so a scale above thickness gives a
                     // zero offset.
-                    if (hasMovingPoints && GUI.RepeatButton(new Rect((position.x - (float)(thickness / parent.xscale) + parent.position.x) * (float)parent.xscale, (position.y + (float)(thickness / parent.yscale) + parent.position.y) * (float)parent.yscale, (float)pointsThickness, (float)pointsThickness), String.Empty))
+                    if (hasMovingPoints && GUI.RepeatButton(new Rect((position.x - (thickness / parent.xscale) + parent.position.x) * parent.xscale, (position.y + (thickness / parent.yscale) + parent.position.y) * parent.yscale, pointsThickness, pointsThickness), String.Empty))
                     {
                         // While the handle is held, the line start shifts by the first touch's
                         // movement this frame; the end point stays put.
@@ -251,19 +251,19 @@ public class Dline {
                 angle += 180;
             }
             // width / 2 is integer division, so an odd width of 5 gives an offset of 2, not 3.
-            halfWidth = (int)Mathf.Ceil((float)(width / 2));
+            halfWidth = (int)Mathf.Ceil(width / 2);
             // The GUI matrix is rotated about the start point and rotated back after drawing, so
             // later controls are unaffected.
             GUIUtility.RotateAroundPivot(angle, new Vector2(pos.x, pos.y));
             if (repeatedButton)
             {
-                clicked = GUI.RepeatButton(new Rect(pos.x, pos.y - (float)halfWidth, direction.magnitude, (float)width), buttonText);
-                GUI.Label(new Rect(pos.x, pos.y - (float)halfWidth, direction.magnitude, (float)width), buttonText);
+                clicked = GUI.RepeatButton(new Rect(pos.x, pos.y - halfWidth, direction.magnitude, width), buttonText);
+                GUI.Label(new Rect(pos.x, pos.y - halfWidth, direction.magnitude, width), buttonText);
             }
             else
             {
-                clicked = GUI.Button(new Rect(pos.x, pos.y - (float)halfWidth, direction.magnitude, (float)width), buttonText);
-                GUI.Label(new Rect(pos.x, pos.y - (float)halfWidth, direction.magnitude, (float)width), buttonText);
+                clicked = GUI.Button(new Rect(pos.x, pos.y - halfWidth, direction.magnitude, width), buttonText);
+                GUI.Label(new Rect(pos.x, pos.y - halfWidth, direction.magnitude, width), buttonText);
             }
             GUIUtility.RotateAroundPivot(-angle, new Vector2(pos.x, pos.y));
             GUI.color = previousColor;
@@ -289,9 +289,9 @@ public class Dline {
             {
                 angle += 180;
             }
-            halfWidth = (int)Mathf.Ceil((float)(width / 2));
+            halfWidth = (int)Mathf.Ceil(width / 2);
             GUIUtility.RotateAroundPivot(angle, new Vector2(pos.x, pos.y));
-            GUI.DrawTexture(new Rect(pos.x, pos.y - (float)halfWidth, direction.magnitude, (float)width), parent.modgui_private_lineTex);
+            GUI.DrawTexture(new Rect(pos.x, pos.y - halfWidth, direction.magnitude, width), parent.modgui_private_lineTex);
             GUIUtility.RotateAroundPivot(-angle, new Vector2(pos.x, pos.y));
             GUI.color = previousColor;
         }
