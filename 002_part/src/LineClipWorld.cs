@@ -21,7 +21,7 @@ public class LineClipWorld {
     {
         dlineList = new ArrayList();
         // Covers the screen size at creation time, which leaves it unchanged on a later resize.
-        position = new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height);
+        position = new Rect(0, 0, Screen.width, Screen.height);
         xscale = 1;
         yscale = 1;
         addToStartFunction();
@@ -58,9 +58,9 @@ public class LineClipWorld {
         addDlineToList(dline);
         return dline;
     }
-    public virtual void addDlineToList(Dline clip)
+    public virtual void addDlineToList(Dline line)
     {
-        dlineList.Add(clip);
+        dlineList.Add(line);
     }
     /// <summary>
     /// Builds a one-pixel white texture, so GUI.color alone sets the drawn line colour.
@@ -185,7 +185,7 @@ public class LineClipWorld {
     /// </summary>
     public virtual ArrayList lines_getSelectedLines()
     {
-        ArrayList arrayLists = new ArrayList();
+        ArrayList selectedLines = new ArrayList();
         for (int i = 0; i < dlineList.Count; i++)
         {
             object obj = dlineList[i];
@@ -199,10 +199,10 @@ public class LineClipWorld {
             Dline dline = (Dline)obj;
             if (dline.selected)
             {
-                arrayLists.Add(dline);
+                selectedLines.Add(dline);
             }
         }
-        return arrayLists;
+        return selectedLines;
     }
     public virtual void lines_makeAllVisible()
     {
