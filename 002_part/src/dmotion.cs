@@ -50,9 +50,9 @@ public static class dmotion {
     [System.NonSerialized]
     public static bool smoothTransition = true;
     [System.NonSerialized]
-    private static float a = 1;
+    private static float speedFactorPos = 1;
     [System.NonSerialized]
-    private static float a2 = 1;
+    private static float speedFactorRot = 1;
     /// <summary>
     /// Overloads that omit a rotation or position keep the object's current one, and those that
     /// omit a speed use 1.
@@ -91,8 +91,8 @@ public static class dmotion {
         oldPos = go.transform.position;
         percentageCompleteRot = 0;
         percentageCompletePos = 0;
-        a = 1;
-        a2 = 1;
+        speedFactorPos = 1;
+        speedFactorRot = 1;
         isTransitioning = true;
     }
     /// <summary>
@@ -113,20 +113,20 @@ public static class dmotion {
                     // the move the object is in.
                     if (!(go.transform.position.magnitude <= ((oldPos.magnitude + final_pos.magnitude) / 2)))
                     {
-                        a = Mathf.Abs(go.transform.position.magnitude - oldPos.magnitude) + 0.5f;
+                        speedFactorPos = Mathf.Abs(go.transform.position.magnitude - oldPos.magnitude) + 0.5f;
                     }
                     else
                     {
-                        a = Mathf.Abs(go.transform.position.magnitude - final_pos.magnitude);
+                        speedFactorPos = Mathf.Abs(go.transform.position.magnitude - final_pos.magnitude);
                     }
                 }
                 else
                 {
-                    a = 10 * speed;
+                    speedFactorPos = 10 * speed;
                 }
-                // The 0.004 term keeps progress growing even when a or speed is zero, so the move
-                // always ends; with a = 1 and speed = 1 it adds about 0.004 per frame.
-                percentageCompletePos += 1e-09f * a * speed + 0.004f;
+                // The 0.004 term keeps progress growing even when speedFactorPos or speed is zero, so the move
+                // always ends; with speedFactorPos = 1 and speed = 1 it adds about 0.004 per frame.
+                percentageCompletePos += 1e-09f * speedFactorPos * speed + 0.004f;
                 // Lerps from the current position, not the start, so each frame covers a growing
                 // fraction of what remains.
                 go.transform.position = Vector3.Lerp(go.transform.position, final_pos, percentageCompletePos);
@@ -137,7 +137,7 @@ public static class dmotion {
                 }
                 posOld = go.transform.position;
             }
-            // With smoothTransition false, a2 keeps its last value, which is 1 right after a
+            // With smoothTransition false, speedFactorRot keeps its last value, which is 1 right after a
             // start.
             if (!(percentageCompleteRot > 1f))
             {
@@ -147,18 +147,18 @@ public static class dmotion {
                     // midpoint of start and target.
                     if (!(go.transform.rotation.w <= ((oldRot.w + final_rot.w) / 2)) && !(go.transform.rotation.x <= ((oldRot.x + final_rot.x) / 2)) && !(go.transform.rotation.y <= ((oldRot.y + final_rot.y) / 2)) && !(go.transform.rotation.z <= ((oldRot.z + final_rot.z) / 2)))
                     {
-                        a2 = Mathf.Abs(dmotion.rotationMiddleArifm(go.transform.rotation) - dmotion.rotationMiddleArifm(oldRot)) + 0.1f;
-                        a2 *= 10 * speed;
+                        speedFactorRot = Mathf.Abs(dmotion.rotationMiddleArifm(go.transform.rotation) - dmotion.rotationMiddleArifm(oldRot)) + 0.1f;
+                        speedFactorRot *= 10 * speed;
                     }
                     else
                     {
-                        a2 = Mathf.Abs(dmotion.rotationMiddleArifm(go.transform.rotation) - dmotion.rotationMiddleArifm(final_rot)) + 0.1f;
-                        a2 *= 10 * speed;
+                        speedFactorRot = Mathf.Abs(dmotion.rotationMiddleArifm(go.transform.rotation) - dmotion.rotationMiddleArifm(final_rot)) + 0.1f;
+                        speedFactorRot *= 10 * speed;
                     }
                 }
-                // With a2 = 1 and speed = 1 progress rises by 0.2 per frame, so rotation finishes
+                // With speedFactorRot = 1 and speed = 1 progress rises by 0.2 per frame, so rotation finishes
                 // in about six frames.
-                percentageCompleteRot += 0.2f * a2 * speed;
+                percentageCompleteRot += 0.2f * speedFactorRot * speed;
                 // Unlike position, rotation slerps from the fixed start pose, so progress maps
                 // directly onto the arc.
                 go.transform.rotation = Quaternion.Slerp(oldRot, final_rot, percentageCompleteRot);
@@ -169,15 +169,15 @@ public static class dmotion {
                 isTransitioning = false;
             }
         }
-        float single;
-        Vector3 vector3;
-        Quaternion quaternion;
-        float single1;
+        float elapsed;
+        Vector3 state_position;
+        Quaternion state_rotation;
+        float state_speed;
         // Time is real time since the sequence began, so state times are cumulative, not per
         // state.
         if (dmotion.complexMotion_running)
         {
-            single = Time.realtimeSinceStartup - dmotion.complexMotion_time_since_start_on_begin;
+            elapsed = Time.realtimeSinceStartup - dmotion.complexMotion_time_since_start_on_begin;
             if (dmotion.complexMotion_change_state)
             {
                 // Past the last state the sequence stops.
@@ -187,16 +187,16 @@ public static class dmotion {
                 }
                 else
                 {
-                    vector3 = dmotion.complexMotion_position_states[dmotion.complexMotion_current_state];
-                    quaternion = dmotion.complexMotion_rotation_states[dmotion.complexMotion_current_state];
-                    single1 = dmotion.complexMotion_state_speeds[dmotion.complexMotion_current_state];
-                    dmotion.startSmoothTransition(dmotion.complexMotion_gameobject, vector3, quaternion, single1);
+                    state_position = dmotion.complexMotion_position_states[dmotion.complexMotion_current_state];
+                    state_rotation = dmotion.complexMotion_rotation_states[dmotion.complexMotion_current_state];
+                    state_speed = dmotion.complexMotion_state_speeds[dmotion.complexMotion_current_state];
+                    dmotion.startSmoothTransition(dmotion.complexMotion_gameobject, state_position, state_rotation, state_speed);
                 }
                 dmotion.complexMotion_change_state = false;
             }
             // Advances when the elapsed time reaches this state's time; past the last state the
             // next update stops the sequence.
-            if (dmotion.complexMotion_running && (!(single < dmotion.complexMotion_state_time[dmotion.complexMotion_current_state])))
+            if (dmotion.complexMotion_running && (!(elapsed < dmotion.complexMotion_state_time[dmotion.complexMotion_current_state])))
             {
                 dmotion.complexMotion_change_state = true;
                 dmotion.complexMotion_current_state++;
@@ -207,9 +207,9 @@ public static class dmotion {
     /// Plain mean of the four quaternion components, used only as a rough scalar to scale rotation
     /// speed.
     /// </summary>
-    public static float rotationMiddleArifm(Quaternion rrr)
+    public static float rotationMiddleArifm(Quaternion rotation)
     {
-        return ((rrr.w + rrr.x) + rrr.y + rrr.z) / 4;
+        return ((rotation.w + rotation.x) + rotation.y + rotation.z) / 4;
     }
     /// <summary>
     /// All four arrays are indexed by the same state number and must be at least as long as
