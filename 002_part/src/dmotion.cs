@@ -71,11 +71,11 @@ public static class dmotion {
     }
     public static void startSmoothTransition(GameObject mygo, Transform newtransform)
     {
-        dmotion.startSmoothTransition(mygo, newtransform.position, newtransform.rotation, (float)1);
+        dmotion.startSmoothTransition(mygo, newtransform.position, newtransform.rotation, 1);
     }
     public static void startSmoothTransition(GameObject mygo, Vector3 newpos, Quaternion newrot)
     {
-        dmotion.startSmoothTransition(mygo, newpos, newrot, (float)1);
+        dmotion.startSmoothTransition(mygo, newpos, newrot, 1);
     }
     /// <summary>
     /// Captures the start pose and resets progress to zero so call_in_Update_function interpolates
@@ -181,7 +181,7 @@ public static class dmotion {
             if (dmotion.complexMotion_change_state)
             {
                 // Past the last state the sequence stops.
-                if (dmotion.complexMotion_current_state >= (int)dmotion.complexMotion_position_states.Length)
+                if (dmotion.complexMotion_current_state >= dmotion.complexMotion_position_states.Length)
                 {
                     dmotion.complexMotion_running = false;
                 }
