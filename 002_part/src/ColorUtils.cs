@@ -5,12 +5,12 @@ public static class ColorUtils
 {
     public static Texture2D colorToTexture(Color clr)
     {
-        Texture2D tt = new Texture2D(1, 1);
+        Texture2D texture = new Texture2D(1, 1);
         // On a 1x1 texture the only valid pixel is (0,0); the result depends on how SetPixel
         // treats (1,1) under the texture's wrap mode.
-        tt.SetPixel(1, 1, clr);
-        tt.Apply();
-        return tt;
+        texture.SetPixel(1, 1, clr);
+        texture.Apply();
+        return texture;
     }
     
     /// <summary>
@@ -39,17 +39,17 @@ public static class ColorUtils
     public static int percentColorContrastDiff(Color c1, Color c2)
     {
         int result = 0;
-        int cc1 = (int)((c1.r * 255 + c1.g * 255 + c1.b * 255) / 3);
-        int cc2 = (int)((c2.r * 255 + c2.g * 255 + c2.b * 255) / 3);
-        if(cc1 < cc2)
+        int brightness1 = (int)((c1.r * 255 + c1.g * 255 + c1.b * 255) / 3);
+        int brightness2 = (int)((c2.r * 255 + c2.g * 255 + c2.b * 255) / 3);
+        if(brightness1 < brightness2)
         {
-            result = (cc1 * 100) / cc2;
+            result = (brightness1 * 100) / brightness2;
         }
         else
         {
-            // When cc1 >= cc2 and cc1 is 0, both are 0, so this guard is the only way a zero
+            // When brightness1 >= brightness2 and brightness1 is 0, both are 0, so this guard is the only way a zero
             // divisor can arise here.
-            result = cc1 == 0 ? 100 : (cc2 * 100) / cc1;
+            result = brightness1 == 0 ? 100 : (brightness2 * 100) / brightness1;
         }
         return result;
     }
@@ -62,14 +62,14 @@ public static class ColorUtils
         return (num > 0 ? num : num * -1);
     }
     
-    public static float sredneAriffColor(Color ccc)
+    public static float sredneAriffColor(Color color)
     {
-        return ((ccc.r * 255 + ccc.g * 255 + ccc.b * 255) / 3);
+        return ((color.r * 255 + color.g * 255 + color.b * 255) / 3);
     }
     
-    public static float sredneAriffColorPercent(Color ccc)
+    public static float sredneAriffColorPercent(Color color)
     {
-        return ((ccc.r * 100 + ccc.g * 100 + ccc.b * 100) / 3);
+        return ((color.r * 100 + color.g * 100 + color.b * 100) / 3);
     }
     
     /// <summary>
@@ -78,36 +78,36 @@ public static class ColorUtils
     /// </summary>
     public static Color lightestColor(Color c1, Color c2, Color c3, Color c4, Color c5)
     {
-        float[] val = new float[] {(c1.r + c1.g + c1.b) / 3, (c2.r + c2.g + c2.b) / 3, (c3.r + c3.g + c3.b) / 3, (c4.r + c4.g + c4.b) / 3, (c5.r + c5.g + c5.b) / 3};
-        Color[] clr = new Color[] {c1, c2, c3, c4, c5};
-        int maxNum = 0;
-        float num = val[0];
+        float[] brightness = new float[] {(c1.r + c1.g + c1.b) / 3, (c2.r + c2.g + c2.b) / 3, (c3.r + c3.g + c3.b) / 3, (c4.r + c4.g + c4.b) / 3, (c5.r + c5.g + c5.b) / 3};
+        Color[] colors = new Color[] {c1, c2, c3, c4, c5};
+        int maxIndex = 0;
+        float maxBrightness = brightness[0];
         for (int i = 0; i < 5; i++)
         {
-            if(val[i] > num)
+            if(brightness[i] > maxBrightness)
             {
-                num = val[i];
-                maxNum = i;
+                maxBrightness = brightness[i];
+                maxIndex = i;
             }
         }
-        return clr[maxNum];
+        return colors[maxIndex];
     }
     
     public static Color lightestColor(Color c1, Color c2, Color c3)
     {
-        float[] val = new float[] {(c1.r + c1.g + c1.b) / 3, (c2.r + c2.g + c2.b) / 3, (c3.r + c3.g + c3.b) / 3};
-        Color[] clr = new Color[] {c1, c2, c3};
-        int maxNum = 0;
-        float num = val[0];
+        float[] brightness = new float[] {(c1.r + c1.g + c1.b) / 3, (c2.r + c2.g + c2.b) / 3, (c3.r + c3.g + c3.b) / 3};
+        Color[] colors = new Color[] {c1, c2, c3};
+        int maxIndex = 0;
+        float maxBrightness = brightness[0];
         for (int i = 0; i < 3; i++)
         {
-            if(val[i] > num)
+            if(brightness[i] > maxBrightness)
             {
-                num = val[i];
-                maxNum = i;
+                maxBrightness = brightness[i];
+                maxIndex = i;
             }
         }
-        return clr[maxNum];
+        return colors[maxIndex];
     }
     
     /// <summary>
@@ -115,19 +115,19 @@ public static class ColorUtils
     /// </summary>
     public static Color lightestColorRed(Color c1, Color c2, Color c3, Color c4, Color c5)
     {
-        float[] val = new float[] {c1.r, c2.r, c3.r, c4.r, c5.r};
-        Color[] clr = new Color[] {c1, c2, c3, c4, c5};
-        int maxNum = 0;
-        float num = val[0];
+        float[] reds = new float[] {c1.r, c2.r, c3.r, c4.r, c5.r};
+        Color[] colors = new Color[] {c1, c2, c3, c4, c5};
+        int maxIndex = 0;
+        float maxRed = reds[0];
         for (int i = 0; i < 5; i++)
         {
-            if(val[i] > num)
+            if(reds[i] > maxRed)
             {
-                num = val[i];
-                maxNum = i;
+                maxRed = reds[i];
+                maxIndex = i;
             }
         }
-        return clr[maxNum];
+        return colors[maxIndex];
     }
     
     public static string RGBToHex(Color color)
@@ -138,13 +138,13 @@ public static class ColorUtils
         float R = Mathf.Round(color.r * 255);
         float G = Mathf.Round(color.g * 255);
         float B = Mathf.Round(color.b * 255);
-        string Rc = ColorUtils.GetHex((int)Mathf.Floor(R / 16));
-        string Rco = ColorUtils.GetHex((int)Mathf.Round(R % 16));
-        string Gc = ColorUtils.GetHex((int)Mathf.Floor(G / 16));
-        string Gco = ColorUtils.GetHex((int)Mathf.Round(G % 16));
-        string Bc = ColorUtils.GetHex((int)Mathf.Floor(B / 16));
-        string Bco = ColorUtils.GetHex((int)Mathf.Round(B % 16));
-        return RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("#", Rc), Rco), Gc), Gco), Bc), Bco);
+        string RHigh = ColorUtils.GetHex((int)Mathf.Floor(R / 16));
+        string RLow = ColorUtils.GetHex((int)Mathf.Round(R % 16));
+        string GHigh = ColorUtils.GetHex((int)Mathf.Floor(G / 16));
+        string GLow = ColorUtils.GetHex((int)Mathf.Round(G % 16));
+        string BHigh = ColorUtils.GetHex((int)Mathf.Floor(B / 16));
+        string BLow = ColorUtils.GetHex((int)Mathf.Round(B % 16));
+        return RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("#", RHigh), RLow), GHigh), GLow), BHigh), BLow);
     }
     
     /// <summary>
