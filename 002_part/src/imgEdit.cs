@@ -6,15 +6,15 @@ public static class imgEdit{
 	//function brightness
 	//Growing brightness
 	//----------------------------------
-	static public Texture2D brightness (Texture2D tex, float val) {
-		// Scales r, g and b by val and leaves alpha alone; e.g. val 1.5 turns 0.4 into 0.6. The
+	static public Texture2D brightness (Texture2D tex, float factor) {
+		// Scales r, g and b by factor and leaves alpha alone; e.g. factor 1.5 turns 0.4 into 0.6. The
 		// texture is changed in place and must be readable.
 		Color[]  colors = tex.GetPixels();
 		for (var i = 0; i < colors.Length; i++) {
 			var pix = colors[i];
-			pix.r = pix.r * val;
-			pix.g = pix.g * val;
-			pix.b = pix.b * val;
+			pix.r = pix.r * factor;
+			pix.g = pix.g * factor;
+			pix.b = pix.b * factor;
 			colors[i] = pix;
 		}
 		// SetPixels only changes the CPU copy; Apply uploads it so the change shows.
@@ -128,8 +128,8 @@ public static class imgEdit{
 				ratioX = (float)tex.width / newWidth;
 				ratioY = (float)tex.height / newHeight;
 			}
-			w = tex.width;
-			w2 = newWidth;
+			sourceWidth = tex.width;
+			targetWidth = newWidth;
 			var cores = Mathf.Min(SystemInfo.processorCount, newHeight);
 
 			if (finishCounts == null || finishCounts.Length != cores)
@@ -179,18 +179,18 @@ public static class imgEdit{
 	private static Color32[] newColors;
 	private static int[] finishCounts;
 		
-	private static int w;
+	private static int sourceWidth;
 	private static float ratioX;
 	private static float ratioY;
-	private static int w2;
+	private static int targetWidth;
 	
 	private static void BilinearScale (ThreadData threadData) {
 		for (var y = threadData.start; y < threadData.end; y++) {
 			var yFloor = Mathf.Floor(y * ratioY);
-			var y1 = yFloor * w;
-			var y2 = (yFloor+1) * w;
-			var yw = y * w2;
-			for (var x = 0; x < w2; x++) {
+			var y1 = yFloor * sourceWidth;
+			var y2 = (yFloor+1) * sourceWidth;
+			var yw = y * targetWidth;
+			for (var x = 0; x < targetWidth; x++) {
 				var xFloor = Mathf.Floor(x * ratioX);
 				var xLerp = x * ratioX-xFloor;
 				newColors[yw + x] = ColorLerpUnclamped(ColorLerpUnclamped(texColors[(int)(y1 + xFloor)], texColors[(int)(y1 + xFloor+1)], xLerp),
@@ -203,10 +203,10 @@ public static class imgEdit{
 		
 	private static void PointScale (ThreadData threadData) {
 		for (var h = threadData.start; h < threadData.end; h++) {
-			var i1 = (int)(ratioY * h) * w;
-			var i2 = h * w2;
-			for (var x = 0; x < w2; x++) {
-				newColors[i2+x]=texColors[(int)(i1 + ratioX*x)];
+			var sourceRowStart = (int)(ratioY * h) * sourceWidth;
+			var targetRowStart = h * targetWidth;
+			for (var x = 0; x < targetWidth; x++) {
+				newColors[targetRowStart+x]=texColors[(int)(sourceRowStart + ratioX*x)];
 			}
 		}
 		finishCounts[threadData.Index]++;
