@@ -28,7 +28,7 @@ public static class dmotion {
     [System.NonSerialized]
     private static float percentageCompletePos;
     [System.NonSerialized]
-    public static Vector3 posOld;
+    public static Vector3 lastFramePos;
     [System.NonSerialized]
     public static GameObject complexMotion_gameobject;
     [System.NonSerialized]
@@ -131,11 +131,11 @@ public static class dmotion {
                 // fraction of what remains.
                 go.transform.position = Vector3.Lerp(go.transform.position, final_pos, percentageCompletePos);
                 // An exact match with last frame's position ends the position part early.
-                if (posOld == go.transform.position)
+                if (lastFramePos == go.transform.position)
                 {
                     percentageCompletePos = 1.1f;
                 }
-                posOld = go.transform.position;
+                lastFramePos = go.transform.position;
             }
             // With smoothTransition false, speedFactorRot keeps its last value, which is 1 right after a
             // start.
