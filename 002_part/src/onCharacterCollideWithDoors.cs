@@ -22,13 +22,13 @@ public class onCharacterCollideWithDoors : MonoBehaviour
 				// This mirrors the parent through the door's centre on x and z, landing 1.2 times
 				// its old distance on the far side. For example, parent x 5 and door x 4 gives
 				// 2.8.
-				float nx = gameObject.transform.parent.gameObject.transform.position.x - other.transform.position.x;
-				float nz = gameObject.transform.parent.gameObject.transform.position.z - other.transform.position.z;
+				float offsetX = gameObject.transform.parent.gameObject.transform.position.x - other.transform.position.x;
+				float offsetZ = gameObject.transform.parent.gameObject.transform.position.z - other.transform.position.z;
 				Vector3 pos = gameObject.transform.parent.gameObject.transform.position;
-				pos.x = pos.x - nx * 2.2f;
+				pos.x = pos.x - offsetX * 2.2f;
 				gameObject.transform.parent.gameObject.transform.position = pos;
 				pos = gameObject.transform.parent.gameObject.transform.position;
-				pos.z = pos.z - nz * 2.2f;
+				pos.z = pos.z - offsetZ * 2.2f;
 				gameObject.transform.parent.gameObject.transform.position = pos;
 			}
 		}
