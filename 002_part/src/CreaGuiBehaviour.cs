@@ -423,7 +423,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 	/// <summary>
 	/// Fills the palette square for hue colour hc. Row i sets brightness and column j blends from
 	/// grey toward hc. For example, with 200x200 the divisor is 200/100 = 2 (integer division), so
-	/// i = 100 gives num = 50. At j = 0 that is a 0.5 grey, and at j = 199 each channel drops by
+	/// i = 100 gives brightness = 50. At j = 0 that is a 0.5 grey, and at j = 199 each channel drops by
 	/// about (1 - hc) x 0.995.
 	/// </summary>
 	public virtual void creacp_makeLeftColorBox(Color hc)
@@ -434,9 +434,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 			{
 				// Integer division: sizes not divisible by 100 change the divisor. For example,
 				// 250/100 = 2.
-				float num = i / (float)(this.creacp_height / 100);
-				float num2 = j / (float)(this.creacp_width / 100);
-				Color color = new Color(num / 100f - num2 / 100f * (1f - hc.r), num / 100f - num2 / 100f * (1f - hc.g), num / 100f - num2 / 100f * (1f - hc.b));
+				float brightness = i / (float)(this.creacp_height / 100);
+				float saturation = j / (float)(this.creacp_width / 100);
+				Color color = new Color(brightness / 100f - saturation / 100f * (1f - hc.r), brightness / 100f - saturation / 100f * (1f - hc.g), brightness / 100f - saturation / 100f * (1f - hc.b));
 				this.creacp_texture.SetPixel((int)j, (int)i, color);
 			}
 		}
@@ -473,7 +473,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 		// Checkerboard drawn under the colour sample so alpha shows. Point filtering keeps the
 		// cells sharp when stretched to 50x34.
 		this.colorBox_alphaBgRect = new Texture2D(6, 4);
-		Color[] source = new Color[]
+		Color[] checkerPixels = new Color[]
 		{
 			Color.grey,
 			Color.white,
@@ -501,7 +501,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 			Color.grey,
 			Color.white
 		};
-		this.colorBox_alphaBgRect.SetPixels(source);
+		this.colorBox_alphaBgRect.SetPixels(checkerPixels);
 		this.colorBox_alphaBgRect.filterMode = FilterMode.Point;
 		this.colorBox_alphaBgRect.Apply();
 		// Off-window until the first palette pick moves the marker.
@@ -570,19 +570,19 @@ public class CreaGuiBehaviour : MonoBehaviour
 		if (this.creacb_mode == 1)
 		{
 			// GUI space of the scaled mouse position, read by both palette buttons below.
-			Vector2 vector = GUIUtility.ScreenToGUIPoint(this.crea_cb_screenPos);
+			Vector2 guiMousePos = GUIUtility.ScreenToGUIPoint(this.crea_cb_screenPos);
 			// RepeatButton reports true every frame while held, so dragging keeps picking.
 			if (GUI.RepeatButton(new Rect((float)this.creacp_x, (float)this.creacp_y, (float)this.creacp_width, (float)this.creacp_height), this.creacp_texture))
 			{
-				this.creacp_lastMouseColorPosX = (int)((float)this.creacp_x - vector.x);
-				this.creacp_lastMouseColorPosY = (int)((float)this.creacp_y - vector.y);
+				this.creacp_lastMouseColorPosX = (int)((float)this.creacp_x - guiMousePos.x);
+				this.creacp_lastMouseColorPosY = (int)((float)this.creacp_y - guiMousePos.y);
 				this.colorBox_currentColor = this.creacp_texture.GetPixel(this.creacp_width - this.creacp_lastMouseColorPosX, this.creacp_lastMouseColorPosY);
 				// A palette pixel has alpha 1, so alpha is taken from the alpha slider to keep it
 				// across picks.
 				this.colorBox_currentColor.a = this.creacb_slider_element3 / 255f;
 				this.creacp_makeColorSample();
-				this.creacb_current_color_point_rect.x = vector.x - 4f;
-				this.creacb_current_color_point_rect.y = vector.y - 8f;
+				this.creacb_current_color_point_rect.x = guiMousePos.x - 4f;
+				this.creacb_current_color_point_rect.y = guiMousePos.y - 8f;
 				if (!RuntimeServices.EqualityOperator(this.colorBox_onColorChange_function, null))
 				{
 					this.colorBox_onColorChange_function.Call(new object[] { this.colorBox_currentColor });
@@ -592,7 +592,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 			{
 				// Rebuilds the square for the hue under the cursor, then re-reads the colour at
 				// the last picked point so the choice follows the new hue.
-				this.creacp_makeLeftColorBox(this.creacp_texture2.GetPixel(0, (int)((float)this.creacp_y - vector.y)));
+				this.creacp_makeLeftColorBox(this.creacp_texture2.GetPixel(0, (int)((float)this.creacp_y - guiMousePos.y)));
 				this.colorBox_currentColor = this.creacp_texture.GetPixel(this.creacp_width - this.creacp_lastMouseColorPosX, this.creacp_lastMouseColorPosY);
 				this.colorBox_currentColor.a = this.creacb_slider_element3 / 255f;
 				this.creacp_makeColorSample();
