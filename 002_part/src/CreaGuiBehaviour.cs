@@ -664,8 +664,8 @@ public class CreaGuiBehaviour : MonoBehaviour
 	/// </summary>
 	public virtual void func_enternumdialog()
 	{
-		TextAnchor alignment = GUI.skin.label.alignment;
-		TextAnchor alignment2 = GUI.skin.button.alignment;
+		TextAnchor labelAlignment = GUI.skin.label.alignment;
+		TextAnchor buttonAlignment = GUI.skin.button.alignment;
 		GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 		GUI.skin.button.alignment = TextAnchor.MiddleCenter;
 		// Backspace. It does nothing on an empty field.
@@ -683,9 +683,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				// The number is parsed before the dialog closes, so bad input keeps it open for
 				// correction and no callback runs. The parse error is only logged.
 				ICallable callable = this.okfunc_enternumdialog;
-				float num = float.Parse(this.creagui_textfield_enternumdialog, System.Globalization.CultureInfo.InvariantCulture);
+				float number = float.Parse(this.creagui_textfield_enternumdialog, System.Globalization.CultureInfo.InvariantCulture);
 				this.show_creagui_enternumdialog = false;
-				callable.Call(new object[] { num });
+				callable.Call(new object[] { number });
 			}
 			catch (Exception)
 			{
@@ -743,8 +743,8 @@ public class CreaGuiBehaviour : MonoBehaviour
 			this.creagui_textfield_enternumdialog = RuntimeServices.Coerce(this.creagui_textfield_enternumdialog, typeof(string)) + "-";
 		}
 		GUI.DragWindow(new Rect(0f, 0f, 10000f, 10000f));
-		GUI.skin.label.alignment = alignment;
-		GUI.skin.button.alignment = alignment2;
+		GUI.skin.label.alignment = labelAlignment;
+		GUI.skin.button.alignment = buttonAlignment;
 	}
 
 	/// <summary>
@@ -777,9 +777,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 		GUI.DragWindow(new Rect(0f, 0f, 10000f, 10000f));
 	}
 
-	public virtual void enterTextDialog(string msg, object default_field_num, ICallable func)
+	public virtual void enterTextDialog(string msg, object default_field_text, ICallable func)
 	{
-		this.creagui_textfield_entertextdialog = default_field_num.ToString();
+		this.creagui_textfield_entertextdialog = default_field_text.ToString();
 		this.show_creagui_entertextdialog = true;
 		this.creagui_entertextdialog_message = msg;
 		this.okfunc_entertextdialog = func;
