@@ -858,60 +858,59 @@ public class CreaGuiBehaviour : MonoBehaviour
 			GUILayout.Width(this.creadyn_rect.width - 15f),
 			GUILayout.Height(this.creadyn_rect.height - 80f)
 		});
-		// Column widths. num is the label column, num2 is the editor column and num3 is the row
-		// height.
-		int num = (int)(this.creadyn_rect.width / 2f);
-		int num2 = (int)(this.creadyn_rect.width / 2f - 65f);
-		int num3 = 40;
-		int num4 = 215;
-		int num5 = 150;
-		int num6 = 80;
-		// Narrow windows under 400 px shrink the widgets. num6 = 0 also hides the value label
+		// Column widths and row height.
+		int labelWidth = (int)(this.creadyn_rect.width / 2f);
+		int editorWidth = (int)(this.creadyn_rect.width / 2f - 65f);
+		int rowHeight = 40;
+		int controlsWidth = 215;
+		int valueButtonWidth = 150;
+		int valueLabelWidth = 80;
+		// Narrow windows under 400 px shrink the widgets. valueLabelWidth = 0 also hides the value label
 		// beside sliders.
 		if (this.creadyn_rect.width < 400f)
 		{
-			num4 = 140;
-			num5 = 80;
-			num6 = 0;
+			controlsWidth = 140;
+			valueButtonWidth = 80;
+			valueLabelWidth = 0;
 		}
 		for (int i = 0; i < this.creadyn_items_arr.Count; i++)
 		{
-			object obj = this.creadyn_item_names_arr[i];
-			if (!(obj is string))
+			object nameEntry = this.creadyn_item_names_arr[i];
+			if (!(nameEntry is string))
 			{
-				obj = RuntimeServices.Coerce(obj, typeof(string));
+				nameEntry = RuntimeServices.Coerce(nameEntry, typeof(string));
 			}
-			string text = (string)obj;
-			object obj2 = this.creadyn_items_arr[i];
-			string text2;
-			if (!RuntimeServices.EqualityOperator(obj2, null))
+			string label = (string)nameEntry;
+			object item = this.creadyn_items_arr[i];
+			string itemType;
+			if (!RuntimeServices.EqualityOperator(item, null))
 			{
-				text2 = UnityRuntimeServices.GetTypeOf(obj2).ToString();
+				itemType = UnityRuntimeServices.GetTypeOf(item).ToString();
 			}
 			else
 			{
-				text2 = "null";
+				itemType = "null";
 			}
 			// The marker string for a missing texture must be caught before the System.String
 			// branch, or it would show as editable text.
-			if (obj2 as string == "type-nullTexture")
+			if (item as string == "type-nullTexture")
 			{
-				text2 = "type-nullTexture";
+				itemType = "type-nullTexture";
 			}
-			Texture2D texture2D = null;
-			Color color;
-			if (text2 == "System.String")
+			Texture2D savedBackground = null;
+			Color savedColor;
+			if (itemType == "System.String")
 			{
-				if (obj2 as string == "#LABEL#")
+				if (item as string == "#LABEL#")
 				{
 					GUILayout.Space(10f);
 					int fontSize = GUI.skin.label.fontSize;
 					GUI.skin.label.fontSize = 18;
 					GUI.skin.label.alignment = TextAnchor.MiddleCenter;
-					GUILayout.Label(text, new GUILayoutOption[]
+					GUILayout.Label(label, new GUILayoutOption[]
 					{
 						GUILayout.Width(this.creadyn_rect.width - 55f),
-						GUILayout.Height((float)num3)
+						GUILayout.Height((float)rowHeight)
 					});
 					GUI.skin.label.alignment = TextAnchor.MiddleLeft;
 					GUI.skin.label.fontSize = fontSize;
@@ -920,42 +919,42 @@ public class CreaGuiBehaviour : MonoBehaviour
 				else
 				{
 					GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-					if (text.StartsWith("#TEXTAREA#"))
+					if (label.StartsWith("#TEXTAREA#"))
 					{
 						// 10 is the length of the "#TEXTAREA#" prefix, which is stripped from the
 						// shown label.
-						GUILayout.Label(text.Substring(10), new GUILayoutOption[]
+						GUILayout.Label(label.Substring(10), new GUILayoutOption[]
 						{
-							GUILayout.Width((float)num),
-							GUILayout.Height((float)(num3 * 2))
+							GUILayout.Width((float)labelWidth),
+							GUILayout.Height((float)(rowHeight * 2))
 						});
-						string text3 = GUILayout.TextArea(obj2.ToString(), new GUILayoutOption[]
+						string editedText = GUILayout.TextArea(item.ToString(), new GUILayoutOption[]
 						{
-							GUILayout.Width((float)num2),
-							GUILayout.Height((float)(num3 * 2))
+							GUILayout.Width((float)editorWidth),
+							GUILayout.Height((float)(rowHeight * 2))
 						});
 						// The edited text is written back every frame. The callback fires only
 						// when it differs from the value before this frame.
-						this.creadyn_items_arr[i] = text3;
-						if (text3 != obj2.ToString() && !RuntimeServices.EqualityOperator(this.creadyn_onChange_function, null))
+						this.creadyn_items_arr[i] = editedText;
+						if (editedText != item.ToString() && !RuntimeServices.EqualityOperator(this.creadyn_onChange_function, null))
 						{
 							this.creadyn_onChange_function.Call(new object[] { this.creadyn_items_arr, i });
 						}
 					}
 					else
 					{
-						GUILayout.Label(text, new GUILayoutOption[]
+						GUILayout.Label(label, new GUILayoutOption[]
 						{
-							GUILayout.Width((float)num),
-							GUILayout.Height((float)num3)
+							GUILayout.Width((float)labelWidth),
+							GUILayout.Height((float)rowHeight)
 						});
-						string text4 = GUILayout.TextField(obj2.ToString(), new GUILayoutOption[]
+						string editedText = GUILayout.TextField(item.ToString(), new GUILayoutOption[]
 						{
-							GUILayout.Width((float)num2),
-							GUILayout.Height((float)num3)
+							GUILayout.Width((float)editorWidth),
+							GUILayout.Height((float)rowHeight)
 						});
-						this.creadyn_items_arr[i] = text4;
-						if (text4 != obj2.ToString() && !RuntimeServices.EqualityOperator(this.creadyn_onChange_function, null))
+						this.creadyn_items_arr[i] = editedText;
+						if (editedText != item.ToString() && !RuntimeServices.EqualityOperator(this.creadyn_onChange_function, null))
 						{
 							this.creadyn_onChange_function.Call(new object[] { this.creadyn_items_arr, i });
 						}
@@ -963,85 +962,85 @@ public class CreaGuiBehaviour : MonoBehaviour
 					GUILayout.EndHorizontal();
 				}
 			}
-			else if (text2 == "System.Int32" || text2 == "System.Single")
+			else if (itemType == "System.Int32" || itemType == "System.Single")
 			{
 				GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 				// Slider labels have the form "name^min^max". For example, "Число Integer^1^10000"
 				// gives a 1..10000 int slider. Fewer than two carets fall back to the stepper
 				// below.
-				string[] array = text.Split("^"[0]);
-				if (array.Length > 2)
+				string[] labelParts = label.Split("^"[0]);
+				if (labelParts.Length > 2)
 				{
-					text = array[0];
-					string text5 = array[1];
-					string text6 = array[2];
-					GUILayout.Label(text, new GUILayoutOption[]
+					label = labelParts[0];
+					string minText = labelParts[1];
+					string maxText = labelParts[2];
+					GUILayout.Label(label, new GUILayoutOption[]
 					{
-						GUILayout.Width((float)num),
-						GUILayout.Height((float)num3)
+						GUILayout.Width((float)labelWidth),
+						GUILayout.Height((float)rowHeight)
 					});
-					if (text2 == "System.Int32")
+					if (itemType == "System.Int32")
 					{
-						int num7 = RuntimeServices.UnboxInt32(obj2);
+						int oldValue = RuntimeServices.UnboxInt32(item);
 						// The int slider result is floored, so ints stay whole.
-						int num8 = Mathf.FloorToInt(GUILayout.HorizontalSlider((float)num7, (float)int.Parse(text5), (float)int.Parse(text6), new GUILayoutOption[]
+						int newValue = Mathf.FloorToInt(GUILayout.HorizontalSlider((float)oldValue, (float)int.Parse(minText), (float)int.Parse(maxText), new GUILayoutOption[]
 						{
-							GUILayout.Width((float)(num2 - num6)),
-							GUILayout.Height((float)num3)
+							GUILayout.Width((float)(editorWidth - valueLabelWidth)),
+							GUILayout.Height((float)rowHeight)
 						}));
-						this.creadyn_items_arr[i] = num8;
-						if (num8 != num7 && !RuntimeServices.EqualityOperator(this.creadyn_onChange_function, null))
+						this.creadyn_items_arr[i] = newValue;
+						if (newValue != oldValue && !RuntimeServices.EqualityOperator(this.creadyn_onChange_function, null))
 						{
 							this.creadyn_onChange_function.Call(new object[] { this.creadyn_items_arr, i });
 						}
 					}
 					else
 					{
-						float num9 = RuntimeServices.UnboxSingle(obj2);
-						float num10 = GUILayout.HorizontalSlider(num9, float.Parse(text5), float.Parse(text6), new GUILayoutOption[]
+						float oldValue = RuntimeServices.UnboxSingle(item);
+						float newValue = GUILayout.HorizontalSlider(oldValue, float.Parse(minText), float.Parse(maxText), new GUILayoutOption[]
 						{
-							GUILayout.Width((float)(num2 - num6)),
-							GUILayout.Height((float)num3)
+							GUILayout.Width((float)(editorWidth - valueLabelWidth)),
+							GUILayout.Height((float)rowHeight)
 						});
-						this.creadyn_items_arr[i] = num10;
-						if (num10 != num9 && !RuntimeServices.EqualityOperator(this.creadyn_onChange_function, null))
+						this.creadyn_items_arr[i] = newValue;
+						if (newValue != oldValue && !RuntimeServices.EqualityOperator(this.creadyn_onChange_function, null))
 						{
 							this.creadyn_onChange_function.Call(new object[] { this.creadyn_items_arr, i });
 						}
 					}
 					GUILayout.Space(5f);
-					if (num6 != 0)
+					if (valueLabelWidth != 0)
 					{
-						GUILayout.Label(obj2.ToString(), new GUILayoutOption[]
+						GUILayout.Label(item.ToString(), new GUILayoutOption[]
 						{
 							GUILayout.Width(75f),
-							GUILayout.Height((float)num3)
+							GUILayout.Height((float)rowHeight)
 						});
 					}
 				}
 				else
 				{
-					GUILayout.Label(text, new GUILayoutOption[]
+					GUILayout.Label(label, new GUILayoutOption[]
 					{
-						GUILayout.Width(this.creadyn_rect.width - (float)num4 - 80f),
-						GUILayout.Height((float)num3)
+						GUILayout.Width(this.creadyn_rect.width - (float)controlsWidth - 80f),
+						GUILayout.Height((float)rowHeight)
 					});
 					// Unboxed as float for both number types. Steps are ±1 and converted back to
 					// the row's own type.
-					float x = RuntimeServices.UnboxSingle(obj2);
+					float number = RuntimeServices.UnboxSingle(item);
 					if (GUILayout.Button("◄", new GUILayoutOption[]
 					{
 						GUILayout.Width(40f),
-						GUILayout.Height((float)num3)
+						GUILayout.Height((float)rowHeight)
 					}))
 					{
-						if (text2 == "System.Int32")
+						if (itemType == "System.Int32")
 						{
-							this.creadyn_items_arr[i] = Convert.ToInt32(x - 1f);
+							this.creadyn_items_arr[i] = Convert.ToInt32(number - 1f);
 						}
 						else
 						{
-							this.creadyn_items_arr[i] = Convert.ToSingle(x - 1f);
+							this.creadyn_items_arr[i] = Convert.ToSingle(number - 1f);
 						}
 						if (!RuntimeServices.EqualityOperator(this.creadyn_onChange_function, null))
 						{
@@ -1049,10 +1048,10 @@ public class CreaGuiBehaviour : MonoBehaviour
 						}
 					}
 					GUILayout.Space(-4f);
-					if (GUILayout.Button(obj2.ToString(), new GUILayoutOption[]
+					if (GUILayout.Button(item.ToString(), new GUILayoutOption[]
 					{
-						GUILayout.Width((float)num5),
-						GUILayout.Height((float)num3)
+						GUILayout.Width((float)valueButtonWidth),
+						GUILayout.Height((float)rowHeight)
 					}))
 					{
 						// Other popups are closed first, since they all share
@@ -1064,7 +1063,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 						this.creadyn_current_changing_item_num = i;
 						// The keypad writes back through creadyn_changeNumberItem as a float, so
 						// an Int32 row becomes a Single after editing.
-						this.enterNumDialog("Новое число:", Convert.ToString(obj2, System.Globalization.CultureInfo.InvariantCulture), new NumberItemCallback(this.creadyn_changeNumberItem));
+						this.enterNumDialog("Новое число:", Convert.ToString(item, System.Globalization.CultureInfo.InvariantCulture), new NumberItemCallback(this.creadyn_changeNumberItem));
 						// Raise order puts the keypad (992) on top, with the colour box and
 						// chooser under it.
 						GUI.BringWindowToFront(955);
@@ -1075,16 +1074,16 @@ public class CreaGuiBehaviour : MonoBehaviour
 					if (GUILayout.Button("►", new GUILayoutOption[]
 					{
 						GUILayout.Width(40f),
-						GUILayout.Height((float)num3)
+						GUILayout.Height((float)rowHeight)
 					}))
 					{
-						if (text2 == "System.Int32")
+						if (itemType == "System.Int32")
 						{
-							this.creadyn_items_arr[i] = Convert.ToInt32(x + 1f);
+							this.creadyn_items_arr[i] = Convert.ToInt32(number + 1f);
 						}
 						else
 						{
-							this.creadyn_items_arr[i] = Convert.ToSingle(x + 1f);
+							this.creadyn_items_arr[i] = Convert.ToSingle(number + 1f);
 						}
 						if (!RuntimeServices.EqualityOperator(this.creadyn_onChange_function, null))
 						{
@@ -1094,25 +1093,25 @@ public class CreaGuiBehaviour : MonoBehaviour
 				}
 				GUILayout.EndHorizontal();
 			}
-			else if (text2 == "UnityEngine.Color")
+			else if (itemType == "UnityEngine.Color")
 			{
 				GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-				GUILayout.Label(text, new GUILayoutOption[]
+				GUILayout.Label(label, new GUILayoutOption[]
 				{
-					GUILayout.Width(this.creadyn_rect.width - (float)num4),
-					GUILayout.Height((float)num3)
+					GUILayout.Width(this.creadyn_rect.width - (float)controlsWidth),
+					GUILayout.Height((float)rowHeight)
 				});
-				Color c = (Color)obj2;
+				Color itemColor = (Color)item;
 				// The skin's button background is swapped for a white image tinted with the row
 				// colour, then restored after the button.
-				texture2D = GUI.skin.button.normal.background;
-				color = GUI.color;
-				GUI.color = c;
+				savedBackground = GUI.skin.button.normal.background;
+				savedColor = GUI.color;
+				GUI.color = itemColor;
 				GUI.skin.button.normal.background = this.creadyn_white_btn_img;
 				if (GUILayout.Button(string.Empty, new GUILayoutOption[]
 				{
-					GUILayout.Width((float)num5),
-					GUILayout.Height((float)num3)
+					GUILayout.Width((float)valueButtonWidth),
+					GUILayout.Height((float)rowHeight)
 				}))
 				{
 					this.show_gui_colorBox = false;
@@ -1121,12 +1120,12 @@ public class CreaGuiBehaviour : MonoBehaviour
 					this.crea_listbox_showListBox = false;
 					this.creadyn_current_changing_item_num = i;
 					// Saved so cancelling the colour box can restore this row.
-					this.creadyn_current_item_last_color = c;
-					this.colorBox_currentColor = c;
-					this.creacb_slider_element0 = c.r * 255f;
-					this.creacb_slider_element1 = c.g * 255f;
-					this.creacb_slider_element2 = c.b * 255f;
-					this.creacb_slider_element3 = c.a * 255f;
+					this.creadyn_current_item_last_color = itemColor;
+					this.colorBox_currentColor = itemColor;
+					this.creacb_slider_element0 = itemColor.r * 255f;
+					this.creacb_slider_element1 = itemColor.g * 255f;
+					this.creacb_slider_element2 = itemColor.b * 255f;
+					this.creacb_slider_element3 = itemColor.a * 255f;
 					this.show_gui_colorBox = true;
 					// Colour box callbacks are rewired to this row. OK keeps the live edits
 					// already written by the change callback.
@@ -1136,34 +1135,34 @@ public class CreaGuiBehaviour : MonoBehaviour
 					GUI.BringWindowToFront(996);
 					GUI.BringWindowToFront(992);
 				}
-				GUI.color = color;
-				GUI.skin.button.normal.background = texture2D;
+				GUI.color = savedColor;
+				GUI.skin.button.normal.background = savedBackground;
 				GUILayout.EndHorizontal();
 			}
-			else if (text2 == "UnityEngine.Texture2D" || text2 == "type-nullTexture")
+			else if (itemType == "UnityEngine.Texture2D" || itemType == "type-nullTexture")
 			{
 				GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 				Texture2D texture = null;
-				if (text2 != "type-nullTexture")
+				if (itemType != "type-nullTexture")
 				{
-					object obj4 = obj2;
-					if (!(obj2 is Texture2D))
+					object textureValue = item;
+					if (!(item is Texture2D))
 					{
-						obj4 = RuntimeServices.Coerce(obj4, typeof(Texture2D));
+						textureValue = RuntimeServices.Coerce(textureValue, typeof(Texture2D));
 					}
-					texture = (Texture2D)obj4;
+					texture = (Texture2D)textureValue;
 				}
 				// The texture button is square, half the width of the number buttons.
-				int num11 = num5 / 2;
-				GUILayout.Label(text, new GUILayoutOption[]
+				int textureButtonSize = valueButtonWidth / 2;
+				GUILayout.Label(label, new GUILayoutOption[]
 				{
-					GUILayout.Width(this.creadyn_rect.width - (float)num11 - 60f),
-					GUILayout.Height((float)num3)
+					GUILayout.Width(this.creadyn_rect.width - (float)textureButtonSize - 60f),
+					GUILayout.Height((float)rowHeight)
 				});
 				if (GUILayout.Button(texture, new GUILayoutOption[]
 				{
-					GUILayout.Width((float)num11),
-					GUILayout.Height((float)num11)
+					GUILayout.Width((float)textureButtonSize),
+					GUILayout.Height((float)textureButtonSize)
 				}))
 				{
 					this.show_gui_colorBox = false;
@@ -1193,52 +1192,52 @@ public class CreaGuiBehaviour : MonoBehaviour
 				}
 				GUILayout.EndHorizontal();
 			}
-			else if (text2 == "System.Boolean")
+			else if (itemType == "System.Boolean")
 			{
 				GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-				GUILayout.Label(text, new GUILayoutOption[]
+				GUILayout.Label(label, new GUILayoutOption[]
 				{
 					GUILayout.Width(this.creadyn_rect.width - 105f),
-					GUILayout.Height((float)num3)
+					GUILayout.Height((float)rowHeight)
 				});
-				bool flag = GUILayout.Toggle(RuntimeServices.UnboxBoolean(obj2), string.Empty, new GUILayoutOption[]
+				bool isOn = GUILayout.Toggle(RuntimeServices.UnboxBoolean(item), string.Empty, new GUILayoutOption[]
 				{
 					GUILayout.Width(40f),
-					GUILayout.Height((float)num3)
+					GUILayout.Height((float)rowHeight)
 				});
-				this.creadyn_items_arr[i] = flag;
+				this.creadyn_items_arr[i] = isOn;
 				// Compared boxed against the old value, so the callback fires only on an actual
 				// toggle.
-				if (!RuntimeServices.EqualityOperator(obj2, flag) && !RuntimeServices.EqualityOperator(this.creadyn_onChange_function, null))
+				if (!RuntimeServices.EqualityOperator(item, isOn) && !RuntimeServices.EqualityOperator(this.creadyn_onChange_function, null))
 				{
 					this.creadyn_onChange_function.Call(new object[] { this.creadyn_items_arr, i });
 				}
 				GUILayout.EndHorizontal();
 			}
-			else if (text2.EndsWith("[]"))
+			else if (itemType.EndsWith("[]"))
 			{
 				GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-				GUILayout.Label(text, new GUILayoutOption[]
+				GUILayout.Label(label, new GUILayoutOption[]
 				{
-					GUILayout.Width((float)num),
-					GUILayout.Height((float)num3)
+					GUILayout.Width((float)labelWidth),
+					GUILayout.Height((float)rowHeight)
 				});
 				// The button shows element 0, which is the current choice because the list box
 				// swaps the pick into slot 0.
-				string unknownTypeArrayItemAsString = this.getUnknownTypeArrayItemAsString(obj2, 0);
-				int unknownTypeArrayLength = this.getUnknownTypeArrayLength(obj2);
+				string unknownTypeArrayItemAsString = this.getUnknownTypeArrayItemAsString(item, 0);
+				int unknownTypeArrayLength = this.getUnknownTypeArrayLength(item);
 				if (unknownTypeArrayLength > 0)
 				{
-					bool flag2 = GUILayout.Button(unknownTypeArrayItemAsString, new GUILayoutOption[]
+					bool valuePressed = GUILayout.Button(unknownTypeArrayItemAsString, new GUILayoutOption[]
 					{
-						GUILayout.Width((float)(num2 - 40)),
-						GUILayout.Height((float)num3)
+						GUILayout.Width((float)(editorWidth - 40)),
+						GUILayout.Height((float)rowHeight)
 					});
 					GUILayout.Space(-4f);
-					if (flag2 || GUILayout.Button("▼", new GUILayoutOption[]
+					if (valuePressed || GUILayout.Button("▼", new GUILayoutOption[]
 					{
 						GUILayout.Width(40f),
-						GUILayout.Height((float)num3)
+						GUILayout.Height((float)rowHeight)
 					}))
 					{
 						this.show_gui_colorBox = false;
@@ -1246,8 +1245,8 @@ public class CreaGuiBehaviour : MonoBehaviour
 						this.creadyn_current_changing_item_num = i;
 						// The array object itself is kept. creadyn_changeListItem swaps inside it,
 						// and the swap is logged for reset.
-						this.creadyn_current_changing_item = obj2;
-						this.listBox(this.convertUnknownTypeArrayToStringArray(obj2), new ListItemCallback(this.creadyn_changeListItem));
+						this.creadyn_current_changing_item = item;
+						this.listBox(this.convertUnknownTypeArrayToStringArray(item), new ListItemCallback(this.creadyn_changeListItem));
 					}
 				}
 				else
@@ -1255,22 +1254,22 @@ public class CreaGuiBehaviour : MonoBehaviour
 					// Empty arrays draw inert buttons so the row keeps its layout.
 					GUILayout.Button(string.Empty, new GUILayoutOption[]
 					{
-						GUILayout.Width((float)(num2 - 40)),
-						GUILayout.Height((float)num3)
+						GUILayout.Width((float)(editorWidth - 40)),
+						GUILayout.Height((float)rowHeight)
 					});
 					GUILayout.Space(-4f);
 					GUILayout.Button("▼", new GUILayoutOption[]
 					{
 						GUILayout.Width(40f),
-						GUILayout.Height((float)num3)
+						GUILayout.Height((float)rowHeight)
 					});
 				}
 				GUILayout.EndHorizontal();
 			}
 			// Thin separator under every row, drawn with the white image at 10% alpha. Skin and
 			// colour are restored after.
-			texture2D = GUI.skin.box.normal.background;
-			color = GUI.color;
+			savedBackground = GUI.skin.box.normal.background;
+			savedColor = GUI.color;
 			GUI.skin.box.normal.background = this.creadyn_white_btn_img;
 			GUI.color = new Color(1f, 1f, 1f, 0.1f);
 			GUILayout.Box(string.Empty, new GUILayoutOption[]
@@ -1278,8 +1277,8 @@ public class CreaGuiBehaviour : MonoBehaviour
 				GUILayout.Width(this.creadyn_rect.width - 55f),
 				GUILayout.Height(2f)
 			});
-			GUI.skin.box.normal.background = texture2D;
-			GUI.color = color;
+			GUI.skin.box.normal.background = savedBackground;
+			GUI.color = savedColor;
 		}
 		GUILayout.EndScrollView();
 		GUI.skin.label.alignment = TextAnchor.MiddleCenter;
@@ -1305,12 +1304,12 @@ public class CreaGuiBehaviour : MonoBehaviour
 				// clone.
 				if (!RuntimeServices.EqualityOperator(this.creadyn_items_arr_bkp, null))
 				{
-					object obj5 = this.creadyn_items_arr_bkp.Clone();
-					if (!(obj5 is ArrayList))
+					object backupClone = this.creadyn_items_arr_bkp.Clone();
+					if (!(backupClone is ArrayList))
 					{
-						obj5 = RuntimeServices.Coerce(obj5, typeof(ArrayList));
+						backupClone = RuntimeServices.Coerce(backupClone, typeof(ArrayList));
 					}
-					this.creadyn_items_arr = (ArrayList)obj5;
+					this.creadyn_items_arr = (ArrayList)backupClone;
 				}
 				this.creadyn_reset_replaces();
 				if (this.creadyn_run_onchange_func_for_each_element_on_reset)
@@ -1324,12 +1323,12 @@ public class CreaGuiBehaviour : MonoBehaviour
 		{
 			if (!RuntimeServices.EqualityOperator(this.creadyn_items_arr_bkp, null))
 			{
-				object obj6 = this.creadyn_items_arr_bkp.Clone();
-				if (!(obj6 is ArrayList))
+				object backupClone = this.creadyn_items_arr_bkp.Clone();
+				if (!(backupClone is ArrayList))
 				{
-					obj6 = RuntimeServices.Coerce(obj6, typeof(ArrayList));
+					backupClone = RuntimeServices.Coerce(backupClone, typeof(ArrayList));
 				}
-				this.creadyn_items_arr = (ArrayList)obj6;
+				this.creadyn_items_arr = (ArrayList)backupClone;
 			}
 			this.creadyn_reset_replaces();
 			if (this.creadyn_run_onchange_func_for_each_element_on_reset)
