@@ -1387,8 +1387,8 @@ public class CreaGuiBehaviour : MonoBehaviour
 			int count = this.creadyn_items_replaces_arr.Count;
 			for (int i = 0; i < count; i++)
 			{
-				Vector3 vector = (Vector3)this.creadyn_items_replaces_arr[count - i - 1];
-				this.creadyn_items_arr[(int)vector.z] = this.changePlaceOfUnknownTypeArrayItem(this.creadyn_items_arr[(int)vector.z], (int)vector.x, (int)vector.y);
+				Vector3 swap = (Vector3)this.creadyn_items_replaces_arr[count - i - 1];
+				this.creadyn_items_arr[(int)swap.z] = this.changePlaceOfUnknownTypeArrayItem(this.creadyn_items_arr[(int)swap.z], (int)swap.x, (int)swap.y);
 			}
 		}
 		this.creadyn_items_replaces_arr.Clear();
@@ -1466,14 +1466,14 @@ public class CreaGuiBehaviour : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The list box has already swapped slot 0 with num in the same array, and swapping the same
-	/// pair again here exchanges them once more. The Vector3 logs the pair (0, num) and the row for
+	/// The list box has already swapped slot 0 with picked_index in the same array, and swapping the same
+	/// pair again here exchanges them once more. The Vector3 logs the pair (0, picked_index) and the row for
 	/// reset.
 	/// </summary>
-	public virtual void creadyn_changeListItem(object new_arr, int num)
+	public virtual void creadyn_changeListItem(object new_arr, int picked_index)
 	{
-		this.creadyn_items_arr[this.creadyn_current_changing_item_num] = this.changePlaceOfUnknownTypeArrayItem(this.creadyn_current_changing_item, 0, num);
-		this.creadyn_items_replaces_arr.Add(new Vector3(0f, (float)num, (float)this.creadyn_current_changing_item_num));
+		this.creadyn_items_arr[this.creadyn_current_changing_item_num] = this.changePlaceOfUnknownTypeArrayItem(this.creadyn_current_changing_item, 0, picked_index);
+		this.creadyn_items_replaces_arr.Add(new Vector3(0f, (float)picked_index, (float)this.creadyn_current_changing_item_num));
 		if (!RuntimeServices.EqualityOperator(this.creadyn_onChange_function, null))
 		{
 			this.creadyn_onChange_function.Call(new object[] { this.creadyn_items_arr, this.creadyn_current_changing_item_num });
@@ -1486,279 +1486,279 @@ public class CreaGuiBehaviour : MonoBehaviour
 	/// </summary>
 	public virtual object changePlaceOfUnknownTypeArrayItem(object itm, int num1, int num2)
 	{
-		string text = UnityRuntimeServices.GetTypeOf(itm).ToString();
-		if (text == "System.String[]")
+		string itemType = UnityRuntimeServices.GetTypeOf(itm).ToString();
+		if (itemType == "System.String[]")
 		{
-			object obj = itm;
+			object coerced = itm;
 			if (!(itm is string[]))
 			{
-				obj = RuntimeServices.Coerce(obj, typeof(string[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(string[]));
 			}
-			string[] array = (string[])obj;
-			string text2 = array[num1];
-			array[num1] = array[num2];
-			array[num2] = text2;
-			itm = array;
+			string[] elements = (string[])coerced;
+			string first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
-		else if (text.StartsWith("System.Int"))
+		else if (itemType.StartsWith("System.Int"))
 		{
-			object obj2 = itm;
+			object coerced = itm;
 			if (!(itm is int[]))
 			{
-				obj2 = RuntimeServices.Coerce(obj2, typeof(int[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(int[]));
 			}
-			int[] array2 = (int[])obj2;
-			int num3 = array2[num1];
-			array2[num1] = array2[num2];
-			array2[num2] = num3;
-			itm = array2;
+			int[] elements = (int[])coerced;
+			int first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
-		else if (text.StartsWith("System.UInt"))
+		else if (itemType.StartsWith("System.UInt"))
 		{
-			object obj3 = itm;
+			object coerced = itm;
 			if (!(itm is uint[]))
 			{
-				obj3 = RuntimeServices.Coerce(obj3, typeof(uint[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(uint[]));
 			}
-			uint[] array3 = (uint[])obj3;
-			uint num4 = array3[num1];
-			array3[num1] = array3[num2];
-			array3[num2] = num4;
-			itm = array3;
+			uint[] elements = (uint[])coerced;
+			uint first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
-		else if (text.StartsWith("System.Single"))
+		else if (itemType.StartsWith("System.Single"))
 		{
-			object obj4 = itm;
+			object coerced = itm;
 			if (!(itm is float[]))
 			{
-				obj4 = RuntimeServices.Coerce(obj4, typeof(float[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(float[]));
 			}
-			float[] array4 = (float[])obj4;
-			float num5 = array4[num1];
-			array4[num1] = array4[num2];
-			array4[num2] = num5;
-			itm = array4;
+			float[] elements = (float[])coerced;
+			float first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
-		else if (text.StartsWith("System.Double"))
+		else if (itemType.StartsWith("System.Double"))
 		{
-			object obj5 = itm;
+			object coerced = itm;
 			if (!(itm is double[]))
 			{
-				obj5 = RuntimeServices.Coerce(obj5, typeof(double[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(double[]));
 			}
-			double[] array5 = (double[])obj5;
-			double num6 = array5[num1];
-			array5[num1] = array5[num2];
-			array5[num2] = num6;
-			itm = array5;
+			double[] elements = (double[])coerced;
+			double first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
-		else if (text == "UnityEngine.Color[]")
+		else if (itemType == "UnityEngine.Color[]")
 		{
-			object obj6 = itm;
+			object coerced = itm;
 			if (!(itm is Color[]))
 			{
-				obj6 = RuntimeServices.Coerce(obj6, typeof(Color[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Color[]));
 			}
-			Color[] array6 = (Color[])obj6;
-			Color color = array6[num1];
-			array6[num1] = array6[num2];
-			array6[num2] = color;
-			itm = array6;
+			Color[] elements = (Color[])coerced;
+			Color first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
-		else if (text == "UnityEngine.Texture2D[]")
+		else if (itemType == "UnityEngine.Texture2D[]")
 		{
-			object obj7 = itm;
+			object coerced = itm;
 			if (!(itm is Texture2D[]))
 			{
-				obj7 = RuntimeServices.Coerce(obj7, typeof(Texture2D[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Texture2D[]));
 			}
-			Texture2D[] array7 = (Texture2D[])obj7;
-			Texture2D texture2D = array7[num1];
-			array7[num1] = array7[num2];
-			array7[num2] = texture2D;
-			itm = array7;
+			Texture2D[] elements = (Texture2D[])coerced;
+			Texture2D first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
-		else if (text == "UnityEngine.GameObject[]")
+		else if (itemType == "UnityEngine.GameObject[]")
 		{
-			object obj8 = itm;
+			object coerced = itm;
 			if (!(itm is GameObject[]))
 			{
-				obj8 = RuntimeServices.Coerce(obj8, typeof(GameObject[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(GameObject[]));
 			}
-			GameObject[] array8 = (GameObject[])obj8;
-			GameObject gameObject = array8[num1];
-			array8[num1] = array8[num2];
-			array8[num2] = gameObject;
-			itm = array8;
+			GameObject[] elements = (GameObject[])coerced;
+			GameObject first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
-		else if (text == "UnityEngine.TextAlignment[]")
+		else if (itemType == "UnityEngine.TextAlignment[]")
 		{
-			object obj9 = itm;
+			object coerced = itm;
 			if (!(itm is TextAlignment[]))
 			{
-				obj9 = RuntimeServices.Coerce(obj9, typeof(TextAlignment[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(TextAlignment[]));
 			}
-			TextAlignment[] array9 = (TextAlignment[])obj9;
-			TextAlignment textAlignment = array9[num1];
-			array9[num1] = array9[num2];
-			array9[num2] = textAlignment;
-			itm = array9;
+			TextAlignment[] elements = (TextAlignment[])coerced;
+			TextAlignment first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
-		else if (text == "UnityEngine.TextAnchor[]")
+		else if (itemType == "UnityEngine.TextAnchor[]")
 		{
-			object obj10 = itm;
+			object coerced = itm;
 			if (!(itm is TextAnchor[]))
 			{
-				obj10 = RuntimeServices.Coerce(obj10, typeof(TextAnchor[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(TextAnchor[]));
 			}
-			TextAnchor[] array10 = (TextAnchor[])obj10;
-			TextAnchor textAnchor = array10[num1];
-			array10[num1] = array10[num2];
-			array10[num2] = textAnchor;
-			itm = array10;
+			TextAnchor[] elements = (TextAnchor[])coerced;
+			TextAnchor first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
-		else if (text == "UnityEngine.Collider[]")
+		else if (itemType == "UnityEngine.Collider[]")
 		{
-			object obj11 = itm;
+			object coerced = itm;
 			if (!(itm is Collider[]))
 			{
-				obj11 = RuntimeServices.Coerce(obj11, typeof(Collider[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Collider[]));
 			}
-			Collider[] array11 = (Collider[])obj11;
-			Collider collider = array11[num1];
-			array11[num1] = array11[num2];
-			array11[num2] = collider;
-			itm = array11;
+			Collider[] elements = (Collider[])coerced;
+			Collider first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
-		else if (text == "UnityEngine.Component[]")
+		else if (itemType == "UnityEngine.Component[]")
 		{
-			object obj12 = itm;
+			object coerced = itm;
 			if (!(itm is Component[]))
 			{
-				obj12 = RuntimeServices.Coerce(obj12, typeof(Component[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Component[]));
 			}
-			Component[] array12 = (Component[])obj12;
-			Component component = array12[num1];
-			array12[num1] = array12[num2];
-			array12[num2] = component;
-			itm = array12;
+			Component[] elements = (Component[])coerced;
+			Component first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
-		else if (text == "UnityEngine.Texture[]")
+		else if (itemType == "UnityEngine.Texture[]")
 		{
-			object obj13 = itm;
+			object coerced = itm;
 			if (!(itm is Texture[]))
 			{
-				obj13 = RuntimeServices.Coerce(obj13, typeof(Texture[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Texture[]));
 			}
-			Texture[] array13 = (Texture[])obj13;
-			Texture texture = array13[num1];
-			array13[num1] = array13[num2];
-			array13[num2] = texture;
-			itm = array13;
+			Texture[] elements = (Texture[])coerced;
+			Texture first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
-		else if (text == "UnityEngine.Object[]")
+		else if (itemType == "UnityEngine.Object[]")
 		{
-			object obj14 = itm;
+			object coerced = itm;
 			if (!(itm is object[]))
 			{
-				obj14 = RuntimeServices.Coerce(obj14, typeof(object[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(object[]));
 			}
-			object[] array14 = (object[])obj14;
-			object obj15 = array14[num1];
-			array14[num1] = array14[num2];
-			array14[num2] = obj15;
-			itm = array14;
+			object[] elements = (object[])coerced;
+			object first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
-		else if (text == "UnityEngine.Vector2[]")
+		else if (itemType == "UnityEngine.Vector2[]")
 		{
-			object obj16 = itm;
+			object coerced = itm;
 			if (!(itm is Vector2[]))
 			{
-				obj16 = RuntimeServices.Coerce(obj16, typeof(Vector2[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Vector2[]));
 			}
-			Vector2[] array15 = (Vector2[])obj16;
-			Vector2 vector = array15[num1];
-			array15[num1] = array15[num2];
-			array15[num2] = vector;
-			itm = array15;
+			Vector2[] elements = (Vector2[])coerced;
+			Vector2 first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
-		else if (text == "UnityEngine.Vector3[]")
+		else if (itemType == "UnityEngine.Vector3[]")
 		{
-			object obj17 = itm;
+			object coerced = itm;
 			if (!(itm is Vector3[]))
 			{
-				obj17 = RuntimeServices.Coerce(obj17, typeof(Vector3[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Vector3[]));
 			}
-			Vector3[] array16 = (Vector3[])obj17;
-			Vector3 vector2 = array16[num1];
-			array16[num1] = array16[num2];
-			array16[num2] = vector2;
-			itm = array16;
+			Vector3[] elements = (Vector3[])coerced;
+			Vector3 first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
-		else if (text == "UnityEngine.Vector4[]")
+		else if (itemType == "UnityEngine.Vector4[]")
 		{
-			object obj18 = itm;
+			object coerced = itm;
 			if (!(itm is Vector4[]))
 			{
-				obj18 = RuntimeServices.Coerce(obj18, typeof(Vector4[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Vector4[]));
 			}
-			Vector4[] array17 = (Vector4[])obj18;
-			Vector4 vector3 = array17[num1];
-			array17[num1] = array17[num2];
-			array17[num2] = vector3;
-			itm = array17;
+			Vector4[] elements = (Vector4[])coerced;
+			Vector4 first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
-		else if (text == "UnityEngine.Quaternion[]")
+		else if (itemType == "UnityEngine.Quaternion[]")
 		{
-			object obj19 = itm;
+			object coerced = itm;
 			if (!(itm is Quaternion[]))
 			{
-				obj19 = RuntimeServices.Coerce(obj19, typeof(Quaternion[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Quaternion[]));
 			}
-			Quaternion[] array18 = (Quaternion[])obj19;
-			Quaternion quaternion = array18[num1];
-			array18[num1] = array18[num2];
-			array18[num2] = quaternion;
-			itm = array18;
+			Quaternion[] elements = (Quaternion[])coerced;
+			Quaternion first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
-		else if (text == "UnityEngine.Transform[]")
+		else if (itemType == "UnityEngine.Transform[]")
 		{
-			object obj20 = itm;
+			object coerced = itm;
 			if (!(itm is Transform[]))
 			{
-				obj20 = RuntimeServices.Coerce(obj20, typeof(Transform[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Transform[]));
 			}
-			Transform[] array19 = (Transform[])obj20;
-			Transform transform = array19[num1];
-			array19[num1] = array19[num2];
-			array19[num2] = transform;
-			itm = array19;
+			Transform[] elements = (Transform[])coerced;
+			Transform first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
-		else if (text == "UnityEngine.Material[]")
+		else if (itemType == "UnityEngine.Material[]")
 		{
-			object obj21 = itm;
+			object coerced = itm;
 			if (!(itm is Material[]))
 			{
-				obj21 = RuntimeServices.Coerce(obj21, typeof(Material[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Material[]));
 			}
-			Material[] array20 = (Material[])obj21;
-			Material material = array20[num1];
-			array20[num1] = array20[num2];
-			array20[num2] = material;
-			itm = array20;
+			Material[] elements = (Material[])coerced;
+			Material first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
-		else if (text == "UnityEngine.Shader[]")
+		else if (itemType == "UnityEngine.Shader[]")
 		{
-			object obj22 = itm;
+			object coerced = itm;
 			if (!(itm is Shader[]))
 			{
-				obj22 = RuntimeServices.Coerce(obj22, typeof(Shader[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Shader[]));
 			}
-			Shader[] array21 = (Shader[])obj22;
-			Shader shader = array21[num1];
-			array21[num1] = array21[num2];
-			array21[num2] = shader;
-			itm = array21;
+			Shader[] elements = (Shader[])coerced;
+			Shader first = elements[num1];
+			elements[num1] = elements[num2];
+			elements[num2] = first;
+			itm = elements;
 		}
 		return itm;
 	}
@@ -1770,225 +1770,225 @@ public class CreaGuiBehaviour : MonoBehaviour
 	/// </summary>
 	public virtual string[] convertUnknownTypeArrayToStringArray(object itm)
 	{
-		string text = UnityRuntimeServices.GetTypeOf(itm).ToString();
+		string itemType = UnityRuntimeServices.GetTypeOf(itm).ToString();
 		int unknownTypeArrayLength = this.getUnknownTypeArrayLength(itm);
-		string text2 = string.Empty;
-		string[] array = new string[unknownTypeArrayLength];
+		string itemText = string.Empty;
+		string[] itemTexts = new string[unknownTypeArrayLength];
 		for (int i = 0; i < unknownTypeArrayLength; i++)
 		{
-			if (text == "System.String[]")
+			if (itemType == "System.String[]")
 			{
-				object obj = itm;
+				object coerced = itm;
 				if (!(itm is string[]))
 				{
-					obj = RuntimeServices.Coerce(obj, typeof(string[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(string[]));
 				}
-				string[] array2 = (string[])obj;
-				text2 = array2[i];
+				string[] elements = (string[])coerced;
+				itemText = elements[i];
 			}
-			else if (text.StartsWith("System.Int"))
+			else if (itemType.StartsWith("System.Int"))
 			{
-				object obj2 = itm;
+				object coerced = itm;
 				if (!(itm is int[]))
 				{
-					obj2 = RuntimeServices.Coerce(obj2, typeof(int[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(int[]));
 				}
-				int[] array3 = (int[])obj2;
-				text2 = array3[i].ToString();
+				int[] elements = (int[])coerced;
+				itemText = elements[i].ToString();
 			}
-			else if (text.StartsWith("System.UInt"))
+			else if (itemType.StartsWith("System.UInt"))
 			{
-				object obj3 = itm;
+				object coerced = itm;
 				if (!(itm is uint[]))
 				{
-					obj3 = RuntimeServices.Coerce(obj3, typeof(uint[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(uint[]));
 				}
-				uint[] array4 = (uint[])obj3;
-				text2 = array4[i].ToString();
+				uint[] elements = (uint[])coerced;
+				itemText = elements[i].ToString();
 			}
-			else if (text.StartsWith("System.Single"))
+			else if (itemType.StartsWith("System.Single"))
 			{
-				object obj4 = itm;
+				object coerced = itm;
 				if (!(itm is float[]))
 				{
-					obj4 = RuntimeServices.Coerce(obj4, typeof(float[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(float[]));
 				}
-				float[] array5 = (float[])obj4;
-				text2 = array5[i].ToString();
+				float[] elements = (float[])coerced;
+				itemText = elements[i].ToString();
 			}
-			else if (text.StartsWith("System.Double"))
+			else if (itemType.StartsWith("System.Double"))
 			{
-				object obj5 = itm;
+				object coerced = itm;
 				if (!(itm is double[]))
 				{
-					obj5 = RuntimeServices.Coerce(obj5, typeof(double[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(double[]));
 				}
-				double[] array6 = (double[])obj5;
-				text2 = array6[i].ToString();
+				double[] elements = (double[])coerced;
+				itemText = elements[i].ToString();
 			}
-			else if (text == "UnityEngine.Color[]")
+			else if (itemType == "UnityEngine.Color[]")
 			{
-				object obj6 = itm;
+				object coerced = itm;
 				if (!(itm is Color[]))
 				{
-					obj6 = RuntimeServices.Coerce(obj6, typeof(Color[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Color[]));
 				}
-				Color[] array7 = (Color[])obj6;
-				text2 = array7[i].ToString();
+				Color[] elements = (Color[])coerced;
+				itemText = elements[i].ToString();
 			}
-			else if (text == "UnityEngine.Texture2D[]")
+			else if (itemType == "UnityEngine.Texture2D[]")
 			{
-				object obj7 = itm;
+				object coerced = itm;
 				if (!(itm is Texture2D[]))
 				{
-					obj7 = RuntimeServices.Coerce(obj7, typeof(Texture2D[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Texture2D[]));
 				}
-				Texture2D[] array8 = (Texture2D[])obj7;
-				text2 = array8[i].name;
+				Texture2D[] elements = (Texture2D[])coerced;
+				itemText = elements[i].name;
 			}
-			else if (text == "UnityEngine.GameObject[]")
+			else if (itemType == "UnityEngine.GameObject[]")
 			{
-				object obj8 = itm;
+				object coerced = itm;
 				if (!(itm is GameObject[]))
 				{
-					obj8 = RuntimeServices.Coerce(obj8, typeof(GameObject[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(GameObject[]));
 				}
-				GameObject[] array9 = (GameObject[])obj8;
-				text2 = array9[i].name;
+				GameObject[] elements = (GameObject[])coerced;
+				itemText = elements[i].name;
 			}
-			else if (text == "UnityEngine.TextAlignment[]")
+			else if (itemType == "UnityEngine.TextAlignment[]")
 			{
-				object obj9 = itm;
+				object coerced = itm;
 				if (!(itm is TextAlignment[]))
 				{
-					obj9 = RuntimeServices.Coerce(obj9, typeof(TextAlignment[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(TextAlignment[]));
 				}
-				TextAlignment[] array10 = (TextAlignment[])obj9;
-				text2 = array10[i].ToString();
+				TextAlignment[] elements = (TextAlignment[])coerced;
+				itemText = elements[i].ToString();
 			}
-			else if (text == "UnityEngine.TextAnchor[]")
+			else if (itemType == "UnityEngine.TextAnchor[]")
 			{
-				object obj10 = itm;
+				object coerced = itm;
 				if (!(itm is TextAnchor[]))
 				{
-					obj10 = RuntimeServices.Coerce(obj10, typeof(TextAnchor[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(TextAnchor[]));
 				}
-				TextAnchor[] array11 = (TextAnchor[])obj10;
-				text2 = array11[i].ToString();
+				TextAnchor[] elements = (TextAnchor[])coerced;
+				itemText = elements[i].ToString();
 			}
-			else if (text == "UnityEngine.Collider[]")
+			else if (itemType == "UnityEngine.Collider[]")
 			{
-				object obj11 = itm;
+				object coerced = itm;
 				if (!(itm is Collider[]))
 				{
-					obj11 = RuntimeServices.Coerce(obj11, typeof(Collider[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Collider[]));
 				}
-				Collider[] array12 = (Collider[])obj11;
-				text2 = array12[i].ToString();
+				Collider[] elements = (Collider[])coerced;
+				itemText = elements[i].ToString();
 			}
-			else if (text == "UnityEngine.Component[]")
+			else if (itemType == "UnityEngine.Component[]")
 			{
-				object obj12 = itm;
+				object coerced = itm;
 				if (!(itm is Component[]))
 				{
-					obj12 = RuntimeServices.Coerce(obj12, typeof(Component[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Component[]));
 				}
-				Component[] array13 = (Component[])obj12;
-				text2 = array13[i].ToString();
+				Component[] elements = (Component[])coerced;
+				itemText = elements[i].ToString();
 			}
-			else if (text == "UnityEngine.Texture[]")
+			else if (itemType == "UnityEngine.Texture[]")
 			{
-				object obj13 = itm;
+				object coerced = itm;
 				if (!(itm is Texture[]))
 				{
-					obj13 = RuntimeServices.Coerce(obj13, typeof(Texture[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Texture[]));
 				}
-				Texture[] array14 = (Texture[])obj13;
-				text2 = array14[i].name;
+				Texture[] elements = (Texture[])coerced;
+				itemText = elements[i].name;
 			}
-			else if (text == "UnityEngine.Object[]")
+			else if (itemType == "UnityEngine.Object[]")
 			{
-				object obj14 = itm;
+				object coerced = itm;
 				if (!(itm is object[]))
 				{
-					obj14 = RuntimeServices.Coerce(obj14, typeof(object[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(object[]));
 				}
-				object[] array15 = (object[])obj14;
-				text2 = array15[i].ToString();
+				object[] elements = (object[])coerced;
+				itemText = elements[i].ToString();
 			}
-			else if (text == "UnityEngine.Vector2[]")
+			else if (itemType == "UnityEngine.Vector2[]")
 			{
-				object obj15 = itm;
+				object coerced = itm;
 				if (!(itm is Vector2[]))
 				{
-					obj15 = RuntimeServices.Coerce(obj15, typeof(Vector2[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Vector2[]));
 				}
-				Vector2[] array16 = (Vector2[])obj15;
-				text2 = array16[i].ToString();
+				Vector2[] elements = (Vector2[])coerced;
+				itemText = elements[i].ToString();
 			}
-			else if (text == "UnityEngine.Vector3[]")
+			else if (itemType == "UnityEngine.Vector3[]")
 			{
-				object obj16 = itm;
+				object coerced = itm;
 				if (!(itm is Vector3[]))
 				{
-					obj16 = RuntimeServices.Coerce(obj16, typeof(Vector3[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Vector3[]));
 				}
-				Vector3[] array17 = (Vector3[])obj16;
-				text2 = array17[i].ToString();
+				Vector3[] elements = (Vector3[])coerced;
+				itemText = elements[i].ToString();
 			}
-			else if (text == "UnityEngine.Vector4[]")
+			else if (itemType == "UnityEngine.Vector4[]")
 			{
-				object obj17 = itm;
+				object coerced = itm;
 				if (!(itm is Vector4[]))
 				{
-					obj17 = RuntimeServices.Coerce(obj17, typeof(Vector4[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Vector4[]));
 				}
-				Vector4[] array18 = (Vector4[])obj17;
-				text2 = array18[i].ToString();
+				Vector4[] elements = (Vector4[])coerced;
+				itemText = elements[i].ToString();
 			}
-			else if (text == "UnityEngine.Quaternion[]")
+			else if (itemType == "UnityEngine.Quaternion[]")
 			{
-				object obj18 = itm;
+				object coerced = itm;
 				if (!(itm is Quaternion[]))
 				{
-					obj18 = RuntimeServices.Coerce(obj18, typeof(Quaternion[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Quaternion[]));
 				}
-				Quaternion[] array19 = (Quaternion[])obj18;
-				text2 = array19[i].ToString();
+				Quaternion[] elements = (Quaternion[])coerced;
+				itemText = elements[i].ToString();
 			}
-			else if (text == "UnityEngine.Transform[]")
+			else if (itemType == "UnityEngine.Transform[]")
 			{
-				object obj19 = itm;
+				object coerced = itm;
 				if (!(itm is Transform[]))
 				{
-					obj19 = RuntimeServices.Coerce(obj19, typeof(Transform[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Transform[]));
 				}
-				Transform[] array20 = (Transform[])obj19;
-				text2 = "Pos:" + array20[i].position + " Rot:" + array20[i].rotation;
+				Transform[] elements = (Transform[])coerced;
+				itemText = "Pos:" + elements[i].position + " Rot:" + elements[i].rotation;
 			}
-			else if (text == "UnityEngine.Material[]")
+			else if (itemType == "UnityEngine.Material[]")
 			{
-				object obj20 = itm;
+				object coerced = itm;
 				if (!(itm is Material[]))
 				{
-					obj20 = RuntimeServices.Coerce(obj20, typeof(Material[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Material[]));
 				}
-				Material[] array21 = (Material[])obj20;
-				text2 = array21[i].name;
+				Material[] elements = (Material[])coerced;
+				itemText = elements[i].name;
 			}
-			else if (text == "UnityEngine.Shader[]")
+			else if (itemType == "UnityEngine.Shader[]")
 			{
-				object obj21 = itm;
+				object coerced = itm;
 				if (!(itm is Shader[]))
 				{
-					obj21 = RuntimeServices.Coerce(obj21, typeof(Shader[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Shader[]));
 				}
-				Shader[] array22 = (Shader[])obj21;
-				text2 = array22[i].name;
+				Shader[] elements = (Shader[])coerced;
+				itemText = elements[i].name;
 			}
-			array[i] = text2;
+			itemTexts[i] = itemText;
 		}
-		return array;
+		return itemTexts;
 	}
 
 	/// <summary>
@@ -1997,225 +1997,225 @@ public class CreaGuiBehaviour : MonoBehaviour
 	/// </summary>
 	public virtual string getUnknownTypeArrayItemAsString(object itm, object n)
 	{
-		string text = UnityRuntimeServices.GetTypeOf(itm).ToString();
-		string text2 = string.Empty;
+		string itemType = UnityRuntimeServices.GetTypeOf(itm).ToString();
+		string itemText = string.Empty;
 		try
 		{
-			if (text == "System.String[]")
+			if (itemType == "System.String[]")
 			{
-				object obj = itm;
+				object coerced = itm;
 				if (!(itm is string[]))
 				{
-					obj = RuntimeServices.Coerce(obj, typeof(string[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(string[]));
 				}
-				string[] array = (string[])obj;
-				text2 = array[RuntimeServices.UnboxInt32(n)];
+				string[] elements = (string[])coerced;
+				itemText = elements[RuntimeServices.UnboxInt32(n)];
 			}
-			else if (text.StartsWith("System.Int"))
+			else if (itemType.StartsWith("System.Int"))
 			{
-				object obj2 = itm;
+				object coerced = itm;
 				if (!(itm is int[]))
 				{
-					obj2 = RuntimeServices.Coerce(obj2, typeof(int[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(int[]));
 				}
-				int[] array2 = (int[])obj2;
-				text2 = array2[RuntimeServices.UnboxInt32(n)].ToString();
+				int[] elements = (int[])coerced;
+				itemText = elements[RuntimeServices.UnboxInt32(n)].ToString();
 			}
-			else if (text.StartsWith("System.UInt"))
+			else if (itemType.StartsWith("System.UInt"))
 			{
-				object obj3 = itm;
+				object coerced = itm;
 				if (!(itm is uint[]))
 				{
-					obj3 = RuntimeServices.Coerce(obj3, typeof(uint[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(uint[]));
 				}
-				uint[] array3 = (uint[])obj3;
-				text2 = array3[RuntimeServices.UnboxInt32(n)].ToString();
+				uint[] elements = (uint[])coerced;
+				itemText = elements[RuntimeServices.UnboxInt32(n)].ToString();
 			}
-			else if (text.StartsWith("System.Single"))
+			else if (itemType.StartsWith("System.Single"))
 			{
-				object obj4 = itm;
+				object coerced = itm;
 				if (!(itm is float[]))
 				{
-					obj4 = RuntimeServices.Coerce(obj4, typeof(float[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(float[]));
 				}
-				float[] array4 = (float[])obj4;
-				text2 = array4[RuntimeServices.UnboxInt32(n)].ToString();
+				float[] elements = (float[])coerced;
+				itemText = elements[RuntimeServices.UnboxInt32(n)].ToString();
 			}
-			else if (text.StartsWith("System.Double"))
+			else if (itemType.StartsWith("System.Double"))
 			{
-				object obj5 = itm;
+				object coerced = itm;
 				if (!(itm is double[]))
 				{
-					obj5 = RuntimeServices.Coerce(obj5, typeof(double[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(double[]));
 				}
-				double[] array5 = (double[])obj5;
-				text2 = array5[RuntimeServices.UnboxInt32(n)].ToString();
+				double[] elements = (double[])coerced;
+				itemText = elements[RuntimeServices.UnboxInt32(n)].ToString();
 			}
-			else if (text == "UnityEngine.Color[]")
+			else if (itemType == "UnityEngine.Color[]")
 			{
-				object obj6 = itm;
+				object coerced = itm;
 				if (!(itm is Color[]))
 				{
-					obj6 = RuntimeServices.Coerce(obj6, typeof(Color[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Color[]));
 				}
-				Color[] array6 = (Color[])obj6;
-				text2 = array6[RuntimeServices.UnboxInt32(n)].ToString();
+				Color[] elements = (Color[])coerced;
+				itemText = elements[RuntimeServices.UnboxInt32(n)].ToString();
 			}
-			else if (text == "UnityEngine.Texture2D[]")
+			else if (itemType == "UnityEngine.Texture2D[]")
 			{
-				object obj7 = itm;
+				object coerced = itm;
 				if (!(itm is Texture2D[]))
 				{
-					obj7 = RuntimeServices.Coerce(obj7, typeof(Texture2D[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Texture2D[]));
 				}
-				Texture2D[] array7 = (Texture2D[])obj7;
-				text2 = array7[RuntimeServices.UnboxInt32(n)].name;
+				Texture2D[] elements = (Texture2D[])coerced;
+				itemText = elements[RuntimeServices.UnboxInt32(n)].name;
 			}
-			else if (text == "UnityEngine.GameObject[]")
+			else if (itemType == "UnityEngine.GameObject[]")
 			{
-				object obj8 = itm;
+				object coerced = itm;
 				if (!(itm is GameObject[]))
 				{
-					obj8 = RuntimeServices.Coerce(obj8, typeof(GameObject[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(GameObject[]));
 				}
-				GameObject[] array8 = (GameObject[])obj8;
-				text2 = array8[RuntimeServices.UnboxInt32(n)].name;
+				GameObject[] elements = (GameObject[])coerced;
+				itemText = elements[RuntimeServices.UnboxInt32(n)].name;
 			}
-			else if (text == "UnityEngine.TextAlignment[]")
+			else if (itemType == "UnityEngine.TextAlignment[]")
 			{
-				object obj9 = itm;
+				object coerced = itm;
 				if (!(itm is TextAlignment[]))
 				{
-					obj9 = RuntimeServices.Coerce(obj9, typeof(TextAlignment[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(TextAlignment[]));
 				}
-				TextAlignment[] array9 = (TextAlignment[])obj9;
-				text2 = array9[RuntimeServices.UnboxInt32(n)].ToString();
+				TextAlignment[] elements = (TextAlignment[])coerced;
+				itemText = elements[RuntimeServices.UnboxInt32(n)].ToString();
 			}
-			else if (text == "UnityEngine.TextAnchor[]")
+			else if (itemType == "UnityEngine.TextAnchor[]")
 			{
-				object obj10 = itm;
+				object coerced = itm;
 				if (!(itm is TextAnchor[]))
 				{
-					obj10 = RuntimeServices.Coerce(obj10, typeof(TextAnchor[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(TextAnchor[]));
 				}
-				TextAnchor[] array10 = (TextAnchor[])obj10;
-				text2 = array10[RuntimeServices.UnboxInt32(n)].ToString();
+				TextAnchor[] elements = (TextAnchor[])coerced;
+				itemText = elements[RuntimeServices.UnboxInt32(n)].ToString();
 			}
-			else if (text == "UnityEngine.Collider[]")
+			else if (itemType == "UnityEngine.Collider[]")
 			{
-				object obj11 = itm;
+				object coerced = itm;
 				if (!(itm is Collider[]))
 				{
-					obj11 = RuntimeServices.Coerce(obj11, typeof(Collider[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Collider[]));
 				}
-				Collider[] array11 = (Collider[])obj11;
-				text2 = array11[RuntimeServices.UnboxInt32(n)].ToString();
+				Collider[] elements = (Collider[])coerced;
+				itemText = elements[RuntimeServices.UnboxInt32(n)].ToString();
 			}
-			else if (text == "UnityEngine.Component[]")
+			else if (itemType == "UnityEngine.Component[]")
 			{
-				object obj12 = itm;
+				object coerced = itm;
 				if (!(itm is Component[]))
 				{
-					obj12 = RuntimeServices.Coerce(obj12, typeof(Component[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Component[]));
 				}
-				Component[] array12 = (Component[])obj12;
-				text2 = array12[RuntimeServices.UnboxInt32(n)].ToString();
+				Component[] elements = (Component[])coerced;
+				itemText = elements[RuntimeServices.UnboxInt32(n)].ToString();
 			}
-			else if (text == "UnityEngine.Texture[]")
+			else if (itemType == "UnityEngine.Texture[]")
 			{
-				object obj13 = itm;
+				object coerced = itm;
 				if (!(itm is Texture[]))
 				{
-					obj13 = RuntimeServices.Coerce(obj13, typeof(Texture[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Texture[]));
 				}
-				Texture[] array13 = (Texture[])obj13;
-				text2 = array13[RuntimeServices.UnboxInt32(n)].name;
+				Texture[] elements = (Texture[])coerced;
+				itemText = elements[RuntimeServices.UnboxInt32(n)].name;
 			}
-			else if (text == "UnityEngine.Object[]")
+			else if (itemType == "UnityEngine.Object[]")
 			{
-				object obj14 = itm;
+				object coerced = itm;
 				if (!(itm is object[]))
 				{
-					obj14 = RuntimeServices.Coerce(obj14, typeof(object[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(object[]));
 				}
-				object[] array14 = (object[])obj14;
-				text2 = array14[RuntimeServices.UnboxInt32(n)].ToString();
+				object[] elements = (object[])coerced;
+				itemText = elements[RuntimeServices.UnboxInt32(n)].ToString();
 			}
-			else if (text == "UnityEngine.Vector2[]")
+			else if (itemType == "UnityEngine.Vector2[]")
 			{
-				object obj15 = itm;
+				object coerced = itm;
 				if (!(itm is Vector2[]))
 				{
-					obj15 = RuntimeServices.Coerce(obj15, typeof(Vector2[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Vector2[]));
 				}
-				Vector2[] array15 = (Vector2[])obj15;
-				text2 = array15[RuntimeServices.UnboxInt32(n)].ToString();
+				Vector2[] elements = (Vector2[])coerced;
+				itemText = elements[RuntimeServices.UnboxInt32(n)].ToString();
 			}
-			else if (text == "UnityEngine.Vector3[]")
+			else if (itemType == "UnityEngine.Vector3[]")
 			{
-				object obj16 = itm;
+				object coerced = itm;
 				if (!(itm is Vector3[]))
 				{
-					obj16 = RuntimeServices.Coerce(obj16, typeof(Vector3[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Vector3[]));
 				}
-				Vector3[] array16 = (Vector3[])obj16;
-				text2 = array16[RuntimeServices.UnboxInt32(n)].ToString();
+				Vector3[] elements = (Vector3[])coerced;
+				itemText = elements[RuntimeServices.UnboxInt32(n)].ToString();
 			}
-			else if (text == "UnityEngine.Vector4[]")
+			else if (itemType == "UnityEngine.Vector4[]")
 			{
-				object obj17 = itm;
+				object coerced = itm;
 				if (!(itm is Vector4[]))
 				{
-					obj17 = RuntimeServices.Coerce(obj17, typeof(Vector4[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Vector4[]));
 				}
-				Vector4[] array17 = (Vector4[])obj17;
-				text2 = array17[RuntimeServices.UnboxInt32(n)].ToString();
+				Vector4[] elements = (Vector4[])coerced;
+				itemText = elements[RuntimeServices.UnboxInt32(n)].ToString();
 			}
-			else if (text == "UnityEngine.Quaternion[]")
+			else if (itemType == "UnityEngine.Quaternion[]")
 			{
-				object obj18 = itm;
+				object coerced = itm;
 				if (!(itm is Quaternion[]))
 				{
-					obj18 = RuntimeServices.Coerce(obj18, typeof(Quaternion[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Quaternion[]));
 				}
-				Quaternion[] array18 = (Quaternion[])obj18;
-				text2 = array18[RuntimeServices.UnboxInt32(n)].ToString();
+				Quaternion[] elements = (Quaternion[])coerced;
+				itemText = elements[RuntimeServices.UnboxInt32(n)].ToString();
 			}
-			else if (text == "UnityEngine.Transform[]")
+			else if (itemType == "UnityEngine.Transform[]")
 			{
-				object obj19 = itm;
+				object coerced = itm;
 				if (!(itm is Transform[]))
 				{
-					obj19 = RuntimeServices.Coerce(obj19, typeof(Transform[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Transform[]));
 				}
-				Transform[] array19 = (Transform[])obj19;
-				text2 = "Pos:" + array19[RuntimeServices.UnboxInt32(n)].position + " Rot:" + array19[RuntimeServices.UnboxInt32(n)].rotation;
+				Transform[] elements = (Transform[])coerced;
+				itemText = "Pos:" + elements[RuntimeServices.UnboxInt32(n)].position + " Rot:" + elements[RuntimeServices.UnboxInt32(n)].rotation;
 			}
-			else if (text == "UnityEngine.Material[]")
+			else if (itemType == "UnityEngine.Material[]")
 			{
-				object obj20 = itm;
+				object coerced = itm;
 				if (!(itm is Material[]))
 				{
-					obj20 = RuntimeServices.Coerce(obj20, typeof(Material[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Material[]));
 				}
-				Material[] array20 = (Material[])obj20;
-				text2 = array20[RuntimeServices.UnboxInt32(n)].name;
+				Material[] elements = (Material[])coerced;
+				itemText = elements[RuntimeServices.UnboxInt32(n)].name;
 			}
-			else if (text == "UnityEngine.Shader[]")
+			else if (itemType == "UnityEngine.Shader[]")
 			{
-				object obj21 = itm;
+				object coerced = itm;
 				if (!(itm is Shader[]))
 				{
-					obj21 = RuntimeServices.Coerce(obj21, typeof(Shader[]));
+					coerced = RuntimeServices.Coerce(coerced, typeof(Shader[]));
 				}
-				Shader[] array21 = (Shader[])obj21;
-				text2 = array21[RuntimeServices.UnboxInt32(n)].name;
+				Shader[] elements = (Shader[])coerced;
+				itemText = elements[RuntimeServices.UnboxInt32(n)].name;
 			}
 		}
 		catch (Exception)
 		{
 		}
-		return text2;
+		return itemText;
 	}
 
 	/// <summary>
@@ -2224,217 +2224,217 @@ public class CreaGuiBehaviour : MonoBehaviour
 	/// </summary>
 	public virtual int getUnknownTypeArrayLength(object itm)
 	{
-		string text = UnityRuntimeServices.GetTypeOf(itm).ToString();
+		string itemType = UnityRuntimeServices.GetTypeOf(itm).ToString();
 		int result = -1;
-		if (text == "System.String[]")
+		if (itemType == "System.String[]")
 		{
-			object obj = itm;
+			object coerced = itm;
 			if (!(itm is string[]))
 			{
-				obj = RuntimeServices.Coerce(obj, typeof(string[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(string[]));
 			}
-			string[] array = (string[])obj;
-			result = array.Length;
+			string[] elements = (string[])coerced;
+			result = elements.Length;
 		}
-		else if (text.StartsWith("System.Int"))
+		else if (itemType.StartsWith("System.Int"))
 		{
-			object obj2 = itm;
+			object coerced = itm;
 			if (!(itm is int[]))
 			{
-				obj2 = RuntimeServices.Coerce(obj2, typeof(int[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(int[]));
 			}
-			int[] array2 = (int[])obj2;
-			result = array2.Length;
+			int[] elements = (int[])coerced;
+			result = elements.Length;
 		}
-		else if (text.StartsWith("System.UInt"))
+		else if (itemType.StartsWith("System.UInt"))
 		{
-			object obj3 = itm;
+			object coerced = itm;
 			if (!(itm is uint[]))
 			{
-				obj3 = RuntimeServices.Coerce(obj3, typeof(uint[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(uint[]));
 			}
-			uint[] array3 = (uint[])obj3;
-			result = array3.Length;
+			uint[] elements = (uint[])coerced;
+			result = elements.Length;
 		}
-		else if (text.StartsWith("System.Single"))
+		else if (itemType.StartsWith("System.Single"))
 		{
-			object obj4 = itm;
+			object coerced = itm;
 			if (!(itm is float[]))
 			{
-				obj4 = RuntimeServices.Coerce(obj4, typeof(float[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(float[]));
 			}
-			float[] array4 = (float[])obj4;
-			result = array4.Length;
+			float[] elements = (float[])coerced;
+			result = elements.Length;
 		}
-		else if (text.StartsWith("System.Double"))
+		else if (itemType.StartsWith("System.Double"))
 		{
-			object obj5 = itm;
+			object coerced = itm;
 			if (!(itm is double[]))
 			{
-				obj5 = RuntimeServices.Coerce(obj5, typeof(double[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(double[]));
 			}
-			double[] array5 = (double[])obj5;
-			result = array5.Length;
+			double[] elements = (double[])coerced;
+			result = elements.Length;
 		}
-		else if (text == "UnityEngine.Color[]")
+		else if (itemType == "UnityEngine.Color[]")
 		{
-			object obj6 = itm;
+			object coerced = itm;
 			if (!(itm is Color[]))
 			{
-				obj6 = RuntimeServices.Coerce(obj6, typeof(Color[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Color[]));
 			}
-			Color[] array6 = (Color[])obj6;
-			result = array6.Length;
+			Color[] elements = (Color[])coerced;
+			result = elements.Length;
 		}
-		else if (text == "UnityEngine.Texture2D[]")
+		else if (itemType == "UnityEngine.Texture2D[]")
 		{
-			object obj7 = itm;
+			object coerced = itm;
 			if (!(itm is Texture2D[]))
 			{
-				obj7 = RuntimeServices.Coerce(obj7, typeof(Texture2D[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Texture2D[]));
 			}
-			Texture2D[] array7 = (Texture2D[])obj7;
-			result = array7.Length;
+			Texture2D[] elements = (Texture2D[])coerced;
+			result = elements.Length;
 		}
-		else if (text == "UnityEngine.GameObject[]")
+		else if (itemType == "UnityEngine.GameObject[]")
 		{
-			object obj8 = itm;
+			object coerced = itm;
 			if (!(itm is GameObject[]))
 			{
-				obj8 = RuntimeServices.Coerce(obj8, typeof(GameObject[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(GameObject[]));
 			}
-			GameObject[] array8 = (GameObject[])obj8;
-			result = array8.Length;
+			GameObject[] elements = (GameObject[])coerced;
+			result = elements.Length;
 		}
-		else if (text == "UnityEngine.TextAlignment[]")
+		else if (itemType == "UnityEngine.TextAlignment[]")
 		{
-			object obj9 = itm;
+			object coerced = itm;
 			if (!(itm is TextAlignment[]))
 			{
-				obj9 = RuntimeServices.Coerce(obj9, typeof(TextAlignment[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(TextAlignment[]));
 			}
-			TextAlignment[] array9 = (TextAlignment[])obj9;
-			result = array9.Length;
+			TextAlignment[] elements = (TextAlignment[])coerced;
+			result = elements.Length;
 		}
-		else if (text == "UnityEngine.TextAnchor[]")
+		else if (itemType == "UnityEngine.TextAnchor[]")
 		{
-			object obj10 = itm;
+			object coerced = itm;
 			if (!(itm is TextAnchor[]))
 			{
-				obj10 = RuntimeServices.Coerce(obj10, typeof(TextAnchor[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(TextAnchor[]));
 			}
-			TextAnchor[] array10 = (TextAnchor[])obj10;
-			result = array10.Length;
+			TextAnchor[] elements = (TextAnchor[])coerced;
+			result = elements.Length;
 		}
-		else if (text == "UnityEngine.Collider[]")
+		else if (itemType == "UnityEngine.Collider[]")
 		{
-			object obj11 = itm;
+			object coerced = itm;
 			if (!(itm is Collider[]))
 			{
-				obj11 = RuntimeServices.Coerce(obj11, typeof(Collider[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Collider[]));
 			}
-			Collider[] array11 = (Collider[])obj11;
-			result = array11.Length;
+			Collider[] elements = (Collider[])coerced;
+			result = elements.Length;
 		}
-		else if (text == "UnityEngine.Component[]")
+		else if (itemType == "UnityEngine.Component[]")
 		{
-			object obj12 = itm;
+			object coerced = itm;
 			if (!(itm is Component[]))
 			{
-				obj12 = RuntimeServices.Coerce(obj12, typeof(Component[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Component[]));
 			}
-			Component[] array12 = (Component[])obj12;
-			result = array12.Length;
+			Component[] elements = (Component[])coerced;
+			result = elements.Length;
 		}
-		else if (text == "UnityEngine.Texture[]")
+		else if (itemType == "UnityEngine.Texture[]")
 		{
-			object obj13 = itm;
+			object coerced = itm;
 			if (!(itm is Texture[]))
 			{
-				obj13 = RuntimeServices.Coerce(obj13, typeof(Texture[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Texture[]));
 			}
-			Texture[] array13 = (Texture[])obj13;
-			result = array13.Length;
+			Texture[] elements = (Texture[])coerced;
+			result = elements.Length;
 		}
-		else if (text == "UnityEngine.Object[]")
+		else if (itemType == "UnityEngine.Object[]")
 		{
-			object obj14 = itm;
+			object coerced = itm;
 			if (!(itm is object[]))
 			{
-				obj14 = RuntimeServices.Coerce(obj14, typeof(object[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(object[]));
 			}
-			object[] array14 = (object[])obj14;
-			result = array14.Length;
+			object[] elements = (object[])coerced;
+			result = elements.Length;
 		}
-		else if (text == "UnityEngine.Vector2[]")
+		else if (itemType == "UnityEngine.Vector2[]")
 		{
-			object obj15 = itm;
+			object coerced = itm;
 			if (!(itm is Vector2[]))
 			{
-				obj15 = RuntimeServices.Coerce(obj15, typeof(Vector2[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Vector2[]));
 			}
-			Vector2[] array15 = (Vector2[])obj15;
-			result = array15.Length;
+			Vector2[] elements = (Vector2[])coerced;
+			result = elements.Length;
 		}
-		else if (text == "UnityEngine.Vector3[]")
+		else if (itemType == "UnityEngine.Vector3[]")
 		{
-			object obj16 = itm;
+			object coerced = itm;
 			if (!(itm is Vector3[]))
 			{
-				obj16 = RuntimeServices.Coerce(obj16, typeof(Vector3[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Vector3[]));
 			}
-			Vector3[] array16 = (Vector3[])obj16;
-			result = array16.Length;
+			Vector3[] elements = (Vector3[])coerced;
+			result = elements.Length;
 		}
-		else if (text == "UnityEngine.Vector4[]")
+		else if (itemType == "UnityEngine.Vector4[]")
 		{
-			object obj17 = itm;
+			object coerced = itm;
 			if (!(itm is Vector4[]))
 			{
-				obj17 = RuntimeServices.Coerce(obj17, typeof(Vector4[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Vector4[]));
 			}
-			Vector4[] array17 = (Vector4[])obj17;
-			result = array17.Length;
+			Vector4[] elements = (Vector4[])coerced;
+			result = elements.Length;
 		}
-		else if (text == "UnityEngine.Quaternion[]")
+		else if (itemType == "UnityEngine.Quaternion[]")
 		{
-			object obj18 = itm;
+			object coerced = itm;
 			if (!(itm is Quaternion[]))
 			{
-				obj18 = RuntimeServices.Coerce(obj18, typeof(Quaternion[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Quaternion[]));
 			}
-			Quaternion[] array18 = (Quaternion[])obj18;
-			result = array18.Length;
+			Quaternion[] elements = (Quaternion[])coerced;
+			result = elements.Length;
 		}
-		else if (text == "UnityEngine.Transform[]")
+		else if (itemType == "UnityEngine.Transform[]")
 		{
-			object obj19 = itm;
+			object coerced = itm;
 			if (!(itm is Transform[]))
 			{
-				obj19 = RuntimeServices.Coerce(obj19, typeof(Transform[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Transform[]));
 			}
-			Transform[] array19 = (Transform[])obj19;
-			result = array19.Length;
+			Transform[] elements = (Transform[])coerced;
+			result = elements.Length;
 		}
-		else if (text == "UnityEngine.Material[]")
+		else if (itemType == "UnityEngine.Material[]")
 		{
-			object obj20 = itm;
+			object coerced = itm;
 			if (!(itm is Material[]))
 			{
-				obj20 = RuntimeServices.Coerce(obj20, typeof(Material[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Material[]));
 			}
-			Material[] array20 = (Material[])obj20;
-			result = array20.Length;
+			Material[] elements = (Material[])coerced;
+			result = elements.Length;
 		}
-		else if (text == "UnityEngine.Shader[]")
+		else if (itemType == "UnityEngine.Shader[]")
 		{
-			object obj21 = itm;
+			object coerced = itm;
 			if (!(itm is Shader[]))
 			{
-				obj21 = RuntimeServices.Coerce(obj21, typeof(Shader[]));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Shader[]));
 			}
-			Shader[] array21 = (Shader[])obj21;
-			result = array21.Length;
+			Shader[] elements = (Shader[])coerced;
+			result = elements.Length;
 		}
 		else
 		{
