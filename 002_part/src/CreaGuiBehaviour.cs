@@ -2450,47 +2450,47 @@ public class CreaGuiBehaviour : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Change callback used by settingBoxMaterialProperties. It pushes row num into the material
+	/// Change callback used by settingBoxMaterialProperties. It pushes row index into the material
 	/// under the shader property name at the same index.
 	/// </summary>
-	public virtual void dynlist_setShaderProperty(ArrayList arr, int num)
+	public virtual void dynlist_setShaderProperty(ArrayList arr, int index)
 	{
-		if (RuntimeServices.EqualityOperator(arr[num], null))
+		if (RuntimeServices.EqualityOperator(arr[index], null))
 		{
 			// A null texture row is turned back into the marker string, so the next draw still
 			// shows a texture button.
-			arr[num] = "type-nullTexture";
-			this.creadyn_currentChangingMaterial.SetTexture(this.creadyn_item_shader_prop_names_arr[num] as string, null);
+			arr[index] = "type-nullTexture";
+			this.creadyn_currentChangingMaterial.SetTexture(this.creadyn_item_shader_prop_names_arr[index] as string, null);
 			return;
 		}
-		string text = UnityRuntimeServices.GetTypeOf(arr[num]).ToString();
-		if (text == "UnityEngine.Color")
+		string itemType = UnityRuntimeServices.GetTypeOf(arr[index]).ToString();
+		if (itemType == "UnityEngine.Color")
 		{
-			this.creadyn_currentChangingMaterial.SetColor(this.creadyn_item_shader_prop_names_arr[num] as string, (Color)arr[num]);
+			this.creadyn_currentChangingMaterial.SetColor(this.creadyn_item_shader_prop_names_arr[index] as string, (Color)arr[index]);
 		}
-		else if (text == "UnityEngine.Texture2D" || text == "UnityEngine.Texture")
+		else if (itemType == "UnityEngine.Texture2D" || itemType == "UnityEngine.Texture")
 		{
 			Material material = this.creadyn_currentChangingMaterial;
-			string name = this.creadyn_item_shader_prop_names_arr[num] as string;
-			object obj = arr[num];
-			if (!(obj is Texture))
+			string name = this.creadyn_item_shader_prop_names_arr[index] as string;
+			object coerced = arr[index];
+			if (!(coerced is Texture))
 			{
-				obj = RuntimeServices.Coerce(obj, typeof(Texture));
+				coerced = RuntimeServices.Coerce(coerced, typeof(Texture));
 			}
-			material.SetTexture(name, (Texture)obj);
+			material.SetTexture(name, (Texture)coerced);
 		}
-		else if (text == "System.Single")
+		else if (itemType == "System.Single")
 		{
-			this.creadyn_currentChangingMaterial.SetFloat(this.creadyn_item_shader_prop_names_arr[num] as string, RuntimeServices.UnboxSingle(arr[num]));
+			this.creadyn_currentChangingMaterial.SetFloat(this.creadyn_item_shader_prop_names_arr[index] as string, RuntimeServices.UnboxSingle(arr[index]));
 		}
-		else if (text.StartsWith("System.Int"))
+		else if (itemType.StartsWith("System.Int"))
 		{
-			this.creadyn_currentChangingMaterial.SetInt(this.creadyn_item_shader_prop_names_arr[num] as string, RuntimeServices.UnboxInt32(arr[num]));
+			this.creadyn_currentChangingMaterial.SetInt(this.creadyn_item_shader_prop_names_arr[index] as string, RuntimeServices.UnboxInt32(arr[index]));
 		}
-		else if (text.Contains("Vector"))
+		else if (itemType.Contains("Vector"))
 		{
 			// Vector rows are cast to Vector4, the type GetVector returned.
-			this.creadyn_currentChangingMaterial.SetVector(this.creadyn_item_shader_prop_names_arr[num] as string, (Vector4)arr[num]);
+			this.creadyn_currentChangingMaterial.SetVector(this.creadyn_item_shader_prop_names_arr[index] as string, (Vector4)arr[index]);
 		}
 	}
 
@@ -2506,88 +2506,88 @@ public class CreaGuiBehaviour : MonoBehaviour
 		this.creadyn_items_arr = new ArrayList();
 		this.creadyn_item_names_arr = new ArrayList();
 		this.creadyn_item_shader_prop_names_arr = new ArrayList();
-		string name = shader.name;
+		string shaderName = shader.name;
 		try
 		{
 			// Every text asset in the folder is scanned. A match anywhere appends rows.
-			object[] array = Resources.LoadAll("shaders", typeof(TextAsset));
-			if (array.Length < 1)
+			object[] shaderAssets = Resources.LoadAll("shaders", typeof(TextAsset));
+			if (shaderAssets.Length < 1)
 			{
 				Debug.Log("ОШИБКА dynlist(settingBox) material shader. Нет ни одного шейдера! Убедитесь что в папке Resources/shaders лежат шейдеры в формате txt.");
 			}
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < shaderAssets.Length; i++)
 			{
-				string text = (array[i] as TextAsset).text;
+				string source = (shaderAssets[i] as TextAsset).text;
 				// 8 is the length of `Shader "`. For example, `Shader "Custom/Foo" {` yields the
 				// name Custom/Foo.
-				int num = text.IndexOf("Shader \"") + 8;
-				int num2 = text.IndexOf("\"", num + 1) - num;
-				if (!(text.Substring(num, num2) == name))
+				int start = source.IndexOf("Shader \"") + 8;
+				int nameLength = source.IndexOf("\"", start + 1) - start;
+				if (!(source.Substring(start, nameLength) == shaderName))
 				{
 					continue;
 				}
-				num = text.IndexOf("Properties");
+				start = source.IndexOf("Properties");
 				// The Properties block runs up to the first "SubShader".
-				string text2 = text.Substring(num, text.IndexOf("SubShader") - num);
-				string[] array2 = text2.Split("\n"[0]);
-				for (int j = 0; j < array2.Length; j++)
+				string propertiesBlock = source.Substring(start, source.IndexOf("SubShader") - start);
+				string[] propertyLines = propertiesBlock.Split("\n"[0]);
+				for (int j = 0; j < propertyLines.Length; j++)
 				{
-					string text3 = array2[j];
+					string line = propertyLines[j];
 					// Only lines with "=" are property declarations.
-					if (!text3.Contains("="))
+					if (!line.Contains("="))
 					{
 						continue;
 					}
-					int num3 = 0;
-					while (text3.Substring(num3, 1) == " " || text3.Substring(num3, 1) == "\t")
+					int indent = 0;
+					while (line.Substring(indent, 1) == " " || line.Substring(indent, 1) == "\t")
 					{
-						num3++;
+						indent++;
 					}
-					text3 = text3.Substring(num3);
+					line = line.Substring(indent);
 					// For `_Glossiness ("Smoothness", Range(0,1)) = 0.5`, the name is
 					// "_Glossiness", the label is "Smoothness" and the type text (first comma to
 					// first ")") is " Range(0,1".
-					string text4 = text3.Substring(0, text3.IndexOf("("));
-					int num4 = text3.IndexOf("\"");
-					string text5 = text3.Substring(num4 + 1, text3.IndexOf("\"", num4 + 1) - num4 - 1);
-					int num6 = text3.IndexOf(",");
-					string text6 = text3.Substring(num6 + 1, text3.IndexOf(")", num6 + 1) - num6 - 1);
-					Debug.Log("proptype:" + text6);
-					text4 = text4.TrimEnd(" "[0]);
-					text4 = text4.TrimEnd("\t"[0]);
+					string propName = line.Substring(0, line.IndexOf("("));
+					int labelQuote = line.IndexOf("\"");
+					string label = line.Substring(labelQuote + 1, line.IndexOf("\"", labelQuote + 1) - labelQuote - 1);
+					int typeComma = line.IndexOf(",");
+					string propType = line.Substring(typeComma + 1, line.IndexOf(")", typeComma + 1) - typeComma - 1);
+					Debug.Log("proptype:" + propType);
+					propName = propName.TrimEnd(" "[0]);
+					propName = propName.TrimEnd("\t"[0]);
 					// Property names, labels and values share an index.
-					this.creadyn_item_shader_prop_names_arr.Add(text4);
+					this.creadyn_item_shader_prop_names_arr.Add(propName);
 					// Range is tested before Float so it gets a slider. For example, " Range(0,1"
 					// gives min 0 and max 1, and the label becomes "Smoothness^0^1".
-					if (text6.Contains("Range"))
+					if (propType.Contains("Range"))
 					{
-						int num7 = text6.IndexOf("(");
-						int num8 = text6.IndexOf(",", num7 + 1);
-						float num9 = float.Parse(text6.Substring(num7 + 1, num8 - num7 - 1), System.Globalization.CultureInfo.InvariantCulture);
-						float num10 = float.Parse(text6.Substring(num8 + 1), System.Globalization.CultureInfo.InvariantCulture);
-						object obj = text5;
-						text5 = obj + "^" + num9 + "^" + num10;
-						this.creadyn_items_arr.Add(mtl.GetFloat(text4));
+						int rangeOpen = propType.IndexOf("(");
+						int rangeComma = propType.IndexOf(",", rangeOpen + 1);
+						float rangeMin = float.Parse(propType.Substring(rangeOpen + 1, rangeComma - rangeOpen - 1), System.Globalization.CultureInfo.InvariantCulture);
+						float rangeMax = float.Parse(propType.Substring(rangeComma + 1), System.Globalization.CultureInfo.InvariantCulture);
+						object obj = label;
+						label = obj + "^" + rangeMin + "^" + rangeMax;
+						this.creadyn_items_arr.Add(mtl.GetFloat(propName));
 					}
-					else if (text6.Contains("Color"))
+					else if (propType.Contains("Color"))
 					{
-						this.creadyn_items_arr.Add(mtl.GetColor(text4));
+						this.creadyn_items_arr.Add(mtl.GetColor(propName));
 					}
-					else if (text6.Contains("Float"))
+					else if (propType.Contains("Float"))
 					{
-						this.creadyn_items_arr.Add(mtl.GetFloat(text4));
+						this.creadyn_items_arr.Add(mtl.GetFloat(propName));
 					}
-					else if (text6.Contains("Int"))
+					else if (propType.Contains("Int"))
 					{
-						this.creadyn_items_arr.Add(mtl.GetInt(text4));
+						this.creadyn_items_arr.Add(mtl.GetInt(propName));
 					}
-					else if (text6.Contains("Vector"))
+					else if (propType.Contains("Vector"))
 					{
-						this.creadyn_items_arr.Add(mtl.GetVector(text4));
+						this.creadyn_items_arr.Add(mtl.GetVector(propName));
 					}
-					else if (text6.Contains("2D"))
+					else if (propType.Contains("2D"))
 					{
-						Texture texture = mtl.GetTexture(text4);
+						Texture texture = mtl.GetTexture(propName);
 						if (texture == null)
 						{
 							// A missing texture is stored as the marker string, since a null row
@@ -2604,7 +2604,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 						this.creadyn_item_shader_prop_names_arr.RemoveAt(this.creadyn_item_shader_prop_names_arr.Count - 1);
 						continue;
 					}
-					this.creadyn_item_names_arr.Add(text5);
+					this.creadyn_item_names_arr.Add(label);
 				}
 			}
 		}
@@ -2617,12 +2617,12 @@ public class CreaGuiBehaviour : MonoBehaviour
 		this.creadyn_realtime_changes = true;
 		// Backup for reset. Since changes are realtime, reset replays it into the material through
 		// the change callback.
-		object obj2 = this.creadyn_items_arr.Clone();
-		if (!(obj2 is ArrayList))
+		object backupClone = this.creadyn_items_arr.Clone();
+		if (!(backupClone is ArrayList))
 		{
-			obj2 = RuntimeServices.Coerce(obj2, typeof(ArrayList));
+			backupClone = RuntimeServices.Coerce(backupClone, typeof(ArrayList));
 		}
-		this.creadyn_items_arr_bkp = (ArrayList)obj2;
+		this.creadyn_items_arr_bkp = (ArrayList)backupClone;
 		this.creadyn_items_replaces_arr = new ArrayList();
 		this.creadyn_run_onchange_func_for_each_element_on_reset = true;
 		this.creadyn_currentChangingMaterial = mtl;
@@ -2640,22 +2640,22 @@ public class CreaGuiBehaviour : MonoBehaviour
 		if (dyn_realtime_changes)
 		{
 			this.creadyn_items_arr = dyn_settings_array;
-			object obj = dyn_settings_array.Clone();
-			if (!(obj is ArrayList))
+			object clone = dyn_settings_array.Clone();
+			if (!(clone is ArrayList))
 			{
-				obj = RuntimeServices.Coerce(obj, typeof(ArrayList));
+				clone = RuntimeServices.Coerce(clone, typeof(ArrayList));
 			}
-			this.creadyn_items_arr_bkp = (ArrayList)obj;
+			this.creadyn_items_arr_bkp = (ArrayList)clone;
 			this.creadyn_item_names_arr = dyn_names_array;
 		}
 		else
 		{
-			object obj2 = dyn_settings_array.Clone();
-			if (!(obj2 is ArrayList))
+			object clone = dyn_settings_array.Clone();
+			if (!(clone is ArrayList))
 			{
-				obj2 = RuntimeServices.Coerce(obj2, typeof(ArrayList));
+				clone = RuntimeServices.Coerce(clone, typeof(ArrayList));
 			}
-			this.creadyn_items_arr = (ArrayList)obj2;
+			this.creadyn_items_arr = (ArrayList)clone;
 			this.creadyn_items_arr_bkp = dyn_settings_array;
 			this.creadyn_item_names_arr = dyn_names_array;
 		}
