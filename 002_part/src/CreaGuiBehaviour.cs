@@ -2730,20 +2730,20 @@ public class CreaGuiBehaviour : MonoBehaviour
 		}
 		if (GUI.Button(new Rect(50f, 0f, 50f, 50f), "cstm"))
 		{
-			ArrayList arrayList = new ArrayList();
-			ArrayList arrayList2 = new ArrayList();
-			arrayList.Add(1);
+			ArrayList items = new ArrayList();
+			ArrayList names = new ArrayList();
+			items.Add(1);
 			// An int row with a 1..10000 slider, followed by a string-array row edited through the
 			// list box.
-			arrayList2.Add("Число Integer^1^10000");
-			arrayList.Add(new string[]
+			names.Add("Число Integer^1^10000");
+			items.Add(new string[]
 			{
 				"qqq",
 				"www",
 				"eee"
 			});
-			arrayList2.Add("Массив строк");
-			this.settingBox(arrayList, arrayList2, false, new ArrayListAction(this.test1ok), new CancelCallback(this.test1cancel), new ArrayListIndexAction(this.test1), null, null);
+			names.Add("Массив строк");
+			this.settingBox(items, names, false, new ArrayListAction(this.test1ok), new CancelCallback(this.test1cancel), new ArrayListIndexAction(this.test1), null, null);
 		}
 		if (GUI.Button(new Rect(150f, 0f, 100f, 50f), "img test"))
 		{
@@ -2865,8 +2865,8 @@ public class CreaGuiBehaviour : MonoBehaviour
 			// select.
 			if (!Input.GetMouseButton(0))
 			{
-				float num = Mathf.Abs(this.creagui_iconGrid_old_mouse2_y - Input.mousePosition.y);
-				if (num < 3f)
+				float releaseDistance = Mathf.Abs(this.creagui_iconGrid_old_mouse2_y - Input.mousePosition.y);
+				if (releaseDistance < 3f)
 				{
 					if (!RuntimeServices.EqualityOperator(this.crea_texture_chooser_onChange_btn_function, null))
 					{
@@ -2957,14 +2957,14 @@ public class CreaGuiBehaviour : MonoBehaviour
 		imgLoad.releaseVideo();
 	}
 
-	public virtual void test1(ArrayList t1, int t2)
+	public virtual void test1(ArrayList items, int index)
 	{
-		MonoBehaviour.print("array:" + t1 + " i:" + t2 + " value:" + t1[t2].ToString());
+		MonoBehaviour.print("array:" + items + " i:" + index + " value:" + items[index].ToString());
 	}
 
-	public virtual void test1ok(ArrayList t1)
+	public virtual void test1ok(ArrayList items)
 	{
-		MonoBehaviour.print("ok:" + t1);
+		MonoBehaviour.print("ok:" + items);
 	}
 
 	public virtual void test1cancel()
