@@ -682,10 +682,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 			{
 				// The number is parsed before the dialog closes, so bad input keeps it open for
 				// correction and no callback runs. The parse error is only logged.
-				ICallable callable = this.okfunc_enternumdialog;
 				float number = float.Parse(this.creagui_textfield_enternumdialog, System.Globalization.CultureInfo.InvariantCulture);
 				this.show_creagui_enternumdialog = false;
-				callable.Call(new object[] { number });
+				this.okfunc_enternumdialog.Call(new object[] { number });
 			}
 			catch (Exception)
 			{
@@ -805,7 +804,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 			{
 				GUI.color = new Color(0.7f, 0.8f, 1f);
 			}
-			if (GUILayout.Button(this.crea_listbox_array[this.listIndex], new GUILayoutOption[0]))
+			if (GUILayout.Button(this.crea_listbox_array[this.listIndex]))
 			{
 				this.crea_listbox_array_current_text = this.crea_listbox_array[this.listIndex];
 				// Swap, not remove. Slot 0 and the clicked slot exchange places, so the array
@@ -918,7 +917,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 				}
 				else
 				{
-					GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+					GUILayout.BeginHorizontal();
 					if (label.StartsWith("#TEXTAREA#"))
 					{
 						// 10 is the length of the "#TEXTAREA#" prefix, which is stripped from the
@@ -964,7 +963,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 			}
 			else if (itemType == "System.Int32" || itemType == "System.Single")
 			{
-				GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+				GUILayout.BeginHorizontal();
 				// Slider labels have the form "name^min^max". For example, "Число Integer^1^10000"
 				// gives a 1..10000 int slider. Fewer than two carets fall back to the stepper
 				// below.
@@ -1095,7 +1094,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 			}
 			else if (itemType == "UnityEngine.Color")
 			{
-				GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+				GUILayout.BeginHorizontal();
 				GUILayout.Label(label, new GUILayoutOption[]
 				{
 					GUILayout.Width(this.creadyn_rect.width - (float)controlsWidth),
@@ -1141,7 +1140,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 			}
 			else if (itemType == "UnityEngine.Texture2D" || itemType == "type-nullTexture")
 			{
-				GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+				GUILayout.BeginHorizontal();
 				Texture2D texture = null;
 				if (itemType != "type-nullTexture")
 				{
@@ -1194,7 +1193,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 			}
 			else if (itemType == "System.Boolean")
 			{
-				GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+				GUILayout.BeginHorizontal();
 				GUILayout.Label(label, new GUILayoutOption[]
 				{
 					GUILayout.Width(this.creadyn_rect.width - 105f),
@@ -1216,7 +1215,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 			}
 			else if (itemType.EndsWith("[]"))
 			{
-				GUILayout.BeginHorizontal(new GUILayoutOption[0]);
+				GUILayout.BeginHorizontal();
 				GUILayout.Label(label, new GUILayoutOption[]
 				{
 					GUILayout.Width((float)labelWidth),
@@ -2470,14 +2469,12 @@ public class CreaGuiBehaviour : MonoBehaviour
 		}
 		else if (itemType == "UnityEngine.Texture2D" || itemType == "UnityEngine.Texture")
 		{
-			Material material = this.creadyn_currentChangingMaterial;
-			string name = this.creadyn_item_shader_prop_names_arr[index] as string;
 			object coerced = arr[index];
 			if (!(coerced is Texture))
 			{
 				coerced = RuntimeServices.Coerce(coerced, typeof(Texture));
 			}
-			material.SetTexture(name, (Texture)coerced);
+			this.creadyn_currentChangingMaterial.SetTexture(this.creadyn_item_shader_prop_names_arr[index] as string, (Texture)coerced);
 		}
 		else if (itemType == "System.Single")
 		{
@@ -2565,8 +2562,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 						int rangeComma = propType.IndexOf(",", rangeOpen + 1);
 						float rangeMin = float.Parse(propType.Substring(rangeOpen + 1, rangeComma - rangeOpen - 1), System.Globalization.CultureInfo.InvariantCulture);
 						float rangeMax = float.Parse(propType.Substring(rangeComma + 1), System.Globalization.CultureInfo.InvariantCulture);
-						object obj = label;
-						label = obj + "^" + rangeMin + "^" + rangeMax;
+						label = label + "^" + rangeMin + "^" + rangeMax;
 						this.creadyn_items_arr.Add(mtl.GetFloat(propName));
 					}
 					else if (propType.Contains("Color"))
