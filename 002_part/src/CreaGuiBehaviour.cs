@@ -428,14 +428,14 @@ public class CreaGuiBehaviour : MonoBehaviour
 	/// </summary>
 	public virtual void creacp_makeLeftColorBox(Color hc)
 	{
-		for (float i = 0f; i < (float)this.creacp_height; i += 1f)
+		for (float i = 0f; i < this.creacp_height; i += 1f)
 		{
-			for (float j = 0f; j < (float)this.creacp_width; j += 1f)
+			for (float j = 0f; j < this.creacp_width; j += 1f)
 			{
 				// Integer division: sizes not divisible by 100 change the divisor. For example,
 				// 250/100 = 2.
-				float brightness = i / (float)(this.creacp_height / 100);
-				float saturation = j / (float)(this.creacp_width / 100);
+				float brightness = i / (this.creacp_height / 100);
+				float saturation = j / (this.creacp_width / 100);
 				Color color = new Color(brightness / 100f - saturation / 100f * (1f - hc.r), brightness / 100f - saturation / 100f * (1f - hc.g), brightness / 100f - saturation / 100f * (1f - hc.b));
 				this.creacp_texture.SetPixel((int)j, (int)i, color);
 			}
@@ -462,11 +462,11 @@ public class CreaGuiBehaviour : MonoBehaviour
 		this.colorBox_currentColor = Color.white;
 		for (float i = 0f; i < 25f; i += 1f)
 		{
-			for (float j = 0f; j < (float)this.creacp_height; j += 1f)
+			for (float j = 0f; j < this.creacp_height; j += 1f)
 			{
 				// Hue step per row is 1000 / height in integer math. For example, height 200 gives
 				// a step of 5, so rows 0..199 cover hue 0..995.
-				Color color = this.creacp_gethue((float)(1000 / this.creacp_height) * j);
+				Color color = this.creacp_gethue((1000 / this.creacp_height) * j);
 				this.creacp_texture2.SetPixel((int)i, (int)j, color);
 			}
 		}
@@ -534,13 +534,13 @@ public class CreaGuiBehaviour : MonoBehaviour
 	/// </summary>
 	public virtual void creaGuiColorBox()
 	{
-		if (GUI.Button(new Rect((float)this.creacp_x, (float)(this.creacp_y - 27), 90f, 26f), "Палитра"))
+		if (GUI.Button(new Rect(this.creacp_x, this.creacp_y - 27, 90f, 26f), "Палитра"))
 		{
 			this.creacb_mode = 1;
 		}
 		// Switching to slider mode seeds the sliders from the current colour, so the first slider
 		// move does not jump back to stale values.
-		if (GUI.Button(new Rect((float)this.creacp_x + 90f, (float)(this.creacp_y - 27), 145f, 26f), "Ползунки RGBA"))
+		if (GUI.Button(new Rect(this.creacp_x + 90f, this.creacp_y - 27, 145f, 26f), "Ползунки RGBA"))
 		{
 			this.creacb_mode = 2;
 			this.creacb_slider_element0 = this.colorBox_currentColor.r * 255f;
@@ -549,9 +549,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 			this.creacb_slider_element3 = this.colorBox_currentColor.a * 255f;
 		}
 		// Checkerboard is drawn first, so a translucent sample blends over it.
-		GUI.DrawTexture(new Rect((float)(this.creacp_x + 5), (float)(this.creacp_y + this.creacp_height), 50f, 34f), this.colorBox_alphaBgRect);
-		GUI.DrawTexture(new Rect((float)(this.creacp_x + 5), (float)(this.creacp_y + this.creacp_height), 50f, 34f), this.colorBox_currentColorRect);
-		if (GUI.Button(new Rect((float)(this.creacp_x + 56), (float)(this.creacp_y + this.creacp_height), 55f, 35f), "OK"))
+		GUI.DrawTexture(new Rect(this.creacp_x + 5, this.creacp_y + this.creacp_height, 50f, 34f), this.colorBox_alphaBgRect);
+		GUI.DrawTexture(new Rect(this.creacp_x + 5, this.creacp_y + this.creacp_height, 50f, 34f), this.colorBox_currentColorRect);
+		if (GUI.Button(new Rect(this.creacp_x + 56, this.creacp_y + this.creacp_height, 55f, 35f), "OK"))
 		{
 			this.show_gui_colorBox = false;
 			if (!RuntimeServices.EqualityOperator(this.colorBox_ok_btn_function, null))
@@ -559,7 +559,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 				this.colorBox_ok_btn_function.Call(new object[] { this.colorBox_currentColor });
 			}
 		}
-		if (GUI.Button(new Rect(111f + (float)this.creacp_x, (float)(this.creacp_y + this.creacp_height), 85f, 35f), "Отмена"))
+		if (GUI.Button(new Rect(111f + this.creacp_x, this.creacp_y + this.creacp_height, 85f, 35f), "Отмена"))
 		{
 			this.show_gui_colorBox = false;
 			if (!RuntimeServices.EqualityOperator(this.colorBox_cancel_btn_function, null))
@@ -572,10 +572,10 @@ public class CreaGuiBehaviour : MonoBehaviour
 			// GUI space of the scaled mouse position, read by both palette buttons below.
 			Vector2 guiMousePos = GUIUtility.ScreenToGUIPoint(this.crea_cb_screenPos);
 			// RepeatButton reports true every frame while held, so dragging keeps picking.
-			if (GUI.RepeatButton(new Rect((float)this.creacp_x, (float)this.creacp_y, (float)this.creacp_width, (float)this.creacp_height), this.creacp_texture))
+			if (GUI.RepeatButton(new Rect(this.creacp_x, this.creacp_y, this.creacp_width, this.creacp_height), this.creacp_texture))
 			{
-				this.creacp_lastMouseColorPosX = (int)((float)this.creacp_x - guiMousePos.x);
-				this.creacp_lastMouseColorPosY = (int)((float)this.creacp_y - guiMousePos.y);
+				this.creacp_lastMouseColorPosX = (int)(this.creacp_x - guiMousePos.x);
+				this.creacp_lastMouseColorPosY = (int)(this.creacp_y - guiMousePos.y);
 				this.colorBox_currentColor = this.creacp_texture.GetPixel(this.creacp_width - this.creacp_lastMouseColorPosX, this.creacp_lastMouseColorPosY);
 				// A palette pixel has alpha 1, so alpha is taken from the alpha slider to keep it
 				// across picks.
@@ -588,11 +588,11 @@ public class CreaGuiBehaviour : MonoBehaviour
 					this.colorBox_onColorChange_function.Call(new object[] { this.colorBox_currentColor });
 				}
 			}
-			if (GUI.RepeatButton(new Rect((float)(this.creacp_x + this.creacp_width), (float)this.creacp_y, 35f, (float)this.creacp_height), this.creacp_texture2))
+			if (GUI.RepeatButton(new Rect(this.creacp_x + this.creacp_width, this.creacp_y, 35f, this.creacp_height), this.creacp_texture2))
 			{
 				// Rebuilds the square for the hue under the cursor, then re-reads the colour at
 				// the last picked point so the choice follows the new hue.
-				this.creacp_makeLeftColorBox(this.creacp_texture2.GetPixel(0, (int)((float)this.creacp_y - guiMousePos.y)));
+				this.creacp_makeLeftColorBox(this.creacp_texture2.GetPixel(0, (int)(this.creacp_y - guiMousePos.y)));
 				this.colorBox_currentColor = this.creacp_texture.GetPixel(this.creacp_width - this.creacp_lastMouseColorPosX, this.creacp_lastMouseColorPosY);
 				this.colorBox_currentColor.a = this.creacb_slider_element3 / 255f;
 				this.creacp_makeColorSample();
@@ -619,16 +619,16 @@ public class CreaGuiBehaviour : MonoBehaviour
 		{
 			// Hides the palette marker while the sliders are shown.
 			this.creacb_current_color_point_rect.x = -500f;
-			this.creacb_slider_element0 = GUI.HorizontalSlider(new Rect((float)this.creacp_x + 8f, (float)this.creacp_y + 28f, 148f, 20f), this.creacb_slider_element0, 0f, 255f);
-			GUI.Label(new Rect((float)this.creacp_x + 168f, (float)this.creacp_y + 25f, 51f, 22f), "R: " + Mathf.Floor(this.creacb_slider_element0));
-			this.creacb_slider_element1 = GUI.HorizontalSlider(new Rect((float)this.creacp_x + 8f, (float)this.creacp_y + 68f, 148f, 20f), this.creacb_slider_element1, 0f, 255f);
-			GUI.Label(new Rect((float)this.creacp_x + 168f, (float)this.creacp_y + 65f, 51f, 22f), "G: " + Mathf.Floor(this.creacb_slider_element1));
-			this.creacb_slider_element2 = GUI.HorizontalSlider(new Rect((float)this.creacp_x + 8f, (float)this.creacp_y + 108f, 148f, 20f), this.creacb_slider_element2, 0f, 255f);
-			GUI.Label(new Rect((float)this.creacp_x + 168f, (float)this.creacp_y + 105f, 51f, 22f), "B: " + Mathf.Floor(this.creacb_slider_element2));
+			this.creacb_slider_element0 = GUI.HorizontalSlider(new Rect(this.creacp_x + 8f, this.creacp_y + 28f, 148f, 20f), this.creacb_slider_element0, 0f, 255f);
+			GUI.Label(new Rect(this.creacp_x + 168f, this.creacp_y + 25f, 51f, 22f), "R: " + Mathf.Floor(this.creacb_slider_element0));
+			this.creacb_slider_element1 = GUI.HorizontalSlider(new Rect(this.creacp_x + 8f, this.creacp_y + 68f, 148f, 20f), this.creacb_slider_element1, 0f, 255f);
+			GUI.Label(new Rect(this.creacp_x + 168f, this.creacp_y + 65f, 51f, 22f), "G: " + Mathf.Floor(this.creacb_slider_element1));
+			this.creacb_slider_element2 = GUI.HorizontalSlider(new Rect(this.creacp_x + 8f, this.creacp_y + 108f, 148f, 20f), this.creacb_slider_element2, 0f, 255f);
+			GUI.Label(new Rect(this.creacp_x + 168f, this.creacp_y + 105f, 51f, 22f), "B: " + Mathf.Floor(this.creacb_slider_element2));
 			if (this.colorBox_show_alpha_slider)
 			{
-				this.creacb_slider_element3 = GUI.HorizontalSlider(new Rect((float)this.creacp_x + 8f, (float)this.creacp_y + 148f, 148f, 20f), this.creacb_slider_element3, 0f, 255f);
-				GUI.Label(new Rect((float)this.creacp_x + 168f, (float)this.creacp_y + 145f, 51f, 22f), "A: " + Mathf.Floor(this.creacb_slider_element3));
+				this.creacb_slider_element3 = GUI.HorizontalSlider(new Rect(this.creacp_x + 8f, this.creacp_y + 148f, 148f, 20f), this.creacb_slider_element3, 0f, 255f);
+				GUI.Label(new Rect(this.creacp_x + 168f, this.creacp_y + 145f, 51f, 22f), "A: " + Mathf.Floor(this.creacb_slider_element3));
 			}
 			if (this.creacb_slider_element0 != this.creacb_slider_element0_old || this.creacb_slider_element1 != this.creacb_slider_element1_old || this.creacb_slider_element2 != this.creacb_slider_element2_old || this.creacb_slider_element3 != this.creacb_slider_element3_old)
 			{
