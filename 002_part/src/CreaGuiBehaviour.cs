@@ -792,8 +792,8 @@ public class CreaGuiBehaviour : MonoBehaviour
 	{
 		this.crea_listbox_scrollPosition = GUILayout.BeginScrollView(this.crea_listbox_scrollPosition, new GUILayoutOption[]
 		{
-			GUILayout.Width((float)(this.screen_width - 140)),
-			GUILayout.Height((float)(this.screen_height - 80))
+			GUILayout.Width(this.screen_width - 140),
+			GUILayout.Height(this.screen_height - 80)
 		});
 		Color color = GUI.color;
 		this.listIndex = 0;
@@ -909,7 +909,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 					GUILayout.Label(label, new GUILayoutOption[]
 					{
 						GUILayout.Width(this.creadyn_rect.width - 55f),
-						GUILayout.Height((float)rowHeight)
+						GUILayout.Height(rowHeight)
 					});
 					GUI.skin.label.alignment = TextAnchor.MiddleLeft;
 					GUI.skin.label.fontSize = fontSize;
@@ -924,13 +924,13 @@ public class CreaGuiBehaviour : MonoBehaviour
 						// shown label.
 						GUILayout.Label(label.Substring(10), new GUILayoutOption[]
 						{
-							GUILayout.Width((float)labelWidth),
-							GUILayout.Height((float)(rowHeight * 2))
+							GUILayout.Width(labelWidth),
+							GUILayout.Height(rowHeight * 2)
 						});
 						string editedText = GUILayout.TextArea(item.ToString(), new GUILayoutOption[]
 						{
-							GUILayout.Width((float)editorWidth),
-							GUILayout.Height((float)(rowHeight * 2))
+							GUILayout.Width(editorWidth),
+							GUILayout.Height(rowHeight * 2)
 						});
 						// The edited text is written back every frame. The callback fires only
 						// when it differs from the value before this frame.
@@ -944,13 +944,13 @@ public class CreaGuiBehaviour : MonoBehaviour
 					{
 						GUILayout.Label(label, new GUILayoutOption[]
 						{
-							GUILayout.Width((float)labelWidth),
-							GUILayout.Height((float)rowHeight)
+							GUILayout.Width(labelWidth),
+							GUILayout.Height(rowHeight)
 						});
 						string editedText = GUILayout.TextField(item.ToString(), new GUILayoutOption[]
 						{
-							GUILayout.Width((float)editorWidth),
-							GUILayout.Height((float)rowHeight)
+							GUILayout.Width(editorWidth),
+							GUILayout.Height(rowHeight)
 						});
 						this.creadyn_items_arr[i] = editedText;
 						if (editedText != item.ToString() && !RuntimeServices.EqualityOperator(this.creadyn_onChange_function, null))
@@ -975,17 +975,17 @@ public class CreaGuiBehaviour : MonoBehaviour
 					string maxText = labelParts[2];
 					GUILayout.Label(label, new GUILayoutOption[]
 					{
-						GUILayout.Width((float)labelWidth),
-						GUILayout.Height((float)rowHeight)
+						GUILayout.Width(labelWidth),
+						GUILayout.Height(rowHeight)
 					});
 					if (itemType == "System.Int32")
 					{
 						int oldValue = RuntimeServices.UnboxInt32(item);
 						// The int slider result is floored, so ints stay whole.
-						int newValue = Mathf.FloorToInt(GUILayout.HorizontalSlider((float)oldValue, (float)int.Parse(minText), (float)int.Parse(maxText), new GUILayoutOption[]
+						int newValue = Mathf.FloorToInt(GUILayout.HorizontalSlider(oldValue, int.Parse(minText), int.Parse(maxText), new GUILayoutOption[]
 						{
-							GUILayout.Width((float)(editorWidth - valueLabelWidth)),
-							GUILayout.Height((float)rowHeight)
+							GUILayout.Width(editorWidth - valueLabelWidth),
+							GUILayout.Height(rowHeight)
 						}));
 						this.creadyn_items_arr[i] = newValue;
 						if (newValue != oldValue && !RuntimeServices.EqualityOperator(this.creadyn_onChange_function, null))
@@ -998,8 +998,8 @@ public class CreaGuiBehaviour : MonoBehaviour
 						float oldValue = RuntimeServices.UnboxSingle(item);
 						float newValue = GUILayout.HorizontalSlider(oldValue, float.Parse(minText), float.Parse(maxText), new GUILayoutOption[]
 						{
-							GUILayout.Width((float)(editorWidth - valueLabelWidth)),
-							GUILayout.Height((float)rowHeight)
+							GUILayout.Width(editorWidth - valueLabelWidth),
+							GUILayout.Height(rowHeight)
 						});
 						this.creadyn_items_arr[i] = newValue;
 						if (newValue != oldValue && !RuntimeServices.EqualityOperator(this.creadyn_onChange_function, null))
@@ -1013,7 +1013,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 						GUILayout.Label(item.ToString(), new GUILayoutOption[]
 						{
 							GUILayout.Width(75f),
-							GUILayout.Height((float)rowHeight)
+							GUILayout.Height(rowHeight)
 						});
 					}
 				}
@@ -1021,8 +1021,8 @@ public class CreaGuiBehaviour : MonoBehaviour
 				{
 					GUILayout.Label(label, new GUILayoutOption[]
 					{
-						GUILayout.Width(this.creadyn_rect.width - (float)controlsWidth - 80f),
-						GUILayout.Height((float)rowHeight)
+						GUILayout.Width(this.creadyn_rect.width - controlsWidth - 80f),
+						GUILayout.Height(rowHeight)
 					});
 					// Unboxed as float for both number types. Steps are ±1 and converted back to
 					// the row's own type.
@@ -1030,7 +1030,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 					if (GUILayout.Button("◄", new GUILayoutOption[]
 					{
 						GUILayout.Width(40f),
-						GUILayout.Height((float)rowHeight)
+						GUILayout.Height(rowHeight)
 					}))
 					{
 						if (itemType == "System.Int32")
@@ -1049,8 +1049,8 @@ public class CreaGuiBehaviour : MonoBehaviour
 					GUILayout.Space(-4f);
 					if (GUILayout.Button(item.ToString(), new GUILayoutOption[]
 					{
-						GUILayout.Width((float)valueButtonWidth),
-						GUILayout.Height((float)rowHeight)
+						GUILayout.Width(valueButtonWidth),
+						GUILayout.Height(rowHeight)
 					}))
 					{
 						// Other popups are closed first, since they all share
@@ -1073,7 +1073,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 					if (GUILayout.Button("►", new GUILayoutOption[]
 					{
 						GUILayout.Width(40f),
-						GUILayout.Height((float)rowHeight)
+						GUILayout.Height(rowHeight)
 					}))
 					{
 						if (itemType == "System.Int32")
@@ -1097,8 +1097,8 @@ public class CreaGuiBehaviour : MonoBehaviour
 				GUILayout.BeginHorizontal();
 				GUILayout.Label(label, new GUILayoutOption[]
 				{
-					GUILayout.Width(this.creadyn_rect.width - (float)controlsWidth),
-					GUILayout.Height((float)rowHeight)
+					GUILayout.Width(this.creadyn_rect.width - controlsWidth),
+					GUILayout.Height(rowHeight)
 				});
 				Color itemColor = (Color)item;
 				// The skin's button background is swapped for a white image tinted with the row
@@ -1109,8 +1109,8 @@ public class CreaGuiBehaviour : MonoBehaviour
 				GUI.skin.button.normal.background = this.creadyn_white_btn_img;
 				if (GUILayout.Button(string.Empty, new GUILayoutOption[]
 				{
-					GUILayout.Width((float)valueButtonWidth),
-					GUILayout.Height((float)rowHeight)
+					GUILayout.Width(valueButtonWidth),
+					GUILayout.Height(rowHeight)
 				}))
 				{
 					this.show_gui_colorBox = false;
@@ -1155,13 +1155,13 @@ public class CreaGuiBehaviour : MonoBehaviour
 				int textureButtonSize = valueButtonWidth / 2;
 				GUILayout.Label(label, new GUILayoutOption[]
 				{
-					GUILayout.Width(this.creadyn_rect.width - (float)textureButtonSize - 60f),
-					GUILayout.Height((float)rowHeight)
+					GUILayout.Width(this.creadyn_rect.width - textureButtonSize - 60f),
+					GUILayout.Height(rowHeight)
 				});
 				if (GUILayout.Button(texture, new GUILayoutOption[]
 				{
-					GUILayout.Width((float)textureButtonSize),
-					GUILayout.Height((float)textureButtonSize)
+					GUILayout.Width(textureButtonSize),
+					GUILayout.Height(textureButtonSize)
 				}))
 				{
 					this.show_gui_colorBox = false;
@@ -1197,12 +1197,12 @@ public class CreaGuiBehaviour : MonoBehaviour
 				GUILayout.Label(label, new GUILayoutOption[]
 				{
 					GUILayout.Width(this.creadyn_rect.width - 105f),
-					GUILayout.Height((float)rowHeight)
+					GUILayout.Height(rowHeight)
 				});
 				bool isOn = GUILayout.Toggle(RuntimeServices.UnboxBoolean(item), string.Empty, new GUILayoutOption[]
 				{
 					GUILayout.Width(40f),
-					GUILayout.Height((float)rowHeight)
+					GUILayout.Height(rowHeight)
 				});
 				this.creadyn_items_arr[i] = isOn;
 				// Compared boxed against the old value, so the callback fires only on an actual
@@ -1218,8 +1218,8 @@ public class CreaGuiBehaviour : MonoBehaviour
 				GUILayout.BeginHorizontal();
 				GUILayout.Label(label, new GUILayoutOption[]
 				{
-					GUILayout.Width((float)labelWidth),
-					GUILayout.Height((float)rowHeight)
+					GUILayout.Width(labelWidth),
+					GUILayout.Height(rowHeight)
 				});
 				// The button shows element 0, which is the current choice because the list box
 				// swaps the pick into slot 0.
@@ -1229,14 +1229,14 @@ public class CreaGuiBehaviour : MonoBehaviour
 				{
 					bool valuePressed = GUILayout.Button(unknownTypeArrayItemAsString, new GUILayoutOption[]
 					{
-						GUILayout.Width((float)(editorWidth - 40)),
-						GUILayout.Height((float)rowHeight)
+						GUILayout.Width(editorWidth - 40),
+						GUILayout.Height(rowHeight)
 					});
 					GUILayout.Space(-4f);
 					if (valuePressed || GUILayout.Button("▼", new GUILayoutOption[]
 					{
 						GUILayout.Width(40f),
-						GUILayout.Height((float)rowHeight)
+						GUILayout.Height(rowHeight)
 					}))
 					{
 						this.show_gui_colorBox = false;
@@ -1253,14 +1253,14 @@ public class CreaGuiBehaviour : MonoBehaviour
 					// Empty arrays draw inert buttons so the row keeps its layout.
 					GUILayout.Button(string.Empty, new GUILayoutOption[]
 					{
-						GUILayout.Width((float)(editorWidth - 40)),
-						GUILayout.Height((float)rowHeight)
+						GUILayout.Width(editorWidth - 40),
+						GUILayout.Height(rowHeight)
 					});
 					GUILayout.Space(-4f);
 					GUILayout.Button("▼", new GUILayoutOption[]
 					{
 						GUILayout.Width(40f),
-						GUILayout.Height((float)rowHeight)
+						GUILayout.Height(rowHeight)
 					});
 				}
 				GUILayout.EndHorizontal();
@@ -1472,7 +1472,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 	public virtual void creadyn_changeListItem(object new_arr, int picked_index)
 	{
 		this.creadyn_items_arr[this.creadyn_current_changing_item_num] = this.changePlaceOfUnknownTypeArrayItem(this.creadyn_current_changing_item, 0, picked_index);
-		this.creadyn_items_replaces_arr.Add(new Vector3(0f, (float)picked_index, (float)this.creadyn_current_changing_item_num));
+		this.creadyn_items_replaces_arr.Add(new Vector3(0f, picked_index, this.creadyn_current_changing_item_num));
 		if (!RuntimeServices.EqualityOperator(this.creadyn_onChange_function, null))
 		{
 			this.creadyn_onChange_function.Call(new object[] { this.creadyn_items_arr, this.creadyn_current_changing_item_num });
