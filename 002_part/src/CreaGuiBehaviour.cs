@@ -2684,14 +2684,14 @@ public class CreaGuiBehaviour : MonoBehaviour
 			{
 				this.creagui_lastScreenW = Screen.width;
 				this.creagui_lastScreenH = Screen.height;
-				this.rect_enternumdialog = new Rect((float)(this.screen_width / 2 - 105), (float)(this.screen_height / 2 - 107), 210f, 215f);
-				this.rect_entertextdialog = new Rect((float)(this.screen_width / 2 - 135), (float)(this.screen_height / 2 - 70), 270f, 140f);
-				this.rect_palette = new Rect((float)(this.screen_width / 2 - this.creacp_width), (float)(this.screen_height / 2 - this.creacp_height), 246f, 294f);
+				this.rect_enternumdialog = new Rect(this.screen_width / 2 - 105, this.screen_height / 2 - 107, 210f, 215f);
+				this.rect_entertextdialog = new Rect(this.screen_width / 2 - 135, this.screen_height / 2 - 70, 270f, 140f);
+				this.rect_palette = new Rect(this.screen_width / 2 - this.creacp_width, this.screen_height / 2 - this.creacp_height, 246f, 294f);
 				if (!this.creadyn_useOwnSizeRect_bool)
 				{
-					this.creadyn_rect = new Rect(0f, 0f, (float)this.screen_width, (float)this.screen_height);
+					this.creadyn_rect = new Rect(0f, 0f, this.screen_width, this.screen_height);
 				}
-				this.rect_texture_chooser_wnd = new Rect((float)(this.screen_width / 2 - 155), (float)(this.screen_height / 2 - 165), 310f, 330f);
+				this.rect_texture_chooser_wnd = new Rect(this.screen_width / 2 - 155, this.screen_height / 2 - 165, 310f, 330f);
 			}
 		}
 		if (RuntimeServices.ToBool(this.show_creagui_enternumdialog))
@@ -2709,7 +2709,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 		if (this.crea_listbox_showListBox)
 		{
 			// The list box takes no saved rect, so it cannot be dragged away.
-			GUI.Window(951, new Rect(60f, 25f, (float)(this.screen_width - 120), (float)(this.screen_height - 50)), WindowFuncAdapter.Adapt(new CancelCallback(this.crea_listbox_window_func)), string.Empty);
+			GUI.Window(951, new Rect(60f, 25f, this.screen_width - 120, this.screen_height - 50), WindowFuncAdapter.Adapt(new CancelCallback(this.crea_listbox_window_func)), string.Empty);
 		}
 		if (this.creagui_show_texture_chooser)
 		{
@@ -2775,11 +2775,11 @@ public class CreaGuiBehaviour : MonoBehaviour
 		this.creagui_lastScreenH = Screen.height;
 		this.creacp_prepareColorBox();
 		this.show_gui_colorBox = false;
-		this.rect_palette = new Rect((float)(this.screen_width / 2 - this.creacp_width), (float)(this.screen_height / 2 - this.creacp_height), 246f, 294f);
+		this.rect_palette = new Rect(this.screen_width / 2 - this.creacp_width, this.screen_height / 2 - this.creacp_height, 246f, 294f);
 		this.show_creagui_enternumdialog = false;
 		this.creagui_textfield_enternumdialog = string.Empty;
-		this.rect_enternumdialog = new Rect((float)(this.screen_width / 2 - 105), (float)(this.screen_height / 2 - 107), 210f, 215f);
-		this.rect_texture_chooser_wnd = new Rect((float)(this.screen_width / 2 - 155), (float)(this.screen_height / 2 - 165), 310f, 330f);
+		this.rect_enternumdialog = new Rect(this.screen_width / 2 - 105, this.screen_height / 2 - 107, 210f, 215f);
+		this.rect_texture_chooser_wnd = new Rect(this.screen_width / 2 - 155, this.screen_height / 2 - 165, 310f, 330f);
 		this.creagui_show_texture_chooser = false;
 		this.icongrid_texture_chooser_cre_Rect = new Rect(5f, 25f, 300f, 260f);
 		this.creagui_iconGrid_track_mouse_texture_chooser_cre = false;
@@ -2800,7 +2800,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 		this.creadyn_white_btn_img = new Texture2D(1, 1);
 		this.creadyn_white_btn_img.SetPixel(0, 0, Color.white);
 		this.creadyn_white_btn_img.Apply();
-		this.creadyn_rect = new Rect(0f, 0f, (float)this.screen_width, (float)this.screen_height);
+		this.creadyn_rect = new Rect(0f, 0f, this.screen_width, this.screen_height);
 	}
 
 	/// <summary>
@@ -2813,7 +2813,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 		GUI.Box(this.icongrid_texture_chooser_cre_Rect, string.Empty);
 		// Content height is one icon width per row, plus one spare row. For example, 7 icons in
 		// rows of 3 give 80 x (2 + 1) = 240.
-		this.icongrid_texture_chooser_cre_scrollPosition = GUI.BeginScrollView(this.icongrid_texture_chooser_cre_Rect, this.icongrid_texture_chooser_cre_scrollPosition, new Rect(0f, 0f, 265f, (float)this.icongrid_texture_chooser_cre_icons_width * (Mathf.Floor((float)(this.icongrid_texture_chooser_cre_icons.Length / this.icongrid_texture_chooser_cre_icons_in_row)) + 1f)));
+		this.icongrid_texture_chooser_cre_scrollPosition = GUI.BeginScrollView(this.icongrid_texture_chooser_cre_Rect, this.icongrid_texture_chooser_cre_scrollPosition, new Rect(0f, 0f, 265f, this.icongrid_texture_chooser_cre_icons_width * (Mathf.Floor(this.icongrid_texture_chooser_cre_icons.Length / this.icongrid_texture_chooser_cre_icons_in_row) + 1f)));
 		GUI.skin.button.alignment = TextAnchor.MiddleCenter;
 		this.iconGridIndex = 0;
 		this.ig_row = 0;
@@ -2830,7 +2830,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 			{
 				GUI.color = Color.yellow;
 			}
-			if (GUI.RepeatButton(new Rect((float)(this.icongrid_texture_chooser_cre_icons_width * this.ig_row), (float)(this.icongrid_texture_chooser_cre_icons_width * this.ig_col), (float)this.icongrid_texture_chooser_cre_icons_width, (float)this.icongrid_texture_chooser_cre_icons_width), this.icongrid_texture_chooser_cre_icons[this.iconGridIndex]))
+			if (GUI.RepeatButton(new Rect(this.icongrid_texture_chooser_cre_icons_width * this.ig_row, this.icongrid_texture_chooser_cre_icons_width * this.ig_col, this.icongrid_texture_chooser_cre_icons_width, this.icongrid_texture_chooser_cre_icons_width), this.icongrid_texture_chooser_cre_icons[this.iconGridIndex]))
 			{
 				if (!this.creagui_iconGrid_track_mouse_texture_chooser_cre && this.crea_iconGrid_press_trigger < 1)
 				{
@@ -2854,7 +2854,7 @@ public class CreaGuiBehaviour : MonoBehaviour
 			{
 				this.crea_iconGrid_delta_y = this.crea_iconGrid_screenPos_y - this.crea_iconGrid_old_y;
 				// Screen y grows upward, so dragging up moves the scroll position down the list.
-				this.icongrid_texture_chooser_cre_scrollPosition.y = this.icongrid_texture_chooser_cre_scrollPosition.y + (float)this.crea_iconGrid_delta_y * 3f;
+				this.icongrid_texture_chooser_cre_scrollPosition.y = this.icongrid_texture_chooser_cre_scrollPosition.y + this.crea_iconGrid_delta_y * 3f;
 				this.crea_iconGrid_old_y = this.crea_iconGrid_screenPos_y;
 			}
 			// Release ends tracking. Only a near-still release picks, so a scroll drag does not
