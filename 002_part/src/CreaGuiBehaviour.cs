@@ -920,9 +920,8 @@ public class CreaGuiBehaviour : MonoBehaviour
 					GUILayout.BeginHorizontal();
 					if (label.StartsWith("#TEXTAREA#"))
 					{
-						// 10 is the length of the "#TEXTAREA#" prefix, which is stripped from the
-						// shown label.
-						GUILayout.Label(label.Substring(10), new GUILayoutOption[]
+						// The "#TEXTAREA#" prefix is stripped from the shown label.
+						GUILayout.Label(label.Substring("#TEXTAREA#".Length), new GUILayoutOption[]
 						{
 							GUILayout.Width(labelWidth),
 							GUILayout.Height(rowHeight * 2)
@@ -2515,9 +2514,8 @@ public class CreaGuiBehaviour : MonoBehaviour
 			for (int i = 0; i < shaderAssets.Length; i++)
 			{
 				string source = (shaderAssets[i] as TextAsset).text;
-				// 8 is the length of `Shader "`. For example, `Shader "Custom/Foo" {` yields the
-				// name Custom/Foo.
-				int start = source.IndexOf("Shader \"") + 8;
+				// For example, `Shader "Custom/Foo" {` yields the name Custom/Foo.
+				int start = source.IndexOf("Shader \"") + "Shader \"".Length;
 				int nameLength = source.IndexOf("\"", start + 1) - start;
 				if (!(source.Substring(start, nameLength) == shaderName))
 				{
