@@ -14,17 +14,17 @@ public partial class Main_Interface : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		string text;
+		string ipResponse;
 		if (!RuntimeServices.EqualityOperator(this.myExtIPWWW, null))
 		{
 			try
 			{
 				if (this.myExtIPWWW.isDone && this.myExtIPWWW.error != string.Empty)
 				{
-					text = this.myExtIPWWW.data;
-					text = text.Substring(text.IndexOf(":") + 1);
-					text = text.Substring(0, text.IndexOf("<"));
-					this.myip = text.Trim();
+					ipResponse = this.myExtIPWWW.data;
+					ipResponse = ipResponse.Substring(ipResponse.IndexOf(":") + 1);
+					ipResponse = ipResponse.Substring(0, ipResponse.IndexOf("<"));
+					this.myip = ipResponse.Trim();
 					this.myExtIPWWW = null;
 				}
 			}
@@ -241,26 +241,22 @@ public partial class Main_Interface : MonoBehaviour
 				GameObject fpc = GameObject.Find("First Person Controls");
 				if (commonVars.onChangingOrientationChangeFPSposition)
 				{
-					float value = commonVars.onChangingOrientationChangeFPSposition_lastpos.x;
-					Vector3 val = fpc.transform.position;
-					val.x = value;
-					fpc.transform.position = val;
-					float value2 = commonVars.onChangingOrientationChangeFPSposition_lastpos.z;
-					Vector3 val2 = fpc.transform.position;
-					val2.z = value2;
-					fpc.transform.position = val2;
+					Vector3 fpcPosition = fpc.transform.position;
+					fpcPosition.x = commonVars.onChangingOrientationChangeFPSposition_lastpos.x;
+					fpc.transform.position = fpcPosition;
+					Vector3 fpcPosition2 = fpc.transform.position;
+					fpcPosition2.z = commonVars.onChangingOrientationChangeFPSposition_lastpos.z;
+					fpc.transform.position = fpcPosition2;
 				}
 				else
 				{
-					Vector3 position = commonVars.full_cam_group.transform.position;
-					float x = position.x;
-					Vector3 val3 = fpc.transform.position;
-					val3.x = x;
-					fpc.transform.position = val3;
-					float z = position.z;
-					Vector3 val4 = fpc.transform.position;
-					val4.z = z;
-					fpc.transform.position = val4;
+					Vector3 camPosition = commonVars.full_cam_group.transform.position;
+					Vector3 fpcPosition = fpc.transform.position;
+					fpcPosition.x = camPosition.x;
+					fpc.transform.position = fpcPosition;
+					Vector3 fpcPosition2 = fpc.transform.position;
+					fpcPosition2.z = camPosition.z;
+					fpc.transform.position = fpcPosition2;
 				}
 				commonVars.onChangingOrientationChangeFPSposition = false;
 				this.changeFPSPositionWalkModeTrigger = 0;
@@ -270,10 +266,10 @@ public partial class Main_Interface : MonoBehaviour
 				this.changeFPSPositionWalkModeTrigger++;
 			}
 		}
-		Vector3 position2 = commonVars.full_cam_group.transform.position;
+		Vector3 camGroupPosition = commonVars.full_cam_group.transform.position;
 		// Leaving the ±50 box on x or z, or rising above 50, asks the user once. The flag is
 		// cleared again in return_to_center_with_object.
-		if (!commonVars.return_to_center_question_asked && (position2.x > 50f || position2.x < -50f || position2.z > 50f || position2.z < -50f || !(position2.y <= 50f)))
+		if (!commonVars.return_to_center_question_asked && (camGroupPosition.x > 50f || camGroupPosition.x < -50f || camGroupPosition.z > 50f || camGroupPosition.z < -50f || !(camGroupPosition.y <= 50f)))
 		{
 			this.yesNoDialog(Localization.usr_toofarfromcenter, new CancelCallback(this.return_to_center_with_object), null);
 			commonVars.return_to_center_question_asked = true;
@@ -294,13 +290,13 @@ public partial class Main_Interface : MonoBehaviour
 	public virtual string[] getTouchesArrAsStringArr(Touch[] arr)
 	{
 		// Each touch becomes "frame,x,y,phase", stamped with the frame counter from Update.
-		string[] array = new string[UnityScript.Lang.Extensions.get_length(arr)];
-		for (int i = 0; i < UnityScript.Lang.Extensions.get_length(arr); i++)
+		string[] touchStrings = new string[arr.Length];
+		for (int i = 0; i < arr.Length; i++)
 		{
-			Touch val = arr[i];
-			array[i] = this.incremental_time_from_start + "," + val.position.x + "," + val.position.y + "," + val.phase;
+			Touch touch = arr[i];
+			touchStrings[i] = this.incremental_time_from_start + "," + touch.position.x + "," + touch.position.y + "," + touch.phase;
 		}
-		return array;
+		return touchStrings;
 	}
 
 	public virtual void loadCustomTexturesGrid()
@@ -335,27 +331,24 @@ public partial class Main_Interface : MonoBehaviour
 	{
 		if (commonVars.temp_changing_object != null)
 		{
-			Vector3 position = commonVars.temp_changing_object.transform.position;
+			Vector3 objectPosition = commonVars.temp_changing_object.transform.position;
 			// Only an object outside the same box the Update check uses is pulled back. It goes to
 			// the place of the last created object, and is lowered to 15 if it was above 20.
 			// Otherwise only the camera group is recentred.
-			if (position.x > 50f || position.x < -50f || position.z > 50f || position.z < -50f || !(position.y <= 50f))
+			if (objectPosition.x > 50f || objectPosition.x < -50f || objectPosition.z > 50f || objectPosition.z < -50f || !(objectPosition.y <= 50f))
 			{
-				float x = commonVars.placeOfLastCreatedObject.x;
-				Vector3 val = commonVars.temp_changing_object.transform.position;
-				val.x = x;
-				commonVars.temp_changing_object.transform.position = val;
-				if (!(position.y <= 20f))
+				Vector3 objectPosition2 = commonVars.temp_changing_object.transform.position;
+				objectPosition2.x = commonVars.placeOfLastCreatedObject.x;
+				commonVars.temp_changing_object.transform.position = objectPosition2;
+				if (!(objectPosition.y <= 20f))
 				{
-					int num2 = 15;
-					Vector3 val2 = commonVars.temp_changing_object.transform.position;
-					val2.y = num2;
-					commonVars.temp_changing_object.transform.position = val2;
+					Vector3 objectPosition3 = commonVars.temp_changing_object.transform.position;
+					objectPosition3.y = 15;
+					commonVars.temp_changing_object.transform.position = objectPosition3;
 				}
-				float z = commonVars.placeOfLastCreatedObject.z;
-				Vector3 val3 = commonVars.temp_changing_object.transform.position;
-				val3.z = z;
-				commonVars.temp_changing_object.transform.position = val3;
+				Vector3 objectPosition4 = commonVars.temp_changing_object.transform.position;
+				objectPosition4.z = commonVars.placeOfLastCreatedObject.z;
+				commonVars.temp_changing_object.transform.position = objectPosition4;
 				commonVars.full_cam_group.transform.position = commonVars.temp_changing_object.transform.position;
 				createPrimitivesClass.deselect_all();
 				createPrimitivesClass.selectObject(commonVars.temp_changing_object, false);
@@ -387,17 +380,17 @@ public partial class Main_Interface : MonoBehaviour
 			// Each axis is 1 plus the slider offset relative to the original size. For example, a
 			// slider at 50 with an original x of 2 and scelation 0.01 gives 1 + 50 / 2 × 0.01 =
 			// 1.25.
-			float val2 = 1f + commonVars.slider_length_value / commonVars.selected_object_original_scale.x * commonVars.scelation;
+			float lengthScale = 1f + commonVars.slider_length_value / commonVars.selected_object_original_scale.x * commonVars.scelation;
 			Vector3 localScale = MainGameObject.transform.localScale;
-			localScale.x = val2;
+			localScale.x = lengthScale;
 			MainGameObject.transform.localScale = localScale;
-			float num2 = 1f + commonVars.slider_width_value / commonVars.selected_object_original_scale.z * commonVars.scelation;
+			float widthScale = 1f + commonVars.slider_width_value / commonVars.selected_object_original_scale.z * commonVars.scelation;
 			Vector3 localScale2 = MainGameObject.transform.localScale;
-			localScale2.z = num2;
+			localScale2.z = widthScale;
 			MainGameObject.transform.localScale = localScale2;
-			float num4 = 1f + commonVars.slider_height_value / commonVars.selected_object_original_scale.y * commonVars.scelation;
+			float heightScale = 1f + commonVars.slider_height_value / commonVars.selected_object_original_scale.y * commonVars.scelation;
 			Vector3 localScale3 = MainGameObject.transform.localScale;
-			localScale3.y = num4;
+			localScale3.y = heightScale;
 			MainGameObject.transform.localScale = localScale3;
 			commonVars.current_selected_length = (int)(MainGameObject.GetComponent<Collider>().bounds.size.x / commonVars.scelation);
 			commonVars.current_selected_width = (int)(MainGameObject.GetComponent<Collider>().bounds.size.z / commonVars.scelation);
@@ -409,9 +402,9 @@ public partial class Main_Interface : MonoBehaviour
 				// skips this adjustment once.
 				if (this.old_mgo_localScale_y != MainGameObject.transform.localScale.y && this.old_height_slider != commonVars.slider_height_value)
 				{
-					float val3 = MainGameObject.transform.position.y + (commonVars.slider_height_value - this.old_height_slider) * commonVars.scelation / 2f;
+					float raisedY = MainGameObject.transform.position.y + (commonVars.slider_height_value - this.old_height_slider) * commonVars.scelation / 2f;
 					Vector3 position = MainGameObject.transform.position;
-					position.y = val3;
+					position.y = raisedY;
 					MainGameObject.transform.position = position;
 				}
 			}
@@ -423,9 +416,9 @@ public partial class Main_Interface : MonoBehaviour
 			commonVars.current_selected_height = (int)new_height;
 			MainGameObject.transform.rotation = savedRotation;
 		}
-		catch (Exception message)
+		catch (Exception ex)
 		{
-			MonoBehaviour.print(RuntimeServices.op_Addition("Exception in updateScaleValues():", message));
+			MonoBehaviour.print(RuntimeServices.op_Addition("Exception in updateScaleValues():", ex));
 		}
 	}
 
@@ -521,30 +514,30 @@ public partial class Main_Interface : MonoBehaviour
 		this.openProjectTrigger = 1;
 	}
 
-	public virtual void openTemplate(int num)
+	public virtual void openTemplate(int templateNumber)
 	{
-		this.record_click("openTemplate", num.ToString());
+		this.record_click("openTemplate", templateNumber.ToString());
 		this.elswitcher_templates_wnd = false;
 		this.gotoAndStop(0);
 		this.createNewProject();
 		this.openProjTrigger_open_template = true;
-		this.path_for_open_project_trigger = RuntimeServices.op_Addition("Templates/", num);
+		this.path_for_open_project_trigger = RuntimeServices.op_Addition("Templates/", templateNumber);
 		this.open_project_from_data = false;
 		this.openProjectTrigger = 1;
 		this.showTip("3d");
 	}
 
-	public virtual void openProjectSimple(string str)
+	public virtual void openProjectSimple(string projectName)
 	{
-		string text = RuntimeServices.op_Addition(this.getHouseplanPath("Projects"), "/");
-		this.openProject(RuntimeServices.op_Addition(RuntimeServices.op_Addition(text, str), ".prj"), string.Empty);
+		string projectsFolder = RuntimeServices.op_Addition(this.getHouseplanPath("Projects"), "/");
+		this.openProject(RuntimeServices.op_Addition(RuntimeServices.op_Addition(projectsFolder, projectName), ".prj"), string.Empty);
 		this.gotoAndStop(0);
 		this.elswitcher_back_button_in_projmenu = true;
 	}
 
-	public virtual void deleteProject(string str)
+	public virtual void deleteProject(string projectName)
 	{
-		this.project_to_delete = str;
+		this.project_to_delete = projectName;
 		this.yesNoDialog(Localization.usr_reallydelete, new CancelCallback(this.deleteProject2), null);
 	}
 
@@ -554,10 +547,10 @@ public partial class Main_Interface : MonoBehaviour
 	/// </summary>
 	public virtual void deleteProject2()
 	{
-		string text = RuntimeServices.op_Addition(this.getHouseplanPath("Projects"), "/");
+		string projectsFolder = RuntimeServices.op_Addition(this.getHouseplanPath("Projects"), "/");
 		try
 		{
-			File.Delete(RuntimeServices.op_Addition(RuntimeServices.op_Addition(text, this.project_to_delete), ".prj"));
+			File.Delete(RuntimeServices.op_Addition(RuntimeServices.op_Addition(projectsFolder, this.project_to_delete), ".prj"));
 		}
 		catch (Exception)
 		{
@@ -565,7 +558,7 @@ public partial class Main_Interface : MonoBehaviour
 		}
 		try
 		{
-			File.Delete(RuntimeServices.op_Addition(RuntimeServices.op_Addition(text, this.project_to_delete), ".jpg"));
+			File.Delete(RuntimeServices.op_Addition(RuntimeServices.op_Addition(projectsFolder, this.project_to_delete), ".jpg"));
 		}
 		catch (Exception)
 		{
@@ -573,19 +566,19 @@ public partial class Main_Interface : MonoBehaviour
 		this.load_my_projects_to_list();
 	}
 
-	public virtual void saveProjectSimple(string str)
+	public virtual void saveProjectSimple(string projectName)
 	{
-		string text = RuntimeServices.op_Addition(this.getHouseplanPath("Projects"), "/");
-		string text2 = RuntimeServices.op_Addition(RuntimeServices.op_Addition(text, str), ".prj");
+		string projectsFolder = RuntimeServices.op_Addition(this.getHouseplanPath("Projects"), "/");
+		string projectPath = RuntimeServices.op_Addition(RuntimeServices.op_Addition(projectsFolder, projectName), ".prj");
 		// The target path is kept for saveProjectReplace if the user confirms overwriting.
-		this.tmp_saveas_fpath = text2;
-		if (File.Exists(text2))
+		this.tmp_saveas_fpath = projectPath;
+		if (File.Exists(projectPath))
 		{
 			this.yesNoDialog(Localization.usr_overwriteproj, new CancelCallback(this.saveProjectReplace), new CancelCallback(this.save_as));
 		}
 		else
 		{
-			this.saveProject(text2);
+			this.saveProject(projectPath);
 		}
 	}
 
@@ -784,10 +777,10 @@ public partial class Main_Interface : MonoBehaviour
 		// Walls, floor and tagged objects are all removed. The wall property list is cleared and
 		// walls are deleted twice, once before and once after the transparency toggle and floor
 		// removal.
-		GameObject[] array = GameObject.FindGameObjectsWithTag("createdObjects");
-		for (int i = 0; i < array.Length; i++)
+		GameObject[] createdObjects = GameObject.FindGameObjectsWithTag("createdObjects");
+		for (int i = 0; i < createdObjects.Length; i++)
 		{
-			Destroy(array[i]);
+			Destroy(createdObjects[i]);
 		}
 		this.deleteAllFloor();
 		toggleWallsTransparency();
