@@ -39,8 +39,8 @@ commonVars.show_fps = intToBool (PlayerPrefs.GetInt ("show_fps"));
 // The stored shadow flag has to be pushed to the scene light here, because loading only sets
 // commonVars and nothing else applies it. GameObject.Find fails if no object is named exactly
 // "Directional light".
-if (commonVars.cast_shadows) (1==1?GameObject.Find("Directional light").GetComponent(typeof(Light)) as Light:null).shadows = LightShadows.Hard;
-					else (1==1?GameObject.Find("Directional light").GetComponent(typeof(Light)) as Light:null).shadows = LightShadows.None;
+if (commonVars.cast_shadows) (GameObject.Find("Directional light").GetComponent(typeof(Light)) as Light).shadows = LightShadows.Hard;
+					else (GameObject.Find("Directional light").GetComponent(typeof(Light)) as Light).shadows = LightShadows.None;
 					
 commonVars.fps_gui_text.SetActive (commonVars.show_fps);
 }
@@ -67,8 +67,8 @@ commonVars.fps_gui_text.SetActive (commonVars.show_fps);
 	/// Applies the shadow and FPS choices to the scene before saving, so that leaving the settings
 	/// screen takes effect at once.
 	/// </summary>
-	virtual public void  backFromSettingsBtn (){if (commonVars.cast_shadows) (1==1?GameObject.Find("Directional light").GetComponent(typeof(Light)) as Light:null).shadows = LightShadows.Hard;
-else (1==1?GameObject.Find("Directional light").GetComponent(typeof(Light)) as Light:null).shadows = LightShadows.None;
+	virtual public void  backFromSettingsBtn (){if (commonVars.cast_shadows) (GameObject.Find("Directional light").GetComponent(typeof(Light)) as Light).shadows = LightShadows.Hard;
+else (GameObject.Find("Directional light").GetComponent(typeof(Light)) as Light).shadows = LightShadows.None;
 commonVars.fps_gui_text.SetActive (commonVars.show_fps);
 saveSettings (  );
 gotoAndStop (0);} 
@@ -109,10 +109,10 @@ else return 0;}
 	/// Any positive stored value counts as true. Zero, and the 0 that GetInt returns for a missing
 	/// key, count as false.
 	/// </summary>
-	virtual public bool  intToBool ( int  b){if (b>0) return true;
+	virtual public bool  intToBool ( int  value){if (value>0) return true;
 else return false;} 
-	virtual public void  colorconfirm_btn_Click (Color  clr){updateUndoHistory (  );
-createPrimitivesClass.colorizeObject(commonVars.temp_changing_object, clr);} 
+	virtual public void  colorconfirm_btn_Click (Color  color){updateUndoHistory (  );
+createPrimitivesClass.colorizeObject(commonVars.temp_changing_object, color);} 
 	virtual public void  setMaterialToSelected (string  shader){Debug.Log("setMaterialToSelected shader:"+shader);
 createPrimitivesClass.setMaterialToSelected (shader);} 
 	virtual public IEnumerator  loadImageAsync ( string  url,   Boo.Lang.ICallable  func ){Debug.Log("LOADING IMAGE. URL:"+url);
@@ -177,10 +177,10 @@ commonVars.grid.SetActive (false);
 commonVars.fps_gui_text.SetActive (false);
 if (gui_current_frame==0) dimScreenshot.screenshotWithGUI = false;
 else if (gui_current_frame==1) dimScreenshot.screenshotWithGUI = true;
-string p = getHouseplanPath("NativePictures")+"/";
+string picturesFolder = getHouseplanPath("NativePictures")+"/";
 // The file name is the current date and time, so files saved at the same moment would overwrite
 // each other. The image is JPEG at quality 95, and the GUI is included only outside frame 0.
-dimScreenshot.takeScreenshotToFile((p+CommonUtils.currentDateTimeString()+".jpg"), (gui_current_frame>0), 95);
+dimScreenshot.takeScreenshotToFile((picturesFolder+CommonUtils.currentDateTimeString()+".jpg"), (gui_current_frame>0), 95);
 show_part_of_gui_2d (  );
 commonVars.grid.SetActive (true);
 commonVars.fps_gui_text.SetActive (commonVars.show_fps);
@@ -238,7 +238,7 @@ UnityEngine.Object.Destroy(commonVars.render_material_sample);
 commonVars.render_material_sample = new Texture2D(100, 100);
 commonVars.x_iter = 0;
 commonVars.renderCompleted = false;} 
-	virtual public void  createLego ( int  num){createPrimitivesClass.createPrimitive("lego"+(num+1).ToString());} 
+	virtual public void  createLego ( int  legoIndex){createPrimitivesClass.createPrimitive("lego"+(legoIndex+1).ToString());} 
 	/// <summary>
 	/// These overloads map a Rect's position and size to start and end points at z = 0, and a
 	/// single size is used for both width and height.
@@ -351,16 +351,16 @@ settings.walls_depth = 0.5f;
 // First prompt in a chain: wall height, then thickness through makeWalls2, then construction in
 // makeWalls3. Both defaults are reset before the prompt appears.
 enterNumDialog(Localization.usr_wallheight, settings.walls_height, new MoveUpCallback(this.makeWalls2));} 
-	virtual public void  makeWalls2 ( float  hhh){print ("makeWalls2()");
-settings.walls_height = hhh;
+	virtual public void  makeWalls2 ( float  wallHeight){print ("makeWalls2()");
+settings.walls_height = wallHeight;
 enterNumDialog(Localization.usr_wallthickness, settings.walls_depth, new MoveUpCallback(createPrimitivesClass.makeWalls3));} 
 	virtual public void  changeWalls_depth_only (){enterNumDialog(Localization.usr_wallthickness, settings.walls_depth, new MoveUpCallback(this.changeWalls_depth_only2));} 
 	/// <summary>
 	/// Textures are saved before the walls are destroyed and rebuilt. The trigger set afterwards
 	/// lets them be reapplied to the new walls.
 	/// </summary>
-	virtual public void  changeWalls_depth_only2 ( float  hhh3){rememberWallsTextures ( );
-settings.walls_depth = hhh3;
+	virtual public void  changeWalls_depth_only2 ( float  wallDepth){rememberWallsTextures ( );
+settings.walls_depth = wallDepth;
 // makeWalls3 shifts the hidden floors to the walls, so they are made anew first, as on leaving 2D.
 if (settings.squaresLabelsCordsArr.Count>0) generateHiddenAutofloors();
 deleteWalls ( );
@@ -369,11 +369,11 @@ restoreWallsTexturesTrigger = 1;
 } 
 	virtual public void  changeWalls_height_only (){commonVars.selectionMaterial = selectionMaterial;
 enterNumDialog(Localization.usr_wallheight, settings.walls_height, new MoveUpCallback(this.makeWalls_height_only2));} 
-	virtual public void  makeWalls_height_only2 ( float  hhh2){rememberWallsTextures ( );
+	virtual public void  makeWalls_height_only2 ( float  wallHeight){rememberWallsTextures ( );
 // This one exact height opens element214 instead of rebuilding the walls.
-if (hhh2==2.71237f) elswitcher_element214 = true;
+if (wallHeight==2.71237f) elswitcher_element214 = true;
 else {
-	settings.walls_height = hhh2;
+	settings.walls_height = wallHeight;
 	if (settings.squaresLabelsCordsArr.Count>0) generateHiddenAutofloors();
 	deleteWalls();
 	createPrimitivesClass.makeWalls3(settings.walls_depth);
