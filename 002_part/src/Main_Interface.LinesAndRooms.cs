@@ -98,19 +98,19 @@ public partial class Main_Interface : MonoBehaviour {
 				// have been moved.
 				var currentSquare = settings.squaresArr[i] as ArrayList;
 					
-					for (int m = 0; m < currentSquare.Count; m++) {
+					for (int vertexIndex = 0; vertexIndex < currentSquare.Count; vertexIndex++) {
 						
 						var currentIndexes = settings.squaresWhatLinePointsArr[i] as ArrayList;
-							Vector2 cur = (Vector2)currentIndexes[m];
-							int whatIndex = (int)cur.x;
-							int pointNum = (int)cur.y;
+							Vector2 linePoint = (Vector2)currentIndexes[vertexIndex];
+							int lineIndex = (int)linePoint.x;
+							int pointNum = (int)linePoint.y;
 							
-							var cur_line = (Rect)settings.linesArray[whatIndex];
+							var cur_line = (Rect)settings.linesArray[lineIndex];
 						
 						if(pointNum == 1){
-							currentSquare[m] = new Vector2(cur_line.left, cur_line.top);
+							currentSquare[vertexIndex] = new Vector2(cur_line.left, cur_line.top);
 						}else{
-							currentSquare[m] = new Vector2(cur_line.width, cur_line.height);
+							currentSquare[vertexIndex] = new Vector2(cur_line.width, cur_line.height);
 						}
 						
 					}
@@ -190,9 +190,9 @@ public partial class Main_Interface : MonoBehaviour {
 	/// Mathf.Abs below makes the result the same for clockwise and counter-clockwise order. An
 	/// empty list throws DivideByZeroException at the integer averaging.
 	/// </summary>
-	public virtual  void  calculateSquareOfRoom ( ArrayList al  ){
+	public virtual  void  calculateSquareOfRoom ( ArrayList roomPoints  ){
 		
-		var num = al.Count;
+		var pointCount = roomPoints.Count;
 		
 		var avgPx = 0;
 		var avgPy = 0;
@@ -202,33 +202,33 @@ public partial class Main_Interface : MonoBehaviour {
 		float sumHor = 0;
 		float sumVer = 0;
 		
-		for (int i = 0; i < num; i++) {
-			var cur = (Vector2)al[i];
+		for (int i = 0; i < pointCount; i++) {
+			var point = (Vector2)roomPoints[i];
 			
 			// The label position is the integer mean of the vertices. Each partial sum is
 			// truncated to int, so fractional coordinates are lost.
-			avgPx = (int)(avgPx + cur.x);
-			avgPy = (int)(avgPy + cur.y);
+			avgPx = (int)(avgPx + point.x);
+			avgPy = (int)(avgPy + point.y);
 			
-			float xx = 0;
-			float yy = 0;
+			float horTerm = 0;
+			float verTerm = 0;
 			
 			Vector2 next; 
 			
-			if(i >= num - 1){
-				next = (Vector2)al [0];
+			if(i >= pointCount - 1){
+				next = (Vector2)roomPoints [0];
 			}else{
-				next = (Vector2)al [i +1];
+				next = (Vector2)roomPoints [i +1];
 			}
 			
-			xx = cur.x * next.y;
-			yy = cur.y * next.x;
-			sumHor += xx;
-			sumVer += yy;
+			horTerm = point.x * next.y;
+			verTerm = point.y * next.x;
+			sumHor += horTerm;
+			sumVer += verTerm;
 			
 		}
-		avgPx = avgPx / num;
-		avgPy = avgPy / num;
+		avgPx = avgPx / pointCount;
+		avgPy = avgPy / pointCount;
 		
 		settings.squaresLabelsCordsArr.Add(new Vector2(avgPx,avgPy));
 		
@@ -290,15 +290,15 @@ public partial class Main_Interface : MonoBehaviour {
 	
 	public virtual  void  duplicateLine (){
 		try{
-		var r = (Rect)settings.linesArray[currentSelectedLineIndex];
+		var lineCopy = (Rect)settings.linesArray[currentSelectedLineIndex];
 		// The same offset is applied to both points, so the copy keeps the original's length and
 		// direction.
 		var rnd = Random.Range(0, commonVars.line_on_screen_scale);
-		r.x -= 20 + rnd;
-		r.y -= 20 + rnd;
-		r.width -= 20 + rnd;
-		r.height -= 20 + rnd;
-		settings.linesArray.Add(r);
+		lineCopy.x -= 20 + rnd;
+		lineCopy.y -= 20 + rnd;
+		lineCopy.width -= 20 + rnd;
+		lineCopy.height -= 20 + rnd;
+		settings.linesArray.Add(lineCopy);
 		
 		currentSelectedLineIndex = settings.linesArray.Count -1;
 		}catch(System.Exception ex){
@@ -307,26 +307,26 @@ public partial class Main_Interface : MonoBehaviour {
 	}
 	
 	public virtual  void  alignLines (){
-		Rect r;
+		Rect line;
 		int i;
-		var num = settings.linesArray.Count;
+		var lineCount = settings.linesArray.Count;
 		
 		if(commonVars.plan_2d_lines_snap_size > 0){
-			var n = commonVars.plan_2d_lines_snap_size;
+			var snap = commonVars.plan_2d_lines_snap_size;
 			
 			if(settings.linesArray != null){
-				for (i = 0; i < num; i++) {
-					r = (Rect)settings.linesArray[i];
+				for (i = 0; i < lineCount; i++) {
+					line = (Rect)settings.linesArray[i];
 
-					// Each coordinate snaps to the nearest multiple of n. Example: with n 10, 14
+					// Each coordinate snaps to the nearest multiple of snap. Example: with snap 10, 14
 					// becomes 10 and 15 becomes 20.
 					settings.linesArray[i] = new Rect(
-					    Mathf.Floor( (r.left  + n / 2) / n)   *   n ,
-						Mathf.Floor( (r.top  + n / 2) / n)   *   n  ,
+					    Mathf.Floor( (line.left  + snap / 2) / snap)   *   snap ,
+						Mathf.Floor( (line.top  + snap / 2) / snap)   *   snap  ,
 					
 					
-					    	Mathf.Floor( (r.width  + n / 2) / n)   *   n ,
-						Mathf.Floor( (r.height  + n / 2) / n)   *   n  );
+					    	Mathf.Floor( (line.width  + snap / 2) / snap)   *   snap ,
+						Mathf.Floor( (line.height  + snap / 2) / snap)   *   snap  );
 
 				}
 			}
@@ -357,16 +357,13 @@ public partial class Main_Interface : MonoBehaviour {
 		
 		
 		if(gos.Length > 2){
-			GameObject go = null;
-			foreach (GameObject gogo in gos){
-				go = gogo;
+			foreach (GameObject go in gos){
 				if (!alreadyUsedQuads.Contains(go)){
 					if(go.name == "Quad3" || go.name == "Quad4"){
 						alreadyUsedQuads.Add(go);
 						currentRoom = new ArrayList();
 						firstQuad = go;
-						var nextGo = go;
-			            searchNextQuad(nextGo);
+			            searchNextQuad(go);
 					}
 				}
 			}
@@ -376,19 +373,18 @@ public partial class Main_Interface : MonoBehaviour {
 	}
 	
 	public virtual  void  searchNextQuad ( GameObject currentQuad  ){
-		GameObject go2;
+		GameObject quad;
 		 for (var i= 0; i < gos.Length; i++) {
-		 	go2 = gos[i];
-		 	if (!alreadyUsedQuads.Contains(go2)){
-		 		if(go2.name == "Quad3" || go2.name == "Quad4"){
+		 	quad = gos[i];
+		 	if (!alreadyUsedQuads.Contains(quad)){
+		 		if(quad.name == "Quad3" || quad.name == "Quad4"){
 		 			
 		 			{
 							// Widening the quad to x scale 1.1 makes quads that only touch end to
 							// end report intersecting bounds. The scale is set back to 1 after the
 							// checks.
 							var tmpScaleVector = currentQuad.transform.localScale;
-							float tmpScale = 1.1f;
-							tmpScaleVector.x=tmpScale;
+							tmpScaleVector.x=1.1f;
 							currentQuad.transform.localScale = tmpScaleVector;
 		 			}
 		 			
@@ -398,18 +394,17 @@ public partial class Main_Interface : MonoBehaviour {
 		 				 allRooms.Add(currentRoom);
 		 				 i = gos.Length;
 		 			}else{
-			 			if(currentQuad.collider.bounds.Intersects(go2.collider.bounds) && currentQuad != go2){
-				 				Debug.Log("currentQuad Intersects go! (" + currentQuad.transform.parent.gameObject.name + " Intersects " + go2.transform.parent.gameObject.name + ")");
+			 			if(currentQuad.collider.bounds.Intersects(quad.collider.bounds) && currentQuad != quad){
+				 				Debug.Log("currentQuad Intersects go! (" + currentQuad.transform.parent.gameObject.name + " Intersects " + quad.transform.parent.gameObject.name + ")");
 				 				
-				 				currentRoom.Add(go2);
-				 				alreadyUsedQuads.Add(go2);
+				 				currentRoom.Add(quad);
+				 				alreadyUsedQuads.Add(quad);
 				 				{
 									var tmpScaleVector = currentQuad.transform.localScale;
-									float tmpScale = 1;
-									tmpScaleVector.x=tmpScale;
+									tmpScaleVector.x=1;
 									currentQuad.transform.localScale = tmpScaleVector;
 				 				}
-				 				currentQuad = go2;
+				 				currentQuad = quad;
 					            // Recursion continues from the matched quad. The break stops this
 					            // level from adding other neighbours of the same quad.
 					            searchNextQuad(currentQuad);
@@ -419,8 +414,7 @@ public partial class Main_Interface : MonoBehaviour {
 		 			}
 		 			{
 						var tmpScaleVector = currentQuad.transform.localScale;
-						float tmpScale = 1;
-						tmpScaleVector.x=tmpScale;
+						tmpScaleVector.x=1;
 						currentQuad.transform.localScale = tmpScaleVector;
 		 			}
 		 		}
@@ -437,13 +431,13 @@ public partial class Main_Interface : MonoBehaviour {
 		
 		Debug.Log("allRooms.Count:" + allRooms.Count);
 		
-		foreach (var i in allRooms){
-			var col = new Color(Random.Range(0f,1f),Random.Range(0f,1f),Random.Range(0f,1f));
+		foreach (var room in allRooms){
+			var roomColor = new Color(Random.Range(0f,1f),Random.Range(0f,1f),Random.Range(0f,1f));
 			
-			CommonUtils.printArray(i as ArrayList);
+			CommonUtils.printArray(room as ArrayList);
 			
-			foreach (GameObject go in (i as ArrayList)){
-				go.renderer.material.mainTexture = ColorUtils.colorToTexture(col);
+			foreach (GameObject quad in (room as ArrayList)){
+				quad.renderer.material.mainTexture = ColorUtils.colorToTexture(roomColor);
 			}
 		}
 		
@@ -460,29 +454,29 @@ public partial class Main_Interface : MonoBehaviour {
 		var currentLinesArray = ( inputLinesArray.Clone() ) as ArrayList;
 		
 		// searching the line points, that  have not neighbours
-		Rect i;
-		Rect j;
-		Rect cur;
-		int n;
-		int l = currentLinesArray.Count;
-		int m;
-		int h;
+		Rect startNeighbour;
+		Rect endNeighbour;
+		Rect line;
+		int lineIndex;
+		int lineCount = currentLinesArray.Count;
+		int startNeighbourIndex;
+		int endNeighbourIndex;
 		
-		n = 0;
+		lineIndex = 0;
 		
-		for (; n< l; n++){
-			cur = (Rect)currentLinesArray[n];
+		for (; lineIndex< lineCount; lineIndex++){
+			line = (Rect)currentLinesArray[lineIndex];
 			var found = false;
-			for (m= 0; m< l; m++){
-				i = (Rect)currentLinesArray[m];
+			for (startNeighbourIndex= 0; startNeighbourIndex< lineCount; startNeighbourIndex++){
+				startNeighbour = (Rect)currentLinesArray[startNeighbourIndex];
 			
-				if( (cur.x == i.x && cur.y == i.y)  ||  (cur.x == i.width && cur.y == i.height)   ){
-					if(m != n){
-						for ( h=0; h < l; h++){
-							j = (Rect)currentLinesArray[h];
+				if( (line.x == startNeighbour.x && line.y == startNeighbour.y)  ||  (line.x == startNeighbour.width && line.y == startNeighbour.height)   ){
+					if(startNeighbourIndex != lineIndex){
+						for ( endNeighbourIndex=0; endNeighbourIndex < lineCount; endNeighbourIndex++){
+							endNeighbour = (Rect)currentLinesArray[endNeighbourIndex];
 				
-							if( (cur.width == j.x && cur.height == j.y)  ||  (cur.width == j.width && cur.height == j.height)   ){
-								if(h != n){
+							if( (line.width == endNeighbour.x && line.height == endNeighbour.y)  ||  (line.width == endNeighbour.width && line.height == endNeighbour.height)   ){
+								if(endNeighbourIndex != lineIndex){
 									found = true;
 								}
 							}
@@ -492,12 +486,12 @@ public partial class Main_Interface : MonoBehaviour {
 				
 			}
 			
-			// After RemoveAt the next line moves into index n, and n++ then passes over it in this
+			// After RemoveAt the next line moves into index lineIndex, and lineIndex++ then passes over it in this
 			// call. Running the method again checks the lines that were passed over, and it also
 			// drops lines whose only neighbour has just been removed.
 			if(!found){
-				currentLinesArray.RemoveAt(n);
-				l--;
+				currentLinesArray.RemoveAt(lineIndex);
+				lineCount--;
 			}
 		}
 	return currentLinesArray;	
@@ -509,64 +503,64 @@ public partial class Main_Interface : MonoBehaviour {
 		settings.squaresArr.Clear();
 
 		
-		Rect i;
-		Rect cur;
-		int n;
+		Rect line;
+		Rect startLine;
+		int attempt;
 		int counter = 0;
-		int m;
-		int num = currentLinesArray.Count;
+		int lineIndex;
+		int lineCount = currentLinesArray.Count;
 		
-		n = 0;
-		// Runs num*num attempts. counter is incremented before use, so the first start line is
-		// index 1 and the index wraps to 0 at num. m != counter keeps the walk off the start line.
-		for (n = 0; n < (num * num); n++){
+		attempt = 0;
+		// Runs lineCount*lineCount attempts. counter is incremented before use, so the first start line is
+		// index 1 and the index wraps to 0 at lineCount. lineIndex != counter keeps the walk off the start line.
+		for (attempt = 0; attempt < (lineCount * lineCount); attempt++){
 			
 			
 			counter ++;
-			if(counter >= num){
+			if(counter >= lineCount){
 				counter = 0;
 			}
 			
-			cur = (Rect)currentLinesArray[counter];
+			startLine = (Rect)currentLinesArray[counter];
 			
 			var failsafe = 0;
 			
-			var curV2 = new Vector2(cur.x, cur.y);
-			var nowV2 = new Vector2(cur.x, cur.y);
+			var startPoint = new Vector2(startLine.x, startLine.y);
+			var walkPoint = new Vector2(startLine.x, startLine.y);
 			
 			var square = new ArrayList();
 			
-			square.Add(curV2);
+			square.Add(startPoint);
 
 			// A walk from the start point follows shared endpoints from line to line. It stops
-			// after 30 rounds or when it gets back to curV2 with more than two points. Setting
+			// after 30 rounds or when it gets back to startPoint with more than two points. Setting
 			// failsafe to 99999 ends the outer loop as well as the inner one.
 			for(failsafe= 0; failsafe < 30; failsafe++){
 				
 				
-				m = 0;
-				for (m = 0; m < num; m++){
-					i = (Rect)currentLinesArray[m];
+				lineIndex = 0;
+				for (lineIndex = 0; lineIndex < lineCount; lineIndex++){
+					line = (Rect)currentLinesArray[lineIndex];
 					
-					var aa = false;
+					var stepped = false;
 					
-					if(nowV2.x == i.x && nowV2.y == i.y && m != counter){
-						nowV2.x = i.width;
-						nowV2.y = i.height;
+					if(walkPoint.x == line.x && walkPoint.y == line.y && lineIndex != counter){
+						walkPoint.x = line.width;
+						walkPoint.y = line.height;
 						
-						aa = true;
-					}else if(nowV2.x == i.width && nowV2.y == i.height && m != counter){
-						nowV2.x = i.x;
-						nowV2.y = i.y;
+						stepped = true;
+					}else if(walkPoint.x == line.width && walkPoint.y == line.height && lineIndex != counter){
+						walkPoint.x = line.x;
+						walkPoint.y = line.y;
 						
-						aa = true;
+						stepped = true;
 					}
 					
-					if(aa){
-						square.Add(nowV2);
+					if(stepped){
+						square.Add(walkPoint);
 					}
 					
-					if(nowV2 == curV2 && square.Count > 2){
+					if(walkPoint == startPoint && square.Count > 2){
 						
 						square = CommonUtils.removeDuplicatesFromArrayList(square);
 						settings.squaresArr.Add(square);
@@ -593,7 +587,7 @@ public partial class Main_Interface : MonoBehaviour {
 			
 			var currentSquare = settings.squaresArr[i] as ArrayList;
 			
-			var num = currentSquare.Count;
+			var pointCount = currentSquare.Count;
 			var avgPx = 0;
 			var avgPy = 0;
 			
@@ -604,30 +598,30 @@ public partial class Main_Interface : MonoBehaviour {
 			float sumVer = 0;
 			
 			
-			for (int m = 0; m < num; m++) {
-				var cur = (Vector2)currentSquare[m];
+			for (int m = 0; m < pointCount; m++) {
+				var point = (Vector2)currentSquare[m];
 				
-				avgPx = (int)(avgPx + cur.x);
-				avgPy = (int)(avgPy + cur.y);
+				avgPx = (int)(avgPx + point.x);
+				avgPy = (int)(avgPy + point.y);
 				
-				float xx = 0;
-				float yy = 0;
+				float horTerm = 0;
+				float verTerm = 0;
 				
 				Vector2 next; 
-				if(m >= num - 1){
+				if(m >= pointCount - 1){
 					next = (Vector2)currentSquare [0];
 				}else{
 					next = (Vector2)currentSquare [m +1];
 				}
 				
-				xx = cur.x * next.y;
-				yy = cur.y * next.x;
-				sumHor += xx;
-				sumVer += yy;
+				horTerm = point.x * next.y;
+				verTerm = point.y * next.x;
+				sumHor += horTerm;
+				sumVer += verTerm;
 			}
 			
-			avgPx = avgPx / num;
-			avgPy = avgPy / num;
+			avgPx = avgPx / pointCount;
+			avgPy = avgPy / pointCount;
 			
 		
 			settings.squaresLabelsCordsArr.Add(new Vector2(avgPx,avgPy));
@@ -646,26 +640,26 @@ public partial class Main_Interface : MonoBehaviour {
 	
 	
 	public virtual  ArrayList  squareCalculating_step4 (){
-		var tmpArrPoints = new ArrayList();
-		var resultSqArrays = new ArrayList();
+		var seenSums = new ArrayList();
+		var uniqueRooms = new ArrayList();
 				
 			// Two rooms are treated as the same when their vertex sums are equal, which makes the
 			// check independent of the starting vertex and the direction of travel. Example:
 			// (0,0),(10,0),(10,10) and (10,10),(10,0),(0,0) both sum to (20,10).
 			for(var i = 0; i < settings.squaresArr.Count; i++){
-				var ssqr =  settings.squaresArr[i] as ArrayList ;
-				var avg = Vector2.zero;
-				for(var j = 0; j < ssqr.Count; j++){
-					var nxt =	(Vector2)ssqr[j];
-					avg += nxt;
+				var room =  settings.squaresArr[i] as ArrayList ;
+				var vertexSum = Vector2.zero;
+				for(var j = 0; j < room.Count; j++){
+					var vertex =	(Vector2)room[j];
+					vertexSum += vertex;
 				}
-				if(!tmpArrPoints.Contains(avg)){
-					tmpArrPoints.Add(avg);
-					resultSqArrays.Add(settings.squaresArr[i]);
+				if(!seenSums.Contains(vertexSum)){
+					seenSums.Add(vertexSum);
+					uniqueRooms.Add(settings.squaresArr[i]);
 				}
 				
 			}
-			settings.squaresArr = resultSqArrays;
+			settings.squaresArr = uniqueRooms;
 			Debug.Log("prepre settings.squaresArr.Count:" + settings.squaresArr.Count + " settings.squaresLabelsTextArr.Count:" + settings.squaresLabelsTextArr.Count + " settings.squaresLabelsCordsArr.Count:" + settings.squaresLabelsCordsArr.Count);
 			
 				return  generateHiddenAutofloors();
@@ -688,16 +682,16 @@ public partial class Main_Interface : MonoBehaviour {
 				for (var j = 0; j < num; j++) {
 					// Vertices are fed in reverse order. Plan x and y map to world x and z, scaled
 					// by walls_scale. The first vertex starts a new floor and the rest add to it.
-					var cur = (Vector2)currentSquare [num-j-1];
+					var vertex = (Vector2)currentSquare [num-j-1];
 					
 					
-					cur.x = cur.x * commonVars.walls_scale;
-					cur.y = cur.y * commonVars.walls_scale;
+					vertex.x = vertex.x * commonVars.walls_scale;
+					vertex.y = vertex.y * commonVars.walls_scale;
 					
 					if (j == 0) {
-							createFloor(new Vector3(cur.x, 0, cur.y));
+							createFloor(new Vector3(vertex.x, 0, vertex.y));
 					}else{
-							createFloor_addVertices(new Vector3(cur.x, 0, cur.y));		
+							createFloor_addVertices(new Vector3(vertex.x, 0, vertex.y));		
 					}
 					
 
@@ -725,8 +719,8 @@ public partial class Main_Interface : MonoBehaviour {
 			
 		
 		var currentFloorIndex = 0;
-		GameObject go;
-		GameObject go2;
+		GameObject floor;
+		GameObject otherFloor;
 		int intersectNum;
 		
 		// A floor is removed when its bounds intersect a floor with fewer mesh vertices whose
@@ -734,26 +728,26 @@ public partial class Main_Interface : MonoBehaviour {
 		// parallel to autofloors. The index steps back because RemoveAt shifts the next floor into
 		// the current slot.
 		for (currentFloorIndex = 0; currentFloorIndex < autofloors.Count; currentFloorIndex++) {
-							go = autofloors[currentFloorIndex] as GameObject;
+							floor = autofloors[currentFloorIndex] as GameObject;
 							intersectNum = 0;
 						for (var currentCheckFloorIndex = 0; currentCheckFloorIndex < autofloors.Count; currentCheckFloorIndex++) {
 
-							go2 = autofloors[currentCheckFloorIndex] as GameObject;
+							otherFloor = autofloors[currentCheckFloorIndex] as GameObject;
 							
 							
-							var am = ((go.transform.GetChild(0).GetComponent(typeof(MeshFilter)) as MeshFilter).mesh.vertices).Length;
-							var am2 = ((go2.transform.GetChild(0).GetComponent(typeof(MeshFilter)) as MeshFilter).mesh.vertices).Length;
+							var vertexCount = ((floor.transform.GetChild(0).GetComponent(typeof(MeshFilter)) as MeshFilter).mesh.vertices).Length;
+							var otherVertexCount = ((otherFloor.transform.GetChild(0).GetComponent(typeof(MeshFilter)) as MeshFilter).mesh.vertices).Length;
 							
 							
 						if(currentFloorIndex != currentCheckFloorIndex){
 						
 						
 							
-							if(go.collider.bounds.Intersects(go2.collider.bounds) && (am > am2)){
+							if(floor.collider.bounds.Intersects(otherFloor.collider.bounds) && (vertexCount > otherVertexCount)){
 
 								if(!(
-									go2.collider.bounds.size.x + go2.collider.bounds.size.y + go2.collider.bounds.size.z > 
-									go.collider.bounds.size.x + go.collider.bounds.size.y + go.collider.bounds.size.z
+									otherFloor.collider.bounds.size.x + otherFloor.collider.bounds.size.y + otherFloor.collider.bounds.size.z > 
+									floor.collider.bounds.size.x + floor.collider.bounds.size.y + floor.collider.bounds.size.z
 									)
 								){
 								intersectNum ++;
@@ -769,33 +763,33 @@ public partial class Main_Interface : MonoBehaviour {
 							settings.squaresArr.RemoveAt(currentFloorIndex);
 							
 							currentFloorIndex--;
-							Destroy(go);
+							Destroy(floor);
 						}
 					}
 					
 					// A second identical pass runs on the reduced list, so overlaps are compared
 					// again after the first removals.
 					for (currentFloorIndex = 0; currentFloorIndex < autofloors.Count; currentFloorIndex++) {
-							go = autofloors[currentFloorIndex] as GameObject;
+							floor = autofloors[currentFloorIndex] as GameObject;
 							intersectNum = 0;
 						for (var currentCheckFloorIndex = 0; currentCheckFloorIndex < autofloors.Count; currentCheckFloorIndex++) {
 
-							go2 = autofloors[currentCheckFloorIndex] as GameObject;
+							otherFloor = autofloors[currentCheckFloorIndex] as GameObject;
 							
 							
-							var am = ((go.transform.GetChild(0).GetComponent(typeof(MeshFilter)) as MeshFilter).mesh.vertices).Length;
-							var am2 = ((go2.transform.GetChild(0).GetComponent(typeof(MeshFilter)) as MeshFilter).mesh.vertices).Length;
+							var vertexCount = ((floor.transform.GetChild(0).GetComponent(typeof(MeshFilter)) as MeshFilter).mesh.vertices).Length;
+							var otherVertexCount = ((otherFloor.transform.GetChild(0).GetComponent(typeof(MeshFilter)) as MeshFilter).mesh.vertices).Length;
 							
 							
 						if(currentFloorIndex != currentCheckFloorIndex){
 						
 						
 							
-							if(go.collider.bounds.Intersects(go2.collider.bounds) && (am > am2)){
+							if(floor.collider.bounds.Intersects(otherFloor.collider.bounds) && (vertexCount > otherVertexCount)){
 
 								if(!(
-									go2.collider.bounds.size.x + go2.collider.bounds.size.y + go2.collider.bounds.size.z > 
-									go.collider.bounds.size.x + go.collider.bounds.size.y + go.collider.bounds.size.z
+									otherFloor.collider.bounds.size.x + otherFloor.collider.bounds.size.y + otherFloor.collider.bounds.size.z > 
+									floor.collider.bounds.size.x + floor.collider.bounds.size.y + floor.collider.bounds.size.z
 									)
 								){
 								intersectNum ++;
@@ -811,7 +805,7 @@ public partial class Main_Interface : MonoBehaviour {
 							settings.squaresArr.RemoveAt(currentFloorIndex);
 							
 							currentFloorIndex--;
-							Destroy(go);
+							Destroy(floor);
 						}
 					}
 					
@@ -823,22 +817,22 @@ public partial class Main_Interface : MonoBehaviour {
 			// Every kept floor's scale is set back to (1,1,1) one axis at a time.
 			for (int m = 0; m < autofloors.Count; m++) {
 							
-							go = autofloors[m] as GameObject;
+							floor = autofloors[m] as GameObject;
 							
 							{
-								var tmpScaleVector = go.transform.localScale;
+								var tmpScaleVector = floor.transform.localScale;
 								tmpScaleVector.x = 1;
-								go.transform.localScale = tmpScaleVector;
+								floor.transform.localScale = tmpScaleVector;
 							}
 							{
-								var tmpScaleVector = go.transform.localScale;
+								var tmpScaleVector = floor.transform.localScale;
 								tmpScaleVector.y = 1;
-								go.transform.localScale = tmpScaleVector;
+								floor.transform.localScale = tmpScaleVector;
 							}
 							{
-								var tmpScaleVector = go.transform.localScale;
+								var tmpScaleVector = floor.transform.localScale;
 								tmpScaleVector.z = 1;
-								go.transform.localScale = tmpScaleVector;
+								floor.transform.localScale = tmpScaleVector;
 							}
 							
 					}
@@ -882,11 +876,11 @@ public partial class Main_Interface : MonoBehaviour {
 	
 	public virtual  Rect  calculatePlanBounds (){
 		
-		// max starts very large and takes the smallest coordinates, while min takes the largest.
+		// min starts very large and takes the smallest coordinates, while max takes the largest.
 		// Only line start points are included. With no lines the result is built from the initial
 		// extremes.
-		var max = new Vector2(99999999, 99999999);
-		var min = new Vector2(-99999999, -99999999);
+		var min = new Vector2(99999999, 99999999);
+		var max = new Vector2(-99999999, -99999999);
 		
 		
 		
@@ -894,23 +888,23 @@ public partial class Main_Interface : MonoBehaviour {
 			var  cur = (Rect)settings.linesArray[i];
 			var x = (cur.left + lines_offsetX) * lines_sizeX;
 			var y = (cur.top + lines_offsetY) * lines_sizeY;
-			if(x < max.x){
-				max.x = x;
-			}
-			if(y < max.y){
-				max.y = y;
-			}
-			
-			
-			if(x > min.x){
+			if(x < min.x){
 				min.x = x;
 			}
-			if(y > min.y){
+			if(y < min.y){
 				min.y = y;
+			}
+			
+			
+			if(x > max.x){
+				max.x = x;
+			}
+			if(y > max.y){
+				max.y = y;
 			}
 		}
 		
-		return new Rect(max.x, max.y, min.x - max.x, min.y -max.y);
+		return new Rect(min.x, min.y, max.x - min.x, max.y -min.y);
 		
 	
 	}
@@ -943,15 +937,15 @@ public partial class Main_Interface : MonoBehaviour {
 		
 		foreach (GameObject go in GameObject.FindGameObjectsWithTag("walls")) {
 			// Slots are filled from the wall's children in order, one object_properties per child.
-			var wp = new object[4];
+			var wallProperties = new object[4];
 			var j = 0;
-			foreach (Transform c in go.transform){
+			foreach (Transform child in go.transform){
 				if(j < 4){
-					wp[j] = (c.GetComponent("object_properties") as object_properties);
+					wallProperties[j] = (child.GetComponent("object_properties") as object_properties);
 				}
 				j ++;
 			}
-			settings.wallsPropertiesArray.Add(wp);
+			settings.wallsPropertiesArray.Add(wallProperties);
 		}
 		
 	}
