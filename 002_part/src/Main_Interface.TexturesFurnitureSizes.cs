@@ -8,25 +8,25 @@ public partial class Main_Interface : MonoBehaviour
     public virtual void restoreWallsTextures()
     {
         int i = 0;
-        GameObject[] walls4fro = GameObject.FindGameObjectsWithTag("walls");
-        for (int wi = 0; wi < walls4fro.Length; wi++)
+        GameObject[] wallObjects = GameObject.FindGameObjectsWithTag("walls");
+        for (int wi = 0; wi < wallObjects.Length; wi++)
         {
-            GameObject wall = walls4fro[wi];
-            int pr = 0;
-            foreach (Transform wall4ran in wall.transform)
+            GameObject wall = wallObjects[wi];
+            int childIndex = 0;
+            foreach (Transform child in wall.transform)
             {
-                GameObject oo28 = wall4ran.gameObject;
-                object_properties obprop = (object_properties)oo28.GetComponent("object_properties");
+                GameObject childObject = child.gameObject;
+                object_properties obprop = (object_properties)childObject.GetComponent("object_properties");
                 // Saved wall data is matched to walls by position in the FindGameObjectsWithTag
                 // result, so restore depends on walls being found in the same order as when saved.
                 if (i < settings.wallsPropertiesArray.Count)
                 {
-                    object[] arrarr = (object[])settings.wallsPropertiesArray[i];
+                    object[] savedProperties = (object[])settings.wallsPropertiesArray[i];
                     // Only the first four children of each wall are restored, matching the four
                     // entries stored per wall.
-                    if (pr < 4)
+                    if (childIndex < 4)
                     {
-                        object_properties loaded = arrarr[pr] as object_properties;
+                        object_properties loaded = savedProperties[childIndex] as object_properties;
                         obprop.object_asset_path = loaded.object_asset_path;
                         obprop.previous_standard_textures = loaded.previous_standard_textures;
                         obprop.nonstandard_texture_used_now = loaded.nonstandard_texture_used_now;
@@ -39,10 +39,10 @@ public partial class Main_Interface : MonoBehaviour
                         obprop.object_texture = loaded.object_texture;
                         obprop.collider_size_x = loaded.collider_size_x;
                         obprop.collider_size_z = loaded.collider_size_z;
-                        redrawWallsTextures(oo28, obprop);
+                        redrawWallsTextures(childObject, obprop);
                     }
                 }
-                pr++;
+                childIndex++;
             }
             i++;
         }
@@ -77,7 +77,6 @@ public partial class Main_Interface : MonoBehaviour
     }
     public virtual GameObject addFurniture(int index, string asset_name)
     {
-        bool invoke = true;
 		string categoryFolder = "shkafi";
 		if(current_furniture_icons_category_text != null)categoryFolder = current_furniture_icons_category_text;
 		
@@ -115,8 +114,8 @@ public partial class Main_Interface : MonoBehaviour
                     // exists during the rest of this loop.
                     Destroy(t.gameObject);
                     newobject.AddComponent<BoxCollider>();
-                    BoxCollider xxx = newobject.GetComponent(typeof(BoxCollider)) as BoxCollider;
-                    xxx.size = new Vector3(float.Parse(collider_size_scale[1].Replace(char.Parse("_"), char.Parse("."))), float.Parse(collider_size_scale[2].Replace(char.Parse("_"), char.Parse("."))), float.Parse(collider_size_scale[3].Replace(char.Parse("_"), char.Parse("."))));
+                    BoxCollider addedCollider = newobject.GetComponent(typeof(BoxCollider)) as BoxCollider;
+                    addedCollider.size = new Vector3(float.Parse(collider_size_scale[1].Replace(char.Parse("_"), char.Parse("."))), float.Parse(collider_size_scale[2].Replace(char.Parse("_"), char.Parse("."))), float.Parse(collider_size_scale[3].Replace(char.Parse("_"), char.Parse("."))));
                 }
             }  
         }
@@ -150,8 +149,8 @@ public partial class Main_Interface : MonoBehaviour
             // For an asset path such as "folder/s12", this takes the text before and including the
             // first "/" plus "t" and the text after the last "s", giving "folder/t12"; a folder
             // name containing "s" after the slash would shift the split.
-            int lastln = asset_name.LastIndexOf("s") + 1;
-			op.top_image = Resources.Load(asset_name.Substring(0, asset_name.IndexOf("/") + 1) + "t" + asset_name.Substring(lastln, asset_name.Length - lastln)) as Texture2D;	
+            int numberStart = asset_name.LastIndexOf("s") + 1;
+			op.top_image = Resources.Load(asset_name.Substring(0, asset_name.IndexOf("/") + 1) + "t" + asset_name.Substring(numberStart, asset_name.Length - numberStart)) as Texture2D;	
 		}
         
         // Instantiated prefabs may lack any collider; the catch leaves collider sizes at their
@@ -179,31 +178,31 @@ public partial class Main_Interface : MonoBehaviour
             playSound(1);
             commonVars.placeOfLastCreatedObject = newobject.transform.position;
 
-            bool bb = false;
-            foreach (GameObject g3ob in GameObject.FindGameObjectsWithTag("createdObjects"))
+            bool overlaps = false;
+            foreach (GameObject other in GameObject.FindGameObjectsWithTag("createdObjects"))
             {
                 // The new object is itself tagged createdObjects, so it must be excluded or it
                 // would always intersect its own bounds.
-                if (newobject.collider.bounds.Intersects(g3ob.collider.bounds) && newobject != g3ob)
+                if (newobject.collider.bounds.Intersects(other.collider.bounds) && newobject != other)
                 {
-                    bb = true;
+                    overlaps = true;
                 }
             }
-            if (bb)
+            if (overlaps)
             {
-                // invoke is always true, so this loops while an overlap remains, stepping 0.2
-                // along z each pass; it only ends once a free spot is found.
-                while (bb == invoke)
+                // This loops while an overlap remains, stepping 0.2 along z each pass; it only
+                // ends once a free spot is found.
+                while (overlaps)
                 {
                     Vector3 new_position = newobject.transform.position;
                     new_position.z += 0.2f;
                     newobject.transform.position = new_position;
-                    bb = false;
-                    foreach (GameObject g2ob in GameObject.FindGameObjectsWithTag("createdObjects"))
+                    overlaps = false;
+                    foreach (GameObject other in GameObject.FindGameObjectsWithTag("createdObjects"))
                     {
-                        if (newobject.collider.bounds.Intersects(g2ob.collider.bounds) && newobject != g2ob)
+                        if (newobject.collider.bounds.Intersects(other.collider.bounds) && newobject != other)
                         {
-                            bb = true;
+                            overlaps = true;
                         }
                     }
 
@@ -217,25 +216,25 @@ public partial class Main_Interface : MonoBehaviour
     //change furniture category
     public virtual void changeFurnitureCategory(int category, Texture2D[] furniture_icons_array)
     {
-		UnityEngine.Object Load28;
+		UnityEngine.Object icon;
         string[] names = new string[] { "shkafi", "tumbochki", "krovati", "stoli", "kresla", "stul", "vannaya", "svetilniki", "tehnika", "dveri", "okna", "rozetki", "kitchen" };
         current_furniture_icons_category = category;
         // category is 1-based; 0 or values above 13 throw IndexOutOfRange.
         current_furniture_icons_category_text = names[category - 1];
-        UnityScript.Lang.Array arr = new UnityScript.Lang.Array();
-        int ik = 0;
+        UnityScript.Lang.Array icons = new UnityScript.Lang.Array();
+        int iconNumber = 0;
         // Icons are numbered from 0 with no gaps; loading stops at the first missing number.
         while(true)
         {
             try
             {            
-                Load28 = Resources.Load(names[category - 1] + "/" + ik) as Texture2D;
-                if (Load28 != null)arr.Add(Load28);
+                icon = Resources.Load(names[category - 1] + "/" + iconNumber) as Texture2D;
+                if (icon != null)icons.Add(icon);
                 else
                 {
                     break;
                 }
-                ik++;
+                iconNumber++;
             }
             catch (System.Exception ie)
             {
@@ -244,28 +243,28 @@ public partial class Main_Interface : MonoBehaviour
             }
         }
         
-        icongrid_furniture_grid_icons = arr.ToBuiltin(typeof(Texture2D)) as Texture2D[];
+        icongrid_furniture_grid_icons = icons.ToBuiltin(typeof(Texture2D)) as Texture2D[];
     }
 	
 	//load textures
 	public virtual void loadTextures()
 	{
-		UnityEngine.Object Load28;
-		UnityScript.Lang.Array arr = new UnityScript.Lang.Array();
+		UnityEngine.Object pattern;
+		UnityScript.Lang.Array patterns = new UnityScript.Lang.Array();
 		// Pattern icons start at 1, so slot 0 of the result is the first pattern, not a reserved
 		// camera or file entry.
-		int ik = 1;
+		int patternNumber = 1;
 		while (true)
 		{
 			try
 			{            
-				Load28 = Resources.Load("patterns/" + ik) as Texture2D;
-				if (Load28 != null)arr.Add(Load28);
+				pattern = Resources.Load("patterns/" + patternNumber) as Texture2D;
+				if (pattern != null)patterns.Add(pattern);
 				else
 				{
 					break;
 				}
-				ik++;
+				patternNumber++;
 			}
 			catch (System.Exception ie)
 			{
@@ -273,7 +272,7 @@ public partial class Main_Interface : MonoBehaviour
 				break;
 			}
 		}
-		icongrid_textures_grid_icons  = arr.ToBuiltin(typeof(Texture2D)) as Texture2D[];
+		icongrid_textures_grid_icons  = patterns.ToBuiltin(typeof(Texture2D)) as Texture2D[];
 	}
 	
     //set standard texture
@@ -318,10 +317,10 @@ public partial class Main_Interface : MonoBehaviour
                 {
                     if (child2.gameObject.name != "3d_selection_cube")
                     {
-                        object_properties ch2 = (object_properties)child2.gameObject.GetComponent("object_properties");
-                        ch2.texture_from_disk_path = string.Empty;
-                        ch2.nonstandard_texture_used_now = false;
-                        ch2.nonstandard_texture_number = -1;
+                        object_properties childProperties = (object_properties)child2.gameObject.GetComponent("object_properties");
+                        childProperties.texture_from_disk_path = string.Empty;
+                        childProperties.nonstandard_texture_used_now = false;
+                        childProperties.nonstandard_texture_number = -1;
                     }
                 }
             }
@@ -379,17 +378,17 @@ public partial class Main_Interface : MonoBehaviour
     }
 
     //загрузка текстуриз файла
-    public virtual IEnumerator setFileTextureToObject(string path, GameObject obb)
+    public virtual IEnumerator setFileTextureToObject(string path, GameObject target)
     {
         Debug.Log("setFileTextureToObject");
         // A picker returns "cancel" when the user backs out, so that path is ignored.
         if (path != null && path != string.Empty && path != string.Empty && !(path.ToLower() == "cancel"))
         {
-            object_properties op = (object_properties)obb.GetComponent("object_properties");
+            object_properties op = (object_properties)target.GetComponent("object_properties");
             if (op.previous_standard_textures == null)
             {
                 op.previous_standard_textures = new UnityScript.Lang.Array();
-                foreach (Transform child in obb.transform)
+                foreach (Transform child in target.transform)
                 {
                     try
                     {
@@ -421,26 +420,26 @@ public partial class Main_Interface : MonoBehaviour
 
             // Copies pixels into a new texture so it can be resized and kept independent of the
             // WWW object.
-            Texture2D wwwtex = www.texture;
-            Texture2D newtex = new Texture2D(wwwtex.width, wwwtex.height);
+            Texture2D downloaded = www.texture;
+            Texture2D newtex = new Texture2D(downloaded.width, downloaded.height);
             newtex.name = path;
-            newtex.SetPixels(wwwtex.GetPixels());
+            newtex.SetPixels(downloaded.GetPixels());
             newtex.Apply();
-            Destroy(wwwtex);
+            Destroy(downloaded);
             www.Dispose();
 
             // Keeps textures at most 256 pixels on a side to bound memory.
             if (newtex.width > 256 || newtex.height > 256) imgEdit.resize(newtex, 256, 256, true, true);
             // если необходимо ужать картинку до 256пкс. Не делать этого было-бы верхом безответственности.
 
-            createPrimitivesClass.texturizeObject(obb, newtex);
+            createPrimitivesClass.texturizeObject(target, newtex);
             op.object_texture = newtex;
             // Each loaded file is also added to the custom texture grid for reuse.
             icongrid_textures_grid_custom_icons = (Texture2D[])CommonUtils.pushToBuiltinArray(icongrid_textures_grid_custom_icons, newtex);
         }
     }
     //Функция для просмотра картинок. Снабжена окончанием. Необходимо дождаться загрузки  - yield return StartCoroutine_Auto(loadImageYield(путь, Текстура2D));
-    public virtual IEnumerator loadImageYield(string url, Texture2D texxx)
+    public virtual IEnumerator loadImageYield(string url, Texture2D target)
     {
         if (Application.platform == RuntimePlatform.Android)
         {
@@ -460,11 +459,11 @@ public partial class Main_Interface : MonoBehaviour
         yield return www;
         Debug.Log("www:" + www.error);
 
-        // texxx is a by-value parameter, so the image is copied into the caller's texture.
+        // target is a by-value parameter, so the image is copied into the caller's texture.
         Texture2D loaded = www.texture;
-        texxx.Resize(loaded.width, loaded.height);
-        texxx.SetPixels(loaded.GetPixels());
-        texxx.Apply();
+        target.Resize(loaded.width, loaded.height);
+        target.SetPixels(loaded.GetPixels());
+        target.Apply();
         Destroy(loaded);
         www.Dispose();
     }
@@ -554,9 +553,9 @@ public partial class Main_Interface : MonoBehaviour
     {
         try
         {
-            object_properties oj = (object_properties)commonVars.temp_changing_object.GetComponent("object_properties");
-            float tilingW = oj.tiling_slider_w;
-            float tilingH = oj.tiling_slider_h;
+            object_properties properties = (object_properties)commonVars.temp_changing_object.GetComponent("object_properties");
+            float tilingW = properties.tiling_slider_w;
+            float tilingH = properties.tiling_slider_h;
             creagui_sv_cur_texture_tiling_slider_w = tilingW;
             creagui_sv_cur_texture_tiling_slider_h = tilingH;
             creagui_sv_cur_texture_tiling_slider_w_c93990 = tilingW;
@@ -581,12 +580,12 @@ public partial class Main_Interface : MonoBehaviour
         GameObject go = addFurniture(-1, what);
         if (newName__be_accurate_with_it != null)
         {
-            string[] name_compoonents = newName__be_accurate_with_it.Split(char.Parse("|"));
+            string[] name_components = newName__be_accurate_with_it.Split(char.Parse("|"));
             // The name layout "prefix|x|y|z|" gives real sizes; dividing by 0.02 converts them to
             // the slider units, so 0.5 becomes 25.
-            commonVars.create_sizing_box_temp_l = float.Parse(name_compoonents[1]) / 0.02f;
-            commonVars.create_sizing_box_temp_h = float.Parse(name_compoonents[2]) / 0.02f;
-            commonVars.create_sizing_box_temp_w = float.Parse(name_compoonents[3]) / 0.02f;
+            commonVars.create_sizing_box_temp_l = float.Parse(name_components[1]) / 0.02f;
+            commonVars.create_sizing_box_temp_h = float.Parse(name_components[2]) / 0.02f;
+            commonVars.create_sizing_box_temp_w = float.Parse(name_components[3]) / 0.02f;
         }
         if (what == "1cm_Cube")
         {
@@ -596,10 +595,9 @@ public partial class Main_Interface : MonoBehaviour
         }
         else createPrimitivesClass.changeObjectScelation(go.transform.GetChild(0).gameObject, commonVars.create_sizing_box_temp_l, commonVars.create_sizing_box_temp_h, commonVars.create_sizing_box_temp_w);
         // Raises the object by half its height after scaling so it stays on the floor.
-        float xx = go.transform.position.y + go.GetComponent<Collider>().bounds.size.y / 2;
-        Vector3 newp = go.transform.position;
-        newp.y = xx;
-        go.transform.position = newp;
+        Vector3 newPosition = go.transform.position;
+        newPosition.y = go.transform.position.y + go.GetComponent<Collider>().bounds.size.y / 2;
+        go.transform.position = newPosition;
         if (newName__be_accurate_with_it == null)
         {
             if (go.GetComponent<Collider>() != null)
@@ -619,23 +617,23 @@ public partial class Main_Interface : MonoBehaviour
         op.collider_size_z = go.GetComponent<Collider>().bounds.size.z;
         return go;
     }
-    public virtual void change_create_sizing_box_temp_l(float n)
+    public virtual void change_create_sizing_box_temp_l(float size)
     {
-        commonVars.create_sizing_box_temp_l = n;
+        commonVars.create_sizing_box_temp_l = size;
     }
-    public virtual void change_create_sizing_box_temp_w(float n)
+    public virtual void change_create_sizing_box_temp_w(float size)
     {
-        commonVars.create_sizing_box_temp_w = n;
+        commonVars.create_sizing_box_temp_w = size;
     }
-    public virtual void change_create_sizing_box_temp_h(float n)
+    public virtual void change_create_sizing_box_temp_h(float size)
     {
-        commonVars.create_sizing_box_temp_h = n;
+        commonVars.create_sizing_box_temp_h = size;
     }
-    public virtual void change_create_sizing_box_temp_all(float n)
+    public virtual void change_create_sizing_box_temp_all(float size)
     {
-        commonVars.create_sizing_box_temp_l = n;
-        commonVars.create_sizing_box_temp_w = n;
-        commonVars.create_sizing_box_temp_h = n;
+        commonVars.create_sizing_box_temp_l = size;
+        commonVars.create_sizing_box_temp_w = size;
+        commonVars.create_sizing_box_temp_h = size;
     }
 
     //rect diagonal
@@ -644,10 +642,10 @@ public partial class Main_Interface : MonoBehaviour
         return Mathf.Sqrt(Mathf.Pow(Mathf.Abs(r.x - r.width), 2f) + Mathf.Pow(Mathf.Abs(r.y - r.height), 2f));
     }  
     //abs val
-    public virtual int module(int num)
+    public virtual int module(int value)
     {
         // Returns the absolute value; int.MinValue stays negative because its negation overflows.
-        return num <= 0 ? num * -1 : num;
+        return value <= 0 ? value * -1 : value;
     }
     //walk mode on-off
     public virtual void walkMode()
@@ -657,7 +655,7 @@ public partial class Main_Interface : MonoBehaviour
         if (commonVars.mode2d) toggle_2D_3D_mode();
         if (commonVars.walkmode == false)
         {
-            Vector3 posic = commonVars.full_cam_group.transform.position;
+            Vector3 camGroupPosition = commonVars.full_cam_group.transform.position;
             maincamera.active = false;
             if (commonVars.mobile)
             {
@@ -673,14 +671,12 @@ public partial class Main_Interface : MonoBehaviour
                 
                 fpsPC = (GameObject)Instantiate(Resources.Load("FPS_controller/fps pc controller"));
                 
-                float new_pos = posic.x;
-                Vector3 pos2 = fpsPC.transform.position;
-                pos2.x = new_pos;
-                fpsPC.transform.position = pos2;
-                new_pos = posic.z;
-                pos2 = fpsPC.transform.position;
-                pos2.z = new_pos;
-                fpsPC.transform.position = pos2;
+                Vector3 fpsPosition = fpsPC.transform.position;
+                fpsPosition.x = camGroupPosition.x;
+                fpsPC.transform.position = fpsPosition;
+                fpsPosition = fpsPC.transform.position;
+                fpsPosition.z = camGroupPosition.z;
+                fpsPC.transform.position = fpsPosition;
                 // Moves the controller along x in steps of -0.2 until it no longer overlaps placed
                 // furniture.
                 CommonUtils.moveGameObjectOutOfIntersectObjects(fpsPC, "createdObjects", "x", -0.2f);
