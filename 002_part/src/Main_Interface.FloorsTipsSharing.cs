@@ -11,20 +11,20 @@ public partial class Main_Interface : MonoBehaviour{
 		GameObject walls_parent = GameObject.Find("walls");
 		int childs_count = walls_parent.transform.childCount;
 		ArrayList rooms_array = new ArrayList();
-		for(int ir1 = 0;ir1 < childs_count;ir1++){
-			GameObject cur_wall = walls_parent.transform.GetChild(ir1).gameObject;
-			for(int ir2 = 0;ir2 < childs_count;ir2++){
-				GameObject cur_wall2 = walls_parent.transform.GetChild(ir2).gameObject;
+		for(int wallIndex = 0;wallIndex < childs_count;wallIndex++){
+			GameObject cur_wall = walls_parent.transform.GetChild(wallIndex).gameObject;
+			for(int otherWallIndex = 0;otherWallIndex < childs_count;otherWallIndex++){
+				GameObject cur_wall2 = walls_parent.transform.GetChild(otherWallIndex).gameObject;
 				if ( cur_wall.transform.position.x == cur_wall2.transform.position.x || cur_wall.transform.position.z == cur_wall2.transform.position.z ) {
 					if( cur_wall.transform.localScale == cur_wall2.transform.localScale )
-						if(ir1 != ir2)
+						if(wallIndex != otherWallIndex)
 							Debug.Log (cur_wall.name+" "+cur_wall2.name);
 				}
 			}
 		}
 		Debug.Log ("rooms_array count:" + rooms_array.Count + " rooms_array: " + rooms_array);
-		for(int ir23 = 0;ir23 < rooms_array.Count;ir23++){
-			Rect room = (Rect) rooms_array[ir23];
+		for(int roomIndex = 0;roomIndex < rooms_array.Count;roomIndex++){
+			Rect room = (Rect) rooms_array[roomIndex];
 			Debug.Log ("r: " + room + "   r.size: " + room.size);
 			Debug.DrawLine (new Vector3(room.x, room.y, 5), new Vector3(room.width, room.height, 5), Color.yellow);
 		}
@@ -98,10 +98,10 @@ public partial class Main_Interface : MonoBehaviour{
 	/// Called by the crop dialog with the chosen rectangle. The cropped result replaces lastCropTex
 	/// before it is applied to the object.
 	/// </summary>
-	public virtual void endCropTexture(Rect nr){
-		Debug.Log ("nr:"+nr);
+	public virtual void endCropTexture(Rect cropRect){
+		Debug.Log ("nr:"+cropRect);
 		Debug.Log ("lastCropTex:"+lastCropTex.width + "x" + lastCropTex.height);
-		lastCropTex = imgEdit.CropTexture(lastCropTex, nr, false);
+		lastCropTex = imgEdit.CropTexture(lastCropTex, cropRect, false);
 		Debug.Log ("lastCropTex:"+lastCropTex.width + "x" + lastCropTex.height);
 		createPrimitivesClass.texturizeObject(commonVars.temp_changing_object, lastCropTex);
 		finalizeCroppedTexture(lastCropTex);
@@ -115,7 +115,7 @@ public partial class Main_Interface : MonoBehaviour{
 	/// Starts a new floor outline at the clicked point; later points come through
 	/// createFloor_addVertices, and finish_floor turns the outline into a finished floor object.
 	/// </summary>
-	public virtual void createFloor(Vector3 v3){
+	public virtual void createFloor(Vector3 point){
 		// The triangle list must be reset here because it is a field and createFloor_addVertices
 		// keeps appending to it across calls.
 		tris = new int[0];
@@ -131,22 +131,22 @@ public partial class Main_Interface : MonoBehaviour{
 		this.pointIndex = 0;
 		this.currentFloor = newFloor;
 		this.create_floor_base = true;
-		this.createFloor_addVertices(v3);
+		this.createFloor_addVertices(point);
 	}
 	/// <summary>
 	/// Adds one outline point and rebuilds the mesh as a fan around vertex 0. With points 0..4, the
 	/// fan triangles are (0,2,3) and (0,3,4).
 	/// </summary>
-	public virtual void createFloor_addVertices(Vector3 v3){
+	public virtual void createFloor_addVertices(Vector3 point){
 		floor_mesh = ((MeshFilter)currentFloor.GetComponent(typeof(MeshFilter))).mesh;
-		Vector3[] verticles = floor_mesh.vertices;
+		Vector3[] vertices = floor_mesh.vertices;
 		Vector3[] normals = floor_mesh.normals;
 		Vector2[] uv 	= floor_mesh.uv;
-		verticles = (Vector3[])CommonUtils.pushToBuiltinArray(verticles, v3);
+		vertices = (Vector3[])CommonUtils.pushToBuiltinArray(vertices, point);
 		normals = (Vector3[])CommonUtils.pushToBuiltinArray(normals, Vector3.up);
 		// UV comes from world x and z, so the texture tiles by distance instead of stretching to
 		// fit the outline.
-		uv = (Vector2[])CommonUtils.pushToBuiltinArray(uv, new Vector2(verticles[(verticles.Length-1)].x, verticles[(verticles.Length-1)].z));
+		uv = (Vector2[])CommonUtils.pushToBuiltinArray(uv, new Vector2(vertices[(vertices.Length-1)].x, vertices[(vertices.Length-1)].z));
 		// The first three points (index 0, 1, 2) are pushed as bare indices, so they form the
 		// first triangle. Every later point adds a triangle of 0, the previous point and itself.
 		// The triangle list therefore stays a multiple of three only once at least three points
@@ -161,7 +161,7 @@ public partial class Main_Interface : MonoBehaviour{
 		// pointIndex must be increased only after the triangle indices are built, because those
 		// indices point to the vertex just added.
 		this.pointIndex++;
-		floor_mesh.vertices  = verticles;
+		floor_mesh.vertices  = vertices;
 		floor_mesh.normals   = normals;
 		floor_mesh.uv 		  = uv;
 		// Vertices are assigned before triangles, so every index in tris refers to a vertex that
@@ -234,11 +234,11 @@ public partial class Main_Interface : MonoBehaviour{
 			(currentFloor_go_parent.GetComponent(typeof(MeshCollider)) as MeshCollider).sharedMesh = floor_mesh;
 			currentFloor_go_parent.tag = "floor";
 			currentFloor_go_parent.AddComponent<object_properties>();
-			object_properties c = currentFloor_go_parent.GetComponent("object_properties") as object_properties;
-			c.object_color = Color.white;
-			c.nonstandard_texture_number = -1;
-			c.collider_size_x = currentFloor_go_parent.GetComponent<Collider>().bounds.size.x;
-			c.collider_size_z = currentFloor_go_parent.GetComponent<Collider>().bounds.size.z;
+			object_properties properties = currentFloor_go_parent.GetComponent("object_properties") as object_properties;
+			properties.object_color = Color.white;
+			properties.nonstandard_texture_number = -1;
+			properties.collider_size_x = currentFloor_go_parent.GetComponent<Collider>().bounds.size.x;
+			properties.collider_size_z = currentFloor_go_parent.GetComponent<Collider>().bounds.size.z;
 			createPrimitivesClass.colorizeObject(currentFloor_go_parent, ColorUtils.hexToRGB("#e8c67e"));
 
 		}catch(System.Exception){ print("No floor! (finishing) 2");}
@@ -297,17 +297,14 @@ public partial class Main_Interface : MonoBehaviour{
 			((MeshFilter)go.GetComponent(typeof(MeshFilter))).mesh.vertices = vertices;
 			((MeshFilter)go.GetComponent(typeof(MeshFilter))).mesh.RecalculateBounds();
 			((MeshFilter)go.GetComponent(typeof(MeshFilter))).mesh.RecalculateNormals();
-			float px = go.transform.position.x + center.x;
 			Vector3 posX = go.transform.position;
-			posX.x = px;
+			posX.x = go.transform.position.x + center.x;
 			go.transform.position = posX;
-			float py = go.transform.position.y + center.y;
 			Vector3 posY = go.transform.position;
-			posY.y = py;
+			posY.y = go.transform.position.y + center.y;
 			go.transform.position = posY;
-			float pz = go.transform.position.z + center.z;
 			Vector3 posZ = go.transform.position;
-			posZ.z = pz;
+			posZ.z = go.transform.position.z + center.z;
 			go.transform.position = posZ;
 		}catch(System.Exception){print("No floor!");}
 	}
@@ -320,13 +317,13 @@ public partial class Main_Interface : MonoBehaviour{
 	}
 
 	public virtual void createHelperPlane(Vector3 pos){
-		GameObject platformou = GameObject.CreatePrimitive(PrimitiveType.Quad);
-		platformou.name = ("helper" + Random.Range(0, 10000));
-		platformou.tag = "helpers";
-		platformou.transform.position = pos;
-		platformou.transform.Rotate(90, 0, 0);
-		platformou.transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
-		platformou.renderer.material = this.floor_helper_material;
+		GameObject helperPlane = GameObject.CreatePrimitive(PrimitiveType.Quad);
+		helperPlane.name = ("helper" + Random.Range(0, 10000));
+		helperPlane.tag = "helpers";
+		helperPlane.transform.position = pos;
+		helperPlane.transform.Rotate(90, 0, 0);
+		helperPlane.transform.localScale = new Vector3(0.6f, 0.6f, 0.6f);
+		helperPlane.renderer.material = this.floor_helper_material;
 		playSound(3);
 	}
 	public virtual void removeHelpers(){
@@ -340,9 +337,8 @@ public partial class Main_Interface : MonoBehaviour{
 	/// <summary>
 	/// Numbers outside 1 to 7 leave the previous clip in place and play it again.
 	/// </summary>
-	public virtual void playSound(int n){
+	public virtual void playSound(int sound_number){
 		AudioSource source = GetComponent<AudioSource>();
-		int sound_number = n;
 		if(sound_number==1){
 			source.clip = pop_sound;
 		}
@@ -381,44 +377,43 @@ public partial class Main_Interface : MonoBehaviour{
 	public virtual void showTip(object tip_name){
 		turn_off_tips_function = new CancelCallback(turnOffTips);
 		if(commonVars.show_tips){
-			object tip_key = tip_name;
-			if(object.Equals(tip_key, "floor")){
+			if(object.Equals(tip_name, "floor")){
 				if(commonVars.floor_tips){
 					tip(Localization.usr_tip_points, floor_tip_img);
 					commonVars.floor_tips = false;
 				}
 			}
-			else if(object.Equals(tip_key, "walk")){
+			else if(object.Equals(tip_name, "walk")){
 				if(commonVars.walk_tips){
 					if(commonVars.mobile)tip(Localization.usr_tip_2joystic); else tip(Localization.usr_tip_awsd);
 					commonVars.walk_tips = false;
 				}
 			}
-			else if(object.Equals(tip_key, "floor freezed")){
+			else if(object.Equals(tip_name, "floor freezed")){
 				// This tip needs both the tip flag and the floor actually being frozen.
 				if(commonVars.floor_tips_freezed)if(commonVars.freezing_of_floor){
 					tip(Localization.usr_tip_floorfrezed);
 					commonVars.floor_tips_freezed = false;
 				}
 			}
-			else if(object.Equals(tip_key, "2d")){
+			else if(object.Equals(tip_name, "2d")){
 				if(commonVars.mode2d_tips){
 					tip(Localization.usr_tip_movefur);
 					okfunc_creagui_tipsDialog = new CancelCallback(ShowTip2d2);
 				}
 			}
-			else if(object.Equals(tip_key, "2d 2")){
+			else if(object.Equals(tip_name, "2d 2")){
 				if(commonVars.mode2d_tips){
 					tip(Localization.usr_tip_snap);
 					commonVars.mode2d_tips = false;
 				}
-			}else if(object.Equals(tip_key, "2d_square_drawing")){
+			}else if(object.Equals(tip_name, "2d_square_drawing")){
 				if(commonVars.square_drawing_tips){
 					tip(Localization.usr_tip_pointsfirst, floor_tip_img);
 					commonVars.square_drawing_tips = false;
 				}
 			}
-			else if(object.Equals(tip_key, "3d")){
+			else if(object.Equals(tip_name, "3d")){
 				
 				if(commonVars.mode3d_tips){
 					okfunc_creagui_tipsDialog = new CancelCallback(ShowTip3d2);
@@ -428,20 +423,20 @@ public partial class Main_Interface : MonoBehaviour{
 						tip(Localization.usr_tip_hello);
 				}
 			}
-			else if(object.Equals(tip_key, "3d 2")){
+			else if(object.Equals(tip_name, "3d 2")){
 				if(commonVars.mode3d_tips){
 					okfunc_creagui_tipsDialog = new CancelCallback(ShowTip3d3);
 					tip(Localization.usr_tip_addbtn);
 				}
 			}
-			else if(object.Equals(tip_key, "3d 3")){
+			else if(object.Equals(tip_name, "3d 3")){
 				if(commonVars.mode3d_tips){
 					okfunc_creagui_tipsDialog = new CancelCallback(ShowTip3d4);
 					
 					tip(Localization.usr_tip_propsbtn);
 				}
 			}
-			else if(object.Equals(tip_key, "3d 4")){
+			else if(object.Equals(tip_name, "3d 4")){
 				if(commonVars.mode3d_tips){
 					tip(Localization.usr_tip_freezebtn);
 					commonVars.mode3d_tips = false;
@@ -504,7 +499,7 @@ public partial class Main_Interface : MonoBehaviour{
 		WebUtility.send_POST_Request_WithoutReturn("http://sharing.example/houseplan/add_sharing_image.php", keys, vals);
 		WebUtility.smartSharing(screenshot_share_service_name, url, Localization.usr_myflatinhp, url);
 	}
-	public virtual void share_screenshot_on_error(string str){
+	public virtual void share_screenshot_on_error(string error){
 		elswitcher_please_wait_wnd = false;
 		alert(Localization.usr_nointernetscreenshot);
 	}
