@@ -36,35 +36,35 @@ public partial class Main_Interface : MonoBehaviour
         {
             if(selected_go.tag == "createdObjects")
             {
-                float tempfloat;
-                Quaternion tempquat;
-                Vector3 tempv3;
+                float newYaw;
+                Quaternion rotation;
+                Vector3 euler;
 
                 // Adding 180 can push y past 360, for example 300 + 180 = 480. Unity stores this
                 // as 120, so repeated use stays within one turn.
-                tempfloat = selected_go.transform.rotation.eulerAngles.y+180;
-                tempquat = selected_go.transform.rotation;
-                tempv3 = tempquat.eulerAngles;
-                tempv3.y = tempfloat;
-                tempquat.eulerAngles = tempv3;
-                selected_go.transform.rotation = tempquat;
+                newYaw = selected_go.transform.rotation.eulerAngles.y+180;
+                rotation = selected_go.transform.rotation;
+                euler = rotation.eulerAngles;
+                euler.y = newYaw;
+                rotation.eulerAngles = euler;
+                selected_go.transform.rotation = rotation;
             }
         }
         else if(item == Localization.usr_rotate90)
         {
             if(selected_go.tag == "createdObjects")
             {
-                float tempfloat;
-                Quaternion tempquat;
-                Vector3 tempv3;
+                float newYaw;
+                Quaternion rotation;
+                Vector3 euler;
 
                 // Four uses of this action bring the object back to its starting heading.
-                tempfloat = selected_go.transform.rotation.eulerAngles.y+90;
-                tempquat = selected_go.transform.rotation;
-                tempv3 = tempquat.eulerAngles;
-                tempv3.y = tempfloat;
-                tempquat.eulerAngles = tempv3;
-                selected_go.transform.rotation = tempquat;
+                newYaw = selected_go.transform.rotation.eulerAngles.y+90;
+                rotation = selected_go.transform.rotation;
+                euler = rotation.eulerAngles;
+                euler.y = newYaw;
+                rotation.eulerAngles = euler;
+                selected_go.transform.rotation = rotation;
             }
         }
         else if(item == Localization.usr_placetocenter)
@@ -77,61 +77,61 @@ public partial class Main_Interface : MonoBehaviour
         }
         else if(item == Localization.usr_placeonsurface)
         {
-            float yy;
+            float oldY;
 
             // The starting height is kept so the catch block can put the object back if anything
             // below throws.
-            yy = commonVars.temp_changing_object.transform.position.y;
+            oldY = commonVars.temp_changing_object.transform.position.y;
 
             try
             {
-                float minlen;
+                float minDistance;
                 GameObject objectForBounds;
 
-                float templen;
-                GameObject[] allOFO;
+                float distance;
+                GameObject[] allObjects;
 
-                float yyy1;
-                float yyy2;
-                float newy;
+                float supportHeight;
+                float objectHeight;
+                float newY;
 
-                Vector3 temp_v3;
+                Vector3 position;
 
                 // With no other "createdObjects" in the scene, objectForBounds stays null and the
                 // bounds read below throws. The catch then restores the old height.
-                minlen = float.PositiveInfinity;
+                minDistance = float.PositiveInfinity;
 
                 objectForBounds = null;
 
-                allOFO = (GameObject[])GameObject.FindObjectsOfType(typeof(GameObject));
+                allObjects = (GameObject[])GameObject.FindObjectsOfType(typeof(GameObject));
 
-                foreach(GameObject ggg in allOFO)
+                foreach(GameObject candidate in allObjects)
                 {
-                    if(ggg.tag == "createdObjects" && ggg != commonVars.temp_changing_object)
+                    if(candidate.tag == "createdObjects" && candidate != commonVars.temp_changing_object)
                     {
                         // This distance uses only x and z, so height plays no part in picking the
                         // supporting object. For example, dx 1 and dz 2 give 3.
-                        templen = Mathf.Abs(commonVars.temp_changing_object.transform.position.x-ggg.transform.position.x)+Mathf.Abs(commonVars.temp_changing_object.transform.position.z-ggg.transform.position.z);
-                        if(templen < minlen)
+                        distance = Mathf.Abs(commonVars.temp_changing_object.transform.position.x-candidate.transform.position.x)+Mathf.Abs(commonVars.temp_changing_object.transform.position.z-candidate.transform.position.z);
+                        if(distance < minDistance)
                         {
-                            minlen = templen;
-                            objectForBounds = ggg;
+                            minDistance = distance;
+                            objectForBounds = candidate;
                         }
                     }
                 }
 
                 // This assumes the supporting object stands on the floor at y = 0, so its full
                 // height is where its top is.
-                yyy1 = objectForBounds.GetComponent<Collider>().bounds.size.y;
-                yyy2 = commonVars.temp_changing_object.GetComponent<Collider>().bounds.size.y;
+                supportHeight = objectForBounds.GetComponent<Collider>().bounds.size.y;
+                objectHeight = commonVars.temp_changing_object.GetComponent<Collider>().bounds.size.y;
 
                 // The moved object's pivot is taken to be its centre, so half its height is added.
                 // For example, a 0.8 table and a 0.3 vase give y = 0.95.
-                newy = yyy1+(yyy2/2);
+                newY = supportHeight+(objectHeight/2);
 
-                temp_v3 = commonVars.temp_changing_object.transform.position;
-                temp_v3.y = newy;
-                commonVars.temp_changing_object.transform.position = temp_v3;
+                position = commonVars.temp_changing_object.transform.position;
+                position.y = newY;
+                commonVars.temp_changing_object.transform.position = position;
             }
             catch(System.Exception)
             {
@@ -139,13 +139,11 @@ public partial class Main_Interface : MonoBehaviour
                 // missing collider, land here too.
                 if(commonVars.temp_changing_object != null)
                 {
-                    float yyyy;
-                    Vector3 temp_v3;
+                    Vector3 position;
 
-                    yyyy = yy;
-                    temp_v3 = commonVars.temp_changing_object.transform.position;
-                    temp_v3.y = yyyy;
-                    commonVars.temp_changing_object.transform.position = temp_v3;
+                    position = commonVars.temp_changing_object.transform.position;
+                    position.y = oldY;
+                    commonVars.temp_changing_object.transform.position = position;
                 }
             }
         }
@@ -174,18 +172,18 @@ public partial class Main_Interface : MonoBehaviour
             // repeats.
             if(commonVars.selectedObjects.Count > 0)
             {
-                object tempgo;
+                object firstSelected;
 
-                tempgo = commonVars.selectedObjects[0];
+                firstSelected = commonVars.selectedObjects[0];
 
                 selectLastObject();
 
-                if(RuntimeServices.EqualityOperator(tempgo,commonVars.selectedObjects[0]))
+                if(RuntimeServices.EqualityOperator(firstSelected,commonVars.selectedObjects[0]))
                 {
                     selectLastObject();
                 }
 
-                if(RuntimeServices.EqualityOperator(tempgo,commonVars.selectedObjects[0]))
+                if(RuntimeServices.EqualityOperator(firstSelected,commonVars.selectedObjects[0]))
                 {
                     selectLastObject();
                 }
@@ -197,110 +195,110 @@ public partial class Main_Interface : MonoBehaviour
         }
         else if(item == Localization.usr_surroundwithchairs)
         {
-            GameObject pr;
+            GameObject chair;
             // Three chairs are placed around the table's position: one on +x, one on +z and one
             // diagonal on -x/-z. Each gets a small random offset and turn.
-            pr = addFurniture(-1,"stul/s0");
+            chair = addFurniture(-1,"stul/s0");
             {
-                float tempfloat = selected_go.transform.position.x;
-                Vector3 temp_v3 = pr.transform.position;
-                temp_v3.x = tempfloat;
-                pr.transform.position = temp_v3;
+                float newX = selected_go.transform.position.x;
+                Vector3 position = chair.transform.position;
+                position.x = newX;
+                chair.transform.position = position;
             }
             {
-                float tempfloat = selected_go.transform.position.z;
-                Vector3 temp_v3 = pr.transform.position;
-                temp_v3.z = tempfloat;
-                pr.transform.position = temp_v3;
+                float newZ = selected_go.transform.position.z;
+                Vector3 position = chair.transform.position;
+                position.z = newZ;
+                chair.transform.position = position;
             }
             {
                 // The float Random.Range includes its upper end, so the offset is 1.6 to 2.0.
-                float tempfloat = pr.transform.position.x+(1.6f+UnityEngine.Random.Range(0,0.4f));
-                Vector3 temp_v3 = pr.transform.position;
-                temp_v3.x = tempfloat;
-                pr.transform.position = temp_v3;
+                float newX = chair.transform.position.x+(1.6f+UnityEngine.Random.Range(0,0.4f));
+                Vector3 position = chair.transform.position;
+                position.x = newX;
+                chair.transform.position = position;
             }
             {
-                float tempfloat = pr.transform.position.z+UnityEngine.Random.Range(0,0.4f);
-                Vector3 temp_v3 = pr.transform.position;
-                temp_v3.z = tempfloat;
-                pr.transform.position = temp_v3;
+                float newZ = chair.transform.position.z+UnityEngine.Random.Range(0,0.4f);
+                Vector3 position = chair.transform.position;
+                position.z = newZ;
+                chair.transform.position = position;
             }
             {
                 // The integer Random.Range leaves out its upper end, so the turn is -90 down to
                 // -99 degrees, facing the chair toward the table.
-                float tempfloat = pr.transform.rotation.eulerAngles.y-(90+UnityEngine.Random.Range(0,10));
-                Quaternion temp_q = pr.transform.rotation;
-                Vector3 temp_v3 = temp_q.eulerAngles;
-                temp_v3.y = tempfloat;
-                temp_q.eulerAngles = temp_v3;
-                pr.transform.rotation = temp_q;
+                float newYaw = chair.transform.rotation.eulerAngles.y-(90+UnityEngine.Random.Range(0,10));
+                Quaternion rotation = chair.transform.rotation;
+                Vector3 euler = rotation.eulerAngles;
+                euler.y = newYaw;
+                rotation.eulerAngles = euler;
+                chair.transform.rotation = rotation;
             }
 
 
-            pr = addFurniture(-1,"stul/s1");
+            chair = addFurniture(-1,"stul/s1");
             {
-                float tempfloat = selected_go.transform.position.x;
-                Vector3 temp_v3 = pr.transform.position;
-                temp_v3.x = tempfloat;
-                pr.transform.position = temp_v3;
+                float newX = selected_go.transform.position.x;
+                Vector3 position = chair.transform.position;
+                position.x = newX;
+                chair.transform.position = position;
             }
             {
-                float tempfloat = selected_go.transform.position.z;
-                Vector3 temp_v3 = pr.transform.position;
-                temp_v3.z = tempfloat;
-                pr.transform.position = temp_v3;
+                float newZ = selected_go.transform.position.z;
+                Vector3 position = chair.transform.position;
+                position.z = newZ;
+                chair.transform.position = position;
             }
             {
                 // The offset is 1.8 to 2.2 along +z, and the chair is turned 180 to 189 degrees.
-                float tempfloat = pr.transform.position.z+(1.8f+UnityEngine.Random.Range(0,0.4f));
-                Vector3 temp_v3 = pr.transform.position;
-                temp_v3.z = tempfloat;
-                pr.transform.position = temp_v3;
+                float newZ = chair.transform.position.z+(1.8f+UnityEngine.Random.Range(0,0.4f));
+                Vector3 position = chair.transform.position;
+                position.z = newZ;
+                chair.transform.position = position;
             }
             {
-                float tempfloat = pr.transform.rotation.eulerAngles.y+(180+UnityEngine.Random.Range(0,10));
-                Quaternion temp_q = pr.transform.rotation;
-                Vector3 temp_v3 = temp_q.eulerAngles;
-                temp_v3.y = tempfloat;
-                temp_q.eulerAngles = temp_v3;
-                pr.transform.rotation = temp_q;
+                float newYaw = chair.transform.rotation.eulerAngles.y+(180+UnityEngine.Random.Range(0,10));
+                Quaternion rotation = chair.transform.rotation;
+                Vector3 euler = rotation.eulerAngles;
+                euler.y = newYaw;
+                rotation.eulerAngles = euler;
+                chair.transform.rotation = rotation;
             }
 
-            pr = addFurniture(-1,"stul/s0");
+            chair = addFurniture(-1,"stul/s0");
             {
-                float tempfloat = selected_go.transform.position.x;
-                Vector3 temp_v3 = pr.transform.position;
-                temp_v3.x = tempfloat;
-                pr.transform.position = temp_v3;
+                float newX = selected_go.transform.position.x;
+                Vector3 position = chair.transform.position;
+                position.x = newX;
+                chair.transform.position = position;
             }
             {
-                float tempfloat = selected_go.transform.position.z;
-                Vector3 temp_v3 = pr.transform.position;
-                temp_v3.z = tempfloat;
-                pr.transform.position = temp_v3;
+                float newZ = selected_go.transform.position.z;
+                Vector3 position = chair.transform.position;
+                position.z = newZ;
+                chair.transform.position = position;
             }
             {
                 // Subtracting (1.3 - r) with r in 0..0.4 moves the chair 0.9 to 1.3 toward -z. The
                 // same holds on x below.
-                float tempfloat = pr.transform.position.z-(1.3f-UnityEngine.Random.Range(0,0.4f));
-                Vector3 temp_v3 = pr.transform.position;
-                temp_v3.z = tempfloat;
-                pr.transform.position = temp_v3;
+                float newZ = chair.transform.position.z-(1.3f-UnityEngine.Random.Range(0,0.4f));
+                Vector3 position = chair.transform.position;
+                position.z = newZ;
+                chair.transform.position = position;
             }
             {
-                float tempfloat = pr.transform.position.x-(1.3f-UnityEngine.Random.Range(0,0.4f));
-                Vector3 temp_v3 = pr.transform.position;
-                temp_v3.x = tempfloat;
-                pr.transform.position = temp_v3;
+                float newX = chair.transform.position.x-(1.3f-UnityEngine.Random.Range(0,0.4f));
+                Vector3 position = chair.transform.position;
+                position.x = newX;
+                chair.transform.position = position;
             }
             {
-                float tempfloat = pr.transform.rotation.eulerAngles.y+(45+UnityEngine.Random.Range(0,10));
-                Quaternion temp_q = pr.transform.rotation;
-                Vector3 temp_v3 = temp_q.eulerAngles;
-                temp_v3.y = tempfloat;
-                temp_q.eulerAngles = temp_v3;
-                pr.transform.rotation = temp_q;
+                float newYaw = chair.transform.rotation.eulerAngles.y+(45+UnityEngine.Random.Range(0,10));
+                Quaternion rotation = chair.transform.rotation;
+                Vector3 euler = rotation.eulerAngles;
+                euler.y = newYaw;
+                rotation.eulerAngles = euler;
+                chair.transform.rotation = rotation;
             }
             // One sound plays for all three chairs.
             playSound(2);
@@ -311,22 +309,22 @@ public partial class Main_Interface : MonoBehaviour
             {
                 // The integer range gives texture indices 56 to 94, never 95.
                 setStandardTextureToObject(UnityEngine.Random.Range(56,95));
-                object_properties wq_op = (object_properties)selected_go.GetComponent("object_properties");
+                object_properties wallProperties = (object_properties)selected_go.GetComponent("object_properties");
                 // The slider values are 100 times the tiling passed below: 200 goes with 2 here,
                 // and 30 goes with 0.3 for floors.
-                wq_op.tiling_slider_w = 200;
-                wq_op.tiling_slider_h = 200;
+                wallProperties.tiling_slider_w = 200;
+                wallProperties.tiling_slider_h = 200;
                 createPrimitivesClass.changeTextureTilingOfObject(selected_go,2,2);
             }
             else if(selected_go.tag == "floor" || selected_go.tag == "autofloor")
             {
-                int[] arr;
+                int[] floorTextures;
                 object_properties op = (object_properties)selected_go.GetComponent("object_properties");
                 op.tiling_slider_w = 30;
                 op.tiling_slider_h = 30;
-                arr = new int[] {5,10,15,9};
+                floorTextures = new int[] {5,10,15,9};
                 // Floors pick only from these four texture indices, with equal chance.
-                setStandardTextureToObject(arr[UnityEngine.Random.Range(0,arr.Length)]);
+                setStandardTextureToObject(floorTextures[UnityEngine.Random.Range(0,floorTextures.Length)]);
                 createPrimitivesClass.changeTextureTilingOfObject(selected_go,0.3f,0.3f);
             }
         }
@@ -371,8 +369,8 @@ public partial class Main_Interface : MonoBehaviour
     /// </summary>
     public virtual void updateFastActionMenu2()
     {
-        ArrayList temparr;
-        temparr = new ArrayList();
+        ArrayList actions;
+        actions = new ArrayList();
 
         if(commonVars.selectedObjects.Count > 0)
         {
@@ -389,24 +387,24 @@ public partial class Main_Interface : MonoBehaviour
             {
                 if(op != null) 
                 {
-                    temparr.Add(Localization.usr_rotate180);
-                    temparr.Add(Localization.usr_rotate90);    
+                    actions.Add(Localization.usr_rotate180);
+                    actions.Add(Localization.usr_rotate90);    
 
                     // "Surround with chairs" is only offered for assets from the "stoli/" path.
-                    if(op.object_asset_path.Contains("stoli/")) temparr.Add(Localization.usr_surroundwithchairs);
+                    if(op.object_asset_path.Contains("stoli/")) actions.Add(Localization.usr_surroundwithchairs);
 
-                    temparr.Add(Localization.usr_rise);
-                    temparr.Add(Localization.usr_sink);
-                    temparr.Add(Localization.usr_placeonsurface);
+                    actions.Add(Localization.usr_rise);
+                    actions.Add(Localization.usr_sink);
+                    actions.Add(Localization.usr_placeonsurface);
                 }
             }
             else if(go.tag == "wallsQuad")
             {
-                temparr.Add(Localization.usr_randtexture);
+                actions.Add(Localization.usr_randtexture);
             }
             else if(go.tag == "floor" || go.tag == "autofloor")
             {
-                temparr.Add(Localization.usr_randtexture);
+                actions.Add(Localization.usr_randtexture);
             }           
             // The object is stored so fastAction still has a target after the selection is
             // cleared.
@@ -414,14 +412,14 @@ public partial class Main_Interface : MonoBehaviour
         }
         else
         {
-            if(commonVars.enable_test_funcs_floorGeneration_and_square_calculating && settings.squaresLabelsTextArr.Count > 0) temparr.Add(Localization.usr_generatefloor);
-            if(elswitcher_element214) temparr.Add("SPLIT SESSION 1.SSZ"); // выводим только если был установлен флаг
+            if(commonVars.enable_test_funcs_floorGeneration_and_square_calculating && settings.squaresLabelsTextArr.Count > 0) actions.Add(Localization.usr_generatefloor);
+            if(elswitcher_element214) actions.Add("SPLIT SESSION 1.SSZ"); // выводим только если был установлен флаг
         }
 
         // "Select previous" comes last and shows whether or not something is selected.
-        if(commonVars.lastSelectedObjects.Count > 0) temparr.Add(Localization.usr_selectprevious);
+        if(commonVars.lastSelectedObjects.Count > 0) actions.Add(Localization.usr_selectprevious);
 
-        creagui_list_fast_actions_list_array = CommonUtils.ArrayListToStringArray(temparr);
+        creagui_list_fast_actions_list_array = CommonUtils.ArrayListToStringArray(actions);
     }
 
     //статический вариант
@@ -442,14 +440,14 @@ public partial class Main_Interface : MonoBehaviour
     {
         try
         {
-            Vector3 temp_v3;
-            float tempfloat;
+            Vector3 position;
+            float newY;
 
             // This adds on top of the current height, so repeated rises add up.
-            tempfloat = commonVars.temp_changing_object.transform.position.y+(distance*commonVars.scelation);
-            temp_v3 = commonVars.temp_changing_object.transform.position;
-            temp_v3.y = tempfloat;
-            commonVars.temp_changing_object.transform.position = temp_v3;
+            newY = commonVars.temp_changing_object.transform.position.y+(distance*commonVars.scelation);
+            position = commonVars.temp_changing_object.transform.position;
+            position.y = newY;
+            commonVars.temp_changing_object.transform.position = position;
         }
         catch(System.Exception)
         {
@@ -461,15 +459,15 @@ public partial class Main_Interface : MonoBehaviour
     {
         try
         {
-            Vector3 temp_v3;
-            float tempfloat;
+            Vector3 position;
+            float newY;
 
             // The floor is taken to be at y = 0. Placing the centre at half the height sets the
             // base on it.
-            tempfloat = commonVars.temp_changing_object.GetComponent<Collider>().bounds.size.y/2;
-            temp_v3 = commonVars.temp_changing_object.transform.position;
-            temp_v3.y = tempfloat;
-            commonVars.temp_changing_object.transform.position = temp_v3;
+            newY = commonVars.temp_changing_object.GetComponent<Collider>().bounds.size.y/2;
+            position = commonVars.temp_changing_object.transform.position;
+            position.y = newY;
+            commonVars.temp_changing_object.transform.position = position;
         }
         catch(System.Exception)
         {
@@ -536,31 +534,31 @@ public partial class Main_Interface : MonoBehaviour
 
     }
 
-    public virtual void updateUndoHistory_f1(string str)
+    public virtual void updateUndoHistory_f1(string projectData)
     {
         // The index uses currentUndoPos as it is when the save callback runs. If the callback
         // comes after the increment, the slot is one further on.
-        commonVars.undoHistoryArray[commonVars.undoHistoryArray.Count+currentUndoPos] = str;
+        commonVars.undoHistoryArray[commonVars.undoHistoryArray.Count+currentUndoPos] = projectData;
     }
 
-    public virtual void updateUndoHistory_f2(string str)
+    public virtual void updateUndoHistory_f2(string projectData)
     {
-        commonVars.undoHistoryArray.Add(str);
+        commonVars.undoHistoryArray.Add(projectData);
     }
 
 
     // For image loading
 
-    public virtual void recieveImageLoadingResult(string str)
+    public virtual void recieveImageLoadingResult(string result)
     {
-        UnityEngine.Debug.Log("recieveImageLoadingResult:"+str);
+        UnityEngine.Debug.Log("recieveImageLoadingResult:"+result);
 
-        if(str != string.Empty && str != "<!error!>")
+        if(result != string.Empty && result != "<!error!>")
         {
-            StartCoroutine_Auto(setFileTextureToObject(str,commonVars.temp_changing_object) );
+            StartCoroutine_Auto(setFileTextureToObject(result,commonVars.temp_changing_object) );
         }
 
-        if(str == "<!error!>") 
+        if(result == "<!error!>") 
         {
             alert(Localization.usr_cantloadpicalert);
         }
@@ -600,7 +598,7 @@ public partial class Main_Interface : MonoBehaviour
                         string filenameWithExt;
                         string folderfrom;
 
-                        filepath = (string)files[i];
+                        filepath = files[i];
 
                         filenameWithExt = CommonUtils.getFileNameWithExtFromPath(filepath);
                         folderfrom = null;
@@ -632,19 +630,19 @@ public partial class Main_Interface : MonoBehaviour
 
     public virtual void record_click(string func_name, object extra_parameter)
     {
-        string[] tempstrarr;
+        string[] record;
         // extra_parameter must not be null, because ToString is called on it.
-        tempstrarr = new string[]{func_name,extra_parameter.ToString(),incremental_time_from_start.ToString(),Time.realtimeSinceStartup.ToString()};
+        record = new string[]{func_name,extra_parameter.ToString(),incremental_time_from_start.ToString(),Time.realtimeSinceStartup.ToString()};
 
-        clicks_array.Add(tempstrarr);
+        clicks_array.Add(record);
     }
 
     public virtual void record_gui_click(int gui_id)
     {
-        string[] tempstrarr;
-        tempstrarr = new string[]{gui_id.ToString(),incremental_time_from_start.ToString(),Time.realtimeSinceStartup.ToString()};
+        string[] record;
+        record = new string[]{gui_id.ToString(),incremental_time_from_start.ToString(),Time.realtimeSinceStartup.ToString()};
 
-        gui_clicks_array.Add(tempstrarr);
+        gui_clicks_array.Add(record);
     }
 
     public virtual void finishRecord(bool isMail, string email, string message)
@@ -660,22 +658,22 @@ public partial class Main_Interface : MonoBehaviour
         if(isMail && !send_with_gmail) // если сформированное письмо будем отправлять по gmail - то не отправляем сообщение с сайта
         {
             string[] postParameters;
-            String message_temp;
+            String escapedMessage;
             string[] postValues;
 
             postParameters = new string[]{"message","email","device_id","device_info"};
 
-            message_temp = lastFeedbackMessage;
+            escapedMessage = lastFeedbackMessage;
             // Quotes, apostrophes, ampersands and question marks become text markers instead of
             // being URL-escaped like the other values.
-            message_temp = message_temp.Replace("\"","|quote|").Replace("'","|lquote|").Replace("&","|amp|").Replace("?","|question|");
+            escapedMessage = escapedMessage.Replace("\"","|quote|").Replace("'","|lquote|").Replace("&","|amp|").Replace("?","|question|");
 
-            postValues = new string[]{message_temp,WWW.EscapeURL(lastFeedbackEmail),WWW.EscapeURL(SystemInfo.deviceUniqueIdentifier),WWW.EscapeURL(getAllSystemInfoAsSingleString())};
+            postValues = new string[]{escapedMessage,WWW.EscapeURL(lastFeedbackEmail),WWW.EscapeURL(SystemInfo.deviceUniqueIdentifier),WWW.EscapeURL(getAllSystemInfoAsSingleString())};
 
             WebUtility.send_POST_Request_WithoutReturn("http://feedback.example/houseplan/add_message.php",postParameters,postValues);
         }
 
-        string dtstr;
+        string timestamp;
         string path;
         string jsonFile;
         string projectFile;
@@ -684,14 +682,14 @@ public partial class Main_Interface : MonoBehaviour
         string projectFileTempZ;
         string[] records;
 
-        dtstr = CommonUtils.currentDateTimeString();
+        timestamp = CommonUtils.currentDateTimeString();
 
         path = getHouseplanPath("Sessions");
-        jsonFile = path+"/"+dtstr+".ssn";
-        projectFile = path+"/"+dtstr+".prj";
-        htmlFile = path+"/"+dtstr+".html";
+        jsonFile = path+"/"+timestamp+".ssn";
+        projectFile = path+"/"+timestamp+".prj";
+        htmlFile = path+"/"+timestamp+".html";
 
-        System.IO.File.WriteAllText(htmlFile,getAllSessionInfoAsHTMLString(dtstr,clicks_array.Count));
+        System.IO.File.WriteAllText(htmlFile,getAllSessionInfoAsHTMLString(timestamp,clicks_array.Count));
         // Sections are split by "[!clk_arr_splitter!]". Inside each section, packClicksArray uses
         // "~" and "`", so recorded values that contain these characters make the fields ambiguous.
         System.IO.File.WriteAllText(jsonFile,packClicksArray(clicks_array)+"[!clk_arr_splitter!]"+packClicksArray(gui_clicks_array)+"[!clk_arr_splitter!]"+packClicksArray(touches_record_array));
@@ -700,17 +698,17 @@ public partial class Main_Interface : MonoBehaviour
         screenshotPath = null;
 
         // Mail feedback gets a larger thumbnail, 900 against 300.
-        if(isMail) screenshotPath = makeThumbnailScreenshotSession(dtstr,900);
-        else screenshotPath = makeThumbnailScreenshotSession(dtstr,300);
+        if(isMail) screenshotPath = makeThumbnailScreenshotSession(timestamp,900);
+        else screenshotPath = makeThumbnailScreenshotSession(timestamp,300);
 
         // The device id is put before the date, with "!!!" between them. sendRecord uploads every
         // .ssz file in this folder.
-        projectFileTempZ = path+"/"+SystemInfo.deviceUniqueIdentifier+"!!!"+dtstr+".ssz";
+        projectFileTempZ = path+"/"+SystemInfo.deviceUniqueIdentifier+"!!!"+timestamp+".ssz";
         records = new string[]{jsonFile,screenshotPath,projectFile,htmlFile};
 
-        // The four files of this record (<dtstr>.*) are packed. They are deleted only after
+        // The four files of this record (<timestamp>.*) are packed. They are deleted only after
         // packing, so they end up inside the .ssz.
-        CommonUtils.multipleFilesToSingleFile(path,dtstr+".*",projectFileTempZ);
+        CommonUtils.multipleFilesToSingleFile(path,timestamp+".*",projectFileTempZ);
 
         System.IO.File.Delete(jsonFile);
         System.IO.File.Delete(screenshotPath);
@@ -729,34 +727,34 @@ public partial class Main_Interface : MonoBehaviour
     /// Records are joined with "~" and fields with "`". For example, {a,b},{c} gives "a`b~c". An
     /// empty list gives an empty string.
     /// </summary>
-    public virtual string packClicksArray(ArrayList arr)
+    public virtual string packClicksArray(ArrayList clicks)
     {
         string result;
         result = string.Empty;
 
-        for(int i = 0; i < arr.Count; i++)
+        for(int i = 0; i < clicks.Count; i++)
         {
-            string tempstr;
-            string[] arr_elem;
+            string recordText;
+            string[] fields;
 
             if(i != 0)
             {
                 result += "~";
             }
 
-            arr_elem = arr[i] as string[];
-            tempstr = string.Empty;
+            fields = clicks[i] as string[];
+            recordText = string.Empty;
 
-            for(int lkj = 0; lkj < (arr_elem).Length; lkj++)
+            for(int fieldIndex = 0; fieldIndex < (fields).Length; fieldIndex++)
             {
-                if(lkj != 0)
+                if(fieldIndex != 0)
                 {
-                    tempstr += "`";
+                    recordText += "`";
                 }
-                tempstr += arr_elem[lkj];
+                recordText += fields[fieldIndex];
             }
 
-            result += tempstr;
+            result += recordText;
         }
 
         return result;
