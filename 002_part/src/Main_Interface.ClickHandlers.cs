@@ -25,14 +25,14 @@ public partial class Main_Interface : MonoBehaviour
 			{
 				// For walls only, stores the longer horizontal side of the collider bounds;
 				// pasting onto another wall divides by this length. Other objects store 0.
-				Vector3 _size = commonVars.temp_changing_object.collider.bounds.size;
-				if(_size.x >= _size.z)
+				Vector3 wallSize = commonVars.temp_changing_object.collider.bounds.size;
+				if(wallSize.x >= wallSize.z)
 				{
-					copied__object_collider_size_if_wall = _size.x;
+					copied__object_collider_size_if_wall = wallSize.x;
 				}
 				else
 				{
-					copied__object_collider_size_if_wall = _size.z;
+					copied__object_collider_size_if_wall = wallSize.z;
 				}
 			}
 			else
@@ -78,29 +78,29 @@ public partial class Main_Interface : MonoBehaviour
 			}
 			
 			
-			float prop_up_x = copied__tiling_slider_w;
+			float tilingSliderW = copied__tiling_slider_w;
 			if (commonVars.temp_changing_object.tag == "wallsQuad" && copied__object_collider_size_if_wall > 0)
 			{
-				Vector3 _size = commonVars.temp_changing_object.collider.bounds.size;
-				if(_size.x >= _size.z)
+				Vector3 wallSize = commonVars.temp_changing_object.collider.bounds.size;
+				if(wallSize.x >= wallSize.z)
 				{
 					// Rescales horizontal tiling by the ratio of the copied wall's long side to
 					// this wall's long side, so the texture keeps its physical repeat size.
 					// Example: slider 100, copied wall 4, this wall 2: 100 / (4/2*0.94) ≈ 53.2. A
 					// copy from anything but a wall leaves the tiling as it was copied.
-					prop_up_x /= copied__object_collider_size_if_wall / _size.x * 0.94f;
+					tilingSliderW /= copied__object_collider_size_if_wall / wallSize.x * 0.94f;
 				}
 				else
 				{
-					prop_up_x /= copied__object_collider_size_if_wall / _size.z * 0.94f;
+					tilingSliderW /= copied__object_collider_size_if_wall / wallSize.z * 0.94f;
 				}
 			}
 			// The tiling sliders are kept in percent, and the material call takes a fraction,
 			// hence the division by 100.
-			createPrimitivesClass.changeTextureTilingOfObject(commonVars.temp_changing_object, prop_up_x / 100, copied__tiling_slider_h/100);
+			createPrimitivesClass.changeTextureTilingOfObject(commonVars.temp_changing_object, tilingSliderW / 100, copied__tiling_slider_h/100);
 			createPrimitivesClass.colorizeObject(commonVars.temp_changing_object, copied__object_color);
 			//--- and save:
-			props.tiling_slider_w = prop_up_x;
+			props.tiling_slider_w = tilingSliderW;
 			props.tiling_slider_h = copied__tiling_slider_h;
 			props.object_color = copied__object_color;
 			props.object_texture = copied__object_texture;
@@ -442,11 +442,11 @@ public partial class Main_Interface : MonoBehaviour
 
 
 
-	public virtual void category_btn_CLICK (int categ)
+	public virtual void category_btn_CLICK (int category)
 	{
-		record_click("category_btn_CLICK", categ);
+		record_click("category_btn_CLICK", category);
 		gotoAndStop(2);
-		changeFurnitureCategory(categ, icongrid_furniture_grid_icons);
+		changeFurnitureCategory(category, icongrid_furniture_grid_icons);
 		// The scroll is reset so a new category starts at the top of the grid.
 		icongrid_furniture_grid_scrollPosition = new Vector2(0,0);
 	}
@@ -485,17 +485,17 @@ public partial class Main_Interface : MonoBehaviour
 
 
 
-	public virtual void my_projects_list_CLICK (string itm)
+	public virtual void my_projects_list_CLICK (string projectName)
 	{
-		record_click("my_projects_list_CLICK", itm);
-		openProjectSimple(itm);
+		record_click("my_projects_list_CLICK", projectName);
+		openProjectSimple(projectName);
 	}
 
 	
-	public virtual void my_projects_delete_list_CLICK (string itm)
+	public virtual void my_projects_delete_list_CLICK (string projectName)
 	{
-		record_click("my_projects_delete_list_CLICK", itm);
-		deleteProject(itm);
+		record_click("my_projects_delete_list_CLICK", projectName);
+		deleteProject(projectName);
 	}
 	
 
@@ -535,7 +535,7 @@ public partial class Main_Interface : MonoBehaviour
 	public virtual void makeThumbnailScreenshot (string filename)
 	{
 		// Thumbnails are 150 px at JPEG quality 100 and always get a .jpg extension.
-		string path = ((string) getHouseplanPath("Projects") + "/");
+		string path = (getHouseplanPath("Projects") + "/");
 		Texture2D screen = dimScreenshot.takeScreenshot(false);
 		imgEdit.resize(screen, 150, false, true);
 		dimScreenshot.JPEG_quality = 100;
@@ -550,14 +550,14 @@ public partial class Main_Interface : MonoBehaviour
 	/// </summary>
 	public virtual string makeThumbnailScreenshotSession (string filename, int size)
 	{
-		string path = ((string) getHouseplanPath("Sessions") + "/");
+		string path = (getHouseplanPath("Sessions") + "/");
 		Texture2D screen = dimScreenshot.takeScreenshot(false);
 		imgEdit.resize(screen, size, false, true);
 		// Quality is a shared setting on dimScreenshot, so it is set before every save.
 		dimScreenshot.JPEG_quality = 90;
-		string __wholepath = ((path + filename) + ".jpg");
-		dimScreenshot.SaveTextureToFile_PNG_or_JPG(screen, __wholepath);
-		return __wholepath;
+		string thumbnailPath = ((path + filename) + ".jpg");
+		dimScreenshot.SaveTextureToFile_PNG_or_JPG(screen, thumbnailPath);
+		return thumbnailPath;
 	}
 
 
@@ -582,27 +582,26 @@ public partial class Main_Interface : MonoBehaviour
 			}
 		}
 		path += "/Houseplan";
-		System.String switchVar = folder_name;
-		if( System.Object.Equals(switchVar, "") || System.Object.Equals(switchVar, "houseplan") )
+		if( System.Object.Equals(folder_name, "") || System.Object.Equals(folder_name, "houseplan") )
 		{
 		}
-		else if( System.Object.Equals(switchVar, "projects") )
+		else if( System.Object.Equals(folder_name, "projects") )
 		{
 			path += "/Projects";
 		}
-		else if( System.Object.Equals(switchVar, "textures") )
+		else if( System.Object.Equals(folder_name, "textures") )
 		{
 			path += "/Textures";
 		}
-		else if( System.Object.Equals(switchVar, "screenshots") )
+		else if( System.Object.Equals(folder_name, "screenshots") )
 		{
 			path += "/Screenshots";
 		}
-		else if( System.Object.Equals(switchVar, "sessions") )
+		else if( System.Object.Equals(folder_name, "sessions") )
 		{
 			path += "/Sessions";
 		}
-		else if( System.Object.Equals(switchVar, "downloadedsessions") )
+		else if( System.Object.Equals(folder_name, "downloadedsessions") )
 		{
 			path += "/DownloadedSessions";
 		    // Only these two download folders are created on request; the others rely on
@@ -610,13 +609,13 @@ public partial class Main_Interface : MonoBehaviour
 		    if (!System.IO.Directory.Exists(path))
 		        System.IO.Directory.CreateDirectory(path);
 		}	
-		else if( System.Object.Equals(switchVar, "downloadedmail") )
+		else if( System.Object.Equals(folder_name, "downloadedmail") )
 		{
 			path += "/DownloadedMail";
 		    if (!System.IO.Directory.Exists(path))
 		        System.IO.Directory.CreateDirectory(path);
 		}
-		else if( System.Object.Equals(switchVar, "nativepictures") )
+		else if( System.Object.Equals(folder_name, "nativepictures") )
 		{
 			// On mobile the pictures folder sits outside Houseplan and replaces the whole path; on
 			// desktop it is the screenshots folder.
