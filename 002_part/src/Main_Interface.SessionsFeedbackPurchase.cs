@@ -47,15 +47,15 @@ public partial class Main_Interface : MonoBehaviour
     {
         var addresses = WebUtility.getAllIpAddresses();
         addresses.Add(myip);
-        string s = string.Empty;
+        string html = string.Empty;
         for (int i = 0; i < addresses.Count; i++)
         {
             if (i != 0)
-                s += " , ";
-            s += "<a href='http://www.infobyip.com/ip-" + addresses[i] + ".html'>" + addresses[i] + "</a>";
+                html += " , ";
+            html += "<a href='http://www.infobyip.com/ip-" + addresses[i] + ".html'>" + addresses[i] + "</a>";
         }
 
-        return s;
+        return html;
     }
 
 
@@ -179,7 +179,7 @@ public partial class Main_Interface : MonoBehaviour
 
     public virtual void generateFloor(int generate_mode)
     {
-        GameObject tmp = null;
+        GameObject floor = null;
         if (generate_mode == 2)
         {
             var enumerator = GameObject.FindGameObjectsWithTag("autofloor").GetEnumerator();
@@ -189,8 +189,8 @@ public partial class Main_Interface : MonoBehaviour
                 if (!(item is GameObject))
                     item = (GameObject) RuntimeServices.Coerce(item, typeof(GameObject));
 
-                tmp = (GameObject) item;
-                Destroy(tmp);
+                floor = (GameObject) item;
+                Destroy(floor);
             }
         }
         else if (generate_mode == 3)
@@ -202,27 +202,27 @@ public partial class Main_Interface : MonoBehaviour
                 if (!(item is GameObject))
                     item = (GameObject) RuntimeServices.Coerce(item, typeof(GameObject));
 
-                tmp = (GameObject) item;
-                Destroy(tmp);
+                floor = (GameObject) item;
+                Destroy(floor);
             }
 
-            var enumerator6 = GameObject.FindGameObjectsWithTag("floor").GetEnumerator();
-            while (enumerator6.MoveNext())
+            var floorEnumerator = GameObject.FindGameObjectsWithTag("floor").GetEnumerator();
+            while (floorEnumerator.MoveNext())
             {
-                object item = enumerator6.Current;
+                object item = floorEnumerator.Current;
                 if (!(item is GameObject))
                     item = (GameObject) RuntimeServices.Coerce(item, typeof(GameObject));
 
-                tmp = (GameObject) item;
-                Destroy(tmp);
+                floor = (GameObject) item;
+                Destroy(floor);
             }
         }
 
         hiddenAutoFloorsGo.SetActive(true);
         for (int i = 0; i < hiddenAutoFloorsGo.transform.childCount; i++)
         {
-            Transform go = hiddenAutoFloorsGo.transform.GetChild(i);
-            var instance = (GameObject) Instantiate(go.gameObject, go.position, go.rotation);
+            Transform hiddenFloor = hiddenAutoFloorsGo.transform.GetChild(i);
+            var instance = (GameObject) Instantiate(hiddenFloor.gameObject, hiddenFloor.position, hiddenFloor.rotation);
             instance.tag = "autofloor";
         }
 
@@ -233,36 +233,35 @@ public partial class Main_Interface : MonoBehaviour
 
     public virtual void deleteAllFloor()
     {
-        GameObject tmp = null;
-        var enumerator7 = GameObject.FindGameObjectsWithTag("autofloor").GetEnumerator();
-        while (enumerator7.MoveNext())
+        GameObject floor = null;
+        var autofloorEnumerator = GameObject.FindGameObjectsWithTag("autofloor").GetEnumerator();
+        while (autofloorEnumerator.MoveNext())
         {
-            object item = enumerator7.Current;
+            object item = autofloorEnumerator.Current;
             if (!(item is GameObject))
                 item = (GameObject) RuntimeServices.Coerce(item, typeof(GameObject));
 
-            tmp = (GameObject) item;
-            Destroy(tmp);
+            floor = (GameObject) item;
+            Destroy(floor);
         }
 
-        var enumerator8 = GameObject.FindGameObjectsWithTag("floor").GetEnumerator();
-        while (enumerator8.MoveNext())
+        var floorEnumerator = GameObject.FindGameObjectsWithTag("floor").GetEnumerator();
+        while (floorEnumerator.MoveNext())
         {
-            object item = enumerator8.Current;
+            object item = floorEnumerator.Current;
             if (!(item is GameObject))
                 item = (GameObject) RuntimeServices.Coerce(item, typeof(GameObject));
 
-            tmp = (GameObject) item;
-            Destroy(tmp);
+            floor = (GameObject) item;
+            Destroy(floor);
         }
     }
 
 
     public virtual void placeObjectToNearestCorner(GameObject go)
     {
-        var x = ((go.transform.position.x - commonVars.aligned_3D_lines_to_center.x) / commonVars.walls_scale);
         Vector2 my_pos =
-            new Vector2(x, ((go.transform.position.z - commonVars.aligned_3D_lines_to_center.y) / commonVars.walls_scale));
+            new Vector2(((go.transform.position.x - commonVars.aligned_3D_lines_to_center.x) / commonVars.walls_scale), ((go.transform.position.z - commonVars.aligned_3D_lines_to_center.y) / commonVars.walls_scale));
         Vector2 nearestCorner = new Vector2(99999, 99999);
         float nearestCornerDistance = 99999;
         for (int i = 0; i < settings.linesArray.Count; i++)
