@@ -98,12 +98,12 @@ public partial class Main_Interface : MonoBehaviour {
 						}
 						// A leftover backup means the last session ended without saving. It is
 						// reopened into a fresh project and deleted so it is restored only once.
-						label = Boo.Lang.Runtime.RuntimeServices.op_Addition(owner.getHouseplanPath(string.Empty), "/last_project_backup.prj");
-						if (File.Exists(label))
+						backupPath = Boo.Lang.Runtime.RuntimeServices.op_Addition(owner.getHouseplanPath(string.Empty), "/last_project_backup.prj");
+						if (File.Exists(backupPath))
 						{
 							owner.newProjectBtn(false);
-							OpenSaveProject.open(label);
-							File.Delete(label);
+							OpenSaveProject.open(backupPath);
+							File.Delete(backupPath);
 							Main_Interface.alert(Localization.usr_unsavedprojreturn);
 						}
 						rotateManipulatorClass.toggleRotateManip("on");
@@ -136,7 +136,7 @@ public partial class Main_Interface : MonoBehaviour {
 		internal sealed partial class AsyncStepEnumerator
 		{
 			internal Main_Interface owner;
-			internal string label;
+			internal string backupPath;
 
 			public AsyncStepEnumerator(Main_Interface owner)
 			{
