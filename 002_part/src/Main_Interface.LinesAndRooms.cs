@@ -154,9 +154,9 @@ public partial class Main_Interface : MonoBehaviour {
 	
 	
 	
-	public virtual  void  addNewRoomSquare ( ArrayList arr  ){
+	public virtual  void  addNewRoomSquare ( ArrayList roomPoints  ){
 	
-		calculateSquareOfRoom(arr);
+		calculateSquareOfRoom(roomPoints);
 		
 
 		if(settings.squaresArr == null){
@@ -677,12 +677,12 @@ public partial class Main_Interface : MonoBehaviour {
 			for (var i = 0; i < settings.squaresArr.Count; i++) {
 				var currentSquare = settings.squaresArr[i] as ArrayList ;
 				
-				var num = currentSquare.Count;
+				var pointCount = currentSquare.Count;
 				
-				for (var j = 0; j < num; j++) {
+				for (var j = 0; j < pointCount; j++) {
 					// Vertices are fed in reverse order. Plan x and y map to world x and z, scaled
 					// by walls_scale. The first vertex starts a new floor and the rest add to it.
-					var vertex = (Vector2)currentSquare [num-j-1];
+					var vertex = (Vector2)currentSquare [pointCount-j-1];
 					
 					
 					vertex.x = vertex.x * commonVars.walls_scale;
@@ -885,9 +885,9 @@ public partial class Main_Interface : MonoBehaviour {
 		
 		
 		for(int i = 0; i < settings.linesArray.Count; i++){
-			var  cur = (Rect)settings.linesArray[i];
-			var x = (cur.left + lines_offsetX) * lines_sizeX;
-			var y = (cur.top + lines_offsetY) * lines_sizeY;
+			var  line = (Rect)settings.linesArray[i];
+			var x = (line.left + lines_offsetX) * lines_sizeX;
+			var y = (line.top + lines_offsetY) * lines_sizeY;
 			if(x < min.x){
 				min.x = x;
 			}
@@ -938,12 +938,12 @@ public partial class Main_Interface : MonoBehaviour {
 		foreach (GameObject go in GameObject.FindGameObjectsWithTag("walls")) {
 			// Slots are filled from the wall's children in order, one object_properties per child.
 			var wallProperties = new object[4];
-			var j = 0;
+			var slot = 0;
 			foreach (Transform child in go.transform){
-				if(j < 4){
-					wallProperties[j] = (child.GetComponent("object_properties") as object_properties);
+				if(slot < 4){
+					wallProperties[slot] = (child.GetComponent("object_properties") as object_properties);
 				}
-				j ++;
+				slot ++;
 			}
 			settings.wallsPropertiesArray.Add(wallProperties);
 		}

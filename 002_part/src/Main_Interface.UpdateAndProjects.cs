@@ -316,14 +316,14 @@ public partial class Main_Interface : MonoBehaviour
 	/// Slots 0 and 1 are always the two fixed icons. Loaded textures follow from index 2, so the
 	/// array is two longer than the loaded set.
 	/// </summary>
-	public virtual void loadCustomTexturesGrid2(Texture2D[] imgsarr)
+	public virtual void loadCustomTexturesGrid2(Texture2D[] loadedTextures)
 	{
-		this.icongrid_textures_grid_custom_icons = new Texture2D[imgsarr.Length + 2];
+		this.icongrid_textures_grid_custom_icons = new Texture2D[loadedTextures.Length + 2];
 		this.icongrid_textures_grid_custom_icons[0] = this.texture_icongrid_first_icon;
 		this.icongrid_textures_grid_custom_icons[1] = this.texture_icongrid_second_icon;
 		for (int i = 2; i < this.icongrid_textures_grid_custom_icons.Length; i++)
 		{
-			this.icongrid_textures_grid_custom_icons[i] = imgsarr[i - 2];
+			this.icongrid_textures_grid_custom_icons[i] = loadedTextures[i - 2];
 		}
 	}
 
@@ -438,9 +438,9 @@ public partial class Main_Interface : MonoBehaviour
 		Application.Quit();
 	}
 
-	public virtual void createPrimitive_btn_Click(object pr)
+	public virtual void createPrimitive_btn_Click(object primitive)
 	{
-		createPrimitivesClass.createPrimitive(pr);
+		createPrimitivesClass.createPrimitive(primitive);
 	}
 
 	public virtual void delete_btn_Click()
