@@ -36,16 +36,14 @@ public partial class Main_Interface : MonoBehaviour
         {
             if(selected_go.tag == "createdObjects")
             {
-                float newYaw;
                 Quaternion rotation;
                 Vector3 euler;
 
                 // Adding 180 can push y past 360, for example 300 + 180 = 480. Unity stores this
                 // as 120, so repeated use stays within one turn.
-                newYaw = selected_go.transform.rotation.eulerAngles.y+180;
                 rotation = selected_go.transform.rotation;
                 euler = rotation.eulerAngles;
-                euler.y = newYaw;
+                euler.y = selected_go.transform.rotation.eulerAngles.y+180;
                 rotation.eulerAngles = euler;
                 selected_go.transform.rotation = rotation;
             }
@@ -54,15 +52,13 @@ public partial class Main_Interface : MonoBehaviour
         {
             if(selected_go.tag == "createdObjects")
             {
-                float newYaw;
                 Quaternion rotation;
                 Vector3 euler;
 
                 // Four uses of this action bring the object back to its starting heading.
-                newYaw = selected_go.transform.rotation.eulerAngles.y+90;
                 rotation = selected_go.transform.rotation;
                 euler = rotation.eulerAngles;
-                euler.y = newYaw;
+                euler.y = selected_go.transform.rotation.eulerAngles.y+90;
                 rotation.eulerAngles = euler;
                 selected_go.transform.rotation = rotation;
             }
@@ -200,37 +196,32 @@ public partial class Main_Interface : MonoBehaviour
             // diagonal on -x/-z. Each gets a small random offset and turn.
             chair = addFurniture(-1,"stul/s0");
             {
-                float newX = selected_go.transform.position.x;
                 Vector3 position = chair.transform.position;
-                position.x = newX;
+                position.x = selected_go.transform.position.x;
                 chair.transform.position = position;
             }
             {
-                float newZ = selected_go.transform.position.z;
                 Vector3 position = chair.transform.position;
-                position.z = newZ;
+                position.z = selected_go.transform.position.z;
                 chair.transform.position = position;
             }
             {
                 // The float Random.Range includes its upper end, so the offset is 1.6 to 2.0.
-                float newX = chair.transform.position.x+(1.6f+UnityEngine.Random.Range(0,0.4f));
                 Vector3 position = chair.transform.position;
-                position.x = newX;
+                position.x = chair.transform.position.x+(1.6f+UnityEngine.Random.Range(0,0.4f));
                 chair.transform.position = position;
             }
             {
-                float newZ = chair.transform.position.z+UnityEngine.Random.Range(0,0.4f);
                 Vector3 position = chair.transform.position;
-                position.z = newZ;
+                position.z = chair.transform.position.z+UnityEngine.Random.Range(0,0.4f);
                 chair.transform.position = position;
             }
             {
                 // The integer Random.Range leaves out its upper end, so the turn is -90 down to
                 // -99 degrees, facing the chair toward the table.
-                float newYaw = chair.transform.rotation.eulerAngles.y-(90+UnityEngine.Random.Range(0,10));
                 Quaternion rotation = chair.transform.rotation;
                 Vector3 euler = rotation.eulerAngles;
-                euler.y = newYaw;
+                euler.y = chair.transform.rotation.eulerAngles.y-(90+UnityEngine.Random.Range(0,10));
                 rotation.eulerAngles = euler;
                 chair.transform.rotation = rotation;
             }
@@ -238,65 +229,56 @@ public partial class Main_Interface : MonoBehaviour
 
             chair = addFurniture(-1,"stul/s1");
             {
-                float newX = selected_go.transform.position.x;
                 Vector3 position = chair.transform.position;
-                position.x = newX;
+                position.x = selected_go.transform.position.x;
                 chair.transform.position = position;
             }
             {
-                float newZ = selected_go.transform.position.z;
                 Vector3 position = chair.transform.position;
-                position.z = newZ;
+                position.z = selected_go.transform.position.z;
                 chair.transform.position = position;
             }
             {
                 // The offset is 1.8 to 2.2 along +z, and the chair is turned 180 to 189 degrees.
-                float newZ = chair.transform.position.z+(1.8f+UnityEngine.Random.Range(0,0.4f));
                 Vector3 position = chair.transform.position;
-                position.z = newZ;
+                position.z = chair.transform.position.z+(1.8f+UnityEngine.Random.Range(0,0.4f));
                 chair.transform.position = position;
             }
             {
-                float newYaw = chair.transform.rotation.eulerAngles.y+(180+UnityEngine.Random.Range(0,10));
                 Quaternion rotation = chair.transform.rotation;
                 Vector3 euler = rotation.eulerAngles;
-                euler.y = newYaw;
+                euler.y = chair.transform.rotation.eulerAngles.y+(180+UnityEngine.Random.Range(0,10));
                 rotation.eulerAngles = euler;
                 chair.transform.rotation = rotation;
             }
 
             chair = addFurniture(-1,"stul/s0");
             {
-                float newX = selected_go.transform.position.x;
                 Vector3 position = chair.transform.position;
-                position.x = newX;
+                position.x = selected_go.transform.position.x;
                 chair.transform.position = position;
             }
             {
-                float newZ = selected_go.transform.position.z;
                 Vector3 position = chair.transform.position;
-                position.z = newZ;
+                position.z = selected_go.transform.position.z;
                 chair.transform.position = position;
             }
             {
                 // Subtracting (1.3 - r) with r in 0..0.4 moves the chair 0.9 to 1.3 toward -z. The
                 // same holds on x below.
-                float newZ = chair.transform.position.z-(1.3f-UnityEngine.Random.Range(0,0.4f));
                 Vector3 position = chair.transform.position;
-                position.z = newZ;
+                position.z = chair.transform.position.z-(1.3f-UnityEngine.Random.Range(0,0.4f));
                 chair.transform.position = position;
             }
             {
-                float newX = chair.transform.position.x-(1.3f-UnityEngine.Random.Range(0,0.4f));
                 Vector3 position = chair.transform.position;
-                position.x = newX;
+                position.x = chair.transform.position.x-(1.3f-UnityEngine.Random.Range(0,0.4f));
                 chair.transform.position = position;
             }
             {
-                float newYaw = chair.transform.rotation.eulerAngles.y+(45+UnityEngine.Random.Range(0,10));
                 Quaternion rotation = chair.transform.rotation;
                 Vector3 euler = rotation.eulerAngles;
-                euler.y = newYaw;
+                euler.y = chair.transform.rotation.eulerAngles.y+(45+UnityEngine.Random.Range(0,10));
                 rotation.eulerAngles = euler;
                 chair.transform.rotation = rotation;
             }
@@ -441,12 +423,10 @@ public partial class Main_Interface : MonoBehaviour
         try
         {
             Vector3 position;
-            float newY;
 
             // This adds on top of the current height, so repeated rises add up.
-            newY = commonVars.temp_changing_object.transform.position.y+(distance*commonVars.scelation);
             position = commonVars.temp_changing_object.transform.position;
-            position.y = newY;
+            position.y = commonVars.temp_changing_object.transform.position.y+(distance*commonVars.scelation);
             commonVars.temp_changing_object.transform.position = position;
         }
         catch(System.Exception)
@@ -460,13 +440,11 @@ public partial class Main_Interface : MonoBehaviour
         try
         {
             Vector3 position;
-            float newY;
 
             // The floor is taken to be at y = 0. Placing the centre at half the height sets the
             // base on it.
-            newY = commonVars.temp_changing_object.GetComponent<Collider>().bounds.size.y/2;
             position = commonVars.temp_changing_object.transform.position;
-            position.y = newY;
+            position.y = commonVars.temp_changing_object.GetComponent<Collider>().bounds.size.y/2;
             commonVars.temp_changing_object.transform.position = position;
         }
         catch(System.Exception)
