@@ -513,13 +513,11 @@ public partial class Main_Interface : MonoBehaviour
                         // Camera moves are divided by framerate/50 on top of line_move_speed and
                         // converted back to world units with walls_scale.
                         fps_speed = commonVars.framerate / 50;
-                        var newCoord = commonVars.full_cam_group.transform.position.x + movevec.x / commonVars.line_move_speed / fps_speed / lines_sizeX * commonVars.walls_scale;
                         var newPos = commonVars.full_cam_group.transform.position;
-                        newPos.x = newCoord;
+                        newPos.x = commonVars.full_cam_group.transform.position.x + movevec.x / commonVars.line_move_speed / fps_speed / lines_sizeX * commonVars.walls_scale;
                         commonVars.full_cam_group.transform.position = newPos;
-                        newCoord = commonVars.full_cam_group.transform.position.z + movevec.y / commonVars.line_move_speed / fps_speed / lines_sizeX * commonVars.walls_scale;
                         newPos = commonVars.full_cam_group.transform.position;
-                        newPos.z = newCoord;
+                        newPos.z = commonVars.full_cam_group.transform.position.z + movevec.y / commonVars.line_move_speed / fps_speed / lines_sizeX * commonVars.walls_scale;
                         commonVars.full_cam_group.transform.position = newPos;
                     }
                     else if (selectionDragMode == 7)
@@ -541,13 +539,11 @@ public partial class Main_Interface : MonoBehaviour
                     }
                     else if (selectionDragMode == 8)
                     {
-                        var newCoord = lastSelectedObject.transform.position.x + movevec.x/commonVars.line_move_speed/lines_sizeX*commonVars.walls_scale;
                         var newPos = lastSelectedObject.transform.position;
-                        newPos.x = newCoord;
+                        newPos.x = lastSelectedObject.transform.position.x + movevec.x/commonVars.line_move_speed/lines_sizeX*commonVars.walls_scale;
                         lastSelectedObject.transform.position = newPos;
-                        newCoord = lastSelectedObject.transform.position.z + movevec.y/commonVars.line_move_speed/lines_sizeX*commonVars.walls_scale;
                         newPos = lastSelectedObject.transform.position;
-                        newPos.z = newCoord;
+                        newPos.z = lastSelectedObject.transform.position.z + movevec.y/commonVars.line_move_speed/lines_sizeX*commonVars.walls_scale;
                         lastSelectedObject.transform.position = newPos;
                     }
                 }
