@@ -3,7 +3,6 @@ using System.Collections;
 using System.IO;
 using System;
 using System.Text.RegularExpressions;
-using Boo;
 using Boo.Lang;
 
 using UnityScript;

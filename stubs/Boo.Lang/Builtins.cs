@@ -1,5 +1,4 @@
 // Stand-in for Boo's Boo.Lang.Builtins: the built-in functions (only print is used).
-// Also holds a marker type so that `using Boo;` names an existing namespace.
 using System;
 
 namespace Boo.Lang
@@ -10,12 +9,5 @@ namespace Boo.Lang
         {
             Console.WriteLine(o);
         }
-    }
-}
-
-namespace Boo
-{
-    internal static class BooNamespaceMarker
-    {
     }
 }
