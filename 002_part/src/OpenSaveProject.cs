@@ -170,10 +170,10 @@ public static class OpenSaveProject
         for (int ll = 0;ll < settings.linesArray.Count ; ll++){
             if (ll != 0)
                 to_save += "#lineSplitter#";
-            Rect _tempRect = (Rect)settings.linesArray [ll];
+            Rect _line_rect = (Rect)settings.linesArray [ll];
             // Each line is stored as a Rect in "x,y,width,height" form, with lines joined by
             // "#lineSplitter#".
-            to_save +=  _tempRect.x + "," +  _tempRect.y + "," + _tempRect.width + "," + _tempRect.height;
+            to_save +=  _line_rect.x + "," +  _line_rect.y + "," + _line_rect.width + "," + _line_rect.height;
         }
         
         return to_save;
@@ -382,36 +382,36 @@ public static class OpenSaveProject
             }
 
             string_to_save_recursive += "#splitter1#";
-            ArrayList _TSAT;
+            ArrayList _line_points;
 
             // This writes field 12, one list of points per area. Lists are joined by
             // "#LpSplitter#" and points by "#LprSplitter#".
             for (int ll = 0; ll < settings.squaresWhatLinePointsArr.Count; ll++) {
                 if (ll != 0)
                     string_to_save_recursive += "#LpSplitter#";
-                _TSAT = (System.Collections.ArrayList)settings.squaresWhatLinePointsArr [ll];
-                for (int uu = 0; uu < _TSAT.Count; uu++) {
+                _line_points = (System.Collections.ArrayList)settings.squaresWhatLinePointsArr [ll];
+                for (int uu = 0; uu < _line_points.Count; uu++) {
                     if (uu != 0)
                         string_to_save_recursive += "#LprSplitter#";
-                    squaresLabelsCoordinates = (Vector2)_TSAT [uu];
+                    squaresLabelsCoordinates = (Vector2)_line_points [uu];
                     string_to_save_recursive += squaresLabelsCoordinates.x + "," + squaresLabelsCoordinates.y;
                 }
 
             }
             string_to_save_recursive += "#splitter1#";
 
-            ArrayList _TSAT2;
+            ArrayList _square_points;
 
             // This writes field 13, the area point lists. The lists use "#SqarrSplitter#" and the
             // points "#Sqarr2Splitter#".
-            for (int ll23 = 0; ll23 < settings.squaresArr.Count; ll23++) {
-                if (ll23 != 0)
+            for (int ll = 0; ll < settings.squaresArr.Count; ll++) {
+                if (ll != 0)
                     string_to_save_recursive += "#SqarrSplitter#";
-                _TSAT2 = (System.Collections.ArrayList)settings.squaresArr [ll23];
-                for (int uu2 = 0; uu2 < _TSAT2.Count; uu2++) {
-                    if (uu2 != 0)
+                _square_points = (System.Collections.ArrayList)settings.squaresArr [ll];
+                for (int uu = 0; uu < _square_points.Count; uu++) {
+                    if (uu != 0)
                         string_to_save_recursive += "#Sqarr2Splitter#";
-                    squaresLabelsCoordinates = (Vector2)_TSAT2 [uu2];
+                    squaresLabelsCoordinates = (Vector2)_square_points [uu];
                     string_to_save_recursive += squaresLabelsCoordinates.x + "," + squaresLabelsCoordinates.y;
                 }
 
@@ -494,8 +494,8 @@ public static class OpenSaveProject
         var resultArray = new UnityEngine.Vector3[arr.Length];
         for (int i = 0; i < arr.Length; i++) {
             // Each entry must be "x,y,z". With fewer parts, the index throws.
-            var _tempArray = arr [i].Split(new char[] { ','});
-            var _vector = new Vector3(float.Parse(_tempArray [0]), float.Parse(_tempArray [1]), float.Parse(_tempArray [2]));
+            var _coords = arr [i].Split(new char[] { ','});
+            var _vector = new Vector3(float.Parse(_coords [0]), float.Parse(_coords [1]), float.Parse(_coords [2]));
 
             resultArray [i] = _vector;
         }
@@ -504,8 +504,8 @@ public static class OpenSaveProject
     public static UnityEngine.Vector2[] stringArrayToVector2Array(string[] arr) {
         var resultArray = new UnityEngine.Vector2[arr.Length];
         for (int i = 0; i < arr.Length; i++) {
-            var _tempArray = arr [i].Split(new char[] { ','});
-            var _vector = new Vector2(float.Parse(_tempArray [0]), float.Parse(_tempArray [1]));
+            var _coords = arr [i].Split(new char[] { ','});
+            var _vector = new Vector2(float.Parse(_coords [0]), float.Parse(_coords [1]));
 
             resultArray [i] = _vector;
         }
@@ -517,15 +517,15 @@ public static class OpenSaveProject
     /// </summary>
     public static void open(string url) {
         var _stream = File.OpenText(url);
-        string strrr = _stream.ReadToEnd();
+        string text = _stream.ReadToEnd();
         _stream.Close();
-        open_string(strrr);
+        open_string(text);
     }
     public static void openFromAsset(string url) {
         // Resources.Load takes a path with no extension. A missing asset makes the cast give null,
         // so the next line throws.
-        var _sample_file_1 = Resources.Load(url) as TextAsset;
-        open_string(_sample_file_1.text);
+        var _asset = Resources.Load(url) as TextAsset;
+        open_string(_asset.text);
     }
     public static void open_string(string file_text) {
         // There is no check on the marker or the version. Fields 2 to 9 must exist or this method
@@ -550,16 +550,16 @@ public static class OpenSaveProject
         commonVars.aligned_3D_lines_to_center.x = float.Parse(proj [7]);
         commonVars.aligned_3D_lines_to_center.y = float.Parse(proj [8]);
         
-        var lines_array = proj [9];    // линии на плане
+        var proj_field = proj [9];    // линии на плане
         // An empty field means no lines, and the walls are not rebuilt. Otherwise the walls are
         // built from the lines here, before the objects, so the wallsQuad records below can find
         // their walls by name.
-        if (lines_array != string.Empty ) {
-            var _lines_array = Regex.Split(lines_array, "#lineSplitter#");
+        if (proj_field != string.Empty ) {
+            var _lines = Regex.Split(proj_field, "#lineSplitter#");
             settings.linesArray = new ArrayList();
-            for (int gg = 0; gg < _lines_array.Length; gg++) {
-                var _temps = Regex.Split(_lines_array [gg], ",");
-                settings.linesArray.Add(new Rect(float.Parse(_temps [0]), float.Parse(_temps [1]), float.Parse(_temps [2]), float.Parse(_temps [3])));
+            for (int gg = 0; gg < _lines.Length; gg++) {
+                var _coords = Regex.Split(_lines [gg], ",");
+                settings.linesArray.Add(new Rect(float.Parse(_coords [0]), float.Parse(_coords [1]), float.Parse(_coords [2]), float.Parse(_coords [3])));
             }
             createPrimitivesClass.makeWalls3(settings.walls_depth);    
         }
@@ -571,31 +571,31 @@ public static class OpenSaveProject
             // Each record has its own try, so a bad record is logged and skipped while the rest
             // still load.
             try {
-                var _settdetr = Regex.Split(gameObjectLoadedArray [cc], "#splitter2#");
-                var _objectAssetPath = _settdetr [2];
+                var _fields = Regex.Split(gameObjectLoadedArray [cc], "#splitter2#");
+                var _objectAssetPath = _fields [2];
                 GameObject _new_gameobj_ = null;;
                 
-                var _NameCordsObj = _settdetr [0];    // обязательное поле
-                var _NameCordsTag = _settdetr [1];    // обязательное поле
+                var _objName = _fields [0];    // обязательное поле
+                var _objTag = _fields [1];    // обязательное поле
                 
                 // Builds a floor from the vertices in field 23. The first vertex starts it and the
                 // rest are added in order.
-                if (_NameCordsTag == "floor"||_NameCordsTag == "autofloor"  /* if "floor" */) {
-                        var _TempString1311 = Regex.Split(_settdetr [23], "#vert#");
-                        var _TVector3 = Vector3.zero;
-                        for (int gg = 0; gg < _TempString1311.Length; gg++) {
-                            var _tempArray = Regex.Split(_TempString1311 [gg], ",");
+                if (_objTag == "floor"||_objTag == "autofloor"  /* if "floor" */) {
+                        var _vertex_texts = Regex.Split(_fields [23], "#vert#");
+                        var _vertex = Vector3.zero;
+                        for (int gg = 0; gg < _vertex_texts.Length; gg++) {
+                            var _coords = Regex.Split(_vertex_texts [gg], ",");
                             try {
                                     // A vertex that fails to parse is logged, and the previous
                                     // vertex, or zero for the first, is used in its place.
-                                    _TVector3 = new Vector3(float.Parse(_tempArray [0]), float.Parse(_tempArray [1]), float.Parse(_tempArray [2]));
+                                    _vertex = new Vector3(float.Parse(_coords [0]), float.Parse(_coords [1]), float.Parse(_coords [2]));
                             } catch (Exception err) {
                                 Boo.Lang.Builtins.print(err);
                                 }
                             if ( gg == 0)
-                                mainScript.createFloor(_TVector3);
+                                mainScript.createFloor(_vertex);
                             else 
-                                mainScript.createFloor_addVertices(_TVector3);
+                                mainScript.createFloor_addVertices(_vertex);
                             
                         }
                         
@@ -603,104 +603,104 @@ public static class OpenSaveProject
                     
                     // The saved y is ignored and floors are always placed at 0.1.
                     _new_gameobj_.transform.position = new Vector3(
-                        float.Parse(_settdetr [13]), // x - 13, y - 14, z - 15
+                        float.Parse(_fields [13]), // x - 13, y - 14, z - 15
                         0.1f,
-                        float.Parse(_settdetr [15])
+                        float.Parse(_fields [15])
                     );
 
-                }else if (_NameCordsTag == "createdObjects" ) {
+                }else if (_objTag == "createdObjects" ) {
                     // The two sizing primitives are created under their own name. Every other
                     // asset path loads as furniture.
                     if (_objectAssetPath == "1cm_Cube" || _objectAssetPath == "1cm_Cylinder")
-                        _new_gameobj_ = mainScript.size_cubes_create(_objectAssetPath, _NameCordsObj);
+                        _new_gameobj_ = mainScript.size_cubes_create(_objectAssetPath, _objName);
                     else
                         _new_gameobj_ = mainScript.addFurniture(-1, _objectAssetPath);
                     _new_gameobj_.transform.position = new Vector3(
-                        float.Parse(_settdetr [13]), // x - 13, y - 14, z - 15
-                        float.Parse(_settdetr [14]),
-                        float.Parse(_settdetr [15])
+                        float.Parse(_fields [13]), // x - 13, y - 14, z - 15
+                        float.Parse(_fields [14]),
+                        float.Parse(_fields [15])
                     );
 
-                } else if (_NameCordsTag == "wallsQuad") {
+                } else if (_objTag == "wallsQuad") {
                     // Walls are not created here. They must already exist under the saved path
                     // (field 2; a bare name in older files). If none is found, the record throws
                     // and is skipped.
                     _new_gameobj_ = GameObject.Find(_objectAssetPath);
                 }
-                _new_gameobj_.name = _NameCordsObj;
-                _new_gameobj_.tag = _NameCordsTag;
+                _new_gameobj_.name = _objName;
+                _new_gameobj_.tag = _objTag;
                 
                 
-                var _temporary_object_properties = (object_properties) _new_gameobj_.GetComponent("object_properties");
+                var _ob_prop = (object_properties) _new_gameobj_.GetComponent("object_properties");
                     // меняем по параметрам
-                if (_NameCordsTag != "wallsQuad") {
+                if (_objTag != "wallsQuad") {
                     // Walls skip fields 3 and 4, which are empty in their records.
-                    _temporary_object_properties.object_asset_path = _objectAssetPath;
-                    _temporary_object_properties.collider_size_x = float.Parse(_settdetr [3]);
-                    _temporary_object_properties.collider_size_z = float.Parse(_settdetr [4]);
+                    _ob_prop.object_asset_path = _objectAssetPath;
+                    _ob_prop.collider_size_x = float.Parse(_fields [3]);
+                    _ob_prop.collider_size_z = float.Parse(_fields [4]);
                 }
-                    _temporary_object_properties.tiling_slider_w = float.Parse(_settdetr [5]);
-                    _temporary_object_properties.tiling_slider_h = float.Parse(_settdetr [6]);
-                    _temporary_object_properties.nonstandard_texture_used_now = bool.Parse(_settdetr [7]);
-                    _temporary_object_properties.nonstandard_texture_number = int.Parse(_settdetr [8]);
+                    _ob_prop.tiling_slider_w = float.Parse(_fields [5]);
+                    _ob_prop.tiling_slider_h = float.Parse(_fields [6]);
+                    _ob_prop.nonstandard_texture_used_now = bool.Parse(_fields [7]);
+                    _ob_prop.nonstandard_texture_number = int.Parse(_fields [8]);
                     
-                    _temporary_object_properties.object_color.r = float.Parse(_settdetr [9]);
-                    _temporary_object_properties.object_color.g = float.Parse(_settdetr [10]);
-                    _temporary_object_properties.object_color.b = float.Parse(_settdetr [11]);
-                    _temporary_object_properties.object_color.a = float.Parse(_settdetr [12]);
+                    _ob_prop.object_color.r = float.Parse(_fields [9]);
+                    _ob_prop.object_color.g = float.Parse(_fields [10]);
+                    _ob_prop.object_color.b = float.Parse(_fields [11]);
+                    _ob_prop.object_color.a = float.Parse(_fields [12]);
 
                     // Field 22 is read before the texture choice below. A disk texture takes
                     // priority, and a standard texture is applied only when it has a number (-1 is none).
-                    _temporary_object_properties.texture_from_disk_path = _settdetr [22];
+                    _ob_prop.texture_from_disk_path = _fields [22];
                         // setStandardTextureToObject takes no object, so the target is passed
                         // through this shared variable.
                         commonVars.temp_changing_object = _new_gameobj_;
-                        if (_temporary_object_properties.texture_from_disk_path != string.Empty)
-                            mainScript.setfiletexture(_temporary_object_properties.texture_from_disk_path, _new_gameobj_);
-                        else if (_temporary_object_properties.nonstandard_texture_number > -1)
-                            mainScript.setStandardTextureToObject(_temporary_object_properties.nonstandard_texture_number);
+                        if (_ob_prop.texture_from_disk_path != string.Empty)
+                            mainScript.setfiletexture(_ob_prop.texture_from_disk_path, _new_gameobj_);
+                        else if (_ob_prop.nonstandard_texture_number > -1)
+                            mainScript.setStandardTextureToObject(_ob_prop.nonstandard_texture_number);
 
                     // бявнали в колоризинг объект прэдьявлениэ объэкта яко скинЧайлдрэн
-                    createPrimitivesClass.changeTextureTilingOfObject(_new_gameobj_, _temporary_object_properties.tiling_slider_w / 100, _temporary_object_properties.tiling_slider_h / 100);
+                    createPrimitivesClass.changeTextureTilingOfObject(_new_gameobj_, _ob_prop.tiling_slider_w / 100, _ob_prop.tiling_slider_h / 100);
                                         
-                    createPrimitivesClass.colorizeObject(_new_gameobj_, _temporary_object_properties.object_color);
+                    createPrimitivesClass.colorizeObject(_new_gameobj_, _ob_prop.object_color);
 
                     // turning .. if not wall
-                if (_NameCordsTag != "wallsQuad") {
+                if (_objTag != "wallsQuad") {
                     // Rotation is set one axis at a time, in the order x, y, z. Each step reads
                     // back the current quaternion, so the axes set earlier carry into the next
                     // one.
-                    var y_rot_for_new_obj = float.Parse(_settdetr [17]);
-                    var x_rot_for_new_obj = float.Parse(_settdetr [16]);
+                    var y_rot_for_new_obj = float.Parse(_fields [17]);
+                    var x_rot_for_new_obj = float.Parse(_fields [16]);
                     
                     
-                    Quaternion quat2 = _new_gameobj_.transform.rotation;
-                    Vector3 euler2 = quat2.eulerAngles;
-                    euler2.x = x_rot_for_new_obj;
-                    quat2.eulerAngles = euler2;
-                    _new_gameobj_.transform.rotation = quat2;
+                    Quaternion quat = _new_gameobj_.transform.rotation;
+                    Vector3 euler = quat.eulerAngles;
+                    euler.x = x_rot_for_new_obj;
+                    quat.eulerAngles = euler;
+                    _new_gameobj_.transform.rotation = quat;
                     
                     
-                    quat2 = _new_gameobj_.transform.rotation;
-                    euler2 = quat2.eulerAngles;
+                    quat = _new_gameobj_.transform.rotation;
+                    euler = quat.eulerAngles;
                     
-                    euler2.y = y_rot_for_new_obj;
-                    quat2.eulerAngles = euler2;
-                    _new_gameobj_.transform.rotation = quat2;
+                    euler.y = y_rot_for_new_obj;
+                    quat.eulerAngles = euler;
+                    _new_gameobj_.transform.rotation = quat;
                     
                     
-                    var z_rot_for_new_obj2 = float.Parse(_settdetr [18]);
-                    quat2 = _new_gameobj_.transform.rotation;
-                    euler2 = quat2.eulerAngles;
-                    euler2.z = z_rot_for_new_obj2;
-                    quat2.eulerAngles = euler2;
-                    _new_gameobj_.transform.rotation = quat2;
+                    var z_rot_for_new_obj = float.Parse(_fields [18]);
+                    quat = _new_gameobj_.transform.rotation;
+                    euler = quat.eulerAngles;
+                    euler.z = z_rot_for_new_obj;
+                    quat.eulerAngles = euler;
+                    _new_gameobj_.transform.rotation = quat;
                     
                     // Fields 19 to 21 are the scale. Walls keep their own scale.
                     _new_gameobj_.transform.localScale = new Vector3(
-                        float.Parse(_settdetr [19]), //x
-                        float.Parse(_settdetr [20]), //y
-                        float.Parse(_settdetr [21]) //z
+                        float.Parse(_fields [19]), //x
+                        float.Parse(_fields [20]), //y
+                        float.Parse(_fields [21]) //z
                     );
                 }
 
@@ -712,13 +712,13 @@ public static class OpenSaveProject
         
         // последний элемент - области .. проверяйте что если их нет то там должно быть "" (string.empty если)
         try {
-            lines_array = proj [10];    // площади на плане
-            if (lines_array != string.Empty) {
-                var _lines_array2 = Regex.Split(lines_array, "#CordsSplitter#");
+            proj_field = proj [10];    // площади на плане
+            if (proj_field != string.Empty) {
+                var _label_coords = Regex.Split(proj_field, "#CordsSplitter#");
                 settings.squaresLabelsCordsArr = new ArrayList();
-                for (int ggf = 0; ggf < _lines_array2.Length; ggf++) {
-                    var _tempsf = Regex.Split(_lines_array2 [ggf], ",");
-                    settings.squaresLabelsCordsArr.Add(new Vector2(float.Parse(_tempsf [0]), float.Parse(_tempsf [1])));
+                for (int ggf = 0; ggf < _label_coords.Length; ggf++) {
+                    var _coords = Regex.Split(_label_coords [ggf], ",");
+                    settings.squaresLabelsCordsArr.Add(new Vector2(float.Parse(_coords [0]), float.Parse(_coords [1])));
                 }
             }
         } catch (Exception err) {
@@ -726,16 +726,16 @@ public static class OpenSaveProject
         }
         
         try {
-            lines_array = proj [11];    // площади, ТЕКСТ так сказать СВОЙЙСТВЕННЫЙ ПЛОЩАДИ
-            if (lines_array != string.Empty) {
+            proj_field = proj [11];    // площади, ТЕКСТ так сказать СВОЙЙСТВЕННЫЙ ПЛОЩАДИ
+            if (proj_field != string.Empty) {
                 settings.squaresLabelsTextArr = new ArrayList();
                 // A single label has no separator, so the whole field is taken as one text.
-                if (!lines_array.Contains("#LabelsSplitter#"))
-                    settings.squaresLabelsTextArr.Add(lines_array);
+                if (!proj_field.Contains("#LabelsSplitter#"))
+                    settings.squaresLabelsTextArr.Add(proj_field);
                 else {
-                    var _lines_array3 = Regex.Split(lines_array, "#LabelsSplitter#");
-                    for (int ggfg = 0; ggfg < _lines_array3.Length; ggfg++) {
-                        settings.squaresLabelsTextArr.Add(_lines_array3 [ggfg]);
+                    var _label_texts = Regex.Split(proj_field, "#LabelsSplitter#");
+                    for (int ggf = 0; ggf < _label_texts.Length; ggf++) {
+                        settings.squaresLabelsTextArr.Add(_label_texts [ggf]);
                     }
                 }
             }
@@ -746,19 +746,19 @@ public static class OpenSaveProject
         
         try {
             // Each area becomes an ArrayList of Vector2, matching what save_string__End writes.
-            lines_array = proj [12];    // линии формирующие площадь
-            if (lines_array != string.Empty) {
-                var _lines_array3 = Regex.Split(lines_array, "#LpSplitter#");
-                ArrayList _lines_array4;
+            proj_field = proj [12];    // линии формирующие площадь
+            if (proj_field != string.Empty) {
+                var _areas = Regex.Split(proj_field, "#LpSplitter#");
+                ArrayList _points;
                 settings.squaresWhatLinePointsArr = new ArrayList();
-                for (int gg12 = 0; gg12 < _lines_array3.Length; gg12++) {
-                    var _lines_array5 = Regex.Split(_lines_array3 [gg12], "#LprSplitter#");
-                    _lines_array4 = new ArrayList();
-                    for (int ggf = 0; ggf < _lines_array5.Length; ggf++) {
-                        var _tempsf = Regex.Split(_lines_array5 [ggf], ",");
-                        _lines_array4.Add(new Vector2(float.Parse(_tempsf [0]), float.Parse(_tempsf [1])));
+                for (int gg = 0; gg < _areas.Length; gg++) {
+                    var _point_texts = Regex.Split(_areas [gg], "#LprSplitter#");
+                    _points = new ArrayList();
+                    for (int ggf = 0; ggf < _point_texts.Length; ggf++) {
+                        var _coords = Regex.Split(_point_texts [ggf], ",");
+                        _points.Add(new Vector2(float.Parse(_coords [0]), float.Parse(_coords [1])));
                     }
-                    settings.squaresWhatLinePointsArr.Add(_lines_array4);
+                    settings.squaresWhatLinePointsArr.Add(_points);
                 }
                 
             }
@@ -767,19 +767,19 @@ public static class OpenSaveProject
         }
         
         try {
-            lines_array = proj [13];    // линии формирующие площадь #SqarrSplitter#
-            if (lines_array != string.Empty) {
-                var _lines_array3 = Regex.Split(lines_array, "#SqarrSplitter#");
-                ArrayList _lines_array4;
+            proj_field = proj [13];    // линии формирующие площадь #SqarrSplitter#
+            if (proj_field != string.Empty) {
+                var _areas = Regex.Split(proj_field, "#SqarrSplitter#");
+                ArrayList _points;
                 settings.squaresArr = new ArrayList();
-                for (int gg12 = 0; gg12 < _lines_array3.Length; gg12++) {
-                    var _lines_array5 = Regex.Split(_lines_array3 [gg12], "#Sqarr2Splitter#");
-                    _lines_array4 = new ArrayList();
-                    for (int ggf = 0; ggf < _lines_array5.Length; ggf++) {
-                        var _tempsf = Regex.Split(_lines_array5 [ggf], ",");
-                        _lines_array4.Add(new Vector2(float.Parse(_tempsf [0]), float.Parse(_tempsf [1])));
+                for (int gg = 0; gg < _areas.Length; gg++) {
+                    var _point_texts = Regex.Split(_areas [gg], "#Sqarr2Splitter#");
+                    _points = new ArrayList();
+                    for (int ggf = 0; ggf < _point_texts.Length; ggf++) {
+                        var _coords = Regex.Split(_point_texts [ggf], ",");
+                        _points.Add(new Vector2(float.Parse(_coords [0]), float.Parse(_coords [1])));
                     }
-                    settings.squaresArr.Add(_lines_array4);
+                    settings.squaresArr.Add(_points);
                 }
                 
             }
