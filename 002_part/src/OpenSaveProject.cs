@@ -241,7 +241,7 @@ public static class OpenSaveProject
                 // field 23, and on load that empty field fails float parsing.
                 if (gameObj.tag == "floor" || gameObj.tag == "autofloor") {
                     string_to_save_recursive += "#splitter2#";
-                    MeshFilter _save_mesh_filter = (MeshFilter)((MeshFilter)gameObj.GetComponentInChildren (typeof(MeshFilter)));
+                    MeshFilter _save_mesh_filter = (MeshFilter)gameObj.GetComponentInChildren (typeof(MeshFilter));
                     if (_save_mesh_filter != null) {
                         Mesh _save_mesh_for_floor = _save_mesh_filter.mesh;
                         for (int jk = 0; jk < _save_mesh_for_floor.vertices.Length; jk++) {
