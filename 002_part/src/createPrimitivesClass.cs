@@ -117,7 +117,7 @@ public static partial class createPrimitivesClass
   public static void transformObjectsAfterClone()
   {
     int i;
-    GameObject myobj0;
+    GameObject myobj;
     Quaternion rot;
     // The difference is recomputed only right after a normal clone. Otherwise mytransform no
     // longer points at the snapshot object.
@@ -131,8 +131,8 @@ public static partial class createPrimitivesClass
 
     for (i = 0; i < commonVars.selectedObjects.Count; i++)
     {
-      myobj0 = (GameObject) commonVars.selectedObjects[i];
-      mytransform = myobj0.transform;
+      myobj = (GameObject) commonVars.selectedObjects[i];
+      mytransform = myobj.transform;
       mytransform.transform.position = mytransform.transform.position - diflastclonechanges_pos;
       current_rot = new Vector4(mytransform.transform.rotation.x, mytransform.transform.rotation.y, mytransform.transform.rotation.z, mytransform.transform.rotation.w);
       // Rotation is offset component by component on the raw quaternion values, not composed as a
@@ -196,8 +196,8 @@ public static partial class createPrimitivesClass
         mgo_props = (object_properties) newobject.GetComponent("object_properties");
         if (mgo_props.object_asset_path == "1cm_Cube")
         {
-          string olds;
-          string mgn;
+          string old_name;
+          string clone_name;
           foreach (Transform child in newobject.transform)
           {
             t = (Transform) child;
@@ -205,14 +205,14 @@ public static partial class createPrimitivesClass
             {
               if (t.gameObject.tag == "wallsQuad")
               {
-                olds = t.gameObject.name;
-                mgn = newobject.name;
-                if (mgn.IndexOf("|") != -1)
+                old_name = t.gameObject.name;
+                clone_name = newobject.name;
+                if (clone_name.IndexOf("|") != -1)
                 {
                   // Rebuilds the face name from the clone's name. Example: child "Box_5" under
                   // clone "Wall|2|3|4_7" becomes "Box" + "_" + "Wall" + "4_7" = "Box_Wall4_7".
                   // Names without "|" keep their copied name.
-                  t.gameObject.name = olds.Substring(0, olds.IndexOf("_")) + "_" + mgn.Substring(0, mgn.IndexOf("|")) + mgn.Substring(mgn.LastIndexOf("|") + 1);
+                  t.gameObject.name = old_name.Substring(0, old_name.IndexOf("_")) + "_" + clone_name.Substring(0, clone_name.IndexOf("|")) + clone_name.Substring(clone_name.LastIndexOf("|") + 1);
                 }
               }
             }
@@ -266,11 +266,11 @@ public static partial class createPrimitivesClass
   /// </summary>
   public static void colorizeObject(GameObject mygo, Color mycolor)
   {
-    object_properties mo = null;
+    object_properties props = null;
     try
     {
-      mo = mygo.GetComponent("object_properties") as object_properties;
-      mo.object_color = mycolor;
+      props = mygo.GetComponent("object_properties") as object_properties;
+      props.object_color = mycolor;
     }
     catch (System.Exception e)
     {
@@ -311,7 +311,7 @@ public static partial class createPrimitivesClass
       Transform t;
       Renderer r;
       GameObject myobject;
-      object_properties nmo;
+      object_properties face_props;
       foreach (Transform child in mygo.transform)
       {
         t = (Transform) child;
@@ -332,7 +332,7 @@ public static partial class createPrimitivesClass
             }
 
 
-            if (mycolor == Color.white && !mo.object_asset_path.StartsWith("dveri/") && !mo.object_asset_path.StartsWith("okna/"))
+            if (mycolor == Color.white && !props.object_asset_path.StartsWith("dveri/") && !props.object_asset_path.StartsWith("okna/"))
             {
               changeShaderToMobile(t.gameObject);
             }
@@ -341,10 +341,10 @@ public static partial class createPrimitivesClass
             myobject = t.gameObject;
             if (myobject.tag == "wallsQuad")
             {
-              nmo = (object_properties) myobject.GetComponent("object_properties");
+              face_props = (object_properties) myobject.GetComponent("object_properties");
               // Child faces copy the parent's stored colour so that saved state matches what is
               // shown.
-              nmo.object_color = mo.object_color;
+              face_props.object_color = props.object_color;
             }
           }
         }
@@ -391,10 +391,10 @@ public static partial class createPrimitivesClass
     }
     else
     {
-      object_properties gmo = (object_properties) ob.GetComponent("object_properties");
+      object_properties props = (object_properties) ob.GetComponent("object_properties");
       Transform t;
       GameObject myobject;
-      object_properties nmo;
+      object_properties face_props;
       foreach (Transform child in ob.transform)
       {
         t = (Transform) child;
@@ -408,13 +408,13 @@ public static partial class createPrimitivesClass
             myobject = t.gameObject;
             if (myobject.tag == "wallsQuad")
             {
-              nmo = (object_properties) myobject.GetComponent("object_properties");
-              nmo.nonstandard_texture_number = gmo.nonstandard_texture_number;
-              nmo.nonstandard_texture_used_now = gmo.nonstandard_texture_used_now;
-              nmo.texture_from_disk_path = gmo.texture_from_disk_path;
-              nmo.object_texture = gmo.object_texture;
-              nmo.tiling_slider_h = gmo.tiling_slider_h;
-              nmo.tiling_slider_w = gmo.tiling_slider_w;
+              face_props = (object_properties) myobject.GetComponent("object_properties");
+              face_props.nonstandard_texture_number = props.nonstandard_texture_number;
+              face_props.nonstandard_texture_used_now = props.nonstandard_texture_used_now;
+              face_props.texture_from_disk_path = props.texture_from_disk_path;
+              face_props.object_texture = props.object_texture;
+              face_props.tiling_slider_h = props.tiling_slider_h;
+              face_props.tiling_slider_w = props.tiling_slider_w;
             }
           }
 
@@ -438,10 +438,10 @@ public static partial class createPrimitivesClass
     }
     else
     {
-      object_properties gmo = (object_properties) ob.GetComponent("object_properties");
+      object_properties props = (object_properties) ob.GetComponent("object_properties");
       Transform t;
       GameObject myobject;
-      object_properties nmo;
+      object_properties face_props;
       foreach (Transform child in ob.transform)
       {
         t = (Transform) child;
@@ -453,9 +453,9 @@ public static partial class createPrimitivesClass
             myobject = t.gameObject;
             if (myobject.tag == "wallsQuad")
             {
-              nmo = (object_properties) myobject.GetComponent("object_properties");
-              nmo.tiling_slider_w = gmo.tiling_slider_w;
-              nmo.tiling_slider_h = gmo.tiling_slider_h;
+              face_props = (object_properties) myobject.GetComponent("object_properties");
+              face_props.tiling_slider_w = props.tiling_slider_w;
+              face_props.tiling_slider_h = props.tiling_slider_h;
             }
           }
         }
@@ -507,21 +507,21 @@ public static partial class createPrimitivesClass
   }
   public static Texture2D flipTexture(Texture2D tex, bool flipX, bool flipY)
   {
-    Texture2D tex2 = new Texture2D(tex.width, tex.height);
-    tex2.name = tex.name;
-    tex2.filterMode = tex.filterMode;
+    Texture2D flipped = new Texture2D(tex.width, tex.height);
+    flipped.name = tex.name;
+    flipped.filterMode = tex.filterMode;
     int w = tex.width;
     int h = tex.height;
     for (int x = 0; x < w; x++)
     {
       for (int y = 0; y < h; y++)
-        if (flipX && flipY != false) tex2.SetPixel(w - 1 - x, h - 1 - y, tex.GetPixel(x, y));
-        else if (flipX) tex2.SetPixel(w - 1 - x, y, tex.GetPixel(x, y));
-        else if (flipY) tex2.SetPixel(x, h - 1 - y, tex.GetPixel(x, y));
+        if (flipX && flipY != false) flipped.SetPixel(w - 1 - x, h - 1 - y, tex.GetPixel(x, y));
+        else if (flipX) flipped.SetPixel(w - 1 - x, y, tex.GetPixel(x, y));
+        else if (flipY) flipped.SetPixel(x, h - 1 - y, tex.GetPixel(x, y));
     }
 
-    tex2.Apply();
-    return tex2;
+    flipped.Apply();
+    return flipped;
   }
   /// <summary>
   /// Each object gets a fresh material, so switching shaders never alters a material shared with
@@ -531,11 +531,11 @@ public static partial class createPrimitivesClass
   {
     for (int i = 0; i < commonVars.selectedObjects.Count; i++)
     {
-      Material tempMat = new Material("nnn");
-      tempMat.shader = Shader.Find(shader_name);
+      Material newMat = new Material("nnn");
+      newMat.shader = Shader.Find(shader_name);
       GameObject myobject = (GameObject) commonVars.selectedObjects[i];
-      tempMat.name = myobject.name + "_mat" + Random.Range(1, 1000);
-      myobject.GetComponent<Renderer>().material = tempMat;
+      newMat.name = myobject.name + "_mat" + Random.Range(1, 1000);
+      myobject.GetComponent<Renderer>().material = newMat;
     }
   }
   public static void showComponents()
@@ -551,19 +551,19 @@ public static partial class createPrimitivesClass
   /// </summary>
   public static Vector3 getCenterOfSelectedObjects()
   {
-    Vector3 tmv = new Vector3(0, 0, 0);
+    Vector3 sum = new Vector3(0, 0, 0);
     int count = commonVars.selectedObjects.Count;
     if (count > 0)
     {
       for (int i = 0; i < count; i++)
       {
         GameObject myobj = (GameObject) commonVars.selectedObjects[i];
-        tmv += myobj.transform.position;
+        sum += myobj.transform.position;
       }
 
-      return new Vector3(tmv.x / count, tmv.y / count, tmv.z / count);
+      return new Vector3(sum.x / count, sum.y / count, sum.z / count);
     }
-    else return tmv;
+    else return sum;
   }
   /// <summary>
   /// With null, the camera rig glides to the selection centre, or to the grid when nothing is
@@ -617,13 +617,13 @@ public static partial class createPrimitivesClass
       if (myobj.tag == "group")
       {
         commonVars.selectedObjects.RemoveAt(i);
-        GameObject tempgo = null;
+        GameObject go = null;
         foreach (var found in GameObject.FindObjectsOfType(typeof(GameObject)))
         {
-          tempgo = (GameObject) found;
-          if (tempgo.transform.IsChildOf(myobj.transform))
+          go = (GameObject) found;
+          if (go.transform.IsChildOf(myobj.transform))
           {
-            commonVars.selectedObjects.Add(tempgo);
+            commonVars.selectedObjects.Add(go);
           }
         }
 
@@ -742,21 +742,21 @@ public static partial class createPrimitivesClass
           commonVars.selectedObjects.Remove(myobj);
       }
 
-      bool flag;
+      bool has_selection_cube;
       Transform t;
       try
       {
-        flag = false;
+        has_selection_cube = false;
         foreach (Transform child in myobj.transform)
         {
           t = (Transform) child;
           if (t.name == "3d_selection_cube")
-            flag = true;
+            has_selection_cube = true;
         }
 
         // A child named "3d_selection_cube" marks an object that is already highlighted, so a
         // second cube is never added.
-        if (flag == false)
+        if (has_selection_cube == false)
         {
           GameObject cube = (GameObject) GameObject.CreatePrimitive(PrimitiveType.Cube);
           cube.name = "3d_selection_cube";
@@ -768,26 +768,26 @@ public static partial class createPrimitivesClass
           {
             if (myobj.tag == "wallsQuad" && myobj.transform.parent.gameObject.tag == "createdObjects")
             {
-              GameObject gmpr = myobj.transform.parent.gameObject;
-              Vector3 oldposgr = gmpr.transform.position;
-              Quaternion oldrotgr = gmpr.transform.rotation;
+              GameObject parent_go = myobj.transform.parent.gameObject;
+              Vector3 old_parent_pos = parent_go.transform.position;
+              Quaternion old_parent_rot = parent_go.transform.rotation;
               // The parent is moved to the origin with zero rotation, so the collider's world
               // bounds match its local extent. The cube is then parented and the old pose
               // restored, so the cube inherits the right rotation.
-              gmpr.transform.position = new Vector3(0, 0, 0);
-              gmpr.transform.rotation = new Quaternion(0, 0, 0, 0);
+              parent_go.transform.position = new Vector3(0, 0, 0);
+              parent_go.transform.rotation = new Quaternion(0, 0, 0, 0);
               cube.transform.position = myobj.GetComponent<Collider>().bounds.center;
               cube.transform.localRotation = myobj.transform.localRotation;
               cube.transform.localScale = ((Collider) myobj.GetComponent(typeof(Collider))).bounds.size;
               cube.transform.parent = myobj.transform;
-              gmpr.transform.position = oldposgr;
-              gmpr.transform.rotation = oldrotgr;
+              parent_go.transform.position = old_parent_pos;
+              parent_go.transform.rotation = old_parent_rot;
             }
             else
             {
-              Vector3 oldposd = new Vector3();
-              Quaternion oldrotd = new Quaternion();
-              string dawp = string.Empty;
+              Vector3 old_pos = new Vector3();
+              Quaternion old_rot = new Quaternion();
+              string asset_path = string.Empty;
               // Frozen floors, and frozen doors/windows or furniture, cannot be selected: the
               // selection is cleared instead of drawing a highlight.
               if (commonVars.freezing_of_floor && myobj.name.StartsWith("floorppp"))
@@ -796,8 +796,8 @@ public static partial class createPrimitivesClass
               }
               else if (myobj.name.StartsWith("floorppp"))
               {
-                oldposd = myobj.transform.position;
-                oldrotd = myobj.transform.rotation;
+                old_pos = myobj.transform.position;
+                old_rot = myobj.transform.rotation;
                 myobj.transform.position = new Vector3(0, 0, 0);
                 myobj.transform.rotation = new Quaternion(0, 0, 0, 0);
                 cube.transform.position = new Vector3(0, 0, 0);
@@ -806,19 +806,19 @@ public static partial class createPrimitivesClass
                 // so it equals the object's own size only while the object is unrotated.
                 cube.transform.localScale = ((Collider) myobj.GetComponent(typeof(Collider))).bounds.size;
                 cube.transform.parent = myobj.transform;
-                myobj.transform.position = oldposd;
-                myobj.transform.rotation = oldrotd;
+                myobj.transform.position = old_pos;
+                myobj.transform.rotation = old_rot;
               }
               else
               {
                 // object_asset_path prefixes "dveri/" and "okna/" separate doors and windows from
                 // furniture for the freezing flags.
-                dawp = ((object_properties) myobj.GetComponent(typeof(object_properties))).object_asset_path;
-                if ((dawp.StartsWith("dveri/") || dawp.StartsWith("okna/")) && commonVars.freezing_of_doors_windows_other)
+                asset_path = ((object_properties) myobj.GetComponent(typeof(object_properties))).object_asset_path;
+                if ((asset_path.StartsWith("dveri/") || asset_path.StartsWith("okna/")) && commonVars.freezing_of_doors_windows_other)
                 {
                   deselect_all();
                 }
-                else if (!dawp.StartsWith("dveri/") && !dawp.StartsWith("okna/") && commonVars.freezing_of_furniture)
+                else if (!asset_path.StartsWith("dveri/") && !asset_path.StartsWith("okna/") && commonVars.freezing_of_furniture)
                 {
                   if (myobj.tag != "wallsQuad" && myobj.name.StartsWith("floorppp") == false)
                   {
@@ -826,30 +826,30 @@ public static partial class createPrimitivesClass
                   }
                   else
                   {
-                    oldposd = myobj.transform.position;
-                    oldrotd = myobj.transform.rotation;
+                    old_pos = myobj.transform.position;
+                    old_rot = myobj.transform.rotation;
                     myobj.transform.position = new Vector3(0, 0, 0);
                     myobj.transform.rotation = new Quaternion(0, 0, 0, 0);
                     cube.transform.position = new Vector3(0, 0, 0);
                     cube.transform.rotation = new Quaternion(0, 0, 0, 0);
                     cube.transform.localScale = ((Collider) myobj.GetComponent(typeof(Collider))).bounds.size;
                     cube.transform.parent = myobj.transform;
-                    myobj.transform.position = oldposd;
-                    myobj.transform.rotation = oldrotd;
+                    myobj.transform.position = old_pos;
+                    myobj.transform.rotation = old_rot;
                   }
                 }
                 else
                 {
-                  oldposd = myobj.transform.position;
-                  oldrotd = myobj.transform.rotation;
+                  old_pos = myobj.transform.position;
+                  old_rot = myobj.transform.rotation;
                   myobj.transform.position = new Vector3(0, 0, 0);
                   myobj.transform.rotation = new Quaternion(0, 0, 0, 0);
                   cube.transform.position = new Vector3(0, 0, 0);
                   cube.transform.rotation = new Quaternion(0, 0, 0, 0);
                   cube.transform.localScale = ((Collider) myobj.GetComponent(typeof(Collider))).bounds.size;
                   cube.transform.parent = myobj.transform;
-                  myobj.transform.position = oldposd;
-                  myobj.transform.rotation = oldrotd;
+                  myobj.transform.position = old_pos;
+                  myobj.transform.rotation = old_rot;
                 }
               }
 
@@ -878,12 +878,12 @@ public static partial class createPrimitivesClass
         translateManipulatorClass.toggleTranslManip("on");
         rotateManipulatorClass.toggleRotateManip("on");
       }
-      GameObject temp_o = (GameObject) commonVars.selectedObjects[0];
+      GameObject first_selected = (GameObject) commonVars.selectedObjects[0];
       // A name such as "Box|2|3|0.1" yields an original scale of (2,3,0.1) from parts 1 to 3.
       // Names with three or fewer parts keep the previous value.
-      string[] temppts = temp_o.name.Split("|"[0]);
-      if (temppts.Length > 3)
-        commonVars.selected_object_original_scale = new Vector3(float.Parse(temppts[1]), float.Parse(temppts[2]), float.Parse(temppts[3]));
+      string[] name_parts = first_selected.name.Split("|"[0]);
+      if (name_parts.Length > 3)
+        commonVars.selected_object_original_scale = new Vector3(float.Parse(name_parts[1]), float.Parse(name_parts[2]), float.Parse(name_parts[3]));
       bool names_are_different = false;
       try
       {
@@ -905,9 +905,9 @@ public static partial class createPrimitivesClass
         commonVars.current_selected_width = (int) (commonVars.selected_object_original_scale.z / commonVars.scelation);
         // Slider value = (localScale − 1) / scelation × original size. Example: localScale.x 1.5,
         // scelation 0.5, original x 2 give 2.
-        commonVars.slider_length_value = (temp_o.transform.localScale.x - 1) / commonVars.scelation * commonVars.selected_object_original_scale.x;
-        commonVars.slider_height_value = (temp_o.transform.localScale.y - 1) / commonVars.scelation * commonVars.selected_object_original_scale.y;
-        commonVars.slider_width_value = (temp_o.transform.localScale.z - 1) / commonVars.scelation * commonVars.selected_object_original_scale.z;
+        commonVars.slider_length_value = (first_selected.transform.localScale.x - 1) / commonVars.scelation * commonVars.selected_object_original_scale.x;
+        commonVars.slider_height_value = (first_selected.transform.localScale.y - 1) / commonVars.scelation * commonVars.selected_object_original_scale.y;
+        commonVars.slider_width_value = (first_selected.transform.localScale.z - 1) / commonVars.scelation * commonVars.selected_object_original_scale.z;
       }
 
       GameObject camera_group = GameObject.Find("full_camera_group");
@@ -942,9 +942,9 @@ public static partial class createPrimitivesClass
   {
     for (int i = 0; i < commonVars.selectedObjects.Count; i++)
     {
-      GameObject go3 = (GameObject) commonVars.selectedObjects[i];
-      commonVars.hiddenObjects.Add(go3);
-      go3.SetActive(false);
+      GameObject go = (GameObject) commonVars.selectedObjects[i];
+      commonVars.hiddenObjects.Add(go);
+      go.SetActive(false);
     }
 
     commonVars.selectedObjects.Clear();
@@ -955,12 +955,12 @@ public static partial class createPrimitivesClass
   /// </summary>
   public static void hideUnselected()
   {
-    foreach (GameObject go3 in GameObject.FindObjectsOfType(typeof(GameObject)))
+    foreach (GameObject go in GameObject.FindObjectsOfType(typeof(GameObject)))
     {
-      if (go3.tag != "not_editable" && go3.GetComponent(typeof(MeshFilter)) && !commonVars.selectedObjects.Contains(go3))
+      if (go.tag != "not_editable" && go.GetComponent(typeof(MeshFilter)) && !commonVars.selectedObjects.Contains(go))
       {
-        commonVars.hiddenObjects.Add(go3);
-        go3.SetActive(false);
+        commonVars.hiddenObjects.Add(go);
+        go.SetActive(false);
       }
     }
   }
@@ -968,8 +968,8 @@ public static partial class createPrimitivesClass
   {
     for (int i = 0; i < commonVars.hiddenObjects.Count; i++)
     {
-      GameObject go3 = (GameObject) commonVars.hiddenObjects[i];
-      go3.SetActive(true);
+      GameObject go = (GameObject) commonVars.hiddenObjects[i];
+      go.SetActive(true);
     }
 
     commonVars.hiddenObjects.Clear();
@@ -986,7 +986,7 @@ public static partial class createPrimitivesClass
     }
 
     CombineInstance[] combine = new CombineInstance[meshFilters.Length];
-    int nn = 0;
+    int combineIndex = 0;
     for (int i = 0; i < meshFilters.Length; i++)
     {
       if (meshFilters[i].sharedMesh == null)
@@ -994,8 +994,8 @@ public static partial class createPrimitivesClass
         continue;
       }
 
-      combine[nn].mesh = meshFilters[i].sharedMesh;
-      combine[nn++].transform = meshFilters[i].transform.localToWorldMatrix;
+      combine[combineIndex].mesh = meshFilters[i].sharedMesh;
+      combine[combineIndex++].transform = meshFilters[i].transform.localToWorldMatrix;
       meshFilters[i].GetComponent<Renderer>().enabled = false;
     }
 
@@ -1006,22 +1006,22 @@ public static partial class createPrimitivesClass
   }
   public static void smoothCombineModifier()
   {
-    ArrayList mylist = new ArrayList();
+    ArrayList vertices = new ArrayList();
     Vector3 mycenter = getCenterOfSelectedObjects();
     for (int i = 0; i < commonVars.selectedObjects.Count; i++)
     {
       GameObject myobj = (GameObject) commonVars.selectedObjects[i];
       MeshFilter mf = (MeshFilter) myobj.GetComponent(typeof(MeshFilter));
-      for (int j = 0; j < mf.mesh.vertices.Length; j++) mylist.Add(mf.mesh.vertices[j]);
+      for (int j = 0; j < mf.mesh.vertices.Length; j++) vertices.Add(mf.mesh.vertices[j]);
     }
 
-    int allax = 0;
-    for (int i = 0; i < mylist.Count; i++)
+    int maxExtent = 0;
+    for (int i = 0; i < vertices.Count; i++)
     {
-      Vector3 mv = (Vector3) mylist[i];
-      float ax = Mathf.Max(module(mv.x), module(mv.y));
-      ax = Mathf.Max(ax, module(mv.z));
-      allax = (int) Mathf.Max(ax, allax);
+      Vector3 vertex = (Vector3) vertices[i];
+      float extent = Mathf.Max(module(vertex.x), module(vertex.y));
+      extent = Mathf.Max(extent, module(vertex.z));
+      maxExtent = (int) Mathf.Max(extent, maxExtent);
     }
 
     GameObject go = null;
@@ -1057,13 +1057,13 @@ public static partial class createPrimitivesClass
     int i = default(int);
     Vector3 v = default(Vector3);
     BoxCollider bc;
-    Transform t1;
+    Transform t;
     if (mgo.transform.childCount > 0)
     {
       foreach (Transform child in mgo.transform)
       {
-        t1 = (Transform) child;
-        mesh = ((MeshFilter) t1.GetComponent(typeof(MeshFilter))).mesh;
+        t = (Transform) child;
+        mesh = ((MeshFilter) t.GetComponent(typeof(MeshFilter))).mesh;
         // mesh.vertices returns a copy. The edited array must be assigned back, and bounds
         // recalculated, for the change to take effect.
         vertices = mesh.vertices;
@@ -1075,9 +1075,9 @@ public static partial class createPrimitivesClass
 
         mesh.vertices = vertices;
         mesh.RecalculateBounds();
-        if (t1.gameObject.GetComponent<Collider>() != null)
+        if (t.gameObject.GetComponent<Collider>() != null)
         {
-          bc = (BoxCollider) t1.GetComponent(typeof(BoxCollider)) as BoxCollider;
+          bc = (BoxCollider) t.GetComponent(typeof(BoxCollider)) as BoxCollider;
           bc.size = new Vector3(bc.size.x * scale_x, bc.size.y, bc.size.z);
           bc.size = new Vector3(bc.size.x, bc.size.y * scale_y, bc.size.z);
           bc.size = new Vector3(bc.size.x, bc.size.y, bc.size.z * scale_z);
@@ -1098,7 +1098,7 @@ public static partial class createPrimitivesClass
       mesh.RecalculateBounds();
     }
 
-    BoxCollider nbc0;
+    BoxCollider parent_bc;
     // If the root has no collider, the parent's box collider is scaled instead.
     if (mgo.GetComponent<Collider>() != null)
     {
@@ -1109,10 +1109,10 @@ public static partial class createPrimitivesClass
     }
     else if (mgo.transform.parent.gameObject.GetComponent<Collider>() != null)
     {
-      nbc0 = (BoxCollider) mgo.transform.parent.gameObject.GetComponent(typeof(BoxCollider)) as BoxCollider;
-      nbc0.size = new Vector3(nbc0.size.x * scale_x, nbc0.size.y, nbc0.size.z);
-      nbc0.size = new Vector3(nbc0.size.x, nbc0.size.y * scale_y, nbc0.size.z);
-      nbc0.size = new Vector3(nbc0.size.x, nbc0.size.y, nbc0.size.z * scale_z);
+      parent_bc = (BoxCollider) mgo.transform.parent.gameObject.GetComponent(typeof(BoxCollider)) as BoxCollider;
+      parent_bc.size = new Vector3(parent_bc.size.x * scale_x, parent_bc.size.y, parent_bc.size.z);
+      parent_bc.size = new Vector3(parent_bc.size.x, parent_bc.size.y * scale_y, parent_bc.size.z);
+      parent_bc.size = new Vector3(parent_bc.size.x, parent_bc.size.y, parent_bc.size.z * scale_z);
     }
   }
   /// <summary>
@@ -1124,25 +1124,25 @@ public static partial class createPrimitivesClass
   public static void setMeshCollidersToChildrenFor1cmCube(GameObject go, float scale_x, float scale_y, float scale_z)
   {
     Transform t;
-    GameObject go1;
-    object_properties mo;
-    string paop;
+    GameObject face;
+    object_properties props;
+    string parent_name;
     foreach (Transform child in go.transform)
     {
       t = (Transform) child;
-      go1 = t.gameObject;
-      if (go1.GetComponent<Collider>() == null)
-        go1.AddComponent(typeof(BoxCollider));
-      go1.tag = "wallsQuad";
-      go1.AddComponent<object_properties>();
-      mo = go1.GetComponent("object_properties") as object_properties;
-      mo.object_color = Color.white;
-      mo.nonstandard_texture_number = -1;
-      mo.collider_size_x = go1.GetComponent<Collider>().bounds.size.x;
-      mo.collider_size_z = go1.GetComponent<Collider>().bounds.size.z;
-      paop = go.name;
-      if (go1.name != "3d_selection_cube" && paop.IndexOf("|") != -1)
-        go1.name = go1.name + "_" + paop.Substring(0, paop.IndexOf("|")) + paop.Substring(paop.LastIndexOf("|") + 1);
+      face = t.gameObject;
+      if (face.GetComponent<Collider>() == null)
+        face.AddComponent(typeof(BoxCollider));
+      face.tag = "wallsQuad";
+      face.AddComponent<object_properties>();
+      props = face.GetComponent("object_properties") as object_properties;
+      props.object_color = Color.white;
+      props.nonstandard_texture_number = -1;
+      props.collider_size_x = face.GetComponent<Collider>().bounds.size.x;
+      props.collider_size_z = face.GetComponent<Collider>().bounds.size.z;
+      parent_name = go.name;
+      if (face.name != "3d_selection_cube" && parent_name.IndexOf("|") != -1)
+        face.name = face.name + "_" + parent_name.Substring(0, parent_name.IndexOf("|")) + parent_name.Substring(parent_name.LastIndexOf("|") + 1);
     }
   }
   /// <summary>
@@ -1180,11 +1180,11 @@ public static partial class createPrimitivesClass
     settings.walls_depth = wdepth;
     commonVars.objectsKolvo = 0;
     float walls_max_height;
-    GameObject mygo;
-    float mxx;
-    float mxy;
-    float mmnx;
-    float mmny;
+    GameObject walls_go;
+    float max_x;
+    float max_y;
+    float min_x;
+    float min_y;
     int i;
     Rect myrect;
     GameObject three_d_wall;
@@ -1195,50 +1195,50 @@ public static partial class createPrimitivesClass
     {
       Debug.Log("makeWalls()  settings.linesArray.Count:" + settings.linesArray.Count);
       walls_max_height = settings.walls_height * 2;
-      mygo = new GameObject("walls");
-      mxx = -99999;
-      mxy = -99999;
-      mmnx = 99999;
-      mmny = 99999;
+      walls_go = new GameObject("walls");
+      max_x = -99999;
+      max_y = -99999;
+      min_x = 99999;
+      min_y = 99999;
       for (i = 0; i < settings.linesArray.Count; i++)
       {
         myrect = (Rect) settings.linesArray[i];
         // Tracks the maximum of the start coordinates and the minimum of the end coordinates;
         // their difference is used as the plan extent.
-        if (myrect.left * commonVars.walls_scale > mxx) mxx = myrect.left * commonVars.walls_scale;
-        if (myrect.top * commonVars.walls_scale > mxy) mxy = myrect.top * commonVars.walls_scale;
-        if (myrect.width * commonVars.walls_scale < mmnx) mmnx = myrect.width * commonVars.walls_scale;
-        if (myrect.height * commonVars.walls_scale < mmny) mmny = myrect.height * commonVars.walls_scale;
+        if (myrect.left * commonVars.walls_scale > max_x) max_x = myrect.left * commonVars.walls_scale;
+        if (myrect.top * commonVars.walls_scale > max_y) max_y = myrect.top * commonVars.walls_scale;
+        if (myrect.width * commonVars.walls_scale < min_x) min_x = myrect.width * commonVars.walls_scale;
+        if (myrect.height * commonVars.walls_scale < min_y) min_y = myrect.height * commonVars.walls_scale;
         three_d_wall = Main_Interface.DrawWallsMesh3D(new Vector3(myrect.left * commonVars.walls_scale, walls_max_height / 2, myrect.top * commonVars.walls_scale), new Vector3(myrect.width * commonVars.walls_scale, walls_max_height / 2, myrect.height * commonVars.walls_scale), settings.walls_depth, walls_max_height, null);
         three_d_wall.name = "wall" + i;
         three_d_wall.tag = "walls";
-        three_d_wall.transform.parent = mygo.transform;
+        three_d_wall.transform.parent = walls_go.transform;
       }
 
-      wallsWidth = mxx - mmnx;
-      wallsHeight = mxy - mmny;
-      Debug.Log(" maxSizeX: " + mxx + " maxSizeY: " + mxy + " minSizeX: " + mmnx + " minSizeY: " + mmny + " wallsW: " + wallsWidth + " wallsH: " + wallsHeight);
+      wallsWidth = max_x - min_x;
+      wallsHeight = max_y - min_y;
+      Debug.Log(" maxSizeX: " + max_x + " maxSizeY: " + max_y + " minSizeX: " + min_x + " minSizeY: " + min_y + " wallsW: " + wallsWidth + " wallsH: " + wallsHeight);
       // 999999 on aligned_3D_lines_to_center.x marks a plan that has not yet been centred. The
-      // offset is computed once, then reused for every rebuild. Example: mxx 10, mmnx 2 give width
+      // offset is computed once, then reused for every rebuild. Example: max_x 10, min_x 2 give width
       // 8 and X offset −10 + 4 = −6.
       if (commonVars.aligned_3D_lines_to_center.x == 999999 && settings.linesArray.Count > 0)
       {
         // The 2D offset is the same shift divided by walls_scale, giving plan units.
-        commonVars.lines_offset_3d_for_2d.x = (-mxx + wallsWidth / 2) / commonVars.walls_scale;
-        commonVars.lines_offset_3d_for_2d.y = (-mxy + wallsHeight / 2) / commonVars.walls_scale;
-        commonVars.aligned_3D_lines_to_center = new Vector2(-mxx + wallsWidth / 2, -mxy + wallsHeight / 2);
+        commonVars.lines_offset_3d_for_2d.x = (-max_x + wallsWidth / 2) / commonVars.walls_scale;
+        commonVars.lines_offset_3d_for_2d.y = (-max_y + wallsHeight / 2) / commonVars.walls_scale;
+        commonVars.aligned_3D_lines_to_center = new Vector2(-max_x + wallsWidth / 2, -max_y + wallsHeight / 2);
         Debug.Log("commonVars.aligned_3D_lines_to_center=999999");
         Main_Interface.alert("Поскольку план новый, он был выровнен по центру сцены.");
       }
 
-      mygo.transform.Translate(commonVars.aligned_3D_lines_to_center.x, 0, commonVars.aligned_3D_lines_to_center.y);
+      walls_go.transform.Translate(commonVars.aligned_3D_lines_to_center.x, 0, commonVars.aligned_3D_lines_to_center.y);
       hiddenAutoFloorsGo = Main_Interface.hiddenAutoFloorsGo1;
       // FindGameObjectsWithTag returns only active objects, so the hidden floors are switched on
       // just long enough to be moved with the walls, then hidden again.
       hiddenAutoFloorsGo.SetActive(true);
-      foreach (GameObject haf in GameObject.FindGameObjectsWithTag("hiddenAutofloor"))
+      foreach (GameObject hidden_floor in GameObject.FindGameObjectsWithTag("hiddenAutofloor"))
       {
-        haf.transform.Translate(commonVars.aligned_3D_lines_to_center.x, 0, commonVars.aligned_3D_lines_to_center.y);
+        hidden_floor.transform.Translate(commonVars.aligned_3D_lines_to_center.x, 0, commonVars.aligned_3D_lines_to_center.y);
       }
 
       hiddenAutoFloorsGo.SetActive(false);
@@ -1409,7 +1409,7 @@ public static partial class createPrimitivesClass
   public static void changeDoorsWindowsShaderToTransparent()
   {
     Transform t;
-    string temp_s;
+    string material_name;
     foreach (GameObject go in GameObject.FindObjectsOfType(typeof(GameObject)))
     {
       if (go.tag != "not_editable")
@@ -1419,8 +1419,8 @@ public static partial class createPrimitivesClass
           t = (Transform) child;
           try
           {
-            temp_s = t.gameObject.GetComponent<Renderer>().material.name.ToLower();
-            if (temp_s.Contains("window") || temp_s.Contains("door"))
+            material_name = t.gameObject.GetComponent<Renderer>().material.name.ToLower();
+            if (material_name.Contains("window") || material_name.Contains("door"))
             {
               changeDoorsWindowsShaderToTransparent_one(t.gameObject);
             }
@@ -1441,9 +1441,9 @@ public static partial class createPrimitivesClass
     {
       whatobject.GetComponent<Renderer>().material.shader = Shader.Find("Transparent/Diffuse");
       float a = 0.3f;
-      Color temp_c = whatobject.GetComponent<Renderer>().material.color;
-      temp_c.a = a;
-      whatobject.GetComponent<Renderer>().material.color = temp_c;
+      Color color = whatobject.GetComponent<Renderer>().material.color;
+      color.a = a;
+      whatobject.GetComponent<Renderer>().material.color = color;
     }
   }
   public static void changeDoorsWindowsShaderToMobile_one(GameObject whatobject)
