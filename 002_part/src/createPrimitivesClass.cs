@@ -35,32 +35,32 @@ public static partial class createPrimitivesClass
     commonVars.objectsKolvo++;
     if (Equals(primtype, "Box"))
     {
-      newobject = (GameObject) GameObject.CreatePrimitive(PrimitiveType.Cube);
+      newobject = GameObject.CreatePrimitive(PrimitiveType.Cube);
       newobject.name = primtype + "_p" + commonVars.objectsKolvo;
     }
     else if (Equals(primtype, "Plane"))
     {
-      newobject = (GameObject) GameObject.CreatePrimitive(PrimitiveType.Plane);
+      newobject = GameObject.CreatePrimitive(PrimitiveType.Plane);
       newobject.name = primtype + "_p" + commonVars.objectsKolvo;
     }
     else if (Equals(primtype, "Quad"))
     {
-      newobject = (GameObject) GameObject.CreatePrimitive(PrimitiveType.Quad);
+      newobject = GameObject.CreatePrimitive(PrimitiveType.Quad);
       newobject.name = primtype + "_p" + commonVars.objectsKolvo;
     }
     else if (Equals(primtype, "Sphere"))
     {
-      newobject = (GameObject) GameObject.CreatePrimitive(PrimitiveType.Sphere);
+      newobject = GameObject.CreatePrimitive(PrimitiveType.Sphere);
       newobject.name = primtype + "_p" + commonVars.objectsKolvo;
     }
     else if (Equals(primtype, "Capsule"))
     {
-      newobject = (GameObject) GameObject.CreatePrimitive(PrimitiveType.Capsule);
+      newobject = GameObject.CreatePrimitive(PrimitiveType.Capsule);
       newobject.name = primtype + "_p" + commonVars.objectsKolvo;
     }
     else if (Equals(primtype, "Cylinder"))
     {
-      newobject = (GameObject) GameObject.CreatePrimitive(PrimitiveType.Cylinder);
+      newobject = GameObject.CreatePrimitive(PrimitiveType.Cylinder);
       newobject.name = primtype + "_p" + commonVars.objectsKolvo;
     }
     else
@@ -174,7 +174,7 @@ public static partial class createPrimitivesClass
 
       if (myobject.tag != "walls")
       {
-        newobject = (GameObject) GameObject.Instantiate(myobject);
+        newobject = GameObject.Instantiate(myobject);
         // Random offset in [0,1) on local X and Z, so the clone does not sit exactly on the
         // original.
         newobject.transform.Translate(Random.Range(0, 1f), 0, Random.Range(0, 1f));
@@ -185,7 +185,7 @@ public static partial class createPrimitivesClass
           // copied the old names into newobject.
           foreach (Transform child in myobject.transform)
           {
-            t = (Transform) child;
+            t = child;
             t.gameObject.name = t.gameObject.name + "_" + commonVars.objectsKolvo;
           }
         }
@@ -200,7 +200,7 @@ public static partial class createPrimitivesClass
           string clone_name;
           foreach (Transform child in newobject.transform)
           {
-            t = (Transform) child;
+            t = child;
             if (t.gameObject.name.StartsWith("Box"))
             {
               if (t.gameObject.tag == "wallsQuad")
@@ -314,7 +314,7 @@ public static partial class createPrimitivesClass
       object_properties face_props;
       foreach (Transform child in mygo.transform)
       {
-        t = (Transform) child;
+        t = child;
         try
         {
           r = t.GetComponent<Renderer>();
@@ -357,8 +357,8 @@ public static partial class createPrimitivesClass
   public static void texturizeSelected(Texture2D mytex, bool point_filtering)
   {
     if (point_filtering)
-      ((Texture) mytex).filterMode = FilterMode.Point;
-    ((Object) mytex).name = commonVars.tempImageUrl;
+      mytex.filterMode = FilterMode.Point;
+    mytex.name = commonVars.tempImageUrl;
     for (int i = 0; i < commonVars.selectedObjects.Count; i++)
     {
       try
@@ -367,7 +367,7 @@ public static partial class createPrimitivesClass
         if (myobject.tag == "group" || myobject.tag == "openedGroup")
         {
         }
-        else myobject.GetComponent<Renderer>().material.mainTexture = (Texture) mytex;
+        else myobject.GetComponent<Renderer>().material.mainTexture = mytex;
       }
       catch (System.Exception e)
       {
@@ -397,7 +397,7 @@ public static partial class createPrimitivesClass
       object_properties face_props;
       foreach (Transform child in ob.transform)
       {
-        t = (Transform) child;
+        t = child;
         try
         {
           if (!t.GetComponent<Renderer>().material.name.Contains("Glass") && !t.GetComponent<Renderer>().material.name.Contains("unchangable") && t.name != "3d_selection_cube")
@@ -444,7 +444,7 @@ public static partial class createPrimitivesClass
       object_properties face_props;
       foreach (Transform child in ob.transform)
       {
-        t = (Transform) child;
+        t = child;
         try
         {
           if (!t.GetComponent<Renderer>().material.name.Contains("Glass") && !t.GetComponent<Renderer>().material.name.Contains("unchangable") && t.name != "3d_selection_cube")
@@ -484,7 +484,7 @@ public static partial class createPrimitivesClass
     Material materialCopy;
     foreach (Transform child in ob.transform)
     {
-      t = (Transform) child;
+      t = child;
       try
       {
         if (!t.GetComponent<Renderer>().material.name.Contains("Glass") && !t.GetComponent<Renderer>().material.name.Contains("unchangable") 
@@ -749,7 +749,7 @@ public static partial class createPrimitivesClass
         has_selection_cube = false;
         foreach (Transform child in myobj.transform)
         {
-          t = (Transform) child;
+          t = child;
           if (t.name == "3d_selection_cube")
             has_selection_cube = true;
         }
@@ -758,7 +758,7 @@ public static partial class createPrimitivesClass
         // second cube is never added.
         if (has_selection_cube == false)
         {
-          GameObject cube = (GameObject) GameObject.CreatePrimitive(PrimitiveType.Cube);
+          GameObject cube = GameObject.CreatePrimitive(PrimitiveType.Cube);
           cube.name = "3d_selection_cube";
 
           cube.transform.position = myobj.transform.position;
@@ -1025,7 +1025,7 @@ public static partial class createPrimitivesClass
     }
 
     GameObject go = null;
-    go = (GameObject) GameObject.CreatePrimitive(PrimitiveType.Sphere);
+    go = GameObject.CreatePrimitive(PrimitiveType.Sphere);
     go.name = "object" + Random.Range(0, 8000);
     go.transform.position = mycenter;
     go.transform.localScale = new Vector3(30, 30, 30);
@@ -1062,7 +1062,7 @@ public static partial class createPrimitivesClass
     {
       foreach (Transform child in mgo.transform)
       {
-        t = (Transform) child;
+        t = child;
         mesh = ((MeshFilter) t.GetComponent(typeof(MeshFilter))).mesh;
         // mesh.vertices returns a copy. The edited array must be assigned back, and bounds
         // recalculated, for the change to take effect.
@@ -1077,7 +1077,7 @@ public static partial class createPrimitivesClass
         mesh.RecalculateBounds();
         if (t.gameObject.GetComponent<Collider>() != null)
         {
-          bc = (BoxCollider) t.GetComponent(typeof(BoxCollider)) as BoxCollider;
+          bc = (BoxCollider) t.GetComponent(typeof(BoxCollider));
           bc.size = new Vector3(bc.size.x * scale_x, bc.size.y, bc.size.z);
           bc.size = new Vector3(bc.size.x, bc.size.y * scale_y, bc.size.z);
           bc.size = new Vector3(bc.size.x, bc.size.y, bc.size.z * scale_z);
@@ -1102,14 +1102,14 @@ public static partial class createPrimitivesClass
     // If the root has no collider, the parent's box collider is scaled instead.
     if (mgo.GetComponent<Collider>() != null)
     {
-      bc = (BoxCollider) mgo.GetComponent(typeof(BoxCollider)) as BoxCollider;
+      bc = (BoxCollider) mgo.GetComponent(typeof(BoxCollider));
       bc.size = new Vector3(bc.size.x * scale_x, bc.size.y, bc.size.z);
       bc.size = new Vector3(bc.size.x, bc.size.y * scale_y, bc.size.z);
       bc.size = new Vector3(bc.size.x, bc.size.y, bc.size.z * scale_z);
     }
     else if (mgo.transform.parent.gameObject.GetComponent<Collider>() != null)
     {
-      parent_bc = (BoxCollider) mgo.transform.parent.gameObject.GetComponent(typeof(BoxCollider)) as BoxCollider;
+      parent_bc = (BoxCollider) mgo.transform.parent.gameObject.GetComponent(typeof(BoxCollider));
       parent_bc.size = new Vector3(parent_bc.size.x * scale_x, parent_bc.size.y, parent_bc.size.z);
       parent_bc.size = new Vector3(parent_bc.size.x, parent_bc.size.y * scale_y, parent_bc.size.z);
       parent_bc.size = new Vector3(parent_bc.size.x, parent_bc.size.y, parent_bc.size.z * scale_z);
@@ -1129,7 +1129,7 @@ public static partial class createPrimitivesClass
     string parent_name;
     foreach (Transform child in go.transform)
     {
-      t = (Transform) child;
+      t = child;
       face = t.gameObject;
       if (face.GetComponent<Collider>() == null)
         face.AddComponent(typeof(BoxCollider));
@@ -1391,7 +1391,7 @@ public static partial class createPrimitivesClass
       {
         foreach (Transform child in go.transform)
         {
-          t = (Transform) child;
+          t = child;
           try
           {
             if (t.gameObject.GetComponent<Renderer>().material.name.ToLower().Contains("window") || t.gameObject.GetComponent<Renderer>().material.name.ToLower().Contains("door"))
@@ -1416,7 +1416,7 @@ public static partial class createPrimitivesClass
       {
         foreach (Transform child in go.transform)
         {
-          t = (Transform) child;
+          t = child;
           try
           {
             material_name = t.gameObject.GetComponent<Renderer>().material.name.ToLower();
@@ -1440,9 +1440,8 @@ public static partial class createPrimitivesClass
     if (!whatobject.GetComponent<Renderer>().material.name.Contains("Glass") && whatobject.name != "3d_selection_cube")
     {
       whatobject.GetComponent<Renderer>().material.shader = Shader.Find("Transparent/Diffuse");
-      float a = 0.3f;
       Color color = whatobject.GetComponent<Renderer>().material.color;
-      color.a = a;
+      color.a = 0.3f;
       whatobject.GetComponent<Renderer>().material.color = color;
     }
   }
@@ -1482,7 +1481,7 @@ public static partial class createPrimitivesClass
     GameObject cgo;
     foreach (Transform child in mgo.transform.parent)
     {
-      t = (Transform) child;
+      t = child;
       cgo = t.gameObject;
       ((BoxCollider) cgo.GetComponent(typeof(BoxCollider))).enabled = false;
     }
@@ -1494,7 +1493,7 @@ public static partial class createPrimitivesClass
     GameObject cgo;
     foreach (Transform child in mgo.transform)
     {
-      t = (Transform) child;
+      t = child;
       cgo = t.gameObject;
       ((BoxCollider) cgo.GetComponent(typeof(BoxCollider))).enabled = true;
     }
