@@ -583,10 +583,10 @@ public static string usr_pointquantitys;
 /// Applies one language to all fields. Index order is 0 RU, 1 EN, 2 FR, 3 GE, 4 SP, 5 PO, 6 JA, 7
 /// CH. Any negative value means "follow the device language".
 /// </summary>
-public static void setLang(int n) {
+public static void setLang(int langIndex) {
 	// Negative index: choose by Application.systemLanguage. Any device language outside the eight
 	// supported ones falls through to English, so this branch always assigns every field.
-	if (n<0){
+	if (langIndex<0){
 		// Each comparison reads Application.systemLanguage again. The value is taken from the
 		// device, so the same device gives the same branch on every call.
 		if (Application.systemLanguage == SystemLanguage.Russian){setRU();}
@@ -604,14 +604,14 @@ public static void setLang(int n) {
 		// Explicit index. Only 0 through 7 match. A value of 8 or more matches nothing, so no
 		// field is touched and the texts of the previous call stay in place, or stay null on a
 		// first call.
-		if (n==0){setRU();}
-		else if (n==1){setEN();}
-		else if (n==2){setFR();}
-		else if (n==3){setGE();}
-		else if (n==4){setSP();}
-		else if (n==5){setPO();}
-		else if (n==6){setJA();}
-		else if (n==7){setCH();}
+		if (langIndex==0){setRU();}
+		else if (langIndex==1){setEN();}
+		else if (langIndex==2){setFR();}
+		else if (langIndex==3){setGE();}
+		else if (langIndex==4){setSP();}
+		else if (langIndex==5){setPO();}
+		else if (langIndex==6){setJA();}
+		else if (langIndex==7){setCH();}
 	}
 }
 /// <summary>

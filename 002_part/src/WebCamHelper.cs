@@ -89,12 +89,12 @@ public static class WebCamHelper
     
     public static string getInfo()
     {
-        string str = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Number of devices: ", WebCamTexture.devices.Length), "\n");
+        string info = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Number of devices: ", WebCamTexture.devices.Length), "\n");
         for (int i = 0; i < WebCamTexture.devices.Length; i++)
         {
-            str = RuntimeServices.op_Addition(str, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(WebCamTexture.devices[i].name, "  isFrontFacing: "), WebCamTexture.devices[i].isFrontFacing), "\n"));
+            info = RuntimeServices.op_Addition(info, RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(WebCamTexture.devices[i].name, "  isFrontFacing: "), WebCamTexture.devices[i].isFrontFacing), "\n"));
         }
-        return str;
+        return info;
     }
     
     //takes a picture from the current webcam and converts it into a Texture2D object 

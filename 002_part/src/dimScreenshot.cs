@@ -68,27 +68,27 @@ public static class dimScreenshot {
     /// </summary>
     public static void SaveTextureToFile_PNG_or_JPG(Texture2D texture, String path)
     {
-        byte[] numArray = null;
+        byte[] bytes = null;
         if (path.ToLower().EndsWith(".png"))
         {
-            numArray = texture.EncodeToPNG();
+            bytes = texture.EncodeToPNG();
         }
         else
         {
             if (path.ToLower().EndsWith(".jpg"))
             {
-                numArray = texture.EncodeToJPG(dimScreenshot.JPEG_quality);
+                bytes = texture.EncodeToJPG(dimScreenshot.JPEG_quality);
             }
             else
             {
                 path = RuntimeServices.op_Addition(path, ".jpg");
-                numArray = texture.EncodeToJPG(dimScreenshot.JPEG_quality);
+                bytes = texture.EncodeToJPG(dimScreenshot.JPEG_quality);
             }
         }
         // FileMode.Create overwrites an existing file.
         using (FileStream fileStream = File.Open(path, FileMode.Create))
         {
-            new BinaryWriter(fileStream).Write(numArray);
+            new BinaryWriter(fileStream).Write(bytes);
         }
     }
 }
