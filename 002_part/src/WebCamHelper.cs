@@ -51,7 +51,7 @@ public static class WebCamHelper
             }
             if(cam_fps > 0)
             {
-                webcam.requestedFPS = ((float)(cam_fps));
+                webcam.requestedFPS = cam_fps;
             }
             webcam.wrapMode = TextureWrapMode.Repeat;
             if(!RuntimeServices.EqualityOperator(tex, null))

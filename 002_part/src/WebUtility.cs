@@ -94,11 +94,9 @@ public static class WebUtility{
 	/// </summary>
 	public static WWW send_POST_Request_WithoutReturn(string URL, string[] names, string[] values){
 				var form = new WWWForm();
-				WWW wwwTemp;
 				for(int i = 0; i < names.Length;i++)
 				form.AddField(names[i], values[i]);
-					wwwTemp = new WWW( URL, form );
-					return wwwTemp;
+					return new WWW( URL, form );
 	}
 	
 	//ФУНКЦИЯ ОПРЕДЕЛЯЮЩАЯ ПОДКЛЮЧЕННОСТЬ

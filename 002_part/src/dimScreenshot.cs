@@ -58,7 +58,7 @@ public static class dimScreenshot {
         }
         // ReadPixels copies from the active render target, and Apply is needed before the pixels
         // can be encoded.
-        dimScreenshot.last_screenshot.ReadPixels(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), 0, 0);
+        dimScreenshot.last_screenshot.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
         dimScreenshot.last_screenshot.Apply();
         return dimScreenshot.last_screenshot;
     }
