@@ -5,10 +5,6 @@ using System;
 using System.Text.RegularExpressions;
 using Boo.Lang;
 
-using UnityScript;
-
-using UnityScript.Lang;
-
 /// <summary>
 /// Saves the plan to a file or hands it to a callback as one delimited text, and rebuilds the scene
 /// from that text. Top level fields are joined by "#splitter1#": 0 is the "Houseplan3D" marker, 1

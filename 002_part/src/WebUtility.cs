@@ -1,10 +1,8 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Net;
 using UnityEngine;
 using System.IO;
-using System.Net.NetworkInformation;
 using Boo.Lang;
 
 public static class WebUtility{

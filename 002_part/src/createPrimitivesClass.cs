@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Linq;
-using System.Collections.Generic;
 public static partial class createPrimitivesClass
 {
   [System.NonSerialized]

@@ -1,9 +1,7 @@
 using System;
 using System.IO;
-using System.Runtime.CompilerServices;
 using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Takes a screenshot into a texture and writes it to disk.
