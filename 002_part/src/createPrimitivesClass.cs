@@ -1165,7 +1165,7 @@ public static partial class createPrimitivesClass
     go.transform.position = new Vector3(go.transform.position.x, go.transform.position.y, new_z);
     // The Euler Y angle is reduced while the position turns the other way in the X/Z maths. Keep
     // both signs in step, or the object will face the wrong way after orbiting.
-    go.transform.eulerAngles = new Vector3(go.transform.eulerAngles.x, go.transform.eulerAngles.y - angle.y * 180 / 3.1415927f, go.transform.eulerAngles.z);
+    go.transform.eulerAngles = new Vector3(go.transform.eulerAngles.x, go.transform.eulerAngles.y - angle.y * 180 / Mathf.PI, go.transform.eulerAngles.z);
   }
   /// <summary>
   /// Builds one child mesh per plan line under a new "walls" object. Each Rect is read as a segment
