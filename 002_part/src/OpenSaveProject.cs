@@ -357,14 +357,14 @@ public static class OpenSaveProject
             string_to_save_recursive += "#splitter1#";
 
             // One variable is reused as scratch for every coordinate pair written below.
-            Vector2 squaresLabelsCoordinates = new Vector2();
+            Vector2 point = new Vector2();
 
             // This writes field 10, the label positions as "x,y" joined by "#CordsSplitter#".
             for (int ll = 0; ll < settings.squaresLabelsCordsArr.Count; ll++) {
                 if (ll != 0)
                     string_to_save_recursive += "#CordsSplitter#";
-                squaresLabelsCoordinates = (Vector2)settings.squaresLabelsCordsArr [ll];
-                string_to_save_recursive += squaresLabelsCoordinates.x + "," + squaresLabelsCoordinates.y;
+                point = (Vector2)settings.squaresLabelsCordsArr [ll];
+                string_to_save_recursive += point.x + "," + point.y;
             }
 
             string_to_save_recursive += "#splitter1#";
@@ -389,8 +389,8 @@ public static class OpenSaveProject
                 for (int uu = 0; uu < _line_points.Count; uu++) {
                     if (uu != 0)
                         string_to_save_recursive += "#LprSplitter#";
-                    squaresLabelsCoordinates = (Vector2)_line_points [uu];
-                    string_to_save_recursive += squaresLabelsCoordinates.x + "," + squaresLabelsCoordinates.y;
+                    point = (Vector2)_line_points [uu];
+                    string_to_save_recursive += point.x + "," + point.y;
                 }
 
             }
@@ -407,8 +407,8 @@ public static class OpenSaveProject
                 for (int uu = 0; uu < _square_points.Count; uu++) {
                     if (uu != 0)
                         string_to_save_recursive += "#Sqarr2Splitter#";
-                    squaresLabelsCoordinates = (Vector2)_square_points [uu];
-                    string_to_save_recursive += squaresLabelsCoordinates.x + "," + squaresLabelsCoordinates.y;
+                    point = (Vector2)_square_points [uu];
+                    string_to_save_recursive += point.x + "," + point.y;
                 }
 
             }
