@@ -226,7 +226,8 @@ public class FurnitureSelectionTests : IDisposable
         Assert.Equal(copied, other.transform.Find("body").GetComponent<Renderer>().material.color);
         // Pasted on a wall, a piece's tiling is kept as it was copied.
         Click("[texture button_image_toggle_wals_transparency_btn]");
-        GameObject wall = GameObject.FindGameObjectsWithTag("wallsQuad").First(q => q.collider != null && q.transform.parent.name.StartsWith("wall"));
+        // A wall face that is seen clear of the windows (the toolbar below, the quick actions and the properties).
+        GameObject wall = GameObject.FindGameObjectsWithTag("wallsQuad").First(q => q.collider != null && q.transform.parent.name.StartsWith("wall") && new Rect(230, 130, 500, 260).Contains(ScreenPoint(q)));
         Tap(ScreenPoint(wall));
         Assert.Equal("wallsQuad", commonVars.temp_changing_object.tag);
         Click("[texture button_image_paste_properties_btn]");
