@@ -222,7 +222,7 @@ public class PlanWallsFloorsTests
     public void TheRoomSearchFindsOnlyWholeRoomsWhateverTheLinesDirections(string lines)
     {
         ArrayList plan = new ArrayList(lines.Split(' ').Select(l => l.Split(',').Select(float.Parse).ToArray()).Select(v => (object)new Rect(v[0], v[1], v[2], v[3])).ToArray());
-        new Main_Interface().squareCalculating_step2(plan);
+        new Main_Interface().squareCalculating_findRooms(plan);
         Assert.NotEmpty(settings.squaresArr);
         Assert.All(settings.squaresArr.Cast<ArrayList>(), room => Assert.Equal(4, room.Count));
     }

@@ -1479,10 +1479,10 @@ public class CreaGuiBehaviour : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Swaps elements num1 and num2 of an array of one of the listed types, in place, and returns
+	/// Swaps elements index1 and index2 of an array of one of the listed types, in place, and returns
 	/// the same array. Any other type is returned unchanged.
 	/// </summary>
-	public virtual object changePlaceOfUnknownTypeArrayItem(object itm, int num1, int num2)
+	public virtual object changePlaceOfUnknownTypeArrayItem(object itm, int index1, int index2)
 	{
 		string itemType = UnityRuntimeServices.GetTypeOf(itm).ToString();
 		if (itemType == "System.String[]")
@@ -1493,9 +1493,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(string[]));
 			}
 			string[] elements = (string[])coerced;
-			string first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			string first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		else if (itemType.StartsWith("System.Int"))
@@ -1506,9 +1506,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(int[]));
 			}
 			int[] elements = (int[])coerced;
-			int first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			int first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		else if (itemType.StartsWith("System.UInt"))
@@ -1519,9 +1519,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(uint[]));
 			}
 			uint[] elements = (uint[])coerced;
-			uint first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			uint first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		else if (itemType.StartsWith("System.Single"))
@@ -1532,9 +1532,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(float[]));
 			}
 			float[] elements = (float[])coerced;
-			float first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			float first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		else if (itemType.StartsWith("System.Double"))
@@ -1545,9 +1545,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(double[]));
 			}
 			double[] elements = (double[])coerced;
-			double first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			double first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		else if (itemType == "UnityEngine.Color[]")
@@ -1558,9 +1558,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(Color[]));
 			}
 			Color[] elements = (Color[])coerced;
-			Color first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			Color first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		else if (itemType == "UnityEngine.Texture2D[]")
@@ -1571,9 +1571,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(Texture2D[]));
 			}
 			Texture2D[] elements = (Texture2D[])coerced;
-			Texture2D first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			Texture2D first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		else if (itemType == "UnityEngine.GameObject[]")
@@ -1584,9 +1584,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(GameObject[]));
 			}
 			GameObject[] elements = (GameObject[])coerced;
-			GameObject first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			GameObject first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		else if (itemType == "UnityEngine.TextAlignment[]")
@@ -1597,9 +1597,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(TextAlignment[]));
 			}
 			TextAlignment[] elements = (TextAlignment[])coerced;
-			TextAlignment first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			TextAlignment first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		else if (itemType == "UnityEngine.TextAnchor[]")
@@ -1610,9 +1610,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(TextAnchor[]));
 			}
 			TextAnchor[] elements = (TextAnchor[])coerced;
-			TextAnchor first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			TextAnchor first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		else if (itemType == "UnityEngine.Collider[]")
@@ -1623,9 +1623,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(Collider[]));
 			}
 			Collider[] elements = (Collider[])coerced;
-			Collider first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			Collider first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		else if (itemType == "UnityEngine.Component[]")
@@ -1636,9 +1636,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(Component[]));
 			}
 			Component[] elements = (Component[])coerced;
-			Component first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			Component first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		else if (itemType == "UnityEngine.Texture[]")
@@ -1649,9 +1649,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(Texture[]));
 			}
 			Texture[] elements = (Texture[])coerced;
-			Texture first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			Texture first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		else if (itemType == "UnityEngine.Object[]")
@@ -1662,9 +1662,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(object[]));
 			}
 			object[] elements = (object[])coerced;
-			object first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			object first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		else if (itemType == "UnityEngine.Vector2[]")
@@ -1675,9 +1675,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(Vector2[]));
 			}
 			Vector2[] elements = (Vector2[])coerced;
-			Vector2 first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			Vector2 first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		else if (itemType == "UnityEngine.Vector3[]")
@@ -1688,9 +1688,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(Vector3[]));
 			}
 			Vector3[] elements = (Vector3[])coerced;
-			Vector3 first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			Vector3 first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		else if (itemType == "UnityEngine.Vector4[]")
@@ -1701,9 +1701,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(Vector4[]));
 			}
 			Vector4[] elements = (Vector4[])coerced;
-			Vector4 first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			Vector4 first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		else if (itemType == "UnityEngine.Quaternion[]")
@@ -1714,9 +1714,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(Quaternion[]));
 			}
 			Quaternion[] elements = (Quaternion[])coerced;
-			Quaternion first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			Quaternion first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		else if (itemType == "UnityEngine.Transform[]")
@@ -1727,9 +1727,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(Transform[]));
 			}
 			Transform[] elements = (Transform[])coerced;
-			Transform first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			Transform first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		else if (itemType == "UnityEngine.Material[]")
@@ -1740,9 +1740,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(Material[]));
 			}
 			Material[] elements = (Material[])coerced;
-			Material first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			Material first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		else if (itemType == "UnityEngine.Shader[]")
@@ -1753,9 +1753,9 @@ public class CreaGuiBehaviour : MonoBehaviour
 				coerced = RuntimeServices.Coerce(coerced, typeof(Shader[]));
 			}
 			Shader[] elements = (Shader[])coerced;
-			Shader first = elements[num1];
-			elements[num1] = elements[num2];
-			elements[num2] = first;
+			Shader first = elements[index1];
+			elements[index1] = elements[index2];
+			elements[index2] = first;
 			itm = elements;
 		}
 		return itm;

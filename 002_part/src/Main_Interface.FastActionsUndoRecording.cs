@@ -501,25 +501,25 @@ public partial class Main_Interface : MonoBehaviour
             // it, and moves the offset one step toward 0.
             if(currentUndoPos < 0)
             {
-                OpenSaveProject.save_string(new CompilerGenerated.StringCallback(updateUndoHistory_f1));
+                OpenSaveProject.save_string(new CompilerGenerated.StringCallback(updateUndoHistory_overwrite));
                 currentUndoPos++;
             }
             else
             {
-                OpenSaveProject.save_string(new CompilerGenerated.StringCallback(updateUndoHistory_f2));
+                OpenSaveProject.save_string(new CompilerGenerated.StringCallback(updateUndoHistory_append));
             }
         }
 
     }
 
-    public virtual void updateUndoHistory_f1(string projectData)
+    public virtual void updateUndoHistory_overwrite(string projectData)
     {
         // The index uses currentUndoPos as it is when the save callback runs. If the callback
         // comes after the increment, the slot is one further on.
         commonVars.undoHistoryArray[commonVars.undoHistoryArray.Count+currentUndoPos] = projectData;
     }
 
-    public virtual void updateUndoHistory_f2(string projectData)
+    public virtual void updateUndoHistory_append(string projectData)
     {
         commonVars.undoHistoryArray.Add(projectData);
     }

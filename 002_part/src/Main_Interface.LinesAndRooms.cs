@@ -341,10 +341,10 @@ public partial class Main_Interface : MonoBehaviour {
 	/// Chains longer than that may still keep dangling lines.
 	/// </summary>
 	public virtual  void  deleteLinesWithoutNeighbours (){
-		settings.linesArray = squareCalculating_step1(settings.linesArray);
-		settings.linesArray = squareCalculating_step1(settings.linesArray);
-		settings.linesArray = squareCalculating_step1(settings.linesArray);
-		settings.linesArray = squareCalculating_step1(settings.linesArray);
+		settings.linesArray = squareCalculating_removeLinesWithoutNeighbours(settings.linesArray);
+		settings.linesArray = squareCalculating_removeLinesWithoutNeighbours(settings.linesArray);
+		settings.linesArray = squareCalculating_removeLinesWithoutNeighbours(settings.linesArray);
+		settings.linesArray = squareCalculating_removeLinesWithoutNeighbours(settings.linesArray);
 	}
 	
 	
@@ -449,7 +449,7 @@ public partial class Main_Interface : MonoBehaviour {
 	/// touches another line's point. The work is done on a clone, so the caller's list is unchanged
 	/// until the result is assigned back.
 	/// </summary>
-	public virtual  ArrayList  squareCalculating_step1 ( ArrayList inputLinesArray  ){
+	public virtual  ArrayList  squareCalculating_removeLinesWithoutNeighbours ( ArrayList inputLinesArray  ){
 		
 		var currentLinesArray = ( inputLinesArray.Clone() ) as ArrayList;
 		
@@ -497,7 +497,7 @@ public partial class Main_Interface : MonoBehaviour {
 	return currentLinesArray;	
 	}
 	
-	public virtual  void  squareCalculating_step2 ( ArrayList currentLinesArray  ){
+	public virtual  void  squareCalculating_findRooms ( ArrayList currentLinesArray  ){
 		//search for square
 		
 		settings.squaresArr.Clear();
@@ -639,7 +639,7 @@ public partial class Main_Interface : MonoBehaviour {
 
 	
 	
-	public virtual  ArrayList  squareCalculating_step4 (){
+	public virtual  ArrayList  squareCalculating_removeDuplicateRooms (){
 		var seenSums = new ArrayList();
 		var uniqueRooms = new ArrayList();
 				
@@ -711,7 +711,7 @@ public partial class Main_Interface : MonoBehaviour {
 			return hiddenAutoFloors;
 	}
 	
-	public virtual  ArrayList  squareCalculating_step5 ( ArrayList autofloors  ){
+	public virtual  ArrayList  squareCalculating_removeOverlappingFloors ( ArrayList autofloors  ){
 		
 		// deleting one of two autofloors when they intersect
 		
