@@ -244,9 +244,9 @@ public partial class Main_Interface : MonoBehaviour
 					Vector3 fpcPosition = fpc.transform.position;
 					fpcPosition.x = commonVars.onChangingOrientationChangeFPSposition_lastpos.x;
 					fpc.transform.position = fpcPosition;
-					Vector3 fpcPosition2 = fpc.transform.position;
-					fpcPosition2.z = commonVars.onChangingOrientationChangeFPSposition_lastpos.z;
-					fpc.transform.position = fpcPosition2;
+					fpcPosition = fpc.transform.position;
+					fpcPosition.z = commonVars.onChangingOrientationChangeFPSposition_lastpos.z;
+					fpc.transform.position = fpcPosition;
 				}
 				else
 				{
@@ -254,9 +254,9 @@ public partial class Main_Interface : MonoBehaviour
 					Vector3 fpcPosition = fpc.transform.position;
 					fpcPosition.x = camPosition.x;
 					fpc.transform.position = fpcPosition;
-					Vector3 fpcPosition2 = fpc.transform.position;
-					fpcPosition2.z = camPosition.z;
-					fpc.transform.position = fpcPosition2;
+					fpcPosition = fpc.transform.position;
+					fpcPosition.z = camPosition.z;
+					fpc.transform.position = fpcPosition;
 				}
 				commonVars.onChangingOrientationChangeFPSposition = false;
 				this.changeFPSPositionWalkModeTrigger = 0;
@@ -337,18 +337,18 @@ public partial class Main_Interface : MonoBehaviour
 			// Otherwise only the camera group is recentred.
 			if (objectPosition.x > 50f || objectPosition.x < -50f || objectPosition.z > 50f || objectPosition.z < -50f || !(objectPosition.y <= 50f))
 			{
-				Vector3 objectPosition2 = commonVars.temp_changing_object.transform.position;
-				objectPosition2.x = commonVars.placeOfLastCreatedObject.x;
-				commonVars.temp_changing_object.transform.position = objectPosition2;
+				Vector3 newPosition = commonVars.temp_changing_object.transform.position;
+				newPosition.x = commonVars.placeOfLastCreatedObject.x;
+				commonVars.temp_changing_object.transform.position = newPosition;
 				if (!(objectPosition.y <= 20f))
 				{
-					Vector3 objectPosition3 = commonVars.temp_changing_object.transform.position;
-					objectPosition3.y = 15;
-					commonVars.temp_changing_object.transform.position = objectPosition3;
+					newPosition = commonVars.temp_changing_object.transform.position;
+					newPosition.y = 15;
+					commonVars.temp_changing_object.transform.position = newPosition;
 				}
-				Vector3 objectPosition4 = commonVars.temp_changing_object.transform.position;
-				objectPosition4.z = commonVars.placeOfLastCreatedObject.z;
-				commonVars.temp_changing_object.transform.position = objectPosition4;
+				newPosition = commonVars.temp_changing_object.transform.position;
+				newPosition.z = commonVars.placeOfLastCreatedObject.z;
+				commonVars.temp_changing_object.transform.position = newPosition;
 				commonVars.full_cam_group.transform.position = commonVars.temp_changing_object.transform.position;
 				createPrimitivesClass.deselect_all();
 				createPrimitivesClass.selectObject(commonVars.temp_changing_object, false);
@@ -385,13 +385,13 @@ public partial class Main_Interface : MonoBehaviour
 			localScale.x = lengthScale;
 			MainGameObject.transform.localScale = localScale;
 			float widthScale = 1f + commonVars.slider_width_value / commonVars.selected_object_original_scale.z * commonVars.scelation;
-			Vector3 localScale2 = MainGameObject.transform.localScale;
-			localScale2.z = widthScale;
-			MainGameObject.transform.localScale = localScale2;
+			localScale = MainGameObject.transform.localScale;
+			localScale.z = widthScale;
+			MainGameObject.transform.localScale = localScale;
 			float heightScale = 1f + commonVars.slider_height_value / commonVars.selected_object_original_scale.y * commonVars.scelation;
-			Vector3 localScale3 = MainGameObject.transform.localScale;
-			localScale3.y = heightScale;
-			MainGameObject.transform.localScale = localScale3;
+			localScale = MainGameObject.transform.localScale;
+			localScale.y = heightScale;
+			MainGameObject.transform.localScale = localScale;
 			commonVars.current_selected_length = (int)(MainGameObject.GetComponent<Collider>().bounds.size.x / commonVars.scelation);
 			commonVars.current_selected_width = (int)(MainGameObject.GetComponent<Collider>().bounds.size.z / commonVars.scelation);
 			new_height = MainGameObject.GetComponent<Collider>().bounds.size.y / commonVars.scelation;
